@@ -1,0 +1,171 @@
+#region Using Directives
+
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Windows.Forms;
+
+
+#endregion
+
+namespace Lanneria
+{
+	public partial class DrawingPanel:Panel
+	{
+		public static MouseContext CurrentMouse=new MouseContext();
+		public static Bitmap BackBuffer;
+		public static Graphics BackGraphics;
+
+		static public MouseContext GetMouseState(EventArgs e)
+		{
+			return CurrentMouse;
+		}
+		
+		public static void ResetBackBuffer()
+		{
+			BackBuffer.Dispose();
+			BackGraphics.Dispose();
+
+			#region Creating new image with bigger scale
+		
+			Size e = Page.Current.ComputeContentSize();
+			BackBuffer = new Bitmap(e.Width+1,e.Height+1);
+			BackGraphics=Graphics.FromImage(BackBuffer);
+
+			#endregion
+
+			DrawGrid();
+
+		}
+
+		public static void DrawGrid()
+		{	
+			#region draw graphics
+
+			Page Form1=Page.Current;
+			BackGraphics.Clear(Color.White);
+			#endregion
+
+			Size size=Form1.gSize;
+			if(Form1.GridShow)
+				for(int i=Form1.GridSize;i<size.Width;i+=Form1.GridSize)
+				{
+					for(int j=Form1.GridSize;j<size.Height;j+=Form1.GridSize)					
+					{
+						BackGraphics.FillRectangle(Brushes.DarkGray,i,j,1,1);
+					}
+
+				}
+			#region draw Form1
+	
+			Form1.gDraw(BackGraphics);		
+			BackGraphics.DrawRectangle(Pens.Silver,-1,-1,size.Width,size.Height);
+			#endregion
+
+			Program.MainForm.drawingPanel.Refresh();	
+		}
+
+		public DrawingPanel()  
+		{
+
+			Program.MainForm.containerPanel.Controls.Add(this);
+			{
+				Panel Containment=Program.MainForm.containerPanel;
+				this.Parent=Containment;
+			}
+			{   
+				{   
+				Bitmap s=new Bitmap(10,10);
+				BackBuffer = s;
+				BackGraphics=Graphics.FromImage(BackBuffer);
+				}
+
+			this.BackColor=Color.White;
+			this.Location=new Point(0,0);
+				this.SetStyle(ControlStyles.ResizeRedraw,true);		
+				this.SetStyle(ControlStyles.DoubleBuffer,true);		
+				this.SetStyle(ControlStyles.UserPaint,true);
+				this.SetStyle(ControlStyles.Opaque,true);
+				this.AllowDrop=true;
+			
+			}
+			this.Paint += new PaintEventHandler(OnPanelPaint);
+			this.DragEnter += new DragEventHandler(OnPanelDragEnter);				
+			this.DragDrop += new DragEventHandler(OnPanelDragDrop);
+
+			MouseMove += new MouseEventHandler(OnPanelMouseMove); //set up the panel to respond to MouseMove event.
+			MouseEventHandler event9 = new MouseEventHandler(OnPanelMouseDown);			
+			MouseDown += event9;//set up the panel to respond to MouseDown event
+			MouseUp+=new MouseEventHandler(OnPanelMouseUp);	
+			DoubleClick+=new System.EventHandler(OnPanelDoubleClick);
+		}
+
+private void OnPanelDragEnter(object sender,DragEventArgs e)
+{
+	if (e.Data.GetDataPresent(typeof(ListViewItem)) | e.Data.GetDataPresent(typeof(IconPictureBox)))
+		e.Effect= DragDropEffects.Copy;
+}
+private void OnPanelMouseUp(object sender,MouseEventArgs e)
+{
+	try
+	{
+	CurrentMouse.MoveTarget=Page.Current.HitTest(GetMouseState(e));
+	CurrentMouse.IsHandled=false;
+	CurrentMouse.MouseDownTarget.EventHandlerMouseUp(GetMouseState(e));	
+	}
+	catch(Exception ex)
+	{ ErrorLogger.LogError(ex);}
+
+}
+private void OnPanelMouseMove(object sender,MouseEventArgs e)
+{
+	try {
+		IMouseInteractive target;
+		if (CurrentMouse.IsHandled)
+		{
+			target=CurrentMouse.MouseDownTarget;
+			CurrentMouse.MoveTarget=Page.Current.HitTest(GetMouseState(e));
+		}
+		else
+			target=Page.Current.HitTest(GetMouseState(e));
+		target.EventHandlerMouseMove(GetMouseState(e));
+	}
+	catch(Exception ex) 	{        	 ErrorLogger.LogError(ex);	}
+}
+
+private void OnPanelDoubleClick(object sender,EventArgs e)
+{
+	try
+	{
+	CurrentMouse.MouseDownTarget.EventHandlerMouseDoubleClick(GetMouseState(e));
+	}
+	catch(Exception ex)
+	{ ErrorLogger.LogError(ex);}
+}
+
+private void OnPanelPaint(object sender,PaintEventArgs e)
+{
+	Graphics PaintEvent=e.Graphics;		
+
+	Graphics PaintEventRect=PaintEvent;
+	Bitmap memono= BackBuffer;
+
+	PaintEventRect.DrawImage(memono,0,0);
+	if(Program.Selector.Target==null) return ;
+	
+	if(Program.Selector.Target.OwnerPage==Page.Current)
+	{
+		Program.Selector.gDraw(PaintEvent);		
+	}			
+}
+
+static public Graphics ScreenGraphics
+{
+	get
+	{
+		Graphics screenGraphics=Graphics.FromHwnd(Program.MainForm.drawingPanel.Handle);
+		return screenGraphics;
+	}
+}
+}
+}

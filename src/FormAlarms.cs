@@ -1,0 +1,320 @@
+namespace Lanneria
+{
+	using System;
+	using System.Drawing;
+	using System.ComponentModel;
+	using System.Windows.Forms;
+
+	public partial class FormAlarms : FormExplainOkCancel
+	{
+		public System.Windows.Forms.TabControl MainTabs;
+		protected System.Windows.Forms.TabPage AlarmsTab;
+		protected System.Windows.Forms.TextBox ProgramNameBox;
+		protected System.Windows.Forms.CheckBox SendMailCheck;
+		protected System.Windows.Forms.CheckBox RunProgramCheck;
+		protected System.Windows.Forms.CheckBox AlarmsPanelCheck;
+		protected System.Windows.Forms.CheckBox RestoreWindowCheck;
+		protected System.Windows.Forms.CheckBox BeepSpeakerCheck;
+		private System.Windows.Forms.TabPage tabPageMail;
+		protected System.Windows.Forms.TextBox MailMessageBox;
+		private System.Windows.Forms.Label labelMailRecipientLists;
+		protected System.Windows.Forms.Button MailTestButton;
+		protected System.Windows.Forms.TextBox SmtpPortBox;
+		private System.Windows.Forms.Label labelMailSmtpServerPort;
+		protected System.Windows.Forms.Label MailMessageLabel;
+		protected System.Windows.Forms.TextBox MailSubjectBox;
+		protected System.Windows.Forms.TextBox SmtpClientBox;
+		private System.Windows.Forms.Label labelMailSubject;
+		private System.Windows.Forms.Label labelMailSmtpClient;
+		protected System.Windows.Forms.TextBox MailFromBox;
+		private System.Windows.Forms.Label labelMailFromAddress;
+		protected System.Windows.Forms.ComboBox RecipientListsBox;
+		private System.Windows.Forms.Label labelMailServer;
+		protected System.Windows.Forms.TextBox SmtpServerBox;
+		protected System.Windows.Forms.Label SmtpServerLabel;
+		private System.Windows.Forms.CheckBox checkBoxPopup;
+		private System.Windows.Forms.RichTextBox richTextBoxMailReply;
+		protected NetworkService AlarmContext;
+		private System.ComponentModel.IContainer components = null;
+		public MailSettings MailSettings = new MailSettings();
+		/// <summary>
+		/// Starts on the first tab so that ShowFields, the OK button and the test button all see
+		/// the Alarms page first.
+		/// </summary>
+		public FormAlarms()
+		{
+			InitializeComponent();
+			MainTabs.SelectedIndex=0;
+		}
+		protected override void Dispose (bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose (disposing);
+		}
+		/// <summary>
+		/// Copies the Mail tab into MailSettings. The list comes from the combo's selected index,
+		/// so an index of -1 (nothing selected) throws here. A port box that isn't an integer makes
+		/// Convert.ToInt32 throw too; buttonOk_Click logs that throw.
+		/// </summary>
+		public void SaveMailFields()
+		{
+			MailSettings.SelectedList=(RecipientList2)Program.Config.RecipientLists[RecipientListsBox.SelectedIndex];
+			MailSettings.Address=MailFromBox.Text;
+			MailSettings.Greeting=SmtpClientBox.Text;
+			MailSettings.Body=MailMessageBox.Text;
+			MailSettings.ServerAddress=SmtpServerBox.Text;
+			MailSettings.SmtpPort=Convert.ToInt32(SmtpPortBox.Text);
+			MailSettings.Subject=MailSubjectBox.Text;
+		}
+		public void ShowConnected()
+		{
+			richTextBoxMailReply.Text = "Connected";
+		}
+		public void AppendSendResult()
+		{
+			// Appends the send result on a new line. Calls before ShowConnected add to whatever
+			// text was shown before.
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.extraInfo;
+		}
+		public void AppendSendError()
+		{
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.lastReply;
+		}
+		public void Reset()
+		{
+		}
+		/// <summary>
+		/// Uses non-short-circuit &amp; so every validator runs and can mark its own box, even
+		/// after an earlier one fails.
+		/// </summary>
+		public override bool ValidateFields()
+		{	// Tab page Alarms
+			bool valid1=FileExistsValidator.ValidateFileOrEmpty(ProgramNameBox);
+			// An empty program name passes, so the Run program option can be left blank.
+			return valid1&AreMailFieldsValid();
+		}
+		public bool AreMailFieldsValid()
+		{			
+			bool valid1=PortValidator.IsValidPort(SmtpPortBox);
+			bool valid2=IpAddressValidator.ValidateIpAddressBox(SmtpServerBox);
+			bool valid3=IdentifierValidator.ValidateIdentifierBox(SmtpClientBox);
+			bool valid4=EmailValidator.ValidateEmailBox(MailFromBox);
+			// The subject box has no check because ShowFields locks it and fills it with fixed
+			// text.
+			return valid1&valid2&valid3&valid4;
+		}
+		/// <summary>
+		/// Every GotFocus handler below revalidates the whole form, so a box can be marked again
+		/// before it has changed.
+		/// </summary>
+		private void textBoxProgramName_GotFocus(object sender, System.EventArgs e)
+		{
+			ValidateFields();
+		}
+
+		private void textBoxMailFromAddress_GotFocus(object sender, System.EventArgs e)
+		{
+			ValidateFields();
+		}
+
+		private void textBoxMailSmtpServerAddress_GotFocus(object sender, System.EventArgs e)
+		{
+			ValidateFields();
+		}
+		private void textBoxMailSmtpClient_GotFocus(object sender, System.EventArgs e)
+		{
+			ValidateFields();
+		}
+
+		private void textBoxMailSubject_GotFocus(object sender, System.EventArgs e)
+		{
+			ValidateFields();
+		}
+
+		/// <summary>
+		/// The check order means an Alarm takes precedence over a NetworkService, and null falls
+		/// back to the global targets. Any other EditedObject type leaves alarmsSegment null. The
+		/// throw from that is caught below, and the dialog stays open without saving.
+		/// </summary>
+		public override void buttonOk_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				// If validation fails, return before anything is written, so the target is never
+				// half-updated.
+				if (ValidateFields()==false)
+				{
+					return;
+				}
+				Alarm alarmsSegment = null;
+				if (EditedObject==null)
+				{
+					alarmsSegment=Program.AlarmSettings.Targets;
+				}
+				if (EditedObject is NetworkService)
+				{
+					alarmsSegment=((NetworkService)EditedObject).context.Targets;
+				}
+				if (EditedObject is Alarm)
+				{
+					alarmsSegment=(Alarm)EditedObject;
+				}
+				alarmsSegment.BeepSpeaker=BeepSpeakerCheck.Checked;
+				alarmsSegment.RestoreWindow=RestoreWindowCheck.Checked;
+				alarmsSegment.AddToWindow=AlarmsPanelCheck.Checked;
+				alarmsSegment.SendMail=SendMailCheck.Checked;
+				alarmsSegment.RunProgram=RunProgramCheck.Checked;
+				alarmsSegment.PopupWindow=checkBoxPopup.Checked;
+				alarmsSegment.ProgramSettings.ProgramName=ProgramNameBox.Text;
+				// SaveMailFields must run before CopyFrom, or stale MailSettings would be copied.
+				// If it throws, the check boxes above are already set on the target.
+				SaveMailFields();
+				alarmsSegment.ServiceState.CopyFrom(MailSettings);
+				// Only reached when every step succeeds. Any exception is logged, and the base OK
+				// handling is skipped.
+				base.buttonOk_Click(sender, e);
+			}
+			catch (Exception exception)
+			{
+				ErrorLogger.LogError(exception);
+			}
+		}
+		/// <summary>
+		/// Picks the target the same way buttonOk_Click does, so the dialog shows and saves the
+		/// same Alarm.
+		/// </summary>
+		public override void ShowFields()
+		{
+			Alarm alarmsSegment = null;
+			if (EditedObject==null) 
+			{
+				alarmsSegment=Program.AlarmSettings.Targets;
+			}
+			if (EditedObject is NetworkService)
+			{
+				alarmsSegment=((NetworkService)EditedObject).context.Targets;
+			}
+			if (EditedObject is Alarm)
+			{
+				alarmsSegment=(Alarm)EditedObject;
+			}
+			BeepSpeakerCheck.Checked=alarmsSegment.BeepSpeaker;
+			RestoreWindowCheck.Checked=alarmsSegment.RestoreWindow;
+			AlarmsPanelCheck.Checked=alarmsSegment.AddToWindow;
+			SendMailCheck.Checked=alarmsSegment.SendMail;
+			RunProgramCheck.Checked=alarmsSegment.RunProgram;
+			checkBoxPopup.Checked=alarmsSegment.PopupWindow;
+			ProgramNameBox.Text=alarmsSegment.ProgramSettings.ProgramName;
+			// The combo is rebuilt each time so it matches Program.Config.RecipientLists index for
+			// index. SaveMailFields depends on that match.
+			RecipientListsBox.Items.Clear();
+			for (int i=0;i<Program.Config.RecipientLists.Count;i++)
+			{
+				RecipientList2 recipientList = (RecipientList2)Program.Config.RecipientLists[i];
+				RecipientListsBox.Items.Add(recipientList);
+			}
+			// If the saved list is no longer in the config, IndexOf gives -1 and nothing is
+			// selected.
+			RecipientListsBox.SelectedIndex = Program.Config.RecipientLists.IndexOf(alarmsSegment.ServiceState.SelectedList);
+			MailFromBox.Text=alarmsSegment.ServiceState.Address;
+			SmtpClientBox.Text=alarmsSegment.ServiceState.Greeting;
+			MailMessageBox.Text=alarmsSegment.ServiceState.Body;
+			SmtpServerBox.Text=alarmsSegment.ServiceState.ServerAddress;
+			SmtpPortBox.Text=alarmsSegment.ServiceState.SmtpPort.ToString();
+			// Whatever subject is stored is replaced with fixed text. Saving then writes this text
+			// into MailSettings.Subject.
+			MailSubjectBox.Text="will be generated by Lanneria";
+			MailSubjectBox.Enabled=false;
+		}
+		private void labelMailSmtpServerAddress_MouseEnter(object sender, System.EventArgs e)
+		{
+			labelExplain.Text="Ip address of the Smtp server.";
+		}
+
+		private void labelMailSmtpServerPort_MouseEnter(object sender, System.EventArgs e)
+		{
+			labelExplain.Text="Port number of the Smtp server (default is 25).";
+		}
+		private void buttonMailTest_MouseEnter(object sender, System.EventArgs e)
+		{
+			// The test button is greyed and the warning shown only while the pointer is over it.
+			// MouseLeave restores both.
+			if (AreMailFieldsValid())
+			{
+				Explain("Use this button to sent a test mail alarm.");
+			}
+			else
+			{
+				MailTestButton.ForeColor=System.Drawing.SystemColors.GrayText;
+				labelExplain.Text=" One of the fields at this form contains an invalid value";
+				labelExplain.BackColor=System.Drawing.Color.Yellow;
+			}
+		}
+		private void buttonMailTest_MouseLeave(object sender, System.EventArgs e)
+		{
+			MailTestButton.ForeColor=System.Drawing.SystemColors.ControlText;
+			Clear();
+			labelExplain.BackColor=System.Drawing.SystemColors.Control;
+		}
+		private void comboBoxMailRecipientLists_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("The recipient list of this mail alarm. Recipient lists can be maintained with Options | Recipient Lists in the main menu.");
+		}
+
+		private void textBoxMailFromAddress_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("The from address, something like nobody@nodomain.nocom.");
+		}
+
+		private void textBoxMailSmtpClient_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("The client address, something like nohost.nodomain.nocom.");
+		}
+
+		private void textBoxMailMessage_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("The contents of the message, which will be added to the contents that Lanneria will generate.");
+		}
+		private void checkBoxBeepSpeaker_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Beep the speaker.");
+		}
+
+		private void checkBoxRestoreWindow_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Restore the Lanneria main window.");
+		}
+
+		private void checkBoxAlarms_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Add an entry to the alarms panel.");
+		}
+
+		private void checkBoxRunProgram_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Run the specified program.");
+		}
+
+		private void checkBoxSendMail_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Send an email. Enter the details in the Mail tab.");
+		}
+
+		private void checkBoxPopup_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Popup a alarms window.");
+		}
+		private void textBoxProgramName_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Name of the program to run.");
+		}
+
+		private void texBoxMailSmtpReply_MouseEnter(object sender, System.EventArgs e)
+		{
+			Explain("Shows the reply of the SMTP server if you hit the test button.");
+		}
+	}
+}

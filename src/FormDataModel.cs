@@ -1,0 +1,622 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Lanneria
+{
+	public partial class FormDataModel : FormExplainClose
+	{
+		public static NamedTreeNode CurrentNode;
+		public FieldDef Schema;
+		private System.Windows.Forms.ListBox lbAllRefNodes;
+		public System.Windows.Forms.ListBox ReferringListBox;
+		private System.Windows.Forms.Label lblReferendingNodeClass;
+		private System.Windows.Forms.ComboBox cbNodeType;
+		private System.Windows.Forms.CheckBox chbDataForEach;
+		private System.Windows.Forms.Button bDeleteRefClass;
+		private System.Windows.Forms.Button bDelRefNode;
+		private System.Windows.Forms.Button bEditRefNode;
+		private System.Windows.Forms.Label lblAllRefInstances;
+		private System.Windows.Forms.Label lblNameText;
+		private System.Windows.Forms.TextBox tbMinMaxO;
+		private System.Windows.Forms.TextBox tbNodeName;
+		private System.Windows.Forms.Label lbTitle;
+		public System.Windows.Forms.TreeView StructureTree;
+		private System.Windows.Forms.Button bAccept;
+		private System.Windows.Forms.Button bNew;
+		private System.Windows.Forms.Button bPromote;
+		private System.Windows.Forms.Button bDemote;
+		private System.Windows.Forms.Label lblExplainDataModel;
+		private System.Windows.Forms.Label lblExplainSelectNode;
+		private System.Windows.Forms.ContextMenu dataModelContextMenu;
+		private System.Windows.Forms.MenuItem menuItemAddNode;
+		private System.Windows.Forms.MenuItem menuItemAddReferringNode;
+		private System.Windows.Forms.MenuItem menuItemAddReferenceClass;
+		private System.Windows.Forms.MenuItem menuItemDeleteNode;
+		private System.ComponentModel.IContainer components = null;
+
+		public FormDataModel()
+		{
+			InitializeComponent();
+
+			// add reference classes to tree
+			StructureTree.Nodes.Add(Program.appData.ReferenceClasses);
+			// add node classes to tree
+			StructureTree.Nodes.Add(Program.appData.NodeClasses);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		private void menuItemMoveUp_clicked(object sender, System.EventArgs e)
+		{
+			try
+			{
+				NamedTreeNode curNode = CurrentNode;
+				int theIndex = curNode.Index;
+				TreeNode theParent = curNode.Parent;
+				CurrentNode.Remove();
+				TreeNodeCollection theCollection = theParent.Nodes;
+				int theIndex2 = theIndex - 1;
+				theCollection.Insert(theIndex2, curNode);
+				SelectNode(curNode);
+				updateButtonState();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+		
+		private void menuItemMoveDown_clicked(object sender, System.EventArgs e)
+		{
+			try
+			{
+				NamedTreeNode curNode = CurrentNode;
+				int theIndex = curNode.Index;
+				TreeNode theParent = curNode.Parent;
+				CurrentNode.Remove();
+				theParent.Nodes.Insert(theIndex + 1, curNode);
+				SelectNode(curNode);
+				updateButtonState();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		public void SelectNode(NamedTreeNode n)
+		{
+			if (n != null)
+			{
+				CurrentNode = n;
+				Schema = CurrentNode.ModelReference;
+				StructureTree.SelectedNode = n;
+			}
+		}
+		
+		private void bNew_Clicked (object sender, System.EventArgs e)
+		{
+			if (CurrentNode == null)
+			{
+				SelectNode(Program.appData.ReferenceClasses);
+			}
+			else
+			{
+				SelectNode(CurrentNode);
+			}
+			updateCbReferenceClassesItems();
+		}
+		
+		private void StructureTree_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+		{
+			try
+			{
+				SelectNode((NamedTreeNode)StructureTree.SelectedNode);
+				RefreshDetails();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		///<summary>
+		/// This function updates all controls on the form
+		///</summary>
+		public void RefreshDetails()
+		{
+			lbTitle.Text = Schema.GetId().ToString();
+			bool isNotReferenceRoot = !(CurrentNode == Program.appData.ReferenceClasses);
+			bool isReferenceClass = (CurrentNode.Parent == Program.appData.ReferenceClasses);
+			bool isNotNodeRoot = !(CurrentNode == Program.appData.NodeClasses);
+			tbNodeName.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
+			tbMinMaxO.Visible = tbNodeName.Visible;
+			lblNameText.Visible = tbNodeName.Visible;
+			lblAllRefInstances.Visible = tbNodeName.Visible;
+			tbNodeName.Text = Schema.MinOccurs.ToString();
+			tbMinMaxO.Text = Schema.MaxOccurs.ToString();
+			bool curNodeIsReferenceNode = (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses);
+			lblExplainSelectNode.Visible = curNodeIsReferenceNode;
+			lblExplainDataModel.Visible = curNodeIsReferenceNode;
+			ReferringListBox.Visible = curNodeIsReferenceNode;
+			lbAllRefNodes.Visible = curNodeIsReferenceNode;
+			bEditRefNode.Visible = curNodeIsReferenceNode;
+			bDelRefNode.Visible = curNodeIsReferenceNode;
+			bDeleteRefClass.Visible = curNodeIsReferenceNode;
+			if (curNodeIsReferenceNode == true)
+			{
+				RefreshInstanceList();
+				FillReferenceFormElements();
+			}
+			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.appData.NodeClasses);
+			chbDataForEach.Visible = curNodeIsRootNode & (CurrentNode.Nodes.Count == 0) & (Program.appData.GetDepth(CurrentNode) > 1);
+			if (chbDataForEach.Visible)
+			{
+				chbDataForEach.Checked = Schema.IsDisplayField;
+			}
+			cbNodeType.Visible = (CurrentNode.Nodes.Count == 0);
+			lblReferendingNodeClass.Visible = cbNodeType.Visible;
+			if (cbNodeType.Visible)
+				ShowReferenceFormElements();
+			updateButtonState();
+		}
+
+		/// <summary>
+		/// Method updating state of the buttons Move Up, Move Down, Promote and Demote
+		/// </summary>
+		private void updateButtonState()
+		{
+			if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode == Program.appData.ReferenceClasses))
+			{
+				bDemote.Enabled = false;
+				bPromote.Enabled = false;
+				bNew.Enabled = false;
+				bAccept.Enabled = false;
+			}
+			else
+			{
+				bDemote.Enabled = (CurrentNode.PrevNode != null);
+				bPromote.Enabled = (CurrentNode.NextNode != null);
+				bNew.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
+				bAccept.Enabled = (CurrentNode.PrevNode != null);
+			}
+			Program.appState.IsModified = true;
+		}
+
+		public void RefreshInstanceList()
+		{
+			NamedTreeNode tempNode = CurrentNode;
+			while (Program.appData.GetDepth(tempNode) != 1)
+			{
+				tempNode = (NamedTreeNode)tempNode.Parent;
+			}
+			lbAllRefNodes.Items.Clear();
+			FieldDef refDefinition = tempNode.ModelReference;
+			if (refDefinition == null)
+				return;
+			for (int i = 0; i <= Program.appData.Links.Fields.Count - 1; i++)
+			{
+				FieldNode field = (FieldNode)Program.appData.Links.Fields[i];
+				if (field.Definition == refDefinition)
+					lbAllRefNodes.Items.Add(field);
+			}
+		}
+
+		private void FillReferenceFormElements()
+		{					
+			NamedTreeNode tempNode = CurrentNode;
+			while (Program.appData.GetDepth(tempNode) != 1)
+			{
+				tempNode = (NamedTreeNode)tempNode.Parent;
+			}
+			ArrayList referringNodes = Program.appData.FindNodes(tempNode.ModelReference);
+			ReferringListBox.Items.Clear();
+			foreach (FieldDef n in referringNodes)
+			{
+				ReferringListBox.Items.Add(n);
+			}
+		}
+		
+		private void ShowReferenceFormElements()
+		{
+			updateCbReferenceClassesItems();
+			object currentValue = Schema.GetValue();
+			if (currentValue is FieldDef)
+				cbNodeType.SelectedItem = Schema.GetValue();
+			if (Schema.GetValue() is TypeBase)
+				cbNodeType.SelectedItem = Schema.GetValue();
+		}
+
+		/// <summary>
+		/// method to update the items of the cbNodeType, showing all datatypes and,
+		/// for node classes, all current reference classes in two groups seperated
+		/// by a text
+		/// </summary>
+		private void updateCbReferenceClassesItems()
+		{
+			object curReferenceItem = cbNodeType.SelectedItem;
+			cbNodeType.Items.Clear();
+			cbNodeType.Items.Add("--------- data types -------------------");
+			foreach (object dataType in Program.dataTypes)
+				cbNodeType.Items.Add(dataType);
+			if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+			{
+				cbNodeType.Items.Add("--------- reference types --------------");
+				foreach (NamedTreeNode n in Program.appData.ReferenceClasses.Nodes)
+					cbNodeType.Items.Add(n.ModelReference);
+			}
+			cbNodeType.SelectedItem = curReferenceItem;
+		}
+
+		private void promote_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+				{
+					BuildTypeList(Schema, null, 4);
+				}
+				if (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses)
+				{
+					ArrayList parentPath = new ArrayList();
+					Schema.FillParentPath(parentPath);
+					Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 4);
+				}
+				NamedTreeNode movedNode = CurrentNode;
+				TreeNode nodeTempParent = movedNode.Parent;
+				CurrentNode.Remove();
+				nodeTempParent.Parent.Nodes.Add(movedNode);
+				SelectNode(movedNode);
+				updateButtonState();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		public void BuildTypeList(FieldDef source, FieldDef target, int mode)
+		{
+			int updateFlag = 0;
+			ArrayList parentPath = new ArrayList();
+			source.FillParentPath(parentPath);
+			switch (mode)
+			{
+				case 1:
+					updateFlag = 0;
+					break;
+				case 2:
+					updateFlag = 1;
+					parentPath.Add(target);
+					break;
+				case 3:
+				case 4:
+				case 5:
+					updateFlag = 1;
+					break;
+			}
+			for (int i = 0; i <= Annotation.Instances.Count - 1; i++)
+			{
+				Annotation annotation = (Annotation)Annotation.Instances[i];
+				annotation.Interfaces.RebuildTree(parentPath, target, 0, updateFlag, mode);
+			}
+		}
+
+		private void demote_Click(object sender, System.EventArgs e)
+		{
+			NamedTreeNode nodeNewParent = (NamedTreeNode) CurrentNode.PrevNode;
+			if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+				BuildTypeList(Schema, nodeNewParent.ModelReference, 5);
+			if (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses)
+			{
+				ArrayList parentPath = new ArrayList();
+				Schema.FillParentPath(parentPath);
+				Program.appData.Links.RebuildTree(parentPath, nodeNewParent.ModelReference, 0, 1, 5);
+			}
+			NamedTreeNode movedNode = CurrentNode;
+			CurrentNode.Remove();
+			nodeNewParent.Nodes.Add(movedNode);
+			SelectNode(movedNode);
+			updateButtonState();
+		}
+
+		private void StructureTree_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			try
+			{
+				NamedTreeNode bTempPointer = CurrentNode;
+				SelectNode((NamedTreeNode) StructureTree.GetNodeAt(e.X, e.Y));
+				if (CurrentNode == null)
+					return;
+				if (e.Button == System.Windows.Forms.MouseButtons.Left)
+				{
+					StructureTree.LabelEdit = false;
+					if (CurrentNode == bTempPointer)
+						StructureTree.LabelEdit = !((CurrentNode == Program.appData.ReferenceClasses) | (CurrentNode == Program.appData.NodeClasses));
+				}
+				if (e.Button == System.Windows.Forms.MouseButtons.Right)
+				{
+					menuItemAddReferringNode.Visible = (CurrentNode.Parent != null);
+					bool hasReferrers = (CurrentNode.Parent == Program.appData.ReferenceClasses) & (ReferringListBox.Items.Count != 0);
+					menuItemAddReferringNode.Enabled = !hasReferrers;
+					dataModelContextMenu.Show(this.StructureTree, new System.Drawing.Point(e.X, e.Y));
+				}
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}		
+		}
+
+		private void menuItemNewNode_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FieldDef newDefinition = CurrentNode.ModelReference.AddNode();
+				NamedTreeNode newNode = newDefinition.Node;
+				newNode.Text = "new";
+				newDefinition.AssignNextId();
+				newDefinition.SetValue(Program.dataTypes[0]);
+				if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode.FindRootNode() == Program.appData.NodeClasses))
+					BuildTypeList(CurrentNode.ModelReference, newDefinition, 2);
+				if ((CurrentNode.FindRootNode() == Program.appData.ReferenceClasses) & (Program.appData.GetDepth(CurrentNode) >= 1))
+				{
+					ArrayList parentPath = new ArrayList();
+					Schema.FillParentPath(parentPath);
+					parentPath.Add(newDefinition);
+					Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 2);
+				}
+				StructureTree.SelectedNode = newDefinition.Node;
+				StructureTree.LabelEdit = true;
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}			
+		}
+
+		private void menuItemDeleteNode_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (CurrentNode != null)
+				{
+					NamedTreeNode selectedNodeParent = (NamedTreeNode) CurrentNode.Parent;
+					if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode.FindRootNode() == Program.appData.NodeClasses))
+					{
+						BuildTypeList(Schema, null, 3);
+					}
+					if ((CurrentNode == Program.appData.ReferenceClasses) | (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses))
+					{
+						ArrayList parentPath = new ArrayList();
+						Schema.FillParentPath(parentPath);
+						Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 3);
+					}
+					selectedNodeParent.ModelReference.RemoveNode(CurrentNode);
+				}
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}			
+		}
+
+		private void bExpand_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				CurrentNode.ExpandAll();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void tbNodeName_TextChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				if (IntegerType.Validate(tbNodeName))
+				{
+					Schema.MinOccurs = Convert.ToInt32(tbNodeName.Text);
+					Program.appState.IsModified = true;
+				}
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void tbMinMaxO_TextChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				if (IntegerType.Validate(tbMinMaxO))
+				{
+					Schema.MaxOccurs = Convert.ToInt32(tbMinMaxO.Text);
+					Program.appState.IsModified = true;
+				}
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void cbNodeType_SelectedValueChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				updateCbReferenceClassesItems();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void chbDataForEach_CheckedChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Schema.IsDisplayField = chbDataForEach.Checked;
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void bAddRefNode_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				NamedTreeNode curNode = CurrentNode;
+				while (Program.appData.GetDepth(curNode) != 1)
+				{
+					curNode = (NamedTreeNode) curNode.Parent;
+				}
+				FormDataEntry formTheEntry = new FormDataEntry();
+				formTheEntry.showEntriesForNodeClass("Reference objects", curNode);
+				formTheEntry.Dispose();
+				RefreshInstanceList();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void bEditRefNode_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (this.lbAllRefNodes.SelectedIndex != -1)
+				{
+					FormDataEntry formDataEntry = new FormDataEntry();
+					formDataEntry.selectRefNode("Reference objects", (SubFieldNode) lbAllRefNodes.SelectedItem);
+					formDataEntry.Dispose();
+					RefreshInstanceList();
+				}
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void bDelRefNode_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (this.lbAllRefNodes.SelectedIndex == -1)
+					return;
+				FieldNode nodeToDelete = (FieldNode) this.lbAllRefNodes.SelectedItem;
+				Program.appData.Links.RemoveField(nodeToDelete);
+				RefreshInstanceList();
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
+		private void menuTooltip_clicked(object sender, System.EventArgs e)
+		{
+		}
+
+		private void FormDataModel_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			NamedTreeNode tempNode = CurrentNode;
+			StructureTree.Nodes.Remove(Program.appData.NodeClasses);
+			StructureTree.Nodes.Remove(Program.appData.ReferenceClasses);
+			CurrentNode = tempNode;
+		}
+
+		#region show tooltip functions
+
+		private void lbl_cardinalityRequired_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("The selected node must occur at least X times within its parent.");
+		}
+
+		private void lbl_cardinalityAllowed_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("The selected node may occur at most X times within its parent.");
+
+		}
+
+		private void lbl_nodeType_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("The datatype of the selected node. You may select one of the built-in datatypes or one of the types you created in referenceClasses.");
+		}
+
+		private void lbl_referenceClassFrom_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("List of nodeClasses that refer to the selected referenceClass.");
+		}
+
+		private void lbl_referenceClassTo_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("List of instances of the selected referenceClass.");
+		}
+
+		private void bNew_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("Add a new instance to the selected referenceClass.");
+		}
+
+		private void bEditRefNode_Click_1(object sender, System.EventArgs e)
+		{
+			showTooltip("Edit the selected instance of the selected referenceClass.");
+		}
+
+		private void bDelRefNode_Click_1(object sender, System.EventArgs e)
+		{
+			showTooltip("Delete the selected instance of the selected referenceClass.");
+		}
+
+		private void bPromote_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("Move up the selected node.");
+		}
+
+		private void bDemote_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("Move down the selected node.");
+		}
+
+		private void bDeleteRefClass_Click_1(object sender, System.EventArgs e)
+		{
+			showTooltip("Promote the selected node.");
+		}
+
+		private void ch_DataForEach_Click(object sender, System.EventArgs e)
+		{
+			showTooltip("Demote the selected node.");
+		}
+
+		private void AT_Data_Model_MouseDown(object sender, System.EventArgs e)
+		{
+			showTooltip("Use the right mouse button to add and delete nodes.");
+		}
+		#endregion
+	}
+}

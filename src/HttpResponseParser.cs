@@ -1,0 +1,77 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Lanneria
+{
+    public class HttpResponseParser : DnsBuffer
+    {
+        public static int ModeContentLength = 1;
+        public static int ModeChunked = 2;
+        public static int ModeUntilClose = 3;
+        public static int ModeNone = 4;   
+        public static int ModeInvalid = 5; 
+
+        public string Body;
+        public int HeaderEnd;       
+        public int StatusCode;        
+        public int BodyMode;
+
+        public HttpResponseParser(byte[] S) : this()
+        {
+            Parse(S);
+        }
+
+        public HttpResponseParser()
+        {
+
+        }
+
+        public void Parse(byte[] b)
+        {
+            System.Text.Encoding p = System.Text.Encoding.ASCII;
+            byte[] s = b;
+
+            string e = p.GetString(s);
+            string f = e.ToLower();
+
+            // This is -1 when no header terminator is present.
+            HeaderEnd = f.IndexOf(Constants.ParagraphBreak);
+
+            int g = f.IndexOf("content-length");
+            int m;
+
+            // Get content length
+            if (g >= 0)
+            {
+                // The original text is cut at the lowered text's offset. This lines up because
+                // ASCII lowercasing keeps every index.
+                f = e.Substring(g);
+                f = f.Substring(f.IndexOf(":") + 1);
+                f = f.Substring(0, f.IndexOf(Constants.CarriageReturn)).Trim();
+
+                StatusCode = System.Convert.ToInt32(f);
+                BodyMode = ModeContentLength;
+            }
+
+            // Once a content-length header has been read, f holds only the trimmed header value,
+            // so this search runs on that value and not on the headers.
+            if (f.IndexOf("transfer-encoding: chunked") >= 0) BodyMode = ModeChunked;
+
+            m = TextUtils.ReadInt32(e, 2, " ");
+
+            // Codes from 100 to 399 count as success and leave Body empty. Any other code keeps
+            // the first line of the reply as Body.
+            bool ok = m >= 100 & m < 400;
+            // Status page
+            if (ok)
+            {
+                Body = "";
+            }
+            else
+            {
+                Body = e.Substring(0, e.IndexOf(Constants.LineFeedChar));
+            }
+        }
+    }
+}

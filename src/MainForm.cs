@@ -1,0 +1,1963 @@
+using System;
+using System.Xml;
+using System.Net;
+using System.Net.Sockets;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Lanneria
+{
+	public partial class MainForm : Form
+	{
+		#region Can change
+
+		#region Member variables
+
+		// Application
+
+		MainMenu mainMenu;
+		public StatusBarPanel statusPanel;
+		MenuItem menuItem1;
+		MenuItem menuItem2;
+		MenuItem menuItem3;
+		public StatusBar statusBar;
+		MenuItem menuItem4;
+		public ContextMenu pageContextMenu;
+		MenuItem menuItem5;
+		MenuItem menuItem6;
+		MenuItem menuItem7;
+		public MenuItem trayMenuItem;
+		public ContextMenu trayContextMenu;
+		MenuItem menuItem8;
+		MenuItem menuItem9;
+		MenuItem menuItem10;
+		MenuItem menuItem11;
+		public ContextMenu contextMenu1;
+		public NotifyIcon trayIcon;
+		MenuItem menuItem12;
+		MenuItem menuItem13;
+		MenuItem menuItem14;
+		MenuItem menuItem15;
+		MenuItem menuItem16;
+		MenuItem menuItem17;
+		MenuItem menuItem18;
+		MenuItem menuItem19;
+		MenuItem menuItem20;
+		MenuItem menuItem21;
+		MenuItem menuItem22;
+		MenuItem menuItem23;
+		MenuItem menuItem24;
+		MenuItem menuItem25;
+		public ContextMenu contextMenu2;
+		MenuItem menuItem26;
+		MenuItem menuItem27;
+		MenuItem menuItem28;
+		public MenuItem treeViewMenuItem;
+		MenuItem menuItem29;
+		MenuItem menuItem30;
+		MenuItem menuItem31;
+		public ContextMenu contextMenu3;
+		MenuItem menuItem32;
+		public ContextMenu contextMenu4;
+		MenuItem menuItem33;
+		MenuItem menuItem34;
+		MenuItem menuItem35;
+		MenuItem menuItem36;
+		MenuItem menuItem37;
+		MenuItem menuItem38;
+		MenuItem menuItem39;
+		MenuItem menuItem40;
+		PrintDialog printDialog;
+		ImageList smallImageList;
+		public ImageList largeImageList;
+		public Panel leftPanel;
+		Splitter leftSplitter;
+		public TabControl leftTabs;
+		TabPage tabPage1;
+		public TreeView nodeTreeView;
+		TabPage tabPage2;
+		public Panel pagePanel;
+		Splitter rightSplitter;
+		public TabControl propertyTabs;
+		TabPage tabPage3;
+		Panel panel1;
+		Label label1;
+		Label label2;
+		public Label label3;
+		public Label label4;
+		public Label label5;
+		public Label label6;
+		public Label label7;
+		TabPage alarmsTab;
+		public TextBox nameTextBox;
+		TabPage tabPage4;
+		public TextBox textBox1;
+
+		private System.ComponentModel.IContainer components;
+		MenuItem menuItem41;
+
+		public DrawingPanel drawingPanel;
+		MenuItem menuItem42;
+		int printPageIndex = 0;
+
+		private static MouseContext mouseContext = new MouseContext();
+		private FormWindowState lastWindowState = FormWindowState.Normal;
+
+		public Segment selectedSegment;
+		public ContextMenu contextMenu5;
+		MenuItem menuItem43;
+		public TabPage propertyPage;
+		private TabControl tabControl1;
+		private TabPage tabPage5;
+		public ListBox pageListBox;
+		private TabPage tabPage6;
+		public Panel nodePropertiesPanel;
+		public Panel segmentPanel;
+		public ListBox discoveredListBox;
+		private Panel panel2;
+		public Panel pagePropertiesPanel;
+		private TextBox gridSizeTextBox;
+		private Label gridSizeLabel;
+		private CheckBox showGridCheckBox;
+		private CheckBox snapToGridCheckBox;
+		private Button browseBackgroundButton;
+		private TextBox backgroundFileTextBox;
+		private CheckBox useBackgroundCheckBox;
+		private Panel orientationPanel;
+		private RadioButton landscapeRadioButton;
+		private RadioButton portraitRadioButton;
+		private Label label8;
+		private ComboBox paperSizeComboBox;
+		private Label label9;
+		public TextBox pageTitleTextBox;
+
+		private Label label10;
+		public Panel connectionPanel;
+		public TextBox connectionCommentTextBox;
+
+		private Label label11;
+		public Panel nodeDetailsPanel;
+		private GroupBox interfaceGroupBox;
+
+		public Panel referencePanel;
+		private ComboBox referencePageComboBox;
+		private Label label12;
+		public Panel segmentDetailsPanel;
+		public Panel segmentPropertiesPanel;
+		public Label discoveredCountLabel;
+		public Label label13;
+		private Button button1;
+		public Button discoverButton;
+		private TextBox netMaskTextBox;
+		private Label netMaskLabel;
+		private TextBox networkAddressTextBox;
+		private Label networkAddressLabel;
+		public TextBox segmentNameTextBox;
+		private Label segmentNameLabel;
+		private ColumnHeader columnHeader1;
+		private ColumnHeader columnHeader2;
+		private ContextMenu addServiceContextMenu;
+		private MenuItem menuItem44;
+		private MenuItem menuItem45;
+		private MenuItem menuItem46;
+		private MenuItem menuItem47;
+		private MenuItem menuItem48;
+		private MenuItem menuItem49;
+		private MenuItem menuItem50;
+		private Timer discoveryTimer;
+		private MenuItem menuItem51;
+		public TabControl tabControl2;
+		public Panel panel3;
+		public PictureBox pictureBox1;
+		public PictureBox zoomPictureBox;
+		public PictureBox pictureBox2;
+		public TextBox statusTextBox;
+		private TabPage tabPage7;
+		private TabPage tabPage8;
+		private ColumnHeader columnHeader3;
+		private ColumnHeader columnHeader4;
+		public ListView discoveredNodesListView;
+		private Label nodeNameLabel;
+		public TextBox nodeNameTextBox;
+		private ComboBox interfacesComboBox;
+		private Label label14;
+		public TextBox nodeCaptionTextBox;
+		private Label label15;
+		private TextBox communityTextBox;
+		private Label communityLabel;
+		private TextBox snmpVersionTextBox;
+		private Label snmpVersionLabel;
+		private TextBox commentTextBox;
+		private Button button2;
+		private Button button3;
+		private Button addServiceButton;
+		private ListBox servicesListBox;
+		private Label label16;
+		private TextBox dnsNameTextBox;
+		private Label label17;
+		private TextBox macAddressTextBox;
+		private Label label18;
+		private TextBox interfaceNameTextBox;
+		private Label label19;
+		private ComboBox interfaceTypeComboBox;
+		private System.Windows.Forms.GroupBox nodeGroupBox;
+		private System.Windows.Forms.Timer timer1;
+		private Button button4;
+		private CheckBox autoDiscoverCheckBox;
+		#endregion
+
+		#region Methods
+
+		public MainForm()
+		{
+			InitializeComponent();
+			segmentPropertiesPanel.BringToFront();
+		}
+
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+				trayIcon.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+		#endregion
+
+
+		#region Event handling
+
+		private void OnOpen(object sender, EventArgs e)
+		{
+			try
+			{
+				Program.Workspace.Enabled = false;
+				Program.Workspace.Initialize();
+			
+				Program.ConfigStore.Open();
+
+                Program.EnableTree();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnNew(object sender, EventArgs e)
+		{
+			try
+			{
+				if (Program.ConfigStore.ConfirmDiscard())
+				{
+					Program.Mibs.ClearAll ();
+
+					Program.Mibs.LoadStandardMibs();
+
+                    Program.EnableTree();
+
+					Page.Current = (Page) Page.Pages[0];
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnHelp(object sender, EventArgs e)
+		{
+			try
+			{
+				Help.ShowHelp(this, Program.DocumentationPath + "Lanneria.chm");
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void UpdateTitle()
+		{
+			Text = Program.FullTitle + " | " + Registration.GetStatus();
+			if (Program.ConfigStore.GetFileName() != "") Text = Text + " - ";
+			Text = Text + System.IO.Path.GetFileName(Program.ConfigStore.GetFileName());
+		}
+		
+		private void OnSplitterMoved(object sender, SplitterEventArgs e)
+		{
+			try
+			{
+				Program.Icons.LayoutItems();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAbout(object sender, EventArgs e)
+		{
+			try
+			{
+				Program.AboutForm.ShowDialog();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+		
+		private void OnResponseDateSelected(object sender, System.EventArgs e)
+		{
+			try
+			{
+				string text = (string) pageListBox.SelectedItem;
+				PingGraph.AddEntry (PingGraph.GetCurrentTarget(), System.Convert.ToDateTime (text));
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnGraphPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			try
+			{
+				PingGraph.DrawGrid (e.Graphics);
+			}
+			catch (Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnResize(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (WindowState == FormWindowState.Minimized) Hide (); else lastWindowState = WindowState;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnSave(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.ConfigStore.Save();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnSaveAs(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.ConfigStore.SaveAs();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnLicense(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormLicense form = new FormLicense();
+				form.ShowDialog();
+				form.Dispose();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnExit(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Close();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnMailLists(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormMailLists form = new FormMailLists();
+				form.ShowDialog();
+				form.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnModelProperties(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormModelProperties form = new FormModelProperties ();
+				form.ShowDialog();
+				form.Dispose();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDefaultServiceProperties(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.DefaultServicePropertiesForm = new FormDefaultServiceProperties ();
+				Program.DefaultServicePropertiesForm.Edit (null);
+				Program.DefaultServicePropertiesForm.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnGraphPanelPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			try
+			{
+				PingGraph.SaveCurrent ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeletePage(object sender, System.EventArgs e)
+		{
+			try
+			{
+				string text = "Are you sure to delete this entire page ?";
+				if (MessageBox.Show (text, "Lanneria", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+				{
+					Page.Current.Destroy2();
+					if (Page.Pages.Count == 0)
+					{
+						new Page ("New Page", 0, 0);
+						DrawingPanel.DrawGrid ();
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteSegment(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment.Current.Destroy ();
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteNode(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Annotation.GetCurrent().Destroy ();
+				Page.Current.RefreshTree();
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnNewPage(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Page.Current = new Page ("New Page", 0, 0);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddNode(object sender, System.EventArgs e)
+		{
+			try
+			{
+				IconPictureBox icon = IconLoader.SelectedItem;
+				Image image = icon.Image;
+				string text = icon.FileName;
+				MouseContext mouse = DrawingPanel.CurrentMouse;
+				Annotation node;
+				node = new Annotation (image, text, mouse.LastLocation, icon.Size, icon.CaptionLabel.Text, Page.Current, 1, "public");
+				node.Interfaces.Initialize();
+				node.AlignToNeighbors ();
+				HostItem host;
+				int count = node.Children.Count;
+				if (count != 0) host = (HostItem) node.Children[0]; else host = null;
+				Annotation.SetCurrent (node, host);
+				Program.Editor.ShowFor (node);
+				node.gDraw(DrawingPanel.FrontGraphics);
+				node.gDraw(DrawingPanel.BackGraphics);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddSegment(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment segment;
+				segment = new Segment (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(400, 4), Page.Current, "segment");
+				segment.gDraw(DrawingPanel.FrontGraphics);
+				segment.gDraw(DrawingPanel.BackGraphics);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddText(object sender, System.EventArgs e)
+		{
+			try
+			{
+				TextElement element;
+				element = new TextElement (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(200, 60), Page.Current);
+				element.gDraw(DrawingPanel.FrontGraphics);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteText(object sender, System.EventArgs e)
+		{
+			try
+			{
+				TextElement.Current.Destroy ();
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddReference(object sender, System.EventArgs e)
+		{
+			try
+			{
+				ReferenceBalloon reference;
+				reference = new ReferenceBalloon (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(32, 32), Page.Current);
+				ReferenceBalloon.Current = reference;
+				reference.gDraw(DrawingPanel.FrontGraphics);
+				reference.gDraw(DrawingPanel.BackGraphics);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteReference(object sender, System.EventArgs e)
+		{
+			try
+			{
+				ReferenceBalloon.Current.Destroy ();
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+		
+		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			try
+			{
+				if (Program.ConfigStore.ConfirmDiscard())
+				{
+					Program.DisableTree ();
+					StatusNotifier.Stop();
+				}
+				else
+				{
+					e.Cancel = true;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteLink(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Balloon link;
+				link = HostItem.Current.Link;
+				Decoration firstEnd = link.FirstEnd;
+
+				DrawingSurface first;
+				first = firstEnd.Owner;
+				DrawingSurface second;
+				second = link.SecondEnd.Owner;
+				link.Delete ();
+
+				if (first is Annotation) ((Annotation) first).Reset();
+				if (second is Annotation) ((Annotation) second).Reset();
+
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnEndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+		{
+			try
+			{
+				printDialog.Document.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+		{
+			try
+			{
+				if (printDialog.PrinterSettings.PrintRange == PrintRange.Selection)
+				{
+					Page.Current.gDraw(e.Graphics);
+
+					e.HasMorePages = false;
+				}
+
+				if (printDialog.PrinterSettings.PrintRange == PrintRange.AllPages)
+				{
+					ArrayList pages = Page.Pages;
+
+					((Page) pages[printPageIndex]).gDraw(e.Graphics);
+					printPageIndex++;
+
+					e.HasMorePages = printPageIndex < Page.Pages.Count;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnReports(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.ReportsForm = new FormReports ();
+				Program.ReportsForm.ShowDialog ();
+				Program.ReportsForm.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnClients(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormClients form = new FormClients ();
+				form.ShowDialog();
+				form.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnCopyToClipboard(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Size size = Page.Current.gSize;
+				Bitmap bitmap = new Bitmap (size.Width, size.Height);
+				Graphics graphics = Graphics.FromImage (bitmap);
+				graphics.Clear(Color.White);
+
+				Page.Current.gDraw(graphics);
+
+				Clipboard.SetDataObject (bitmap, true);
+				graphics.Dispose ();
+				bitmap.Dispose ();
+			}
+			catch (Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDataModel(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormDataModel form = new FormDataModel();
+				form.ShowDialog();
+				form.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDataEntry(object sender, System.EventArgs e)
+		{
+			try
+			{
+				FormDataEntry form = new FormDataEntry ();
+				form.Edit (Annotation.GetCurrent().NodeName, Annotation.GetCurrent().Interfaces);
+				form.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnExport(object sender, System.EventArgs e)
+		{
+			try
+			{
+				SaveFileDialog dialog = new SaveFileDialog();
+				SaveFileDialog saveDialog = dialog;
+				saveDialog.InitialDirectory = Program.ExportDirectory;
+				dialog.Filter = "Export files (*.xml)|*.xml|All files (*.*)|*.*";
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					XmlDocument document = new XmlDocument();
+					XmlNodeFactory.Document = document;
+
+					XmlElement element = document.CreateElement("lanneria");
+					document.AppendChild(element);
+					Annotation.SaveAll (element);
+
+					document.Save(dialog.FileName);
+				}
+				dialog.Dispose ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnTrayMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			try
+			{
+				if (e.Button == MouseButtons.Left)
+				{
+					Show();
+					WindowState = lastWindowState;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnTreeItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
+		{
+			DoDragDrop(e.Item, DragDropEffects.Move);
+		}
+
+		private void OnTreeDragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			e.Effect = DragDropEffects.Move;
+		}
+
+		private void OnTreeDragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			try
+			{
+				int x = e.X;
+				int y = e.Y;
+
+				Point point = new Point(x, y);
+				TreeNode node = nodeTreeView.GetNodeAt (nodeTreeView.PointToClient(point));
+
+				if (node != null)
+				{
+					IconTreeNode dragged = (IconTreeNode) e.Data.GetData("Lanneria.TreeViewNode");
+
+					dragged.Remove();
+					Page.Pages.Remove(dragged.NodeData);
+					int index = node.Index;
+					nodeTreeView.Nodes.Insert(index, dragged);
+					Page.Pages.Insert(index, dragged.NodeData);
+					Program.Mibs.Modified = true;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnTreeAfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+		{
+			try
+			{
+				if (Program.CurrentMode != Program.LoadingMode)
+					Page.Current = ((IconTreeNode) Program.MainForm.nodeTreeView.SelectedNode).NodeData;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDiscoveredSelected(object sender, System.EventArgs e)
+		{
+			try
+			{
+				NetworkService.Current = (NetworkService) discoveredListBox.SelectedItem;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void ShowMemoProperties()
+		{
+			Program.MainForm.segmentPropertiesPanel.BringToFront();
+			Program.MainForm.propertyPage.Text = "Memo properties";
+		}
+
+		public void RefreshNodeProperties()
+		{
+			Program.MainForm.propertyPage.Text = "Node properties";
+			Program.MainForm.nodeDetailsPanel.BringToFront();
+			Annotation node = Annotation.GetCurrent();
+			HostItem host = HostItem.Current;
+			if (Program.CurrentMode != Program.EditMode) return;
+
+			interfacesComboBox.Items.Clear();
+
+			if (node != null)
+			{
+				nodeCaptionTextBox.Text = node.Bubble.Caption;
+				int count = node.Children.Count - 1;
+				for (int i = 0; i <= count; i++) interfacesComboBox.Items.Add(node.Children[i]);
+				Program.MainForm.commentTextBox.Text = node.Comment;
+				Program.MainForm.communityTextBox.Text = node.CommunityString;
+				Program.MainForm.snmpVersionTextBox.Text = node.SnmpVersion.ToString ();
+			}
+			else
+			{
+				nodeCaptionTextBox.Text = "No Node selected";
+				commentTextBox.Clear ();
+				interfacesComboBox.Items.Clear();
+				nodeNameTextBox.Text = "";
+			}
+
+			if (host != null)
+			{
+				interfaceTypeComboBox.Text = host.InterfaceType;
+				interfaceNameTextBox.Text = host.InterfaceName;
+				dnsNameTextBox.Text = host.DnsName;
+				nodeNameTextBox.Text = host.LabelText();
+				nodeNameTextBox.BackColor = Color.White;
+				macAddressTextBox.Text = host.MacAddress;
+				RefreshMonitorList();
+			}
+			else
+			{
+				interfaceTypeComboBox.Text = "";
+				interfaceNameTextBox.Text = "";
+				dnsNameTextBox.Text = "";
+				nodeNameTextBox.Text = "";
+				macAddressTextBox.Text = "";
+				servicesListBox.Items.Clear();
+			}
+			interfaceGroupBox.Enabled = (host != null);
+			nodeNameTextBox.Enabled = (host != null);
+		}
+
+		public void RefreshMonitorList()
+		{
+			HostItem host = HostItem.Current;
+			if (host == null) return;
+			servicesListBox.Items.Clear();
+			for (int i = 0; i <= host.ServiceCount() - 1; i++) servicesListBox.Items.Add(host.GetService(i));
+
+			if (NetworkService.Current == null) return;
+
+			servicesListBox.SelectedItem = NetworkService.Current;
+		}
+
+		private void OnSnmpVersionChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (Annotation.GetCurrent() == null) return;
+
+				if (ScaleValidator.IsValidScale(snmpVersionTextBox))
+				{
+					Program.Mibs.Modified = true;
+					Annotation.GetCurrent ().SnmpVersion = System.Convert.ToInt32(snmpVersionTextBox.Text);
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnCommunityChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (Annotation.GetCurrent() == null) return;
+
+				Program.Mibs.Modified = true;
+				Annotation.GetCurrent().CommunityString = communityTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnNodeCaptionKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (Annotation.GetCurrent() == null) return;
+
+				Program.Mibs.Modified = true;
+				Annotation.GetCurrent().NodeName = nodeCaptionTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnIpAddressKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (Annotation.GetCurrent() == null || HostItem.Current == null) return;
+
+				if (IpAddressValidator.ValidateIpAddressBox(nodeNameTextBox)) HostItem.Current.SetLabel(nodeNameTextBox.Text);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnInterfaceSelected (object sender, EventArgs e)
+		{
+			try
+			{
+				InlineEditor.HideEditor ();
+
+				Annotation node = Annotation.GetCurrent();
+				if (interfacesComboBox.SelectedIndex != -1)
+				{
+					Annotation.SetCurrent(node, node.Children[interfacesComboBox.SelectedIndex]);
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnInterfaceNameKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			try
+			{
+				if (HostItem.Current == null) return;
+
+				Program.Mibs.Modified = true;
+				HostItem.Current.InterfaceName = interfaceNameTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnMacAddressKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (HostItem.Current == null) return;
+
+				Program.Mibs.Modified = true;
+				HostItem.Current.MacAddress = macAddressTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDnsNameKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (HostItem.Current.DnsName != dnsNameTextBox.Text)
+				{
+					Program.Mibs.Modified = true;
+					HostItem.Current.DnsName = dnsNameTextBox.Text;
+					if (HostItem.Current.DnsName != "")
+					{
+						Dns.BeginResolve (HostItem.Current.DnsName, new AsyncCallback (OnHostResolved), HostItem.Current);
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void OnHostResolved(IAsyncResult result)
+		{
+			try
+			{
+				HostItem host = (HostItem) result.AsyncState;
+				IPHostEntry entry = Dns.EndResolve (result);
+				host.SetLabel (entry.AddressList[0].ToString());
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnServiceSelected(object sender, System.EventArgs e)
+		{
+			try
+			{
+				NetworkService.Current = (NetworkService) servicesListBox.SelectedItem;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+				
+		private void OnAddServiceClick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				addServiceContextMenu.Show(addServiceButton, new Point (addServiceButton.Width + 4, 4));
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddIcmp(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.IcmpMonitorForm = new FormMonitorIcmp ();
+				Program.IcmpMonitorForm.AddNew();
+				Program.IcmpMonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddPop3(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.Pop3MonitorForm = new FormMonitorPop3 ();
+				Program.Pop3MonitorForm.AddNew();
+				Program.Pop3MonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddTcp(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.TcpMonitorForm = new FormMonitorTcp ();
+				Program.TcpMonitorForm.AddNew();
+				Program.TcpMonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddUrl(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.UrlMonitorForm = new FormMonitorUrl();
+				Program.UrlMonitorForm.AddNew();
+				Program.UrlMonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddSmtp(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.SmtpMonitorForm = new FormMonitorSmtp ();
+				Program.SmtpMonitorForm.AddNew();
+				Program.SmtpMonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddSnmp(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.SnmpMonitorForm = new FormMonitorSnmp ();
+				Program.SnmpMonitorForm.AddNew();
+				Program.SnmpMonitorForm.Dispose();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnAddDns(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Program.DnsMonitorForm = new FormMonitorDns ();
+				Program.DnsMonitorForm.AddNew();
+				Program.DnsMonitorForm.Dispose ();
+				RefreshMonitorList ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnEditService(object sender, System.EventArgs e)
+		{
+			try
+			{
+				object service = NetworkService.Current;
+				if (service != null)
+				{
+					object item = service;
+
+					if (item is IcmpProbe)
+					{
+						Program.IcmpMonitorForm = new FormMonitorIcmp ();
+						Program.IcmpMonitorForm.Edit((IcmpProbe) service);
+						Program.IcmpMonitorForm.Dispose ();
+					}
+					if (service is Pop3Client)
+					{
+						Program.Pop3MonitorForm = new FormMonitorPop3();
+						Program.Pop3MonitorForm.Edit((Pop3Client) service);
+						Program.Pop3MonitorForm.Dispose();
+					}
+					if (service is DnsService)
+					{
+						Program.DnsMonitorForm = new FormMonitorDns ();
+						Program.DnsMonitorForm.Edit ((DnsService) service);
+						Program.DnsMonitorForm.Dispose ();
+					}
+					if (service is HttpConnection)
+					{
+						Program.TcpMonitorForm = new FormMonitorTcp();
+						Program.TcpMonitorForm.Edit((HttpConnection) service);
+						Program.TcpMonitorForm.Dispose ();
+					}
+					if (service is HttpFileClient)
+					{
+						Program.UrlMonitorForm = new FormMonitorUrl();
+						Program.UrlMonitorForm.Edit((HttpFileClient) service);
+						Program.UrlMonitorForm.Dispose ();
+					}
+					if (service is SmtpClient)
+					{
+						Program.SmtpMonitorForm = new FormMonitorSmtp ();
+						Program.SmtpMonitorForm.Edit((SmtpClient) service);
+						Program.SmtpMonitorForm.Dispose();
+					}
+					if (service is SnmpClient)
+					{
+						Program.SnmpMonitorForm = new FormMonitorSnmp();
+						Program.SnmpMonitorForm.Edit((SnmpClient) service);
+						Program.SnmpMonitorForm.Dispose ();
+					}
+				}
+				RefreshMonitorList();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDeleteService(object sender, System.EventArgs e)
+		{
+			try
+			{
+				int selectedIndex = servicesListBox.SelectedIndex;
+				if (selectedIndex == -1) return;
+
+				Program.Mibs.Modified = true;
+
+				NetworkService service = (NetworkService) servicesListBox.SelectedItem;
+				servicesListBox.Items.Remove(service);
+				service.Remove();
+
+				int index = System.Math.Min(selectedIndex, servicesListBox.Items.Count - 1);
+				if (index >= 0)
+				{
+					NetworkService.Current = (NetworkService) servicesListBox.Items[index];
+				}
+
+				HostItem.Current.UpdateStatus();
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnCommentKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (Annotation.GetCurrent() != null)
+				{
+					Program.Mibs.Modified = true;
+					Annotation.GetCurrent().Comment = commentTextBox.Text;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnPageTitleKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (Page.Current != null) Page.Current.Title = pageTitleTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnPaperSizeChanged(object sender, System.EventArgs e)
+		{
+			try
+			{	
+				Page page = Page.Current;
+				page.PaperSize = paperSizeComboBox.SelectedIndex;
+				DrawingPanel.ResetBackBuffer();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnOrientationChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Page page = Page.Current;
+				if (portraitRadioButton.Checked) page.Orientation = 0; else page.Orientation = 1;
+				DrawingPanel.ResetBackBuffer();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnSnapToGridChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Page.Current.GridEnabled = snapToGridCheckBox.Checked;
+				Program.Mibs.Modified = true;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnShowGridChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Page.Current.GridVisible = showGridCheckBox.Checked;
+				DrawingPanel.ResetBackBuffer();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnGridSizeKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (WidthValidator.IsValidWidth(gridSizeTextBox))
+				{
+					Page page = (Page) Page.Current;
+					page.GridSize = System.Convert.ToInt32(gridSizeTextBox.Text);
+					Program.Mibs.Modified = true;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnUseBackgroundChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				Page.Current.SetBackgroundImage(useBackgroundCheckBox.Checked, backgroundFileTextBox.Text);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnBrowseBackground(object sender, EventArgs e)
+		{
+			try
+			{
+				OpenFileDialog dialog = new OpenFileDialog();
+				OpenFileDialog openDialog = dialog;
+				openDialog.InitialDirectory = Program.BackgroundsDirectory;
+				dialog.Filter = "Lanneria background files (*.jpeg;*.jpg)|*.jpeg;*.jpg";
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					Page.Current.SetBackgroundImage(useBackgroundCheckBox.Checked, dialog.FileName);
+					backgroundFileTextBox.Text = dialog.FileName;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void ShowPageProperties(Page selected)
+		{
+			Program.MainForm.propertyPage.Text = "Page properties";
+			pagePropertiesPanel.BringToFront();
+			if (selected == null) {return;}
+
+			Page page = Page.Current;
+			pageTitleTextBox.Text = page.Title;
+			paperSizeComboBox.SelectedIndex = page.PaperSize;
+
+			portraitRadioButton.Checked = page.Orientation == 0;
+			landscapeRadioButton.Checked = page.Orientation == 1;
+
+			backgroundFileTextBox.Text = page.BackgroundImageFileName;
+
+			useBackgroundCheckBox.Checked = page.UseBackgroundImage;
+			snapToGridCheckBox.Checked = page.GridEnabled;
+
+			int gridSize = page.GridSize;
+			gridSizeTextBox.Text = gridSize.ToString ();
+			showGridCheckBox.Checked = page.GridShow;
+		}
+
+		private void OnSegmentNameChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (Segment.Current != null)
+				{
+					Segment.Current.View.Caption = segmentNameTextBox.Text;
+					Program.Mibs.Modified = true;
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void UpdateDiscoverButton()
+		{
+			bool addressValid = IpAddressValidator.ValidateIpAddressBox(networkAddressTextBox);
+			bool maskValid = IpAddressValidator.ValidateIpAddressBox(netMaskTextBox);
+			discoverButton.Enabled = addressValid & maskValid;
+		}
+
+		private void OnNetworkAddressChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment segment = Segment.Current;
+				if (segment != null)
+				{
+					if (IpAddressValidator.ValidateIpAddressBox(networkAddressTextBox)) {segment.NetworkAddress = networkAddressTextBox.Text; Program.Mibs.Modified = true;}
+
+					UpdateDiscoverButton();
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnNetMaskChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment segment = Segment.Current;
+
+				if (segment != null)
+				{
+					if (IpAddressValidator.ValidateIpAddressBox(netMaskTextBox))
+					{
+						segment.NetMask = netMaskTextBox.Text;
+						Program.Mibs.Modified = true;
+					}
+
+					UpdateDiscoverButton();
+				}
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void ShowSegmentProperties(Segment segment)
+		{
+			Program.MainForm.propertyPage.Text = "Segment properties";
+			Program.MainForm.segmentDetailsPanel.BringToFront();
+
+			selectedSegment = segment;
+			if (segment == null)
+			{
+				segmentNameTextBox.Text = "No Segment Selected";
+				networkAddressTextBox.Text = "";
+				netMaskTextBox.Text = "";
+
+				discoveredCountLabel.Text = "";
+
+				discoveredNodesListView.Items.Clear();
+			}
+			else
+			{
+				segmentNameTextBox.Text = segment.View.Caption;
+				networkAddressTextBox.Text = segment.NetworkAddress;
+				networkAddressTextBox.BackColor = Color.White;
+				netMaskTextBox.Text = segment.NetMask;
+				netMaskTextBox.BackColor = Color.White;
+
+				discoveredCountLabel.Text = segment.discoveredNodes.Count.ToString();
+
+				discoveredNodesListView.Items.Clear();
+				foreach (ListViewItem item in segment.discoveredNodes)
+					discoveredNodesListView.Items.Add(item);
+
+				if (discoveryTimer.Enabled) discoverButton.Text = "Stop"; else discoverButton.Text = "Discover";
+				StatusBarHelper.ClearPanel(0);
+
+				autoDiscoverCheckBox.Checked = segment.AutoDiscover;
+			}
+
+			UpdateDiscoverButton ();
+		}
+
+		private void OnClearDiscovered(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment.Current.discoveredNodes.Clear();
+				discoveredNodesListView.Items.Clear();
+				discoveredCountLabel.Text = "0";
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDiscoverClick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Segment segment = Segment.Current;
+				if (segment.discoveryTimer.Enabled) segment.StopDiscovery();
+				else segment.StartDiscovery();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDiscoveredItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
+		{
+			try
+			{
+				if (Page.Current == Segment.Current.OwnerPage)
+					DoDragDrop(e.Item, DragDropEffects.Copy);
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnReferencePageChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Page page = (Page) referencePageComboBox.SelectedItem;
+				ReferenceBalloon.Current.TargetPage = page;
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void ShowReferenceProperties(ReferenceBalloon reference)
+		{
+			Program.MainForm.propertyPage.Text = "Reference properties";
+			referencePanel.BringToFront();
+			if (Program.CurrentMode != Program.EditMode) return;
+			if (reference == null) {return;}
+
+			FillReferencePages();
+			referencePageComboBox.SelectedItem = ReferenceBalloon.Current.TargetPage;
+		}
+
+		private void FillReferencePages()
+		{
+			referencePageComboBox.Items.Clear();
+
+			foreach (Page page in Page.Pages)
+				referencePageComboBox.Items.Add(page);
+
+			referencePageComboBox.Items.Remove(Page.Current);
+
+			if (referencePageComboBox.Items.Count == 0) {return;}
+
+			referencePageComboBox.SelectedIndex = 0;
+		}
+
+		private void OnConnectionCommentKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			try
+			{
+				if (Balloon.Current == null) return;
+
+				Program.Mibs.Modified = true;
+				Balloon.Current.Description = connectionCommentTextBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		public void ShowConnectionProperties(Balloon connection)
+		{
+			Program.MainForm.propertyPage.Text = "Connection properties";
+			connectionPanel.BringToFront();
+			if ((connection != null))
+			{
+				connectionCommentTextBox.Text = Balloon.Current.Description;
+			}
+			else {connectionCommentTextBox.Text = "No Connection Selected";}
+		}
+
+		private void OnTest(object sender, System.EventArgs e)
+		{
+			Program.TestForm.ShowDialog (this);
+		}
+
+		private void OnDeleteConnection(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Balloon connection;
+				connection = Balloon.Current;
+				DrawingSurface first = connection.FirstEnd.Owner;
+				DrawingSurface second = connection.SecondEnd.Owner;
+				connection.Delete();
+
+				if (first is Annotation) ((Annotation) first).Reset();
+				if (second is Annotation) ((Annotation) second).Reset();
+
+				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnInterfaceTypeChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (HostItem.Current == null) return;
+
+				Program.Mibs.Modified = true;
+				HostItem.Current.InterfaceType = interfaceTypeComboBox.Text;
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnDiscoveredColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+		{
+		}
+
+		private void OnSegmentAlarms(object sender, System.EventArgs e)
+		{
+			FormAlarms form = new FormAlarmsSegment ();
+			form.Edit(Segment.Current.Monitor);
+			form.Dispose ();
+		}
+
+		private void OnSegmentNameHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Name of this segment.");
+		}
+
+		private void ShowHint(string text)
+		{
+			statusPanel.Text = text;
+		}
+
+		private void OnDeleteServiceHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Use this button to delete the selected service.");
+		}
+
+		private void OnDiscoveredNodesHint(object sender, System.EventArgs e)
+		{
+			ShowHint("List of discovered nodes. You may drag a node from the list to the Page view.");
+		}
+
+		private void OnClearDiscoveredHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Clear the list of discovered nodes.");
+		}
+
+		private void OnDiscoverHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Start/Stop discovering the nodes of this segment.");
+		}
+
+		private void OnNetMaskHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Netmask of this segment in dot notation.");
+		}
+
+		private void OnNetworkAddressHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Network address of this segment in dot notation.");
+		}
+
+		private void OnEditServiceHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Use this button to edit the selected service.");
+		}
+
+		private void OnServicesHint(object sender, System.EventArgs e)
+		{
+			ShowHint("List of monitored services.");
+		}
+
+		private void OnAddServiceHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Use this button to add a service to the monitor list.");
+		}
+
+		private void OnInterfacesHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Ip addresses of the interfaces of this node.");
+		}
+
+		private void OnNodeNameHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Name of this node.");
+		}
+
+		private void OnCommunityHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Community string of the Snmp agent running on this node.");
+		}
+
+		private void OnSnmpVersionHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Version of the Snmp agent running on this node.");
+		}
+
+		private void OnCommentHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Comments for this node.");
+		}
+
+		private void OnDnsNameHint(object sender, System.EventArgs e)
+		{
+			ShowHint("DNS name of the interface.");
+		}
+
+		private void OnMacAddressHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Ethernet address of interface.");
+		}
+
+		private void OnInterfaceNameHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Name of the interface, eg eth0 or serial1.");
+		}
+
+		private void OnInterfaceTypeHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Type of interface (Ethernet, serial, ..).");
+		}
+
+		private void OnConnectionCommentHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Id or description of this connection.");
+		}
+
+		private void OnGridSizeHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Size of the grid in pixels (integer number >= 8, <= 400).");
+		}
+
+		private void OnPageTitleHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Caption / Name of this page.");
+		}
+
+		private void OnMiscHint1(object sender, System.EventArgs e)
+		{
+			ShowHint("");
+		}
+
+		private void OnMiscHint2(object sender, System.EventArgs e)
+		{
+			ShowHint("");
+		}
+
+		private void OnResponseDatesHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Dates of available response files.");
+		}
+
+		private void OnMiscHint3(object sender, System.EventArgs e)
+		{
+			ShowHint("");
+		}
+
+		private void OnLastValueHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Value of the last point in the graph.");
+		}
+
+		private void OnMinimumHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Minimum of the values in the graph.");
+		}
+
+		private void OnAverageHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Average of the values in the graph.");
+		}
+
+		private void OnMaximumHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Maximum of the values in the graph.");
+		}
+
+		private void OnIconsHint(object sender, System.EventArgs e)
+		{
+			ShowHint("You may add your own icons in the ...\\Bitmaps folder.");
+		}
+
+		private void ClearHint()
+		{
+			statusPanel.Text = "";
+		}
+
+		private void OnHintLeave(object sender, System.EventArgs e)
+		{
+			ClearHint ();
+		}
+
+		private void OnPaperSizeHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Paper size of this page.");
+		}
+
+		private void OnOrientationHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Orientation of this page.");
+		}
+
+		private void OnSnapToGridHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Snap to grid.");
+		}
+
+		private void OnShowGridHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Show grid.");
+		}
+
+		private void OnUseBackgroundHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Use background image. You may add your background images to the ...\\Background folder.");
+		}
+
+		private void OnBackgroundFileHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Name of the background image file. You may add your background images to the ...\\Background folder. ");
+		}
+
+		private void OnBrowseBackgroundHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Browse for background images. You may add your background images to the ...\\Background folder.");
+		}
+
+		private void OnPopupTest(object sender, System.EventArgs e)
+		{
+			Program.PopupWindowForm.ShowPopup("asdaad");
+		}
+
+		private void OnAlarmsHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Alarm properties, used when new nodes are discovered.");
+		}
+
+		public void AppendStatusText(string text)
+		{
+			statusTextBox.Text = statusTextBox.Text + "  " + text + Constants.CrLf;
+		}
+
+		private void OnAutoDiscoverHint(object sender, System.EventArgs e)
+		{
+			ShowHint("Automatically run node discovery for this segment once per hour.");
+		}
+
+		private void OnAutoDiscoverChanged(object sender, System.EventArgs e)
+		{
+			Segment.Current.AutoDiscover = autoDiscoverCheckBox.Checked;
+		}
+		#endregion
+
+		#endregion
+	}
+}

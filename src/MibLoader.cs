@@ -1,0 +1,138 @@
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Lanneria
+{
+	public class MibLoader
+	{
+		public RecipientListCollection ObjectTree = new RecipientListCollection();
+
+		private bool modified;
+
+		private StatusIndicator worstStatus;
+
+		public MibLoader()
+		{
+			this.modified = false;
+		}
+
+		public void ClearAll()
+		{
+			// Resets the UI and the shared state before a new workspace is loaded or the standard
+			// one is rebuilt.
+			Annotation.SetCurrent(null, null);
+			Program.DisableTree();
+			StatusBarHelper.ClearAllPanels();
+			Program.Frame.Attach(null);
+			Program.MainForm.ClearDetails();
+			Page.CloseAll();
+			Program.ClientPrograms.Clear();
+			this.ObjectTree.ClearLists();
+			StatusNotifier.Reset();
+			Program.MainForm.ObjectTreeView.Nodes.Clear();
+			Program.MainForm.ItemListView.Items.Clear();
+			Program.Workspace.Clear();
+			Program.MainForm.LogTextBox.Clear();
+		}
+
+		public void LoadStandardMibs()
+		{
+			Page.CreateNewPage();
+			Program.ConfigStore.Reset();
+			RecipientListCollection.AddDefaultList();
+			Program.AlarmSettings.Reset();
+			ClientProgram.AddTelnetProgram();
+			NetworkService.LastUniqueId = 0;
+			this.Modified = false;
+		}
+
+		/// <summary>
+		/// Children are read by their position, so they must be in the same order SaveToXml writes
+		/// them. The first child holds the application properties and is skipped. The eighth child
+		/// holds the pages; it is passed over, then reached again by walking back three steps from
+		/// the groups node, so that the pages load after the workspace lists.
+		/// </summary>
+		public void LoadFromXml(XmlDocument document)
+		{
+			XmlNode node = document.FirstChild;
+			node = node.FirstChild;
+			node = node.NextSibling;
+			Program.ConfigStore.LoadFromXml(node);
+			node = node.NextSibling;
+			NetworkService.RestoreLastUniqueId(node);
+			node = node.NextSibling;
+			Program.WebServer.LoadFromXml(node);
+			node = node.NextSibling;
+			Program.Loader.ObjectTree.LoadRecipientLists(node);
+			node = node.NextSibling;
+			// The alarm settings are nested inside the defaultService wrapper element.
+			Program.AlarmSettings.LoadXml(node.FirstChild);
+			node = node.NextSibling;
+			Program.ClientPrograms.LoadFromXml(node);
+			node = node.NextSibling;
+			node = node.NextSibling;
+			Program.Workspace.Primary.Items.LoadFromXml(node);
+			node = node.NextSibling;
+			Program.Workspace.Secondary.Items.LoadFromXml(node);
+			node = node.NextSibling;
+			Program.Workspace.Groups.LoadFromXml(node);
+			node = node.PreviousSibling;
+			node = node.PreviousSibling;
+			node = node.PreviousSibling;
+			XmlNode pagesNode = node;
+			Page.LoadPages(pagesNode);
+			// There must be at least one saved page; the first one becomes the current page.
+			Page.Current = (Page)Page.Pages[0];
+			StatusBarHelper.ClearPanel(0);
+			Program.Loader.Modified = false;
+		}
+
+		public bool Modified
+		{
+			get
+			{
+				return this.modified;
+			}
+			set
+			{
+				this.modified = value;
+			}
+		}
+
+		/// <summary>
+		/// Starts at Unknown and lets each page move it to a worse status, then shows that status's
+		/// icon on both the window and the tray.
+		/// </summary>
+		public void SetApplicationIcon()
+		{
+			this.worstStatus = StatusIndicator.Unknown;
+			foreach (Page page in Page.Pages)
+			{
+				page.Style.ReplaceIfWorse(ref this.worstStatus);
+			}
+			Program.MainForm.Icon = this.worstStatus.Icon;
+			Program.MainForm.TrayIcon.Icon = Program.MainForm.Icon;
+		}
+
+		/// <summary>
+		/// The order of children here is the format that LoadFromXml reads by position; any change
+		/// has to be made in both places.
+		/// </summary>
+		public void SaveToXml(XmlDocument document, XmlElement root)
+		{
+			root.AppendChild(Program.SaveApplicationProperties());
+			root.AppendChild(Program.ConfigStore.SaveToXml());
+			root.AppendChild(NetworkService.SaveState());
+			root.AppendChild(Program.WebServer.SaveToXml());
+			root.AppendChild(Program.Loader.ObjectTree.SaveToXml());
+			XmlNode defaultService = XmlNodeFactory.CreateElement("defaultService", "");
+			root.AppendChild(defaultService);
+			defaultService.AppendChild(Program.AlarmSettings.SaveXml());
+			root.AppendChild(Program.ClientPrograms.ToXml());
+			root.AppendChild(Page.SaveToXml());
+			root.AppendChild(Program.Workspace.Primary.Items.SaveToXml());
+			root.AppendChild(Program.Workspace.Secondary.Items.SaveToXml());
+			root.AppendChild(Program.Workspace.Groups.SaveToXml());
+		}
+	}
+}

@@ -1,0 +1,336 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Collections;
+using System.IO;
+
+namespace Lanneria
+{
+	public partial class PingGraph
+	{
+		/// <summary>
+		/// A queued request to redraw one service for one day.
+		/// </summary>
+		public class HistoryEntry
+		{
+			public NetworkService Target;
+			public DateTime Time;
+		}
+
+		static DateTime date; //The day to be displayed
+		static NetworkService stats;
+		
+		static ArrayList entries;
+		static System.Windows.Forms.Timer sTimer;
+		static bool rawDataProcessing;
+		static int labelOffset;
+		static int YHeight;
+		static float scaleY;
+		static Array outStatus;
+		static Array statusFlags;
+		static int positiveCount;
+		static bool pending;
+		static long maxStatus;
+		static long outTime;
+		static long allTimeMax;
+		static double average;
+		static Graphics g;
+		static Graphics drawGraphics;
+		static Matrix matrix;
+
+		static PingGraph()
+		{
+			entries = new ArrayList();
+			sTimer = new System.Windows.Forms.Timer();
+			labelOffset = 14;
+			YHeight = 18;
+
+			// Indexed from -1440 to 1440, so DrawSegment can read indexes one or two intervals
+			// before minute 0 without leaving the bounds.
+			int[] lengths = new int[1];
+			lengths[0] = 2881;
+			int[] lowerBounds = new int[1];
+			lowerBounds[0] = -1440;
+			outStatus = System.Array.CreateInstance(typeof(long), lengths, lowerBounds);
+
+			// Indexed from -1 to 1440, one flag per minute of the day plus one slot below.
+			int[] flagLengths = new int[1];
+			flagLengths[0] = 1442;
+			int[] dimension = new int[1];
+			dimension[0] = -1;
+			statusFlags = System.Array.CreateInstance(typeof(bool), flagLengths, dimension);
+
+			IntPtr n = Program.MainForm.panelData.Handle; 
+
+			g = System.Drawing.Graphics.FromHwnd(n);
+			matrix = new System.Drawing.Drawing2D.Matrix();
+
+			sTimer.Tick+=new EventHandler(TimerEventProcessor);
+			sTimer.Enabled=true;
+			// Every 100 ms the timer handles the pending draw requests.
+			sTimer.Interval = 100;
+
+			date = DateTime.Today;
+
+			Program.MainForm.panelData.Width = 1470;
+			Program.MainForm.panelTime.Width = 1470; 
+		}
+
+		public static void ResetState()
+		{
+		}
+
+
+		public static void SaveCurrent()
+		{
+			AddEntry(stats, date);
+		}
+
+		public static void AddEntry(NetworkService theDevice, DateTime tbd)
+		{
+			 //"tbd" = "to be drawn"
+
+			HistoryEntry he = new HistoryEntry();
+			he.Target = theDevice;
+			he.Time = tbd;
+			entries.Add(he);
+		} 
+
+		public static DateTime GetCurrentDay()
+		{
+			return date;
+		}
+
+		public static NetworkService GetCurrentTarget()
+		{
+			return stats;
+		}
+
+
+		public static void RefreshList()
+		{
+			if (Program.SelectionMemory == Program.TreeViewMemory)
+			{
+			}
+			else
+				return;
+			
+			HostItem b = HostItem.Selected;
+			if (b == null)
+				return;
+
+			//clear the list
+			Program.MainForm.treeView1.Items.Clear();
+			
+			//fill the new list
+			for(int i = 0 ; i <= b.ServiceCount() - 1 ; i++)
+			{
+				Program.MainForm.treeView1.Items.Add((NetworkService)(b.GetService(i)));
+			}
+		}
+
+		private static void TimerEventProcessor(Object myObject, EventArgs myEventArgs)
+		{
+			try
+			{
+
+			if (rawDataProcessing == false & entries.Count > 0)
+			{
+				// Drops all queued entries except the newest, so a run of quick selections draws
+				// only the last one.
+				for (int i = 0; i <= entries.Count - 2; i++)
+				{
+					RemoveUnneeded(0);
+				}
+
+				// Keeps a timer tick that fires while ProcessCurrent is still running from
+				// starting a second redraw.
+				rawDataProcessing = true;
+				HistoryEntry he = (HistoryEntry)entries[0];
+				stats = he.Target;
+				date = he.Time;
+				ProcessCurrent();
+				RemoveUnneeded(0);
+				rawDataProcessing = false;
+			}
+			}
+			catch(Exception e)
+			{
+				ErrorLogger.LogError(e);
+			}
+		}
+
+		public static void DrawGrid(Graphics j)
+		{
+			
+			int i;
+			for (i = 0; i <= 24; i += 1)
+			{
+				// One pixel per minute, so every hour is 60 pixels wide and the 24 hours span 1440
+				// pixels, which fits within the 1470-pixel panels.
+				int temp1 = i* 60;
+
+				j.DrawLine(System.Drawing.Pens.Black, temp1, 2, temp1, 12);
+				j.DrawString(i.ToString(), Constants.SmallFont, Brushes.Black, temp1 +2, 6);
+				
+				int minutes;
+				minutes = 1;
+				while (minutes <= 11)
+				{
+					j.DrawLine(System.Drawing.Pens.Black, temp1 + minutes * 5, 2, temp1 + minutes * 5, 6);
+					minutes += 1;
+				}
+
+				int quarters;
+				quarters = 1;
+				while (quarters <= 3)
+				{
+					j.DrawLine(System.Drawing.Pens.Black, temp1 + quarters * 15, 2, temp1 + quarters * 15, 9);
+					quarters += 1;
+				}
+			}
+			
+		}
+
+		private static void RemoveUnneeded(int i)
+		{
+			entries.RemoveAt(i);
+		}
+
+		private static void GetDataRate(NetworkService b)
+		{
+			int yah = -1440;
+			while (yah <= 1440)
+			{
+				// -2 marks a minute with no sample; the drawing code treats negative values as
+				// gaps.
+				outStatus.SetValue((long)(-2), yah);
+				yah = yah + 1;
+			}
+
+			for (int j = 0; j <= 1440; j++)
+			{
+				statusFlags.SetValue(false, j);
+			}
+
+			string id = b.UniqueId.ToString();
+			StatusNotifier.Update();
+			Program.DataReader.NewStreamRead(date);
+			bool succeeded = Program.DataReader.CheckSuccess();
+			if (!succeeded)
+				return;
+
+			// Skips the five header lines of the day file.
+			for (int lines = 1; lines <= 5; lines++)
+			{
+				Program.DataReader.Stream.ReadLine();
+			}
+
+			positiveCount = 0;
+			string inString;
+			while ((inString = Program.DataReader.Stream.ReadLine()) != null)
+			{
+				String nrSub = inString.Substring(0, inString.IndexOf(Constants.Tab));
+				if (nrSub != id)
+				{
+					continue;
+				}
+
+				// Fields are tab-separated: field 2 is the minute index, 3 is the value, 4 is the
+				// flag.
+				int index = TextUtils.ReadInt32(inString, 2, Constants.Tab);
+				long value = TextUtils.ReadInt64(inString, 3, Constants.Tab);
+				outStatus.SetValue(value, index);
+				statusFlags.SetValue(TextUtils.ReadBool(inString, 4, Constants.Tab), index);
+				if (value > 0)
+				{
+					positiveCount++;
+				}
+			}
+			Program.DataReader.Stream.Close();
+		}
+
+		private static void DrawSegment(int index)
+		{
+			int previous = index - stats.context.Timeouts.Interval;
+			int beforePrevious = index - 2 * stats.context.Timeouts.Interval;
+
+			if (stats.priority == 0)
+			{
+				if ((long)outStatus.GetValue(index) >= 0 & (long)outStatus.GetValue(previous) >= 0 & previous >= 0)
+				{
+					drawGraphics.DrawLine(Pens.Black, (float)previous, (float)(long)outStatus.GetValue(previous), (float)index, (float)(long)outStatus.GetValue(index));
+				}
+			}
+
+			if (stats.priority != 1)
+				return;
+
+			if (previous >= 0 & (long)outStatus.GetValue(index) >= 0 & (long)outStatus.GetValue(previous) >= 0 & (long)outStatus.GetValue(beforePrevious) >= 0)
+			{
+				// For priority 1 the stored values are cumulative counters, so each point is the
+				// difference between consecutive samples. The uint subtraction gives the right
+				// delta when a 32-bit counter wraps.
+				int y1 = (int)((uint)(long)outStatus.GetValue(previous) - (uint)(long)outStatus.GetValue(beforePrevious));
+				int y2 = (int)((uint)(long)outStatus.GetValue(index) - (uint)(long)outStatus.GetValue(previous));
+				drawGraphics.DrawLine(Pens.Black, previous, y1, index, y2);
+			}
+		}
+
+		private static void DrawAveragerates(long allTimeMaxDown, long allTimeMaxUp)
+		{
+			if (positiveCount > stats.priority)
+			{
+				Label labelDown = Program.MainForm.panelTestDown;
+				Panel panel = Program.MainForm.panelTime;
+				labelDown.Top = (panel.Height - labelOffset) - (int)System.Math.Round((double)((allTimeMaxDown - allTimeMaxUp) / scaleY));
+				Program.MainForm.avgDown.Top = Program.MainForm.panelTestDown.Top - 14;
+				if (stats.priority == 1)
+				{
+					// Changes the total into a per-second rate: the seconds per period times the
+					// number of periods in the interval.
+					allTimeMaxDown = allTimeMaxDown / (MonitorTimers.GetPeriodSeconds() * stats.context.Timeouts.Interval);
+				}
+				
+				Program.MainForm.avgDown.Text = "Avg: " + allTimeMaxDown.ToString();
+			}
+		}
+
+		private static int GetDay()
+		{
+			int actSec = stats.context.Timeouts.Interval;
+			int actDay;
+			if (date == DateTime.Today)
+			{
+				// Rounds down to a multiple of the interval; for example minute 727 with an
+				// interval of 5 gives 725.
+				actDay = MonitorClock.GetPreviousMinute()/actSec * actSec;
+			}
+			else //1440 minutes pr day
+			{
+				actDay = 1440/actSec * actSec;
+			}
+			return actDay;
+		}
+
+		private static long GetCurrentValue()
+		{
+			int actDay = GetDay();
+			int previous = actDay - stats.context.Timeouts.Interval;
+			if (stats.priority == 0 & actDay >= 0)
+			{
+				return (long)outStatus.GetValue(actDay);
+			}
+
+			// A counter delta needs two positive samples, one interval apart.
+			if (stats.priority == 1 & !(previous < 0) & (long)outStatus.GetValue(actDay) > 0 & (long)outStatus.GetValue(previous) > 0)
+			{
+				return (long)((uint)(long)outStatus.GetValue(actDay) - (uint)(long)outStatus.GetValue(previous));
+			}
+
+			// -1 means no current value is available.
+			return -1;
+		}
+	}
+}

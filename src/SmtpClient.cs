@@ -1,0 +1,141 @@
+using System;
+using System.Net.Sockets;
+using System.Collections;
+using System.Xml;
+
+namespace Lanneria
+{
+	public partial class SmtpClient : NetworkService
+	{
+		public MailMessage Message ;
+		private ArrayList commands=new ArrayList();
+	
+		public SmtpClient (HostItem IntVar, MailMessage aMail, ushort aId, string aDescr, int aPort):
+			base(IntVar, aId, aDescr)
+		{
+			Message = new MailMessage();
+			Message.CopyFrom(aMail); 
+			Port = aPort;
+		}
+
+		public SmtpClient (string aIpAddress, int aPort, MailMessage aMail):
+			base(aIpAddress, aPort)
+		{ 
+			Message = new MailMessage();
+			Message.CopyFrom(aMail);
+			Port = aPort;
+		}
+		
+		private void BuildCommands(MailMessage b)
+		{
+			commands.Clear();
+			commands.Add("HELO " + Message.Greeting);
+			commands.Add("MAIL FROM:<"+ Message.Address + ">");
+
+			int i;
+			string text;
+			// add all the RCPT TO
+			for (i=0; i<=b.Recipients.Count-1; i++)   
+			{
+				if(b.Recipients.GetItem(i).ToString().Trim() != "")
+				{
+					commands.Add("RCPT TO:<"+ b.Recipients.GetItem(i) + ">");
+				}
+			}
+
+			commands.Add("DATA");
+
+			text = "SUBJECT:" + Message.Subject;
+			if (b.Recipients.Count!=0)
+			{
+				text = text + Constants.LineFeed + "To: <" + b.Recipients.GetItem(0) + ">";
+			}
+			for (i=1; i<= b.Recipients.Count-1; i++)
+			{
+				if (b.Recipients.GetItem(i).Trim() != "")
+					text = text + ", <" + b.Recipients.GetItem(i) + ">" ;
+			}
+			text = text + Constants.LineFeed + "FROM: <" + b.Address + ">";
+			text = text + Constants.ParagraphBreak + b.Body.ToString() + Constants.CrLf + ".";
+			commands.Add(text);
+			commands.Add("QUIT");
+		}
+
+		public override void Fire(VoidCallback aCallbackConnect, VoidCallback aCallbackDataSent, VoidCallback aCallbackDataReceived,VoidCallback aCallbackClosed)
+		{
+			BuildCommands(Message);
+			base.Fire (aCallbackConnect, aCallbackDataSent, aCallbackDataReceived,aCallbackClosed);
+			socket= new Socket(AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp	);
+			try
+			{
+				socket.BeginConnect(EndPoint, new AsyncCallback(OnConnect), socket);
+			}
+			catch(SocketException)
+			{
+			  
+			}
+	
+		}
+
+
+		public void OnConnect(IAsyncResult b)
+		{			
+
+			if (socket.Connected)
+			{
+				socket.EndConnect(b);
+				
+				ConnectCallback();
+		
+				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+			}
+		
+		}
+
+		public void OnSend(IAsyncResult b) // data has been sent
+		{  // ignore it. wait for data received
+		
+			int p = socket.EndSend(b);
+			socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+			
+		}
+
+
+		public static void FromXml(HostItem b, XmlNode node)
+		{
+			node = node.FirstChild;
+			ushort id = Convert.ToUInt16 (node.InnerText);
+
+			node = node.NextSibling ;
+			
+			// description is stored in the Tag next to first child
+			string description = node.InnerText ;
+		
+			SmtpClient s1 = new SmtpClient(b, new MailMessage(), id, description, 25) ;
+			node = node.NextSibling ;
+			s1.context.LoadXml(node);
+				
+			// read port number
+			node = node.NextSibling ;
+			s1.Port = Convert.ToInt32(node.InnerText );
+			
+			// now mail is stored in the tag next to this 
+			node = node.NextSibling ;
+			s1.Message.LoadFromXml(node);
+		}
+
+
+		public override XmlNode ToXml()
+		{
+			XmlNode x1 = base.ToXml();
+
+			x1.AppendChild(XmlNodeFactory.CreateElement("port",Port));
+
+			x1.AppendChild(Message.SaveToXml());
+
+			return x1;
+		}
+
+	}
+
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Xml;
+
+namespace Lanneria
+{
+	public class SyncSettings
+	{
+		public int Retries;
+
+		public Alarm Targets=new Alarm();
+
+		public MonitorSettings Timeouts=new MonitorSettings();
+		public ReportSettings Filters=new ReportSettings();
+
+		public SyncSettings()
+		{
+		}
+
+		public void LoadXml(XmlNode node)
+		{
+		
+			node = node.FirstChild;
+			
+			if (Program.ConfigStore.GetVersion() >= 230)
+			{ // retries are stored first
+				Retries = Convert.ToInt32(node.InnerText);
+				node = node.NextSibling;
+			}
+
+			Timeouts.ReadSettings(node);
+
+			if (Program.ConfigStore.GetVersion() == 220)
+			{
+				node = node.NextSibling;
+				Targets.ReadSettings(node, this);
+				node = node.NextSibling;
+				Targets.ServiceState.Load(node);
+				node = node.NextSibling;
+				Targets.ProgramSettings.Load(node);
+			} else
+			{
+				node = node.NextSibling;
+				Targets.ReadState(node);
+			}
+
+			node = node.NextSibling;
+			Filters.ReadXml(node);
+		}
+		
+		public void Reset()
+		{
+			Retries = 3;
+			Timeouts.ResetDefaults();
+			Targets.Initialize();
+			Filters.Reset();
+		}
+
+		public XmlNode SaveXml()
+		{
+			XmlNode x1 = XmlNodeFactory.CreateElement("properties","");
+			
+			x1.AppendChild(XmlNodeFactory.CreateElement("retries",Retries));
+
+			x1.AppendChild(Timeouts.CreateMonitorNode());
+			x1.AppendChild(Targets.SaveAlarm());
+			x1.AppendChild(Filters.WriteXml());
+			return x1;
+		}
+
+
+	}
+}

@@ -1,0 +1,4 @@
+namespace Lanneria
+{
+	public delegate void VoidCallback(); 
+}

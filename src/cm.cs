@@ -1,0 +1,417 @@
+using System; 
+using System.Net.Sockets; 
+using System.Text; 
+using System.Xml; 
+
+namespace Lanneria
+{
+#region class MainPageHandler
+	public class MainPageHandler : HttpResponseWorker
+	{
+
+		public MainPageHandler(bool CreateSuspended, Socket socket, String Req, 
+								String Mode, int IndexOfFormSelected,
+								Page FormSelected):
+
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected){}
+
+		public override byte[] HttpHeader()
+		{
+
+			return	Encoding.ASCII.GetBytes("HTTP/1.0 200 OK"+ 
+				 Constants.CrLf            +
+				"Content-type: text/html"+
+				    Constants.CrLf            +
+				"Expires: Wed, 15 Nov 1995 06:25:24 GMT"+
+				    Constants.CrLf  
+				);
+		
+		}
+		
+		public override byte[] Contents()
+		{
+			String xstr="";
+			switch (Request)
+			{
+				case "WindowLeft":			
+					xstr=BuildLeftMenu();
+					break;
+
+				case "WindowRight":
+					xstr=RenderModeView();			    
+					break;
+
+				case "WindowTop":
+					xstr=BuildStatusPage();
+					break;
+
+				case "Home":
+					xstr=BuildFrameSet();
+					break;
+
+			}
+			
+			return System.Text.Encoding.ASCII.GetBytes(xstr);
+		}
+
+
+		#region family
+		#region Construct string
+		#region BuildStatusPage()
+		public String BuildStatusPage()
+		{
+			String bth="";
+			String jli="";
+			switch(Mode)
+			{
+				case "PictMode":					
+					bth=  "HomeTextMode";
+					jli= "switch to Text";						
+							break;
+
+				case "TextMode":
+							bth=  "HomePictMode"; 
+							jli= "switch to Image"; 						
+						   break;
+
+				case "DataMode":
+							bth=""; 		
+							jli=""; 							
+						   break;
+			}
+		 
+			AdditionalContent = "<html><title> Lanneria </title>";	
+			AppendContent("<font FACE=\"verdana, arial, helvetica\">"); 
+			AppendContent("<META HTTP-EQUIV=\"refresh\" CONTENT=\""+
+				MonitorTimers.GetPeriodSeconds().ToString()+"; \">");
+
+			AppendContent("<B><font SIZE=4 color=\"#008080\">"+
+				Program.AppName+
+				" "+
+				Program.AppVersion+
+				"</font></B>");
+
+			AppendContent("");
+			AppendContent("<B><font SIZE=2 color=\"#008080\">Status at "+
+				DateTime.Now.ToString()+"</B></font>"); 
+
+			AppendContent("");
+
+			AppendContent("<A HREF=\""+
+				bth +
+			    FormIndex.ToString()+".html\" TARGET=\"_top\">"+
+				jli+"</A>");
+
+			AppendContent ("</html>");
+
+			return AdditionalContent;
+		}
+
+		#endregion 
+		#region BuildFrameSet()
+		public string BuildFrameSet()
+		{
+
+			AdditionalContent = "<html><title> Lanneria </title>";
+
+			AppendContent("<font FACE=\"verdana, arial, helvetica\">");
+
+			AppendContent("<FRAMESET ROWS=\"60,*\">");
+
+			AppendContent("<FRAME SRC=\"WindowTop"+Mode+FormIndex.ToString()+".html\" NAME=\"WindowTop\">");
+
+			if (Mode=="TextMode")
+				AppendContent("<FRAMESET COLS=\"200,400,*\">");
+			else
+				AppendContent("<FRAMESET COLS=\"200,*\">");
+			
+				AppendContent("<FRAME SRC=\"WindowLeft"+
+					this.Mode+  
+					FormIndex.ToString()+
+					".html\" NAME=\"WindowLeft\">");
+
+				AppendContent("<FRAME SRC=\"WindowRight"+
+					this.Mode+  
+					FormIndex.ToString()   +
+				    ".html\" NAME=\"WindowRight\">");
+
+
+				if (Mode=="TextMode" )
+				AppendContent("<FRAME  NAME=\"WindowData\">");
+
+				AppendContent("</FRAMESET>");
+
+			AppendContent("</FRAMESET>");
+
+
+			AppendContent("");
+			return AdditionalContent; 
+		}
+		#endregion
+		#region BuildLeftMenu()
+		public String BuildLeftMenu()
+		{
+			AdditionalContent  = "<html><title> Lanneria </title>";
+			
+			AppendContent("<font FACE=\"verdana, arial, helvetica\">");
+			AppendContent("<META HTTP-EQUIV=\"refresh\" CONTENT=\""+
+				MonitorTimers.GetPeriodSeconds().ToString()+"; \">"
+			    );
+
+			int LL=0;
+			foreach(Page xx in Page.Pages) 
+				{ 
+					AppendContent("<FONT Size=1>");
+					string xDataMode = this.Mode;
+					if (xDataMode=="DataMode") xDataMode="TextMode";
+					AppendContent( "<A HREF=\"Home"+
+					xDataMode+
+					LL.ToString()+
+					".html\" TARGET=\"_top\">");
+					AppendContent("</FONT>");
+
+					AppendContent("<FONT Size=1 COLOR=" + xx.Style.HtmlColor);
+					AppendContent(" "+
+					xx.Title+
+					"</A><BR>");
+					AppendContent("</FONT>");
+
+					LL++;
+				}
+
+			AppendContent("");
+			return AdditionalContent;
+		}
+
+
+		#endregion
+
+		#region RenderModeView()
+		
+			public String RenderModeView()
+		{
+
+
+			switch(Mode)
+			{
+				case "TextMode":
+							return BuildDataTable();
+				
+				case "PictMode":
+							return BuildPictureView();
+
+				case "DataMode":
+							return BuildXmlView();	
+
+			}
+
+
+			return AdditionalContent;
+		}
+
+
+		#endregion
+
+		#region BuildPictureView()
+		public String BuildPictureView()
+			//Picture Mode
+			{
+				AppendContent(""); 
+				AppendContent("<font FACE=\"verdana, arial, helvetica\">"); 
+				AppendContent(
+					"<META HTTP-EQUIV=\"refresh\" CONTENT=\""+
+					MonitorTimers.GetPeriodSeconds().ToString()   + 
+					"; \">"
+				    ); 
+
+				AppendContent("<IMG SRC=\"GetPictPictMode"+
+				FormIndex.ToString()+
+				".jpeg\" >");
+
+				AppendContent("");
+				
+				return AdditionalContent; 
+			}
+		#endregion 
+
+
+		#region BuildXmlView()
+		public String BuildXmlView()
+		{
+
+			XmlDocument xml = new XmlDocument();
+
+			XmlNodeFactory.Document=xml;
+
+			XmlNode xml1= ((Annotation)Annotation.Instances[FormIndex]).SaveName() ;
+
+			AppendContent("<?xml version=\"1.0\"?>");
+			AppendContent(xml1.OuterXml);
+
+			return AdditionalContent; 
+		}
+
+
+		#endregion
+		#region BuildDataTable()
+		public String BuildDataTable()
+		{
+			
+			AdditionalContent = "<html><title> Lanneria </title>"; 
+
+				AppendContent("<font FACE=\"verdana, arial, helvetica\">"); 
+				AppendContent(
+					"<META HTTP-EQUIV=\"refresh\" CONTENT=\""+
+					MonitorTimers.GetPeriodSeconds().ToString()+ "; \">"
+				    ); 
+
+
+
+				Page xAarrayItem=
+					(Page)
+					 Page.Pages[FormIndex];
+
+
+
+				string xColor=xAarrayItem.Style.HtmlColor; 
+				AppendContent("<B><FONT Size=2 COLOR="+
+				xColor+
+					xAarrayItem.Title+
+				"</FONT></B>");				
+
+
+
+				AppendContent("<TABLE>"); 
+
+				foreach(Annotation cc in 
+					xAarrayItem.Blocks)
+				{				
+					xColor=cc.Tool.HtmlColor;
+
+					AppendContent(
+						"<TR><TD><A HREF=\"WindowRightDataMode"+
+						Annotation.Instances.IndexOf(cc).ToString()+
+						".xml\" TARGET=\"WindowData\"><FONT  Size=1 COLOR="+
+						xColor+
+						cc.Bubble.Text+"</FONT></A></TD>"
+					    );
+
+					int gii=0;
+					String iparr;
+					foreach(HostItem X in cc.Children)
+					{
+					gii++;
+					xColor=X.Status.HtmlColor;
+					iparr=X.LabelText();
+					if (iparr.Trim()=="") iparr="ip address";
+
+					if (gii!=1)
+					{
+						AppendContent("<TD></TD>"); 
+					}
+					AppendContent(
+						"<TD><FONT Size=1 COLOR="+
+						xColor+iparr+"</FONT></TD>"
+					    ); 
+
+					for(int HHH=0;HHH<=X.ServiceCount()-1;HHH++)
+					{
+					NetworkService gg=(NetworkService)X.GetService(HHH);
+
+					xColor=gg.Status.HtmlColor;
+					if (HHH!=0)
+					{
+						AppendContent("<TD></TD><TD></TD>");
+					}
+
+					AppendContent(
+						"<TD><FONT Size=1 COLOR="+
+						xColor+
+						gg.Name+"</FONT></TD>");
+
+					AppendContent(
+						"<TD><FONT Size=1 COLOR="+
+						xColor+
+						gg.statusChangedAt.ToString()+"</FONT></TD></TR>"
+						); 
+					}
+				}
+			}
+			AppendContent("</TABLE>");
+			AppendContent("</html>");
+
+			return AdditionalContent;
+		}
+		#endregion
+		#endregion
+		#endregion
+	}
+#endregion
+
+#region class ImageResponder
+	public class ImageResponder : HttpResponseWorker
+	{
+		public ImageResponder(bool CreateSuspended, Socket socket, String Req, 
+								String Mode, int IndexOfFormSelected,
+								Page FormSelected):
+
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected)
+		{}
+
+		public override byte[] HttpHeader()
+		{
+
+			return	Encoding.ASCII.GetBytes(
+
+				"HTTP/1.0 200 OK"	 + Constants.CrLf            +
+				"Content-type: image/jpeg"+     Constants.CrLf            +
+				"Expires: Wed, 15 Nov 1995 06:25:24 GMT"+Constants.CrLf  
+				);
+
+		}
+
+
+
+		public override byte[] Contents()
+		{
+
+			int gXsize=SelectedForm.gSize.Width; 
+			int Calc_Worked_Height;
+			System.Drawing.Bitmap bmp =null;
+			System.Drawing.Graphics graph = null;
+			System.IO.MemoryStream ms = null;
+
+
+			bmp = 
+				new System.Drawing.Bitmap(gXsize,
+				SelectedForm.gSize.Height);
+
+			graph =
+				System.Drawing.Graphics.FromImage(bmp);
+
+			graph.Clear(System.Drawing.Color.White);
+
+			SelectedForm.gDraw(graph);
+
+			ms=new System.IO.MemoryStream();
+
+			bmp.Save(ms, 
+				System.Drawing.Imaging.ImageFormat.Jpeg);
+
+			Calc_Worked_Height=
+				System.Convert.ToInt32(ms.Length);
+
+			ms.Position=0;
+
+			byte[] x = new Byte[Calc_Worked_Height]; 
+
+			ms.Read(x,0,Calc_Worked_Height);
+
+			return x;
+		}
+
+
+
+	}
+#endregion
+}
