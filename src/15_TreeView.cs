@@ -34,7 +34,7 @@ namespace Lanneria
 			fieldDef = new FieldDef();
 			fieldDef.AssignNextId();
 			fieldDef.Node = treeNode;
-			fieldDef.SetValue (Program.di[0]);
+			fieldDef.SetValue (Program.Types[0]);
 
 			treeNode.ModelReference = fieldDef;
 
@@ -46,7 +46,7 @@ namespace Lanneria
 			fieldDef = new FieldDef();
 			fieldDef.AssignNextId();
 			fieldDef.Node = treeNode;
-			fieldDef.SetValue (Program.di[0]);
+			fieldDef.SetValue (Program.Types[0]);
 
 			treeNode.ModelReference = fieldDef;
 		
@@ -88,7 +88,7 @@ namespace Lanneria
 			if (definition == null)
 				return elements;
 
-			NamedTreeNode nodeClass = Program.dh.NodeClasses;
+			NamedTreeNode nodeClass = Program.Model.NodeClasses;
 
 			// Only the descendants are visited. The nodeClasses root itself is never tested.
 			foreach (NamedTreeNode treeNode in nodeClass.Nodes)
@@ -114,7 +114,7 @@ namespace Lanneria
 
 		public FieldDef FindById (int id)
 		{ 	
-			object[] values = Program.dh.Roots;
+			object[] values = Program.Model.Roots;
 
 			for (int i=0;
 				i<values.Length; 
@@ -158,12 +158,12 @@ namespace Lanneria
 		/// Loaded ids push the counter up so that a later AssignNextId never reuses them. This
 		/// never lowers the counter.
 		/// </summary>
-		public void SetId (int id) { Id = id; if (Program.dh.IdCounter < id) Program.dh.IdCounter = id; }
+		public void SetId (int id) { Id = id; if (Program.Model.IdCounter < id) Program.Model.IdCounter = id; }
 		/// <summary>
 		/// The counter is incremented before the assignment, so each new id is one above the
 		/// highest issued or loaded so far.
 		/// </summary>
-		public void AssignNextId() { Program.dh.IdCounter++; Id = Program.dh.IdCounter; }
+		public void AssignNextId() { Program.Model.IdCounter++; Id = Program.Model.IdCounter; }
 		public int GetId() { return Id; }
 
 		public IdentifiedItem()

@@ -26,7 +26,7 @@ namespace Lanneria
     this.Bubble.gOffset = new Point(0, 37);
     if (GetCurrent() != null) this.Bubble.gOffset = GetCurrent().Bubble.gOffset;
     this.Interfaces = new FieldTreeNode();
-    this.Interfaces.Definition = Program.MibData.Root.InterfaceDefinition;
+    this.Interfaces.Definition = Program.Model.NodeClasses.ModelReference;
     CommunityString = varSnmpCommString;
     this.SnmpVersion = varSnmpVersion;
     this.Icon = ItemPict;
@@ -34,7 +34,7 @@ namespace Lanneria
     OwnerPage.Blocks.Add(this);
     Instances.Add(this);
     this.Caption = ItemName;
-    Program.Loader.Modified = true;
+    Program.MibLoader.Modified = true;
    }
    catch (System.Exception ex) { ErrorLogger.LogError(ex); }
   }
@@ -57,10 +57,10 @@ namespace Lanneria
    IMouseInteractive target = m.MoveTarget;
    if (target != m.MouseDownTarget & (m.MoveTarget is Annotation | m.MoveTarget is Segment))
    {
-    Balloon balloon = new Balloon(Page.Current);
-    ((DrawingSurface) m.MouseDownTarget).AddInterface(balloon, 0, 0, Page.Current);
+    Balloon balloon = new Balloon(Page.CurrentPage);
+    ((DrawingSurface) m.MouseDownTarget).AddInterface(balloon, 0, 0, Page.CurrentPage);
     DrawingSurface surface = (DrawingSurface) m.MoveTarget;
-    surface.AddInterface(balloon, 0, 0, Page.Current);
+    surface.AddInterface(balloon, 0, 0, Page.CurrentPage);
     DrawingPanel.DrawGrid();
    }
   }
@@ -68,27 +68,27 @@ namespace Lanneria
   public override void EventHandlerMouseDown(MouseContext m)
   {
    SetCurrent(this, this.FirstHost);
-   if (m.Buttons != MouseButtons.Right) return;
+   if (m.Button != MouseButtons.Right) return;
    while (Program.MainForm.trayMenuItem.MenuItems.Count != 2) Program.MainForm.trayMenuItem.MenuItems.RemoveAt(0);
-   for (int i = 0; i <= Program.ClientPrograms.Count - 1; i++)
+   for (int i = 0; i <= Program.Clients.Count - 1; i++)
    {
     MenuItem item = new MenuItem();
-    item.Text = ((ClientProgram) Program.ClientPrograms[i]).Description;
+    item.Text = ((ClientProgram) Program.Clients[i]).Description;
     item.Click += new System.EventHandler(OnMenuClick);
     Program.MainForm.trayMenuItem.MenuItems.Add(Program.MainForm.trayMenuItem.MenuItems.Count - 2, item);
    }
 
    Program.MainForm.pageContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
    Program.MainForm.pageContextMenu.MenuItems.RemoveAt(0);
-   Program.MainForm.pageContextMenu.Show(Program.MainForm.canvasPanel, new Point((Size) m.ClickLocation));
+   Program.MainForm.pageContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
   }
 
   public static void SetCurrent(Annotation annotation, object host)
   {
-   Program.Selection.ShowAnnotation(annotation);
+   Program.Frame.Attach(annotation);
    current = annotation;
    HostItem.Current = (HostItem) host;
-   if (host == null || ((HostItem) host).ServiceCount() == 0) NetworkService.Current = null; else NetworkService.Current = (NetworkService) ((HostItem) host).GetService(0);
+   if (host == null || ((HostItem) host).ServiceCount() == 0) NetworkService.SetSelected(null); else NetworkService.SetSelected((NetworkService) ((HostItem) host).GetService(0));
    Program.MainForm.RefreshNodeProperties();
   }
 
@@ -99,7 +99,7 @@ namespace Lanneria
    {
     Annotation annotation = current;
     if (annotation.Children.Count != 0) arguments = ((HostItem) annotation.Children[0]).LabelText();
-    foreach (ClientProgram program in Program.ClientPrograms)
+    foreach (ClientProgram program in Program.Clients)
     {
      if (program.Description == ((MenuItem) sender).Text)
      {
@@ -135,7 +135,7 @@ namespace Lanneria
    int snmpVersion = Convert.ToInt32(node.InnerText);
    node = node.NextSibling;
    string communityString = node.InnerText;
-   Image image = Program.MainForm.defaultIconPictureBox.Image;
+   Image image = Program.MainForm.pictureBox1.Image;
    for (int i = 0; i <= IconLoader.Items.Count - 1; i++)
    {
     IconPictureBox icon = (IconPictureBox) IconLoader.Items[i];
@@ -247,7 +247,7 @@ namespace Lanneria
    Rectangle bounds = this.gDimension;
    Segment nearest = null;
    int distance = 10000;
-   Page page = Page.Current;
+   Page page = Page.CurrentPage;
    for (int i = 0; i <= page.Lines.Count - 1; i++)
    {
     Rectangle other = ((Segment) page.Lines[i]).gDimension;
@@ -267,7 +267,7 @@ namespace Lanneria
    if (nearest == null) return;
    Balloon balloon = new Balloon(page);
    HostItem host = (HostItem) this.AddInterface(balloon, 0, 0, page);
-   host.Caption = this.Caption;
+   host.SetLabel(this.Caption);
    nearest.AddInterface(balloon, 0, 0, page);
    DrawingPanel.DrawGrid();
   }

@@ -192,7 +192,7 @@ namespace Lanneria
 			{
 				selection = value;
 				// Every assignment, including null, is also passed on to the main form.
-				Program.MainForm.xz (selection);
+				Program.MainForm.ShowConnectionProperties (selection);
 			}
 		}
 
@@ -206,11 +206,11 @@ namespace Lanneria
 			{
 				// The old text is cleared before it is replaced, so its pixels do not remain on
 				// the bitmap.
-				Label.gClear (DrawingPanel.BitmapGraphics);
+				Label.gClear (DrawingPanel.ScreenGraphics);
 
 				Label.Text = value;
 
-				Label.gDraw (DrawingPanel.BitmapGraphics);
+				Label.gDraw (DrawingPanel.ScreenGraphics);
 			}
 		}
 
@@ -220,21 +220,21 @@ namespace Lanneria
 			
 		public void EventHandlerMouseMove (MouseContext m) 
 		{	
-			Program.MainForm.tb.Cursor = System.Windows.Forms.Cursors.Cross;
+			Program.MainForm.drawingPanel.Cursor = System.Windows.Forms.Cursors.Cross;
 		}
 		
 		public void EventHandlerMouseDown (MouseContext m) 
 		{
 			// one click selects as well
-			Program.cdb018a38972121b.e135ae44f8360520 (this);
+			Program.Shapes.SetDocument (this);
 
 			// A click on a connection always makes it the selection, whichever button is pressed.
 			Balloon.Selection = this;
 
 			// right button also shows context popup
-			if (m.api == System.Windows.Forms.MouseButtons.Right)
+			if (m.Button == System.Windows.Forms.MouseButtons.Right)
 			{
-				Program.MainForm.tg.Show(Program.MainForm.tb, new Point((Size) m.ClickLocation));
+				Program.MainForm.contextMenu4.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
 			}
 		}
 		

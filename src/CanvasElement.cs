@@ -68,7 +68,7 @@ namespace Lanneria
         /// </summary>
         public virtual void Destroy()
         {
-            Program.ad70a5849826ecef.Refresh = true;
+            Program.MibLoader.Modified = true;
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Xml;
 namespace Lanneria
 {
     /// <summary>
-    /// Creating an instance registers it in Program.dp, so every object built here, including
+    /// Creating an instance registers it in Program.Clients, so every object built here, including
     /// loaded ones, joins that list until Deregister is called.
     /// </summary>
     public class ClientProgram
@@ -13,7 +13,7 @@ namespace Lanneria
 
         public ClientProgram()
         {
-            Program.dp.Add(this);
+            Program.Clients.Add(this);
         }
         public ClientProgram(string aDescription, string aProgramName) : this()
         {
@@ -49,7 +49,7 @@ namespace Lanneria
         }
         public void Deregister()
         {
-            Program.dp.Remove(this);
+            Program.Clients.Remove(this);
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Xml;
 namespace Lanneria
 {
 	/// <summary>
-	/// Each child node read here creates a ClientProgram that adds itself to Program.dp; this list
+	/// Each child node read here creates a ClientProgram that adds itself to Program.Clients; this list
 	/// itself is not filled by loading.
 	/// </summary>
 	public class ClientProgramList : ArrayList

@@ -20,7 +20,7 @@ namespace Lanneria
     if (this.Link.FirstEnd == null) this.Link.FirstEnd = this; else this.Link.SecondEnd = this;
     this.Offset.X = X;
     this.Offset.Y = Y;
-    Program.Loader.Modified = true;
+    Program.MibLoader.Modified = true;
    }
 
    public void gDraw(Graphics g) { }
@@ -29,7 +29,7 @@ namespace Lanneria
    {
     this.Owner.Children.Remove(this);
     if (this == this.Link.FirstEnd) this.Link.FirstEnd = null; else this.Link.SecondEnd = null;
-    Program.Loader.Modified = true;
+    Program.MibLoader.Modified = true;
    }
 
    public Rectangle gDimension

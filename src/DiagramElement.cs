@@ -39,12 +39,12 @@ namespace Lanneria
             if (Parent is ReferenceBalloon)
                 ReferenceBalloon.Current = (ReferenceBalloon)Parent;
             if (Parent is Balloon)
-                Balloon.Current = (Balloon)Parent;
+                Balloon.Selection = (Balloon)Parent;
             if (Parent is Segment)
-                Segment.Current = (Segment)Parent;
+                Segment.SelectedSegment = (Segment)Parent;
             Annotation annotation = Parent as Annotation;
             if (annotation != null)
-                Annotation.SetCurrent(annotation, annotation.Target);
+                Annotation.SetCurrent(annotation, annotation.FirstHost);
             HostItem host = Parent as HostItem;
             // Only host items go on to make their owning annotation current, with the host as its
             // target.
@@ -91,10 +91,10 @@ namespace Lanneria
                 Rectangle rect = new Rectangle(0, 0, 60, 16);
                 rect.Location = Parent.gDimension.Location;
                 rect.Offset(OffsetPoint);
-                SizeF size = DrawingPanel.BufferGraphics.MeasureString(Text, Constants.SmallFont);
+                SizeF size = DrawingPanel.BackGraphics.MeasureString(Text, Constants.SmallFont);
                 rect.Width = Convert.ToInt32(size.Width);
                 // The rectangle is kept inside the current page so labels never draw off the page.
-                Page.Current.ClampRectangle(ref rect);
+                Page.CurrentPage.ClampRectangle(ref rect);
                 return rect;
             }
         }

@@ -28,7 +28,7 @@ namespace Lanneria
 
 			#region Creating new image with bigger scale
 		
-			Size e = Page.Current.ComputeContentSize();
+			Size e = Page.CurrentPage.ComputeContentSize();
 			BackBuffer = new Bitmap(e.Width+1,e.Height+1);
 			BackGraphics=Graphics.FromImage(BackBuffer);
 
@@ -42,7 +42,7 @@ namespace Lanneria
 		{	
 			#region draw graphics
 
-			Page Form1=Page.Current;
+			Page Form1=Page.CurrentPage;
 			BackGraphics.Clear(Color.White);
 			#endregion
 
@@ -68,9 +68,9 @@ namespace Lanneria
 		public DrawingPanel()  
 		{
 
-			Program.MainForm.containerPanel.Controls.Add(this);
+			Program.MainForm.pagePanel.Controls.Add(this);
 			{
-				Panel Containment=Program.MainForm.containerPanel;
+				Panel Containment=Program.MainForm.pagePanel;
 				this.Parent=Containment;
 			}
 			{   
@@ -109,7 +109,7 @@ private void OnPanelMouseUp(object sender,MouseEventArgs e)
 {
 	try
 	{
-	CurrentMouse.MoveTarget=Page.Current.HitTest(GetMouseState(e));
+	CurrentMouse.MoveTarget=Page.CurrentPage.HitTest(GetMouseState(e));
 	CurrentMouse.IsHandled=false;
 	CurrentMouse.MouseDownTarget.EventHandlerMouseUp(GetMouseState(e));	
 	}
@@ -124,10 +124,10 @@ private void OnPanelMouseMove(object sender,MouseEventArgs e)
 		if (CurrentMouse.IsHandled)
 		{
 			target=CurrentMouse.MouseDownTarget;
-			CurrentMouse.MoveTarget=Page.Current.HitTest(GetMouseState(e));
+			CurrentMouse.MoveTarget=Page.CurrentPage.HitTest(GetMouseState(e));
 		}
 		else
-			target=Page.Current.HitTest(GetMouseState(e));
+			target=Page.CurrentPage.HitTest(GetMouseState(e));
 		target.EventHandlerMouseMove(GetMouseState(e));
 	}
 	catch(Exception ex) 	{        	 ErrorLogger.LogError(ex);	}
@@ -151,11 +151,11 @@ private void OnPanelPaint(object sender,PaintEventArgs e)
 	Bitmap memono= BackBuffer;
 
 	PaintEventRect.DrawImage(memono,0,0);
-	if(Program.Selector.Target==null) return ;
+	if(Program.Frame.Target==null) return ;
 	
-	if(Program.Selector.Target.OwnerPage==Page.Current)
+	if(Program.Frame.Target.OwnerPage==Page.CurrentPage)
 	{
-		Program.Selector.gDraw(PaintEvent);		
+		Program.Frame.gDraw(PaintEvent);		
 	}			
 }
 

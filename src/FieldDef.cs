@@ -90,7 +90,7 @@ namespace Lanneria
 			// Remove the node ...
 			treeNode.Remove();
 
-			Program.Loader.TreeChanged = true;
+			Program.MibLoader.Modified = true;
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace Lanneria
 			fieldDef.Node = treeNode;
 			treeNode.ModelReference = fieldDef;
 
-			Program.Loader.TreeChanged = true;
+			Program.MibLoader.Modified = true;
 
 			return fieldDef;
 		}

@@ -61,7 +61,7 @@ namespace Lanneria
 		/// </summary>
 		public void SaveMailFields()
 		{
-			MailSettings.SelectedList=(RecipientList2)Program.Config.RecipientLists[RecipientListsBox.SelectedIndex];
+			MailSettings.SelectedList=(RecipientList2)Program.MibLoader.ObjectTree[RecipientListsBox.SelectedIndex];
 			MailSettings.Address=MailFromBox.Text;
 			MailSettings.Greeting=SmtpClientBox.Text;
 			MailSettings.Body=MailMessageBox.Text;
@@ -208,17 +208,17 @@ namespace Lanneria
 			RunProgramCheck.Checked=alarmsSegment.RunProgram;
 			checkBoxPopup.Checked=alarmsSegment.PopupWindow;
 			ProgramNameBox.Text=alarmsSegment.ProgramSettings.ProgramName;
-			// The combo is rebuilt each time so it matches Program.Config.RecipientLists index for
+			// The combo is rebuilt each time so it matches Program.MibLoader.ObjectTree index for
 			// index. SaveMailFields depends on that match.
 			RecipientListsBox.Items.Clear();
-			for (int i=0;i<Program.Config.RecipientLists.Count;i++)
+			for (int i=0;i<Program.MibLoader.ObjectTree.Count;i++)
 			{
-				RecipientList2 recipientList = (RecipientList2)Program.Config.RecipientLists[i];
+				RecipientList2 recipientList = (RecipientList2)Program.MibLoader.ObjectTree[i];
 				RecipientListsBox.Items.Add(recipientList);
 			}
 			// If the saved list is no longer in the config, IndexOf gives -1 and nothing is
 			// selected.
-			RecipientListsBox.SelectedIndex = Program.Config.RecipientLists.IndexOf(alarmsSegment.ServiceState.SelectedList);
+			RecipientListsBox.SelectedIndex = Program.MibLoader.ObjectTree.IndexOf(alarmsSegment.ServiceState.SelectedList);
 			MailFromBox.Text=alarmsSegment.ServiceState.Address;
 			SmtpClientBox.Text=alarmsSegment.ServiceState.Greeting;
 			MailMessageBox.Text=alarmsSegment.ServiceState.Body;

@@ -41,9 +41,9 @@ namespace Lanneria
 			InitializeComponent();
 
 			// add reference classes to tree
-			StructureTree.Nodes.Add(Program.appData.ReferenceClasses);
+			StructureTree.Nodes.Add(Program.Model.ReferenceClasses);
 			// add node classes to tree
-			StructureTree.Nodes.Add(Program.appData.NodeClasses);
+			StructureTree.Nodes.Add(Program.Model.NodeClasses);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace Lanneria
 		{
 			if (CurrentNode == null)
 			{
-				SelectNode(Program.appData.ReferenceClasses);
+				SelectNode(Program.Model.ReferenceClasses);
 			}
 			else
 			{
@@ -141,16 +141,16 @@ namespace Lanneria
 		public void RefreshDetails()
 		{
 			lbTitle.Text = Schema.GetId().ToString();
-			bool isNotReferenceRoot = !(CurrentNode == Program.appData.ReferenceClasses);
-			bool isReferenceClass = (CurrentNode.Parent == Program.appData.ReferenceClasses);
-			bool isNotNodeRoot = !(CurrentNode == Program.appData.NodeClasses);
+			bool isNotReferenceRoot = !(CurrentNode == Program.Model.ReferenceClasses);
+			bool isReferenceClass = (CurrentNode.Parent == Program.Model.ReferenceClasses);
+			bool isNotNodeRoot = !(CurrentNode == Program.Model.NodeClasses);
 			tbNodeName.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
 			tbMinMaxO.Visible = tbNodeName.Visible;
 			lblNameText.Visible = tbNodeName.Visible;
 			lblAllRefInstances.Visible = tbNodeName.Visible;
-			tbNodeName.Text = Schema.MinOccurs.ToString();
-			tbMinMaxO.Text = Schema.MaxOccurs.ToString();
-			bool curNodeIsReferenceNode = (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses);
+			tbNodeName.Text = Schema.OccurMin.ToString();
+			tbMinMaxO.Text = Schema.OccurMax.ToString();
+			bool curNodeIsReferenceNode = (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses);
 			lblExplainSelectNode.Visible = curNodeIsReferenceNode;
 			lblExplainDataModel.Visible = curNodeIsReferenceNode;
 			ReferringListBox.Visible = curNodeIsReferenceNode;
@@ -163,8 +163,8 @@ namespace Lanneria
 				RefreshInstanceList();
 				FillReferenceFormElements();
 			}
-			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.appData.NodeClasses);
-			chbDataForEach.Visible = curNodeIsRootNode & (CurrentNode.Nodes.Count == 0) & (Program.appData.GetDepth(CurrentNode) > 1);
+			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
+			chbDataForEach.Visible = curNodeIsRootNode & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
 			if (chbDataForEach.Visible)
 			{
 				chbDataForEach.Checked = Schema.IsDisplayField;
@@ -181,7 +181,7 @@ namespace Lanneria
 		/// </summary>
 		private void updateButtonState()
 		{
-			if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode == Program.appData.ReferenceClasses))
+			if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode == Program.Model.ReferenceClasses))
 			{
 				bDemote.Enabled = false;
 				bPromote.Enabled = false;
@@ -195,13 +195,13 @@ namespace Lanneria
 				bNew.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
 				bAccept.Enabled = (CurrentNode.PrevNode != null);
 			}
-			Program.appState.IsModified = true;
+			Program.MibLoader.Modified = true;
 		}
 
 		public void RefreshInstanceList()
 		{
 			NamedTreeNode tempNode = CurrentNode;
-			while (Program.appData.GetDepth(tempNode) != 1)
+			while (Program.Model.GetDepth(tempNode) != 1)
 			{
 				tempNode = (NamedTreeNode)tempNode.Parent;
 			}
@@ -209,9 +209,9 @@ namespace Lanneria
 			FieldDef refDefinition = tempNode.ModelReference;
 			if (refDefinition == null)
 				return;
-			for (int i = 0; i <= Program.appData.Links.Fields.Count - 1; i++)
+			for (int i = 0; i <= Program.Model.Links.Fields.Count - 1; i++)
 			{
-				FieldNode field = (FieldNode)Program.appData.Links.Fields[i];
+				FieldNode field = (FieldNode)Program.Model.Links.Fields[i];
 				if (field.Definition == refDefinition)
 					lbAllRefNodes.Items.Add(field);
 			}
@@ -220,11 +220,11 @@ namespace Lanneria
 		private void FillReferenceFormElements()
 		{					
 			NamedTreeNode tempNode = CurrentNode;
-			while (Program.appData.GetDepth(tempNode) != 1)
+			while (Program.Model.GetDepth(tempNode) != 1)
 			{
 				tempNode = (NamedTreeNode)tempNode.Parent;
 			}
-			ArrayList referringNodes = Program.appData.FindNodes(tempNode.ModelReference);
+			ArrayList referringNodes = Program.Model.FindNodes(tempNode.ModelReference);
 			ReferringListBox.Items.Clear();
 			foreach (FieldDef n in referringNodes)
 			{
@@ -252,12 +252,12 @@ namespace Lanneria
 			object curReferenceItem = cbNodeType.SelectedItem;
 			cbNodeType.Items.Clear();
 			cbNodeType.Items.Add("--------- data types -------------------");
-			foreach (object dataType in Program.dataTypes)
+			foreach (object dataType in Program.Types)
 				cbNodeType.Items.Add(dataType);
-			if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+			if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
 			{
 				cbNodeType.Items.Add("--------- reference types --------------");
-				foreach (NamedTreeNode n in Program.appData.ReferenceClasses.Nodes)
+				foreach (NamedTreeNode n in Program.Model.ReferenceClasses.Nodes)
 					cbNodeType.Items.Add(n.ModelReference);
 			}
 			cbNodeType.SelectedItem = curReferenceItem;
@@ -267,15 +267,15 @@ namespace Lanneria
 		{
 			try
 			{
-				if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
 				{
 					BuildTypeList(Schema, null, 4);
 				}
-				if (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses)
+				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 				{
 					ArrayList parentPath = new ArrayList();
 					Schema.FillParentPath(parentPath);
-					Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 4);
+					Program.Model.Links.RebuildTree(parentPath, null, 0, 1, 4);
 				}
 				NamedTreeNode movedNode = CurrentNode;
 				TreeNode nodeTempParent = movedNode.Parent;
@@ -320,13 +320,13 @@ namespace Lanneria
 		private void demote_Click(object sender, System.EventArgs e)
 		{
 			NamedTreeNode nodeNewParent = (NamedTreeNode) CurrentNode.PrevNode;
-			if (CurrentNode.FindRootNode() == Program.appData.NodeClasses)
+			if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
 				BuildTypeList(Schema, nodeNewParent.ModelReference, 5);
-			if (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses)
+			if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 			{
 				ArrayList parentPath = new ArrayList();
 				Schema.FillParentPath(parentPath);
-				Program.appData.Links.RebuildTree(parentPath, nodeNewParent.ModelReference, 0, 1, 5);
+				Program.Model.Links.RebuildTree(parentPath, nodeNewParent.ModelReference, 0, 1, 5);
 			}
 			NamedTreeNode movedNode = CurrentNode;
 			CurrentNode.Remove();
@@ -347,12 +347,12 @@ namespace Lanneria
 				{
 					StructureTree.LabelEdit = false;
 					if (CurrentNode == bTempPointer)
-						StructureTree.LabelEdit = !((CurrentNode == Program.appData.ReferenceClasses) | (CurrentNode == Program.appData.NodeClasses));
+						StructureTree.LabelEdit = !((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode == Program.Model.NodeClasses));
 				}
 				if (e.Button == System.Windows.Forms.MouseButtons.Right)
 				{
 					menuItemAddReferringNode.Visible = (CurrentNode.Parent != null);
-					bool hasReferrers = (CurrentNode.Parent == Program.appData.ReferenceClasses) & (ReferringListBox.Items.Count != 0);
+					bool hasReferrers = (CurrentNode.Parent == Program.Model.ReferenceClasses) & (ReferringListBox.Items.Count != 0);
 					menuItemAddReferringNode.Enabled = !hasReferrers;
 					dataModelContextMenu.Show(this.StructureTree, new System.Drawing.Point(e.X, e.Y));
 				}
@@ -371,15 +371,15 @@ namespace Lanneria
 				NamedTreeNode newNode = newDefinition.Node;
 				newNode.Text = "new";
 				newDefinition.AssignNextId();
-				newDefinition.SetValue(Program.dataTypes[0]);
-				if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode.FindRootNode() == Program.appData.NodeClasses))
+				newDefinition.SetValue(Program.Types[0]);
+				if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
 					BuildTypeList(CurrentNode.ModelReference, newDefinition, 2);
-				if ((CurrentNode.FindRootNode() == Program.appData.ReferenceClasses) & (Program.appData.GetDepth(CurrentNode) >= 1))
+				if ((CurrentNode.FindRootNode() == Program.Model.ReferenceClasses) & (Program.Model.GetDepth(CurrentNode) >= 1))
 				{
 					ArrayList parentPath = new ArrayList();
 					Schema.FillParentPath(parentPath);
 					parentPath.Add(newDefinition);
-					Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 2);
+					Program.Model.Links.RebuildTree(parentPath, null, 0, 1, 2);
 				}
 				StructureTree.SelectedNode = newDefinition.Node;
 				StructureTree.LabelEdit = true;
@@ -397,15 +397,15 @@ namespace Lanneria
 				if (CurrentNode != null)
 				{
 					NamedTreeNode selectedNodeParent = (NamedTreeNode) CurrentNode.Parent;
-					if ((CurrentNode == Program.appData.NodeClasses) | (CurrentNode.FindRootNode() == Program.appData.NodeClasses))
+					if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
 					{
 						BuildTypeList(Schema, null, 3);
 					}
-					if ((CurrentNode == Program.appData.ReferenceClasses) | (CurrentNode.FindRootNode() == Program.appData.ReferenceClasses))
+					if ((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses))
 					{
 						ArrayList parentPath = new ArrayList();
 						Schema.FillParentPath(parentPath);
-						Program.appData.Links.RebuildTree(parentPath, null, 0, 1, 3);
+						Program.Model.Links.RebuildTree(parentPath, null, 0, 1, 3);
 					}
 					selectedNodeParent.ModelReference.RemoveNode(CurrentNode);
 				}
@@ -434,8 +434,8 @@ namespace Lanneria
 			{
 				if (IntegerType.Validate(tbNodeName))
 				{
-					Schema.MinOccurs = Convert.ToInt32(tbNodeName.Text);
-					Program.appState.IsModified = true;
+					Schema.OccurMin = Convert.ToInt32(tbNodeName.Text);
+					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception up)
@@ -450,8 +450,8 @@ namespace Lanneria
 			{
 				if (IntegerType.Validate(tbMinMaxO))
 				{
-					Schema.MaxOccurs = Convert.ToInt32(tbMinMaxO.Text);
-					Program.appState.IsModified = true;
+					Schema.OccurMax = Convert.ToInt32(tbMinMaxO.Text);
+					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception up)
@@ -489,7 +489,7 @@ namespace Lanneria
 			try
 			{
 				NamedTreeNode curNode = CurrentNode;
-				while (Program.appData.GetDepth(curNode) != 1)
+				while (Program.Model.GetDepth(curNode) != 1)
 				{
 					curNode = (NamedTreeNode) curNode.Parent;
 				}
@@ -529,7 +529,7 @@ namespace Lanneria
 				if (this.lbAllRefNodes.SelectedIndex == -1)
 					return;
 				FieldNode nodeToDelete = (FieldNode) this.lbAllRefNodes.SelectedItem;
-				Program.appData.Links.RemoveField(nodeToDelete);
+				Program.Model.Links.RemoveField(nodeToDelete);
 				RefreshInstanceList();
 			}
 			catch(Exception up)
@@ -545,8 +545,8 @@ namespace Lanneria
 		private void FormDataModel_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			NamedTreeNode tempNode = CurrentNode;
-			StructureTree.Nodes.Remove(Program.appData.NodeClasses);
-			StructureTree.Nodes.Remove(Program.appData.ReferenceClasses);
+			StructureTree.Nodes.Remove(Program.Model.NodeClasses);
+			StructureTree.Nodes.Remove(Program.Model.ReferenceClasses);
 			CurrentNode = tempNode;
 		}
 

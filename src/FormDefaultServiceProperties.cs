@@ -48,7 +48,7 @@ namespace Lanneria
 			{
 				p = Program.AlarmSettings;
 			}
-			checkBoxEnabled.Checked = p.Filters.Enabled;
+			checkBoxEnabled.Checked = p.Filters.IncludeInReport;
 			textBoxMaximumRecordsInHistory.Text = p.Timeouts.Interval.ToString();
 			textBoxDaysBetweenMessages.Text = p.Retries.ToString();
 			checkBoxShowHistory.Checked = p.Timeouts.Enabled;
@@ -74,7 +74,7 @@ namespace Lanneria
 				p.Timeouts.Enabled = checkBoxShowHistory.Checked;
 				p.Timeouts.Interval = Convert.ToInt32(textBoxMaximumRecordsInHistory.Text);
 				p.Retries = Convert.ToInt32(textBoxDaysBetweenMessages.Text);
-				p.Filters.Enabled = checkBoxEnabled.Checked;
+				p.Filters.IncludeInReport = checkBoxEnabled.Checked;
 				base.buttonOk_Click (sender, e);
 			}
 			catch (Exception eException)

@@ -31,8 +31,8 @@ namespace Lanneria
 		{
 			InitializeComponent();
 			labelRegistration.Text = Registration.GetStatus();
-			textBoxSerialNumber.Text = Registration.SerialNumber.ToString();
-			textBoxRegistrationKey.Text = Registration.RegistrationKey.ToString();
+			textBoxSerialNumber.Text = Registration.BaseCode.ToString();
+			textBoxRegistrationKey.Text = Registration.UserKey.ToString();
 		}
 
 		protected override void Dispose( bool disposing )
@@ -198,7 +198,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Registration.RegistrationKey = textBoxRegistrationKey.Text;
+				Registration.UserKey = textBoxRegistrationKey.Text;
 				Program.MainForm.CheckLicense();
 				labelRegistration.Text = Registration.GetStatus();
 			}

@@ -37,7 +37,7 @@ namespace Lanneria
 			}
 			textBoxName.Text = (Item as RecipientList2).Name;
 			textBoxEMailAddresses.Text = 
-				(Item as RecipientList2).Recipients.AddressString;
+				(Item as RecipientList2).Recipients.Text;
 		}
 
 		private void textBoxEMailAddresses_TextChanged(object sender, System.EventArgs e)
@@ -78,12 +78,12 @@ namespace Lanneria
 			if (FormMode == FormExplainOkCancel.ModeAdd) 
 			{
 				Item = new RecipientList2();
-				Program.NodeDb.listNotifications.Add(Item as RecipientList2);
+				Program.MibLoader.ObjectTree.Add(Item as RecipientList2);
 			}
 
 			RecipientList2 n = (RecipientList2) Item;
 			n.Name = textBoxName.Text;
-			n.Recipients.AddressString = textBoxEMailAddresses.Text;
+			n.Recipients.Text = textBoxEMailAddresses.Text;
 
 			base.buttonOk_Click (sender, e);
 		}

@@ -49,9 +49,9 @@ namespace Lanneria
 		{
 			listBoxMailLists.Items.Clear();
 				
-			for (int i = 0; i <= Program.settingsData.mailLists.Count - 1; i++)
+			for (int i = 0; i <= Program.MibLoader.ObjectTree.Count - 1; i++)
 			{
-				RecipientList2 mailListTmp = (RecipientList2)Program.settingsData.mailLists[i];
+				RecipientList2 mailListTmp = (RecipientList2)Program.MibLoader.ObjectTree[i];
 				listBoxMailLists.Items.Add(mailListTmp);
 			}
 			// Selecting index 0 raises SelectedIndexChanged on a non-empty list. With zero mail
@@ -78,7 +78,7 @@ namespace Lanneria
 				object selection = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
 				// The match is by reference, so only the same list object counts as a use, not an
 				// equal copy.
-				if (Program.AlarmSettings.Alarm.ServiceState.SelectedList == selection)
+				if (Program.AlarmSettings.Targets.ServiceState.SelectedList == selection)
 					textBoxNodes.AppendText("Default Service properties (Main menu, Options)" + Constants.CrLf);
 
 				for (int j=0; j<NetworkService.Instances.Count; j++)
@@ -88,7 +88,7 @@ namespace Lanneria
 					// the loop.
 					System.Windows.Forms.Application.DoEvents();
 					NetworkService networkServiceTmp = (NetworkService)NetworkService.Instances[j];
-					Alarm alarm = networkServiceTmp.context.Alarm;
+					Alarm alarm = networkServiceTmp.context.Targets;
 
 					if (alarm.ServiceState.SelectedList == selection)
 					{
@@ -96,8 +96,8 @@ namespace Lanneria
 						// The cast with as yields null when the owner is not an Annotation.
 						// Reading NodeReference then throws, and the catch below ends the scan
 						// with the box only partly filled.
-						temp = "Node " + (networkServiceTmp.arg.Owner as Annotation).NodeReference;
-						temp = temp + " on page " + networkServiceTmp.arg.Owner.Host.ItemReference;
+						temp = "Node " + (networkServiceTmp.Parent.Owner as Annotation).Caption;
+						temp = temp + " on page " + networkServiceTmp.Parent.Owner.OwnerPage.Title;
 						// Several services can sit on the same node and page. The substring check
 						// adds each line only once.
 						if (textBoxNodes.Text.IndexOf(temp) < 0)
@@ -175,7 +175,7 @@ namespace Lanneria
 					// The settings collection and the list box hold the lists in the same order,
 					// since RefreshMailLists fills the box by index. Removing the same index from
 					// both keeps them aligned.
-					Program.settingsData.mailLists.RemoveListAt(listBoxMailLists.SelectedIndex);
+					Program.MibLoader.ObjectTree.RemoveListAt(listBoxMailLists.SelectedIndex);
 					listBoxMailLists.Items.RemoveAt(listBoxMailLists.SelectedIndex);
 				}
 			}

@@ -80,7 +80,7 @@ namespace Lanneria
 			{
 				// edit existing
 				SnmpClient snmpClient = (SnmpClient)this.myMonitor;
-				this.textBoxName.Text = snmpClient.GetName();
+				this.textBoxName.Text = snmpClient.GetDescription();
 				this.ObjectIdTextBox.Text = snmpClient.ObjectId;
 				this.InstanceTextBox.Text = snmpClient.Instance;
 				// priority holds the graph type: 0 is Absolute and 1 is Per second. Any other
@@ -125,12 +125,12 @@ namespace Lanneria
 				{
 					// In new mode the monitor is created from the typed values first. The lines
 					// below then write the same fields for both new and edit mode.
-					this.myMonitor = new SnmpClient( HostItem.GetSelected(), NetworkService.NextUniqueId(), this.ObjectIdTextBox.Text, this.InstanceTextBox.Text, this.textBoxName.Text, 
+					this.myMonitor = new SnmpClient( HostItem.Current, NetworkService.NextUniqueId(), this.ObjectIdTextBox.Text, this.InstanceTextBox.Text, this.textBoxName.Text, 
 						BerEncoder.ContextSpecific0 );
 				}
 
 				SnmpClient myCb = (SnmpClient)this.myMonitor;
-				myCb.SetName( this.textBoxName.Text );
+				myCb.SetDescription( this.textBoxName.Text );
 				myCb.ObjectId = this.ObjectIdTextBox.Text;
 				myCb.Instance = this.InstanceTextBox.Text;
 				// A checked Per second button becomes 1 and Absolute becomes 0, the encoding
@@ -162,9 +162,9 @@ namespace Lanneria
 				Constants.CrLf + // newline
 				"received : " + this.AlarmContext.lastReply;
 			// The error part is appended only when the error text is not empty.
-			if ( this.AlarmContext.GetError() != "" )
+			if ( this.AlarmContext.GetLastError() != "" )
 				this.richTextBoxOutput.Text += " (Error: " +
-					this.AlarmContext.GetError() + ")";
+					this.AlarmContext.GetLastError() + ")";
 		} // TestServiceCallbackDataReceived end
 
 		/// <summary>

@@ -125,7 +125,7 @@ namespace Lanneria
 				// The port is shown as decimal text, so PortValidator checks it the same way as
 				// typed input.
 				this.textBoxPort.Text = connection.Port.ToString();
-				this.textBoxName.Text = connection.GetName();
+				this.textBoxName.Text = connection.GetDescription();
 			}
 		} // ShowFields() end
 		
@@ -155,7 +155,7 @@ namespace Lanneria
 			if ( this.CanRunTest() != true )
 				return;
 
-			string s = HostItem.GetSelected().LabelText();
+			string s = HostItem.Current.LabelText();
 			// The test uses its own connection in AlarmContext, kept apart from myMonitor, so
 			// running a test never changes the saved monitor.
 			this.AlarmContext = new HttpConnection( 
@@ -192,14 +192,14 @@ namespace Lanneria
 				// new?
 				if ( this.formExplainOkCancel == FormExplainOkCancel.NewMode ) 
 				{
-					this.myMonitor = new HttpConnection( HostItem.GetSelected(), 
+					this.myMonitor = new HttpConnection( HostItem.Current, 
 						NetworkService.NextUniqueId(), 
 						Convert.ToInt32( this.textBoxPort.Text),
 						this.textBoxName.Text );
 				}
 
 				HttpConnection cCe = (HttpConnection)this.myMonitor;
-				cCe.SetName( 
+				cCe.SetDescription( 
 					this.textBoxName.Text );
 				// The port is parsed only after validation has accepted the text.
 				cCe.Port = Convert.ToInt32(this.textBoxPort.Text);

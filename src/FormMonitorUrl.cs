@@ -56,7 +56,7 @@ namespace Lanneria
 			}
 			else // new?
 			{
-				this.textBoxHttpServer.Text = HostItem.GetSelected().GetHostName();
+				this.textBoxHttpServer.Text = HostItem.Current.GetHostName();
 			}
 		} // ShowFields() end
 		
@@ -99,10 +99,10 @@ namespace Lanneria
 				// The test client takes its host from the selected host item, not from the server
 				// text box. The port and file name come from the boxes.
 				this.AlarmContext = new HttpFileClient( 
-					HostItem.GetSelected().LabelText(), 
+					HostItem.Current.LabelText(), 
 					Convert.ToInt32(this.textBoxPort.Text),
 					this.textBoxFilename.Text, 
-					HostItem.GetSelected() );
+					HostItem.Current );
 		
 				// The four callbacks report connect, send, reply and finish in that order to this
 				// dialog's output.
@@ -151,7 +151,7 @@ namespace Lanneria
 					// This constructor takes the name before the port and file name, an order
 					// different from the test client above.
 					this.myMonitor = new HttpFileClient( 
-						HostItem.GetSelected(), 
+						HostItem.Current, 
 						NetworkService.NextUniqueId(), 
 						this.textBoxName.Text,
 						Convert.ToInt32(this.textBoxPort.Text),

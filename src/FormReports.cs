@@ -71,7 +71,7 @@ public partial class FormReports
 
       if (ServicesWithReportsRadio.Checked) {
          foreach (NetworkService move in NetworkService.Instances) {
-            if (move.context.ato.d035cd5cf94785c5) {
+            if (move.context.Filters.IncludeInReport) {
                i++;
             }
          }

@@ -204,7 +204,7 @@ namespace Lanneria
       if (current == null)
         return;
 
-      HostItem host = HostItem.Selected;
+      HostItem host = HostItem.Current;
       if (host == null)
         return;
 
@@ -229,8 +229,8 @@ namespace Lanneria
 
         textBoxResponses.Text = textBoxResponses.Text + mSnmp.Pdu.ObjectId + " : " + mSnmp.Pdu.Value;
 
-        if (mSnmp.ErrorText != "")
-          textBoxResponses.Text = textBoxResponses.Text + " (Error: " + mSnmp.ErrorText + ")";
+        if (mSnmp.GetLastError() != "")
+          textBoxResponses.Text = textBoxResponses.Text + " (Error: " + mSnmp.GetLastError() + ")";
 
         textBoxResponses.Text = textBoxResponses.Text + Constants.CrLf;
 
@@ -290,8 +290,8 @@ namespace Lanneria
       try
       {
         // Hands the chosen instance and object id back to the monitor form before closing.
-        Program.SnmpMonitorForm.mInstanceTxt.Text = textBoxInstance.Text;
-        Program.SnmpMonitorForm.mOidTxt.Text = textBoxObj.Text;
+        Program.SnmpMonitorForm.InstanceTextBox.Text = textBoxInstance.Text;
+        Program.SnmpMonitorForm.ObjectIdTextBox.Text = textBoxObj.Text;
         base.Close();
       }
       catch (Exception ex)

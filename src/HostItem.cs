@@ -86,19 +86,19 @@ namespace Lanneria
 
         public void SetLabel(string text)
         {
-            if (Program.Mode == Program.EditMode)
+            if (Program.Mode == Program.ModeEnabled)
             {
-                this.Graphic.gClear(DrawingPanel.FrontGraphics);
+                this.Graphic.gClear(DrawingPanel.ScreenGraphics);
                 this.Graphic.Text = text.Trim();
-                this.Graphic.gDraw(DrawingPanel.FrontGraphics);
+                this.Graphic.gDraw(DrawingPanel.ScreenGraphics);
                 this.Graphic.gDraw(DrawingPanel.BackGraphics);
             }
             this.Graphic.Text = text.Trim();
             // Any label change, loads included, flags the project as unsaved.
-            Program.Project.Changed = true;
-            if (Program.Mode == Program.EditMode)
+            Program.MibLoader.Modified = true;
+            if (Program.Mode == Program.ModeEnabled)
             {
-                Program.MainForm.LabelBox.Text = this.Graphic.Text;
+                Program.MainForm.nodeNameTextBox.Text = this.Graphic.Text;
             }
         }
 
@@ -146,7 +146,7 @@ namespace Lanneria
             this.Status = StatusIndicator.Unknown;
             foreach (NetworkService service in this.Services)
             {
-                service.Status.ReplaceIfWorse(ref this.Status);
+                service.GetStatus().ReplaceIfWorse(ref this.Status);
             }
             ((Annotation) (object) base.Owner).Reset();
         }
@@ -215,7 +215,7 @@ namespace Lanneria
             Instances.Remove(this);
             this.Services.ClearServices();
             base.Destroy();
-            Program.MainForm.RefreshHosts();
+            Program.MainForm.RefreshNodeProperties();
         }
 
         public static void SetCurrent(HostItem host)

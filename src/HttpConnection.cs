@@ -66,7 +66,7 @@ namespace Lanneria
 			socket= new Socket(AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp	);
 			try
 			{
-				socket.BeginConnect(EndPoint, new AsyncCallback(OnConnect), null); 
+				socket.BeginConnect(GetEndPoint(), new AsyncCallback(OnConnect), null); 
 			}
 			catch(SocketException)
 			{

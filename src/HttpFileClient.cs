@@ -46,7 +46,7 @@ namespace Lanneria
             // file name nodes.
             HttpFileClient client = new HttpFileClient(host, id, descr, 80, "");
             node = node.NextSibling;
-            client.context.LoadFromXml(node);
+            client.context.LoadXml(node);
             node = node.NextSibling;
             client.Port = Convert.ToInt32(node.InnerText);
             node = node.NextSibling;
@@ -72,7 +72,7 @@ namespace Lanneria
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                socket.BeginConnect(RemoteEndPoint, new AsyncCallback(OnConnected), socket);
+                socket.BeginConnect(GetEndPoint(), new AsyncCallback(OnConnected), socket);
             }
             catch (SocketException)
             {

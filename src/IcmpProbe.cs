@@ -107,7 +107,7 @@ namespace Lanneria
 							// An echo reply counts only when it comes from the address the probe
 							// targets, so a stale or stray reply with the same sequence is
 							// ignored.
-							if (m.ipAddress.LabelText() == HostIP)
+							if (m.GetAddress() == HostIP)
 							{
 								IcmpProbe i = (IcmpProbe)m;
 								

@@ -32,8 +32,8 @@ namespace Lanneria
 					string escapeMDLDescriptionText=mdlDescriptionText;				
 				tempBalloon.Text=escapeMDLDescriptionText;							
 
-				Page.Current=group;
-				Segment.Current=segment;
+				Page.CurrentPage=group;
+				Segment.SelectedSegment=segment;
 				segment.StartDiscovery();
 			}	
 		}

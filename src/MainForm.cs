@@ -244,7 +244,7 @@ namespace Lanneria
 				Program.Workspace.Enabled = false;
 				Program.Workspace.Initialize();
 			
-				Program.ConfigStore.Open();
+				Program.ConfigStore.OpenModel();
 
                 Program.EnableTree();
 			}
@@ -258,15 +258,15 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Program.ConfigStore.ConfirmDiscard())
+				if (Program.ConfigStore.PromptSaveChanges())
 				{
-					Program.Mibs.ClearAll ();
+					Program.MibLoader.ClearAll ();
 
-					Program.Mibs.LoadStandardMibs();
+					Program.MibLoader.LoadStandardMibs();
 
                     Program.EnableTree();
 
-					Page.Current = (Page) Page.Pages[0];
+					Page.CurrentPage = (Page) Page.Pages[0];
 				}
 			}
 			catch(Exception ex)
@@ -290,8 +290,8 @@ namespace Lanneria
 		public void UpdateTitle()
 		{
 			Text = Program.FullTitle + " | " + Registration.GetStatus();
-			if (Program.ConfigStore.GetFileName() != "") Text = Text + " - ";
-			Text = Text + System.IO.Path.GetFileName(Program.ConfigStore.GetFileName());
+			if (Program.ConfigStore.GetName() != "") Text = Text + " - ";
+			Text = Text + System.IO.Path.GetFileName(Program.ConfigStore.GetName());
 		}
 		
 		private void OnSplitterMoved(object sender, SplitterEventArgs e)
@@ -466,7 +466,7 @@ namespace Lanneria
 				string text = "Are you sure to delete this entire page ?";
 				if (MessageBox.Show (text, "Lanneria", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 				{
-					Page.Current.Destroy2();
+					Page.CurrentPage.Destroy2();
 					if (Page.Pages.Count == 0)
 					{
 						new Page ("New Page", 0, 0);
@@ -484,7 +484,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Segment.Current.Destroy ();
+				Segment.SelectedSegment.Destroy ();
 				DrawingPanel.DrawGrid ();
 			}
 			catch(Exception ex)
@@ -498,7 +498,7 @@ namespace Lanneria
 			try
 			{
 				Annotation.GetCurrent().Destroy ();
-				Page.Current.RefreshTree();
+				Page.CurrentPage.RefreshTree();
 				DrawingPanel.DrawGrid ();
 			}
 			catch(Exception ex)
@@ -511,7 +511,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Page.Current = new Page ("New Page", 0, 0);
+				Page.CurrentPage = new Page ("New Page", 0, 0);
 			}
 			catch(Exception ex)
 			{
@@ -528,15 +528,15 @@ namespace Lanneria
 				string text = icon.FileName;
 				MouseContext mouse = DrawingPanel.CurrentMouse;
 				Annotation node;
-				node = new Annotation (image, text, mouse.LastLocation, icon.Size, icon.CaptionLabel.Text, Page.Current, 1, "public");
-				node.Interfaces.Initialize();
+				node = new Annotation (image, text, mouse.LastLocation, icon.Size, icon.CaptionLabel.Text, Page.CurrentPage, 1, "public");
+				node.Interfaces.AddFieldsFromTree();
 				node.AlignToNeighbors ();
 				HostItem host;
 				int count = node.Children.Count;
 				if (count != 0) host = (HostItem) node.Children[0]; else host = null;
 				Annotation.SetCurrent (node, host);
 				Program.Editor.ShowFor (node);
-				node.gDraw(DrawingPanel.FrontGraphics);
+				node.gDraw(DrawingPanel.ScreenGraphics);
 				node.gDraw(DrawingPanel.BackGraphics);
 			}
 			catch(Exception ex)
@@ -550,8 +550,8 @@ namespace Lanneria
 			try
 			{
 				Segment segment;
-				segment = new Segment (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(400, 4), Page.Current, "segment");
-				segment.gDraw(DrawingPanel.FrontGraphics);
+				segment = new Segment (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(400, 4), Page.CurrentPage, "segment");
+				segment.gDraw(DrawingPanel.ScreenGraphics);
 				segment.gDraw(DrawingPanel.BackGraphics);
 			}
 			catch(Exception ex)
@@ -565,8 +565,8 @@ namespace Lanneria
 			try
 			{
 				TextElement element;
-				element = new TextElement (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(200, 60), Page.Current);
-				element.gDraw(DrawingPanel.FrontGraphics);
+				element = new TextElement (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(200, 60), Page.CurrentPage);
+				element.gDraw(DrawingPanel.ScreenGraphics);
 			}
 			catch(Exception ex)
 			{
@@ -578,7 +578,7 @@ namespace Lanneria
 		{
 			try
 			{
-				TextElement.Current.Destroy ();
+				TextElement.Selected.Destroy ();
 				DrawingPanel.DrawGrid ();
 			}
 			catch(Exception ex)
@@ -592,9 +592,9 @@ namespace Lanneria
 			try
 			{
 				ReferenceBalloon reference;
-				reference = new ReferenceBalloon (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(32, 32), Page.Current);
+				reference = new ReferenceBalloon (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(32, 32), Page.CurrentPage);
 				ReferenceBalloon.Current = reference;
-				reference.gDraw(DrawingPanel.FrontGraphics);
+				reference.gDraw(DrawingPanel.ScreenGraphics);
 				reference.gDraw(DrawingPanel.BackGraphics);
 			}
 			catch(Exception ex)
@@ -620,7 +620,7 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Program.ConfigStore.ConfirmDiscard())
+				if (Program.ConfigStore.PromptSaveChanges())
 				{
 					Program.DisableTree ();
 					StatusNotifier.Stop();
@@ -679,7 +679,7 @@ namespace Lanneria
 			{
 				if (printDialog.PrinterSettings.PrintRange == PrintRange.Selection)
 				{
-					Page.Current.gDraw(e.Graphics);
+					Page.CurrentPage.gDraw(e.Graphics);
 
 					e.HasMorePages = false;
 				}
@@ -732,12 +732,12 @@ namespace Lanneria
 		{
 			try
 			{
-				Size size = Page.Current.gSize;
+				Size size = Page.CurrentPage.gSize;
 				Bitmap bitmap = new Bitmap (size.Width, size.Height);
 				Graphics graphics = Graphics.FromImage (bitmap);
 				graphics.Clear(Color.White);
 
-				Page.Current.gDraw(graphics);
+				Page.CurrentPage.gDraw(graphics);
 
 				Clipboard.SetDataObject (bitmap, true);
 				graphics.Dispose ();
@@ -768,7 +768,7 @@ namespace Lanneria
 			try
 			{
 				FormDataEntry form = new FormDataEntry ();
-				form.Edit (Annotation.GetCurrent().NodeName, Annotation.GetCurrent().Interfaces);
+				form.Edit (Annotation.GetCurrent().Caption, Annotation.GetCurrent().Interfaces);
 				form.Dispose ();
 			}
 			catch(Exception ex)
@@ -783,7 +783,7 @@ namespace Lanneria
 			{
 				SaveFileDialog dialog = new SaveFileDialog();
 				SaveFileDialog saveDialog = dialog;
-				saveDialog.InitialDirectory = Program.ExportDirectory;
+				saveDialog.InitialDirectory = Program.ExportPath;
 				dialog.Filter = "Export files (*.xml)|*.xml|All files (*.*)|*.*";
 				if (dialog.ShowDialog() == DialogResult.OK)
 				{
@@ -849,7 +849,7 @@ namespace Lanneria
 					int index = node.Index;
 					nodeTreeView.Nodes.Insert(index, dragged);
 					Page.Pages.Insert(index, dragged.NodeData);
-					Program.Mibs.Modified = true;
+					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception ex)
@@ -862,8 +862,8 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Program.CurrentMode != Program.LoadingMode)
-					Page.Current = ((IconTreeNode) Program.MainForm.nodeTreeView.SelectedNode).NodeData;
+				if (Program.Mode != Program.ModeDisabled)
+					Page.CurrentPage = ((IconTreeNode) Program.MainForm.nodeTreeView.SelectedNode).NodeData;
 			}
 			catch(Exception ex)
 			{
@@ -875,7 +875,7 @@ namespace Lanneria
 		{
 			try
 			{
-				NetworkService.Current = (NetworkService) discoveredListBox.SelectedItem;
+				NetworkService.SetSelected((NetworkService) discoveredListBox.SelectedItem);
 			}
 			catch(Exception ex)
 			{
@@ -895,13 +895,13 @@ namespace Lanneria
 			Program.MainForm.nodeDetailsPanel.BringToFront();
 			Annotation node = Annotation.GetCurrent();
 			HostItem host = HostItem.Current;
-			if (Program.CurrentMode != Program.EditMode) return;
+			if (Program.Mode != Program.ModeEnabled) return;
 
 			interfacesComboBox.Items.Clear();
 
 			if (node != null)
 			{
-				nodeCaptionTextBox.Text = node.Bubble.Caption;
+				nodeCaptionTextBox.Text = node.Bubble.Text;
 				int count = node.Children.Count - 1;
 				for (int i = 0; i <= count; i++) interfacesComboBox.Items.Add(node.Children[i]);
 				Program.MainForm.commentTextBox.Text = node.Comment;
@@ -923,7 +923,7 @@ namespace Lanneria
 				dnsNameTextBox.Text = host.DnsName;
 				nodeNameTextBox.Text = host.LabelText();
 				nodeNameTextBox.BackColor = Color.White;
-				macAddressTextBox.Text = host.MacAddress;
+				macAddressTextBox.Text = host.EthAddress;
 				RefreshMonitorList();
 			}
 			else
@@ -946,9 +946,9 @@ namespace Lanneria
 			servicesListBox.Items.Clear();
 			for (int i = 0; i <= host.ServiceCount() - 1; i++) servicesListBox.Items.Add(host.GetService(i));
 
-			if (NetworkService.Current == null) return;
+			if (NetworkService.GetSelected() == null) return;
 
-			servicesListBox.SelectedItem = NetworkService.Current;
+			servicesListBox.SelectedItem = NetworkService.GetSelected();
 		}
 
 		private void OnSnmpVersionChanged(object sender, System.EventArgs e)
@@ -959,7 +959,7 @@ namespace Lanneria
 
 				if (ScaleValidator.IsValidScale(snmpVersionTextBox))
 				{
-					Program.Mibs.Modified = true;
+					Program.MibLoader.Modified = true;
 					Annotation.GetCurrent ().SnmpVersion = System.Convert.ToInt32(snmpVersionTextBox.Text);
 				}
 			}
@@ -975,7 +975,7 @@ namespace Lanneria
 			{
 				if (Annotation.GetCurrent() == null) return;
 
-				Program.Mibs.Modified = true;
+				Program.MibLoader.Modified = true;
 				Annotation.GetCurrent().CommunityString = communityTextBox.Text;
 			}
 			catch(Exception ex)
@@ -990,8 +990,8 @@ namespace Lanneria
 			{
 				if (Annotation.GetCurrent() == null) return;
 
-				Program.Mibs.Modified = true;
-				Annotation.GetCurrent().NodeName = nodeCaptionTextBox.Text;
+				Program.MibLoader.Modified = true;
+				Annotation.GetCurrent().Caption = nodeCaptionTextBox.Text;
 			}
 			catch(Exception ex)
 			{
@@ -1037,7 +1037,7 @@ namespace Lanneria
 			{
 				if (HostItem.Current == null) return;
 
-				Program.Mibs.Modified = true;
+				Program.MibLoader.Modified = true;
 				HostItem.Current.InterfaceName = interfaceNameTextBox.Text;
 			}
 			catch(Exception ex)
@@ -1052,8 +1052,8 @@ namespace Lanneria
 			{
 				if (HostItem.Current == null) return;
 
-				Program.Mibs.Modified = true;
-				HostItem.Current.MacAddress = macAddressTextBox.Text;
+				Program.MibLoader.Modified = true;
+				HostItem.Current.EthAddress = macAddressTextBox.Text;
 			}
 			catch(Exception ex)
 			{
@@ -1067,7 +1067,7 @@ namespace Lanneria
 			{
 				if (HostItem.Current.DnsName != dnsNameTextBox.Text)
 				{
-					Program.Mibs.Modified = true;
+					Program.MibLoader.Modified = true;
 					HostItem.Current.DnsName = dnsNameTextBox.Text;
 					if (HostItem.Current.DnsName != "")
 					{
@@ -1099,7 +1099,7 @@ namespace Lanneria
 		{
 			try
 			{
-				NetworkService.Current = (NetworkService) servicesListBox.SelectedItem;
+				NetworkService.SetSelected((NetworkService) servicesListBox.SelectedItem);
 			}
 			catch(Exception ex)
 			{
@@ -1228,7 +1228,7 @@ namespace Lanneria
 		{
 			try
 			{
-				object service = NetworkService.Current;
+				object service = NetworkService.GetSelected();
 				if (service != null)
 				{
 					object item = service;
@@ -1291,7 +1291,7 @@ namespace Lanneria
 				int selectedIndex = servicesListBox.SelectedIndex;
 				if (selectedIndex == -1) return;
 
-				Program.Mibs.Modified = true;
+				Program.MibLoader.Modified = true;
 
 				NetworkService service = (NetworkService) servicesListBox.SelectedItem;
 				servicesListBox.Items.Remove(service);
@@ -1300,7 +1300,7 @@ namespace Lanneria
 				int index = System.Math.Min(selectedIndex, servicesListBox.Items.Count - 1);
 				if (index >= 0)
 				{
-					NetworkService.Current = (NetworkService) servicesListBox.Items[index];
+					NetworkService.SetSelected((NetworkService) servicesListBox.Items[index]);
 				}
 
 				HostItem.Current.UpdateStatus();
@@ -1318,7 +1318,7 @@ namespace Lanneria
 			{
 				if (Annotation.GetCurrent() != null)
 				{
-					Program.Mibs.Modified = true;
+					Program.MibLoader.Modified = true;
 					Annotation.GetCurrent().Comment = commentTextBox.Text;
 				}
 			}
@@ -1332,7 +1332,7 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Page.Current != null) Page.Current.Title = pageTitleTextBox.Text;
+				if (Page.CurrentPage != null) Page.CurrentPage.Title = pageTitleTextBox.Text;
 			}
 			catch(Exception ex)
 			{
@@ -1344,7 +1344,7 @@ namespace Lanneria
 		{
 			try
 			{	
-				Page page = Page.Current;
+				Page page = Page.CurrentPage;
 				page.PaperSize = paperSizeComboBox.SelectedIndex;
 				DrawingPanel.ResetBackBuffer();
 			}
@@ -1358,7 +1358,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Page page = Page.Current;
+				Page page = Page.CurrentPage;
 				if (portraitRadioButton.Checked) page.Orientation = 0; else page.Orientation = 1;
 				DrawingPanel.ResetBackBuffer();
 			}
@@ -1372,8 +1372,8 @@ namespace Lanneria
 		{
 			try
 			{
-				Page.Current.GridEnabled = snapToGridCheckBox.Checked;
-				Program.Mibs.Modified = true;
+				Page.CurrentPage.GridEnabled = snapToGridCheckBox.Checked;
+				Program.MibLoader.Modified = true;
 			}
 			catch(Exception ex)
 			{
@@ -1385,7 +1385,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Page.Current.GridVisible = showGridCheckBox.Checked;
+				Page.CurrentPage.ShowGrid = showGridCheckBox.Checked;
 				DrawingPanel.ResetBackBuffer();
 			}
 			catch(Exception ex)
@@ -1400,9 +1400,9 @@ namespace Lanneria
 			{
 				if (WidthValidator.IsValidWidth(gridSizeTextBox))
 				{
-					Page page = (Page) Page.Current;
+					Page page = (Page) Page.CurrentPage;
 					page.GridSize = System.Convert.ToInt32(gridSizeTextBox.Text);
-					Program.Mibs.Modified = true;
+					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception ex)
@@ -1415,7 +1415,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Page.Current.SetBackgroundImage(useBackgroundCheckBox.Checked, backgroundFileTextBox.Text);
+				Page.CurrentPage.SetBackgroundImage(useBackgroundCheckBox.Checked, backgroundFileTextBox.Text);
 			}
 			catch(Exception ex)
 			{
@@ -1433,7 +1433,7 @@ namespace Lanneria
 				dialog.Filter = "Lanneria background files (*.jpeg;*.jpg)|*.jpeg;*.jpg";
 				if (dialog.ShowDialog() == DialogResult.OK)
 				{
-					Page.Current.SetBackgroundImage(useBackgroundCheckBox.Checked, dialog.FileName);
+					Page.CurrentPage.SetBackgroundImage(useBackgroundCheckBox.Checked, dialog.FileName);
 					backgroundFileTextBox.Text = dialog.FileName;
 				}
 			}
@@ -1449,7 +1449,7 @@ namespace Lanneria
 			pagePropertiesPanel.BringToFront();
 			if (selected == null) {return;}
 
-			Page page = Page.Current;
+			Page page = Page.CurrentPage;
 			pageTitleTextBox.Text = page.Title;
 			paperSizeComboBox.SelectedIndex = page.PaperSize;
 
@@ -1470,10 +1470,10 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Segment.Current != null)
+				if (Segment.SelectedSegment != null)
 				{
-					Segment.Current.View.Caption = segmentNameTextBox.Text;
-					Program.Mibs.Modified = true;
+					Segment.SelectedSegment.View.Text = segmentNameTextBox.Text;
+					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception ex)
@@ -1493,10 +1493,10 @@ namespace Lanneria
 		{
 			try
 			{
-				Segment segment = Segment.Current;
+				Segment segment = Segment.SelectedSegment;
 				if (segment != null)
 				{
-					if (IpAddressValidator.ValidateIpAddressBox(networkAddressTextBox)) {segment.NetworkAddress = networkAddressTextBox.Text; Program.Mibs.Modified = true;}
+					if (IpAddressValidator.ValidateIpAddressBox(networkAddressTextBox)) {segment.NetworkAddress = networkAddressTextBox.Text; Program.MibLoader.Modified = true;}
 
 					UpdateDiscoverButton();
 				}
@@ -1511,14 +1511,14 @@ namespace Lanneria
 		{
 			try
 			{
-				Segment segment = Segment.Current;
+				Segment segment = Segment.SelectedSegment;
 
 				if (segment != null)
 				{
 					if (IpAddressValidator.ValidateIpAddressBox(netMaskTextBox))
 					{
 						segment.NetMask = netMaskTextBox.Text;
-						Program.Mibs.Modified = true;
+						Program.MibLoader.Modified = true;
 					}
 
 					UpdateDiscoverButton();
@@ -1548,7 +1548,7 @@ namespace Lanneria
 			}
 			else
 			{
-				segmentNameTextBox.Text = segment.View.Caption;
+				segmentNameTextBox.Text = segment.View.Text;
 				networkAddressTextBox.Text = segment.NetworkAddress;
 				networkAddressTextBox.BackColor = Color.White;
 				netMaskTextBox.Text = segment.NetMask;
@@ -1573,7 +1573,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Segment.Current.discoveredNodes.Clear();
+				Segment.SelectedSegment.discoveredNodes.Clear();
 				discoveredNodesListView.Items.Clear();
 				discoveredCountLabel.Text = "0";
 			}
@@ -1587,7 +1587,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Segment segment = Segment.Current;
+				Segment segment = Segment.SelectedSegment;
 				if (segment.discoveryTimer.Enabled) segment.StopDiscovery();
 				else segment.StartDiscovery();
 			}
@@ -1601,7 +1601,7 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Page.Current == Segment.Current.OwnerPage)
+				if (Page.CurrentPage == Segment.SelectedSegment.OwnerPage)
 					DoDragDrop(e.Item, DragDropEffects.Copy);
 			}
 			catch(Exception ex)
@@ -1628,7 +1628,7 @@ namespace Lanneria
 		{
 			Program.MainForm.propertyPage.Text = "Reference properties";
 			referencePanel.BringToFront();
-			if (Program.CurrentMode != Program.EditMode) return;
+			if (Program.Mode != Program.ModeEnabled) return;
 			if (reference == null) {return;}
 
 			FillReferencePages();
@@ -1642,7 +1642,7 @@ namespace Lanneria
 			foreach (Page page in Page.Pages)
 				referencePageComboBox.Items.Add(page);
 
-			referencePageComboBox.Items.Remove(Page.Current);
+			referencePageComboBox.Items.Remove(Page.CurrentPage);
 
 			if (referencePageComboBox.Items.Count == 0) {return;}
 
@@ -1653,10 +1653,10 @@ namespace Lanneria
 		{
 			try
 			{
-				if (Balloon.Current == null) return;
+				if (Balloon.Selection == null) return;
 
-				Program.Mibs.Modified = true;
-				Balloon.Current.Description = connectionCommentTextBox.Text;
+				Program.MibLoader.Modified = true;
+				Balloon.Selection.Text = connectionCommentTextBox.Text;
 			}
 			catch(Exception ex)
 			{
@@ -1670,7 +1670,7 @@ namespace Lanneria
 			connectionPanel.BringToFront();
 			if ((connection != null))
 			{
-				connectionCommentTextBox.Text = Balloon.Current.Description;
+				connectionCommentTextBox.Text = Balloon.Selection.Text;
 			}
 			else {connectionCommentTextBox.Text = "No Connection Selected";}
 		}
@@ -1685,7 +1685,7 @@ namespace Lanneria
 			try
 			{
 				Balloon connection;
-				connection = Balloon.Current;
+				connection = Balloon.Selection;
 				DrawingSurface first = connection.FirstEnd.Owner;
 				DrawingSurface second = connection.SecondEnd.Owner;
 				connection.Delete();
@@ -1707,7 +1707,7 @@ namespace Lanneria
 			{
 				if (HostItem.Current == null) return;
 
-				Program.Mibs.Modified = true;
+				Program.MibLoader.Modified = true;
 				HostItem.Current.InterfaceType = interfaceTypeComboBox.Text;
 			}
 			catch(Exception ex)
@@ -1723,7 +1723,7 @@ namespace Lanneria
 		private void OnSegmentAlarms(object sender, System.EventArgs e)
 		{
 			FormAlarms form = new FormAlarmsSegment ();
-			form.Edit(Segment.Current.Monitor);
+			form.Edit(Segment.SelectedSegment.Monitor);
 			form.Dispose ();
 		}
 
@@ -1934,7 +1934,7 @@ namespace Lanneria
 
 		private void OnPopupTest(object sender, System.EventArgs e)
 		{
-			Program.PopupWindowForm.ShowPopup("asdaad");
+			Program.PopupWindowForm.ShowMessage("asdaad");
 		}
 
 		private void OnAlarmsHint(object sender, System.EventArgs e)
@@ -1954,7 +1954,7 @@ namespace Lanneria
 
 		private void OnAutoDiscoverChanged(object sender, System.EventArgs e)
 		{
-			Segment.Current.AutoDiscover = autoDiscoverCheckBox.Checked;
+			Segment.SelectedSegment.AutoDiscover = autoDiscoverCheckBox.Checked;
 		}
 		#endregion
 

@@ -26,23 +26,23 @@ namespace Lanneria
 			Program.Frame.Attach(null);
 			Program.MainForm.ClearDetails();
 			Page.CloseAll();
-			Program.ClientPrograms.Clear();
+			Program.Clients.Clear();
 			this.ObjectTree.ClearLists();
 			StatusNotifier.Reset();
-			Program.MainForm.ObjectTreeView.Nodes.Clear();
-			Program.MainForm.ItemListView.Items.Clear();
+			Program.MainForm.nodeTreeView.Nodes.Clear();
+			Program.MainForm.discoveredNodesListView.Items.Clear();
 			Program.Workspace.Clear();
-			Program.MainForm.LogTextBox.Clear();
+			Program.MainForm.textBox1.Clear();
 		}
 
 		public void LoadStandardMibs()
 		{
 			Page.CreateNewPage();
-			Program.ConfigStore.Reset();
+			Program.ConfigStore.SetDefaultName();
 			RecipientListCollection.AddDefaultList();
 			Program.AlarmSettings.Reset();
 			ClientProgram.AddTelnetProgram();
-			NetworkService.LastUniqueId = 0;
+			NetworkService.SetLastUniqueId(0);
 			this.Modified = false;
 		}
 
@@ -57,18 +57,18 @@ namespace Lanneria
 			XmlNode node = document.FirstChild;
 			node = node.FirstChild;
 			node = node.NextSibling;
-			Program.ConfigStore.LoadFromXml(node);
+			Program.ConfigStore.ReadName(node);
 			node = node.NextSibling;
 			NetworkService.RestoreLastUniqueId(node);
 			node = node.NextSibling;
 			Program.WebServer.LoadFromXml(node);
 			node = node.NextSibling;
-			Program.Loader.ObjectTree.LoadRecipientLists(node);
+			Program.MibLoader.ObjectTree.LoadRecipientLists(node);
 			node = node.NextSibling;
 			// The alarm settings are nested inside the defaultService wrapper element.
 			Program.AlarmSettings.LoadXml(node.FirstChild);
 			node = node.NextSibling;
-			Program.ClientPrograms.LoadFromXml(node);
+			Program.Clients.LoadFromXml(node);
 			node = node.NextSibling;
 			node = node.NextSibling;
 			Program.Workspace.Primary.Items.LoadFromXml(node);
@@ -82,9 +82,9 @@ namespace Lanneria
 			XmlNode pagesNode = node;
 			Page.LoadPages(pagesNode);
 			// There must be at least one saved page; the first one becomes the current page.
-			Page.Current = (Page)Page.Pages[0];
+			Page.CurrentPage = (Page)Page.Pages[0];
 			StatusBarHelper.ClearPanel(0);
-			Program.Loader.Modified = false;
+			Program.MibLoader.Modified = false;
 		}
 
 		public bool Modified
@@ -111,7 +111,7 @@ namespace Lanneria
 				page.Style.ReplaceIfWorse(ref this.worstStatus);
 			}
 			Program.MainForm.Icon = this.worstStatus.Icon;
-			Program.MainForm.TrayIcon.Icon = Program.MainForm.Icon;
+			Program.MainForm.trayIcon.Icon = Program.MainForm.Icon;
 		}
 
 		/// <summary>
@@ -121,14 +121,14 @@ namespace Lanneria
 		public void SaveToXml(XmlDocument document, XmlElement root)
 		{
 			root.AppendChild(Program.SaveApplicationProperties());
-			root.AppendChild(Program.ConfigStore.SaveToXml());
+			root.AppendChild(Program.ConfigStore.CreateFilePropertiesNode());
 			root.AppendChild(NetworkService.SaveState());
 			root.AppendChild(Program.WebServer.SaveToXml());
-			root.AppendChild(Program.Loader.ObjectTree.SaveToXml());
+			root.AppendChild(Program.MibLoader.ObjectTree.SaveToXml());
 			XmlNode defaultService = XmlNodeFactory.CreateElement("defaultService", "");
 			root.AppendChild(defaultService);
 			defaultService.AppendChild(Program.AlarmSettings.SaveXml());
-			root.AppendChild(Program.ClientPrograms.ToXml());
+			root.AppendChild(Program.Clients.ToXml());
 			root.AppendChild(Page.SaveToXml());
 			root.AppendChild(Program.Workspace.Primary.Items.SaveToXml());
 			root.AppendChild(Program.Workspace.Secondary.Items.SaveToXml());

@@ -27,7 +27,7 @@ namespace Lanneria
         public MibTreeNode(string ParentOidStr, string ChildOidStr, string ChildOidNum, string Syntax, string Description, string Indexed, string Access, string MibDef, int varClass)
         {
             MibDefinitions = new ArrayList();
-            MibTreeNode parent = Program.SnmpManForm.FindNode(ParentOidStr);
+            MibTreeNode parent = Program.SnmpManForm.FindNodeByTextFromRoot(ParentOidStr);
             if(parent == null)
 			{
                 ErrorLogger.LogError("TV_MibTreeAddItem cannot find in MibTree: " + ParentOidStr);

@@ -20,9 +20,9 @@ namespace Lanneria
 				SetName(PendingName);
 				// An invalid or unreadable file falls back to the standard MIBs so the model is
 				// never left empty.
-				if (!Load()) Program.Mibs.LoadStandardMibs();
+				if (!Load()) Program.MibLoader.LoadStandardMibs();
 			}
-			else Program.Mibs.LoadStandardMibs();
+			else Program.MibLoader.LoadStandardMibs();
 		}
 		public override bool Load()
 		{
@@ -40,7 +40,7 @@ namespace Lanneria
 			XmlDocument1.Load(GetName());
 			Program.MainForm.AppendStatusText(Constants.CrLf);
 			Program.MainForm.AppendStatusText("loading model " + GetName());
-			Program.Mibs.LoadFromXml(XmlDocument1);
+			Program.MibLoader.LoadFromXml(XmlDocument1);
 		}
 		public void ReadName(XmlNode x)
 		{
@@ -109,9 +109,9 @@ namespace Lanneria
 			// names and refreshes the page list.
 			string s = Program.ResponseFolder.BuildResponseFileName(DateTime.Today);
 			if (!Program.ResponseFolder.FileExists()) Program.ResponseFolder.WriteHeader();
-			Program.TodayStatus.BuildResponseFileName(DateTime.Today);
-			Program.TomorrowStatus.BuildResponseFileName(DateTime.Today.AddDays(1));
-			Program.YesterdayStatus.BuildResponseFileName(DateTime.Today.AddDays(-1));
+			Program.TodayArchive.BuildResponseFileName(DateTime.Today);
+			Program.TomorrowArchive.BuildResponseFileName(DateTime.Today.AddDays(1));
+			Program.YesterdayArchive.BuildResponseFileName(DateTime.Today.AddDays(-1));
 			object[] ss = ResponseArchive.GetResponseFiles();
 			Program.MainForm.pageListBox.Items.Clear();
 			Program.MainForm.pageListBox.Items.AddRange(ss);
@@ -135,11 +135,11 @@ namespace Lanneria
 			// create a new node 
 			var xe = xd.CreateElement("lanneria"); // create element 
 			var xn = xd.AppendChild(xe); // append node 
-			Program.Mibs.SaveToXml(xd, xn as XmlElement);
+			Program.MibLoader.SaveToXml(xd, xn as XmlElement);
 			xd.Save(fileName); // save modified file
 			// Cleared only after the XML is written; a failed save leaves the model marked
 			// modified.
-			Program.Mibs.Modified = false;
+			Program.MibLoader.Modified = false;
 		}
 		public XmlNode CreateFilePropertiesNode()
 		{

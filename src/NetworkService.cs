@@ -377,8 +377,8 @@ namespace Lanneria
 		public string notifyMessage {
 			get {
 				string result = statusChangedAt.ToString() + Constants.Tab +
-					((Annotation)Parent.Owner).Bubble.GetNodeName() + " (" + Parent.LabelText() + " " + GetDescription() +
-					") on network " + Parent.Owner.Host.GetNetworkName() + Constants.Tab +
+					((Annotation)Parent.Owner).Bubble.Text + " (" + Parent.LabelText() + " " + GetDescription() +
+					") on network " + Parent.Owner.OwnerPage.Title + Constants.Tab +
 					"Status changed from " + previousStatus.Label + " to " + status.Label;
 				if (lastError != "")
 					result = result + " " + lastError;
@@ -391,8 +391,8 @@ namespace Lanneria
 				return TextUtils.TrimText(statusChangedAt.ToString()) + ' ' +
 					TextUtils.TrimText(GetDescription()) + ' ' +
 					TextUtils.TrimText(Parent.LabelText()) + ' ' +
-					TextUtils.TrimText(((Annotation)Parent.Owner).Bubble.GetNodeName()) + ' ' +
-					TextUtils.TrimText(Parent.Owner.Host.GetNetworkName()) + ' ' +
+					TextUtils.TrimText(((Annotation)Parent.Owner).Bubble.Text) + ' ' +
+					TextUtils.TrimText(Parent.Owner.OwnerPage.Title) + ' ' +
 					previousStatus.Label + ' ' + status.Label;
 			}
 		}
@@ -400,8 +400,8 @@ namespace Lanneria
 		public string mailSubject {
 			get {
 				return Program.FullTitle + " : " +
-					((Annotation)Parent.Owner).Bubble.GetNodeName() + " " +
-					Parent.Owner.Host.GetNetworkName() + " " +
+					((Annotation)Parent.Owner).Bubble.Text + " " +
+					Parent.Owner.OwnerPage.Title + " " +
 					status.Label;
 			}
 		}
@@ -412,8 +412,8 @@ namespace Lanneria
 				result = "Time: " + result + Constants.CrLf;
 				result = result + "Service: " + GetDescription() + Constants.CrLf;
 				result = result + "Interface: " + Parent.LabelText() + Constants.CrLf;
-				result = result + "Node: " + ((Annotation)Parent.Owner).Bubble.GetNodeName() + Constants.CrLf;
-				result = result + "Network: " + Parent.Owner.Host.GetNetworkName() + Constants.CrLf;
+				result = result + "Node: " + ((Annotation)Parent.Owner).Bubble.Text + Constants.CrLf;
+				result = result + "Network: " + Parent.Owner.OwnerPage.Title + Constants.CrLf;
 				result = result + "Status changed from " + previousStatus.Label + " to " + status.Label + Constants.CrLf;
 				if (lastError != "")
 					result = result + "Errorcode: " + lastError + Constants.CrLf;

@@ -67,7 +67,7 @@ namespace Lanneria
 			Pages.Add(this);
 			currentPage=this;
 			this.Title=Title;
-			Program.Model.Modified=true;
+			Program.MibLoader.Modified=true;
 		}
 
 		public static void CloseAll()
@@ -123,7 +123,7 @@ namespace Lanneria
 
 			// Files older than version 210 lack the background and grid fields and the references
 			// list; those pages keep their defaults.
-			if (Program.ConfigStore.GetFileVersion() >=210)
+			if (Program.ConfigStore.GetVersion() >=210)
 			{
 				pageNode=pageNode.NextSibling;
 				// The flag is stored as an integer, so it is converted to int before bool.
@@ -149,7 +149,7 @@ namespace Lanneria
 			page.Figures.LoadComments(pageNode);
 			pageNode=pageNode.NextSibling;
 
-			if (Program.ConfigStore.GetFileVersion() >=210)
+			if (Program.ConfigStore.GetVersion() >=210)
 			{
 				page.Sections.LoadReferences(pageNode);
 			}
@@ -180,7 +180,7 @@ namespace Lanneria
 				currentPage=value;
 				// Outside edit mode only the field changes; tree selection, back buffer and
 				// properties panel are left untouched.
-				if(Program.Mode!=Program.EditMode)
+				if(Program.Mode!=Program.ModeEnabled)
 					return;
 
 				if(currentPage==null)
@@ -232,18 +232,18 @@ namespace Lanneria
 			}
 			set
 			{
-				Program.Model.Modified=true;
+				Program.MibLoader.Modified=true;
 				this.treeNode.Text=value;
-				if(Program.Mode==Program.EditMode)
+				if(Program.Mode==Program.ModeEnabled)
 				{
 					Program.MainForm.pageTitleTextBox.Text=value;
 					// The old title is first painted over in white so the new text does not
 					// overlap it on the back buffer.
-					DrawTitle(DrawingPanel.BackBufferGraphics, Brushes.White);
+					DrawTitle(DrawingPanel.BackGraphics, Brushes.White);
 					// Title must hold the new value before the second draw, since DrawTitle reads
 					// the property rather than taking text.
 					this.title=value;
-					DrawTitle(DrawingPanel.BackBufferGraphics, Style.Brush);
+					DrawTitle(DrawingPanel.BackGraphics, Style.Brush);
 				}
 				this.title=value;
 			}
@@ -257,8 +257,8 @@ namespace Lanneria
 				{
 						this.BackgroundImageFileName=fileName;
 						this.UseBackgroundImage=useImage;
-						Program.Model.Modified=true;
-						if(Program.Mode==Program.EditMode)DrawingPanel.DrawGrid();
+						Program.MibLoader.Modified=true;
+						if(Program.Mode==Program.ModeEnabled)DrawingPanel.DrawGrid();
 				}
 		}
 
@@ -299,7 +299,7 @@ namespace Lanneria
 
 			this.treeNode.ImageIndex=this.Style.ImageIndex;
 			treeNode.SelectedImageIndex=Style.ImageIndex;
-			Program.Model.UpdateStatus();
+			Program.MibLoader.SetApplicationIcon();
 		}
 
 		public void EventHandlerMouseMove(MouseContext m)
@@ -371,8 +371,8 @@ namespace Lanneria
 			Page.CurrentPage=null;
 
 			Annotation.SetCurrent(null, null);
-			Segment.CurrentSegment=null;
-			Program.Model.Modified=true;
+			Segment.SelectedSegment=null;
+			Program.MibLoader.Modified=true;
 		}
 
 		public static XmlNode SaveToXml()
@@ -431,7 +431,7 @@ namespace Lanneria
 				if(orientation!=value)
 				{
 					orientation=value;
-					Program.Model.Modified=true;
+					Program.MibLoader.Modified=true;
 				}
 			}
 		}
@@ -447,7 +447,7 @@ namespace Lanneria
 				if(GridShow!=value)
 				{
 					GridShow=value;
-					Program.Model.Modified=true;
+					Program.MibLoader.Modified=true;
 				}
 			}
 		}
@@ -463,7 +463,7 @@ namespace Lanneria
 				if(paperSize!=value)
 				{
 					paperSize=value;
-					Program.Model.Modified=true;
+					Program.MibLoader.Modified=true;
 				}
 			}
 		}
@@ -569,7 +569,7 @@ namespace Lanneria
 			// Host items are held in one shared list, so only those owned by this page are drawn.
 			foreach(HostItem s in  HostItem.Instances)
 			{
-				if(s.OwnerPage==this)
+				if(s.Host==this)
 				{
 					s.Graphic.gDraw(g);
 				}

@@ -323,7 +323,7 @@ namespace Lanneria
 		{
 			this.KeyUp += new KeyEventHandler(OnEditorKeyUp);
 			this.Visible = false;
-			this.Parent = Program.MainForm.DrawingArea;
+			this.Parent = Program.MainForm.pagePanel;
 		}
 		public void ShowFor(Object target)
 		{
@@ -351,7 +351,7 @@ namespace Lanneria
 				var top = ((Segment)target).View.gDimension;
 				this.Top = top.Top;
 				this.Multiline = false;
-				this.Text = ((Segment)target).View.Caption;
+				this.Text = ((Segment)target).View.Text;
 				var width = ((Segment)target).View.gDimension;
 				this.Width = width.Width + 14;
 			}
@@ -361,7 +361,7 @@ namespace Lanneria
 				var location = bounds.Location;
 				this.Location = location;
 				this.Multiline = false;
-				this.Text = ((Annotation)target).Bubble.Caption;
+				this.Text = ((Annotation)target).Bubble.Text;
 				var size = ((Annotation)target).Bubble.gDimension;
 				this.Width = size.Width + 14;
 			}
@@ -382,15 +382,15 @@ namespace Lanneria
 				this.Left = left.Left;
 				var top = ((Balloon)target).Label.gDimension;
 				this.Top = top.Top;
-				this.Text = ((Balloon)target).Label.Caption;
+				this.Text = ((Balloon)target).Label.Text;
 				var width = ((Balloon)target).Label.gDimension;
 				this.Width = width.Width + 14;
 				this.Multiline = false;
 			}
 			// The element bounds are in drawing coordinates; adding the scroll offset, which is
 			// zero or negative, places the editor over the visible element.
-			this.Left = this.Left + Program.MainForm.DrawingArea.AutoScrollPosition.X;
-			this.Top = this.Top + Program.MainForm.DrawingArea.AutoScrollPosition.Y;
+			this.Left = this.Left + Program.MainForm.pagePanel.AutoScrollPosition.X;
+			this.Top = this.Top + Program.MainForm.pagePanel.AutoScrollPosition.Y;
 			this.Visible = true;
 			this.Focus();
 			this.SelectAll();
@@ -400,9 +400,9 @@ namespace Lanneria
   
 		public static void HideEditor()
 		{
-			if (Program.TextEditor.Visible)
+			if (Program.Editor.Visible)
 			{
-				Program.TextEditor.Visible = false;
+				Program.Editor.Visible = false;
 				DrawingPanel.DrawGrid();
 			}
 		}
@@ -464,7 +464,7 @@ namespace Lanneria
 		{
 			try
 			{
-				var modified = Program.Document.IsModified;
+				var modified = Program.MibLoader.Modified;
 				// A model read with a different version text than the running application is
 				// offered for saving even when unmodified.
 				if (modified | versionText != Program.AppVersion)
@@ -497,7 +497,7 @@ namespace Lanneria
 		{
 			try
 			{
-				var modified = Program.Document.IsModified;
+				var modified = Program.MibLoader.Modified;
 				if (modified | FileVersion != Program.AppVersion)
 				{
 					// This default name marks a model never saved under a real name, so the user
@@ -531,7 +531,7 @@ namespace Lanneria
 				if (PromptSaveChanges() && ChooseModelFile(ref fileName))
 				{
 					var chosenName = fileName;
-					Program.Document.Reset();
+					Program.MibLoader.ClearAll();
 					SetName(chosenName);
 					Load();
 				}

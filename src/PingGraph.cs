@@ -116,17 +116,17 @@ namespace Lanneria
 			else
 				return;
 			
-			HostItem b = HostItem.Selected;
+			HostItem b = HostItem.Current;
 			if (b == null)
 				return;
 
 			//clear the list
-			Program.MainForm.treeView1.Items.Clear();
+			Program.MainForm.discoveredListBox.Items.Clear();
 			
 			//fill the new list
 			for(int i = 0 ; i <= b.ServiceCount() - 1 ; i++)
 			{
-				Program.MainForm.treeView1.Items.Add((NetworkService)(b.GetService(i)));
+				Program.MainForm.discoveredListBox.Items.Add((NetworkService)(b.GetService(i)));
 			}
 		}
 

@@ -202,9 +202,9 @@ namespace Lanneria
                 if (ConfigStore.fileType == "OriginalSampleFile")
                     LocalNetworkPage.Build();
                 else
-                    Page.Current = (Page)Page.Pages[0];
+                    Page.CurrentPage = (Page)Page.Pages[0];
 
-                MainForm.tabControl.SelectedIndex = 1;
+                MainForm.tabControl2.SelectedIndex = 1;
             }
             catch (Exception ex)
             {

@@ -24,7 +24,7 @@ namespace Lanneria
 				Label.gOffset=Current.Label.gOffset;
 			OwnerPage.Sections.Add(this);
 			Balloons.Add(this);
-			Program.Loader.IsDirty=true;
+			Program.MibLoader.Modified=true;
 		}
 
 		public override void gDraw(Graphics g)
@@ -36,12 +36,12 @@ namespace Lanneria
 				if(targetPage.Style==StatusIndicator.Error | targetPage.Style==StatusIndicator.Down)
 					MDL=Program.MainForm.zoomPictureBox.Image;
 				else
-					MDL=Program.MainForm.referencePictureBox.Image;
+					MDL=Program.MainForm.pictureBox2.Image;
 			}
 			else
 			{
-					MDL=Program.MainForm.referencePictureBox.Image;		
-					this.Label.Caption="null";
+					MDL=Program.MainForm.pictureBox2.Image;		
+					this.Label.Text="null";
 			}
 					Bitmap TranPic=(Bitmap)MDL;
 					TranPic.MakeTransparent(Color.White);
@@ -65,7 +65,7 @@ namespace Lanneria
 		{
 			Current=this;
 			if((m.Button == MouseButtons.Right))
-				Program.MainForm.referenceContextMenu.Show(Program.MainForm.drawingPanel,m.ClickLocation);
+				Program.MainForm.contextMenu2.Show(Program.MainForm.drawingPanel,m.ClickLocation);
 		}
 
 		public override void EventHandlerMouseMove(MouseContext m)
@@ -80,7 +80,7 @@ namespace Lanneria
 		public override void EventHandlerMouseDoubleClick(MouseContext m)
 		{
 			if(ReferenceBalloon.Current.TargetPage!=null)			
-				Page.Current=Current.TargetPage;
+				Page.CurrentPage=Current.TargetPage;
 		}
 		public int GetBalloonIndex()
 		{
@@ -140,7 +140,7 @@ namespace Lanneria
 			set
 			{
 				current=value;		
-				Program.Selector.Attach(current);
+				Program.Frame.Attach(current);
 				Program.MainForm.ShowReferenceProperties(current);
 			}
 		}
@@ -154,11 +154,11 @@ namespace Lanneria
 			{
 				targetPage=value;
 				if(targetPage!=null)
-					Label.Caption=targetPage.Title;
+					Label.Text=targetPage.Title;
 				else
-				        Label.Caption="";
+				        Label.Text="";
 					
-				Program.Loader.IsDirty=true;
+				Program.MibLoader.Modified=true;
 			}
 		}
 

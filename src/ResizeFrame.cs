@@ -127,18 +127,18 @@ public class ResizeFrame : IDrawableItem
 		public void EventHandlerMouseUp(MouseContext m)
 		{
 			//RESIZE THE ELEMENT
-			int L = Program.ActiveFrame.BottomRightHandle.Area.Left + 4;
-			Frame.Target.gOffset = new Point(L, Program.ActiveFrame.BottomRightHandle.Area.Top + 4);
+			int L = Program.Frame.BottomRightHandle.Area.Left + 4;
+			Frame.Target.gOffset = new Point(L, Program.Frame.BottomRightHandle.Area.Top + 4);
 
 			int W;
-				W = Program.ActiveFrame.TopRightHandle.Area.Left - Program.ActiveFrame.BottomRightHandle.Area.Left + Program.ActiveFrame.BottomRightHandle.Area.Height - 8;
+				W = Program.Frame.TopRightHandle.Area.Left - Program.Frame.BottomRightHandle.Area.Left + Program.Frame.BottomRightHandle.Area.Height - 8;
 			int H; 
-				H = (Program.ActiveFrame.MidHandle.Area.Top - Program.ActiveFrame.BottomRightHandle.Area.Top + Program.ActiveFrame.BottomRightHandle.Area.Width - 8);
+				H = (Program.Frame.MidHandle.Area.Top - Program.Frame.BottomRightHandle.Area.Top + Program.Frame.BottomRightHandle.Area.Width - 8);
 			Frame.Target.gSize = new Size(W, H); 
 
 			//REDRAW
 			DrawingPanel.DrawGrid();
-			Program.ActiveFrame.gDraw(DrawingPanel.ScreenGraphics);
+			Program.Frame.gDraw(DrawingPanel.ScreenGraphics);
 		}
 		#endregion
 
@@ -303,17 +303,17 @@ public class ResizeFrame : IDrawableItem
 					DrawingPanel.DrawGrid();
 					return;
 				}
-				Program.BalloonMarkers.SetDocument(Balloon.Current);
+				Program.Shapes.SetDocument(Balloon.Selection);
 			}
 
 			#region MouseDown
 			public void EventHandlerMouseDown(MouseContext m)
 			{				
-				Program.MainForm.Canvas.Cursor = Cursors.Cross;
+				Program.MainForm.drawingPanel.Cursor = Cursors.Cross;
 				if (m.Button == MouseButtons.Right)	 //RIGHT BUTTON PRESSED
 				{
 					DrawingPanel.CurrentMouse.IsHandled=false;
-					Program.MainForm.ShapeMenu.Show(Program.MainForm.Canvas, new System.Drawing.Point((Size)m.ClickLocation));
+					Program.MainForm.contextMenu5.Show(Program.MainForm.drawingPanel, new System.Drawing.Point((Size)m.ClickLocation));
 				}
 			}
 			#endregion
@@ -329,14 +329,14 @@ public class ResizeFrame : IDrawableItem
 					gDraw(DrawingPanel.ScreenGraphics);
 					if (IsOtherSurface(m))
 					{
-						Program.MainForm.Canvas.Cursor = Cursors.UpArrow;
+						Program.MainForm.drawingPanel.Cursor = Cursors.UpArrow;
 						return;
 					}					
-					Program.MainForm.Canvas.Cursor = Cursors.Cross;
+					Program.MainForm.drawingPanel.Cursor = Cursors.Cross;
 				}
 				else
 				{
-					Program.MainForm.Canvas.Cursor = Cursors.Cross;
+					Program.MainForm.drawingPanel.Cursor = Cursors.Cross;
 				}
 				return;
 			}

@@ -51,7 +51,7 @@ namespace Lanneria
 			// A new segment takes over the caption offset of the segment selected before it. The
 			// assignment further down then makes the new one the selected segment.
 			if (Segment.SelectedSegment != null) View.gOffset = Segment.SelectedSegment.View.gOffset;
-			View.Caption = SegmentName;
+			View.Text = SegmentName;
 			Segment.allSegments.Add(this);
 			Form1.Lines.Add(this);
 			discoveryTimer.Tick += new System.EventHandler(OnDiscoveryTimerTick);
@@ -60,7 +60,7 @@ namespace Lanneria
 			// In any mode other than edit mode this setter ignores the value, so the selection
 			// stays unchanged.
 			Segment.SelectedSegment = this;
-			Program.Loader.Modified = true;
+			Program.MibLoader.Modified = true;
 		}
 
 		public XmlNode SerializeInterfaces()
@@ -81,7 +81,7 @@ namespace Lanneria
 			XmlNode m = XmlNodeFactory.CreateElement(s1, s2);
 			m.AppendChild(XmlNodeFactory.CreateElement("balloonX", this.View.gOffset.X));
 			m.AppendChild(XmlNodeFactory.CreateElement("balloonY", this.View.gOffset.Y));
-			m.AppendChild(XmlNodeFactory.CreateElement("balloonCaption", this.View.Caption));
+			m.AppendChild(XmlNodeFactory.CreateElement("balloonCaption", this.View.Text));
 			m.AppendChild(XmlNodeFactory.CreateElement("ipNetAddr", this.NetworkAddress));
 			m.AppendChild(XmlNodeFactory.CreateElement("ipNetMask", this.NetMask));
 			m.AppendChild(XmlNodeFactory.CreateElement("left", this.gDimension.Left));
@@ -108,7 +108,7 @@ namespace Lanneria
 		public override void EventHandlerMouseDown(MouseContext m)
 		{
 			Segment.SelectedSegment = this;
-			if (m.Button == MouseButtons.Right) { Program.MainForm.segmentContextMenu.Show(Program.MainForm.drawingBox, new Point((Size)m.ClickLocation)); }
+			if (m.Button == MouseButtons.Right) { Program.MainForm.contextMenu1.Show(Program.MainForm.drawingPanel, new Point((Size)m.ClickLocation)); }
 		}
 
 		public override void EventHandlerMouseUp(MouseContext m)
@@ -116,9 +116,9 @@ namespace Lanneria
 			// A connector is made only when the drag ends on a different segment or annotation.
 			// Each end gets its own interface sharing the same balloon.
 			if (m.MoveTarget == m.MouseDownTarget || !(m.MoveTarget is Annotation || m.MoveTarget is Segment)) { return; }
-			Balloon HandleConnector = new Balloon(Page.ActivePage);
-			((DrawingSurface)m.MouseDownTarget).AddInterface(HandleConnector, 0, 0, Page.ActivePage);
-			((DrawingSurface)m.MoveTarget).AddInterface(HandleConnector, 0, 0, Page.ActivePage);
+			Balloon HandleConnector = new Balloon(Page.CurrentPage);
+			((DrawingSurface)m.MouseDownTarget).AddInterface(HandleConnector, 0, 0, Page.CurrentPage);
+			((DrawingSurface)m.MoveTarget).AddInterface(HandleConnector, 0, 0, Page.CurrentPage);
 			DrawingPanel.DrawGrid();
 		}
 
@@ -256,7 +256,7 @@ namespace Lanneria
 			this.OwnerPage.Lines.Remove(this);
 			allSegments.Remove(this);
 			base.Destroy();
-			Program.Loader.Modified = true;
+			Program.MibLoader.Modified = true;
 		}
 
 		public static void OnSweepTick(object sender, EventArgs e)
@@ -302,7 +302,7 @@ namespace Lanneria
 		{
 			this.discoveryTimer.Enabled = false;
 			Program.MainForm.discoverButton.Text = "Discover";
-			if (Program.Mode == Program.EditMode)
+			if (Program.Mode == Program.ModeEnabled)
 			{
 				StatusBarHelper.ClearPanel(0);
 			}
@@ -346,7 +346,7 @@ namespace Lanneria
 			{
 				Program.MainForm.discoveredNodesListView.Items.Add(node);
 			}
-			Program.MainForm.nodeCountLabel.Text = this.discoveredNodes.Count.ToString();
+			Program.MainForm.discoveredCountLabel.Text = this.discoveredNodes.Count.ToString();
 			// The position of the new item is passed as the DNS callback state, so later removals
 			// or reordering of discoveredNodes would point the result at the wrong entry.
 			Dns.BeginResolve(ipAddress, new AsyncCallback(this.OnDnsResolved), this.discoveredNodes.Count - 1);
@@ -370,7 +370,7 @@ namespace Lanneria
 			}
 			set
 			{
-				if (Program.Mode == Program.EditMode)
+				if (Program.Mode == Program.ModeEnabled)
 				{
 					Segment.selectedSegment = value;
 					Program.Frame.Attach(Segment.selectedSegment);
@@ -436,7 +436,7 @@ namespace Lanneria
 			get
 			{
 				string popupMessage;
-				popupMessage = "Discovery session at segment " + this.View.Caption + ", " + DateTime.Now + Constants.CrLf;
+				popupMessage = "Discovery session at segment " + this.View.Text + ", " + DateTime.Now + Constants.CrLf;
 				popupMessage = popupMessage + "Previous discovery session: " + this.lastSessionDate + Constants.ParagraphBreak;
 				popupMessage = popupMessage + "Nodes discovered in the last discovery session:" + Constants.ParagraphBreak;
 				// Only the hosts added since StartDiscovery, one per line as address, tab, DNS

@@ -41,7 +41,7 @@ namespace Lanneria {
             }
             // Add throws if two services share a UniqueId.
             Add(move.UniqueId, serviceProperties);
-            NameColumnWidth = Math.Max(NameColumnWidth, move.Name.Length);
+            NameColumnWidth = Math.Max(NameColumnWidth, move.GetDescription().Length);
          }
       }
       /// <summary>
@@ -115,7 +115,7 @@ namespace Lanneria {
             downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
 
             // Only samples that fall on a multiple of the service's interval are counted.
-            if (downTime % serviceProperties.Service.context.atn.Interval != 0) continue;
+            if (downTime % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
 
             // Only samples inside the window feed the up/down and min/max figures. The last value
             // and timestamp are updated for every aligned row.
@@ -134,7 +134,7 @@ namespace Lanneria {
       public void SetEndBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.atn.Interval;
+            int interval = hashData.Service.context.Timeouts.Interval;
             // Integer division rounds the time down to the interval grid. For example, 605 with an
             // interval of 15 gives 600.
             hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
@@ -145,7 +145,7 @@ namespace Lanneria {
       public void SetStartBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.atn.Interval;
+            int interval = hashData.Service.context.Timeouts.Interval;
             hashData.ResponseUnits = 0;
             hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
          }
@@ -160,7 +160,7 @@ namespace Lanneria {
       public void SetIntervalRanges () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.atn.Interval;
+            int interval = hashData.Service.context.Timeouts.Interval;
             hashData.ResponseUnits = Program.ReportsForm.EndMinutes;
             hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
          }
@@ -202,7 +202,7 @@ namespace Lanneria {
                      Program.ReportsForm.ReportOutput.AppendText(((Annotation) node.Owner).Bubble.Text + " " + node.LabelText() + Constants.CrLf);
                   }
 
-                  Program.ReportsForm.ReportOutput.AppendText(("  " + move.Name).PadRight(NameColumnWidth) + s + Constants.CrLf);
+                  Program.ReportsForm.ReportOutput.AppendText(("  " + move.GetDescription()).PadRight(NameColumnWidth) + s + Constants.CrLf);
                   first = false;
                }
             }

@@ -68,7 +68,7 @@ namespace Lanneria
 			socket= new Socket(AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp	);
 			try
 			{
-				socket.BeginConnect(EndPoint, new AsyncCallback(OnConnect), socket);
+				socket.BeginConnect(GetEndPoint(), new AsyncCallback(OnConnect), socket);
 			}
 			catch(SocketException)
 			{

@@ -40,7 +40,7 @@ namespace Lanneria
 			base.Fire (aCallbackConnect, aCallbackDataSent, aCallbackDataReceived, aCallbackClosed);
 			
 
-			RemoteEndPoint = EndPoint;
+			RemoteEndPoint = GetEndPoint();
 			socket= new Socket(AddressFamily.InterNetwork,SocketType.Dgram, ProtocolType.Udp);
 			
 			Pdu = new SnmpPacket(Version, Community, ObjectId + "." + Instance, pduRequest);
@@ -49,7 +49,7 @@ namespace Lanneria
 			try
 			{
 				// send 'request' type message now to target node
-				socket.BeginSendTo(Pdu.GetBuffer(), 0, Pdu.GetPosition(),  SocketFlags.None, EndPoint, new AsyncCallback(OnRequestSent), socket);
+				socket.BeginSendTo(Pdu.GetBuffer(), 0, Pdu.GetPosition(),  SocketFlags.None, GetEndPoint(), new AsyncCallback(OnRequestSent), socket);
 			}
 			catch(SocketException)
 			{
@@ -176,7 +176,7 @@ namespace Lanneria
 		{
 			get
 			{
-				return hostItem == null ? version : ((Annotation)hostItem.Owner).SnmpVersion;
+				return Parent == null ? version : ((Annotation)Parent.Owner).SnmpVersion;
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Lanneria
 		{
 			get
 			{
-				return hostItem == null ? community : ((Annotation)hostItem.Owner).CommunityString;
+				return Parent == null ? community : ((Annotation)Parent.Owner).CommunityString;
 			}
 		}
 

@@ -47,8 +47,8 @@ namespace Lanneria
 			Pen = aPen;
 			Brush = aBrush;
 			All.Add(this);
-			// Needs MainForm.StatusImages loaded before this class is first used.
-			Bitmap bitmap = new Bitmap(Program.MainForm.StatusImages.Images[ImageIndex]);
+			// Needs MainForm.largeImageList loaded before this class is first used.
+			Bitmap bitmap = new Bitmap(Program.MainForm.largeImageList.Images[ImageIndex]);
 			Icon = Icon.FromHandle(bitmap.GetHicon());
 			bitmap.Dispose();
 		}

@@ -34,9 +34,9 @@ namespace Lanneria
 				node = node.NextSibling;
 				Targets.ReadSettings(node, this);
 				node = node.NextSibling;
-				Targets.ServiceState.Load(node);
+				Targets.ServiceState.LoadFromXml(node);
 				node = node.NextSibling;
-				Targets.ProgramSettings.Load(node);
+				Targets.ProgramSettings.ReadXml(node);
 			} else
 			{
 				node = node.NextSibling;

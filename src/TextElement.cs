@@ -22,7 +22,7 @@ namespace Lanneria
         {
             Form.Figures.Add(this);
             Selected = this;
-            Program.ad70a5849826ecef.Refresh = true;
+            Program.MibLoader.Modified = true;
         }
         public override void Destroy()
         {
@@ -67,10 +67,10 @@ namespace Lanneria
             // Any button selects the box; only the right button then opens the context menu at the
             // click location.
             Selected = this;
-            if (m.api != MouseButtons.Right)
+            if (m.Button != MouseButtons.Right)
                 return;
-            DrawingPanel lPanel = Program.MainForm.tb; 
-            ContextMenu lMenu = Program.MainForm.sd; 
+            DrawingPanel lPanel = Program.MainForm.drawingPanel; 
+            ContextMenu lMenu = Program.MainForm.contextMenu3; 
             lMenu.Show(lPanel, m.ClickLocation);
         }
         public override void EventHandlerMouseMove(MouseContext m)
@@ -78,24 +78,24 @@ namespace Lanneria
             // A move already handled by another element keeps its cursor.
             if (m.IsHandled)
                 return;
-            Program.MainForm.tb.Cursor = Cursors.Cross;
+            Program.MainForm.drawingPanel.Cursor = Cursors.Cross;
         }
         public override void EventHandlerMouseDoubleClick(MouseContext m)
         {
-            Program.dr.cb7d2bfc28974575(this);
+            Program.Editor.ShowFor(this);
         }
         static public TextElement Selected
         {
             get { return selected; }
             set
             {
-                // The selection changes only while Program.ej equals Program.el; otherwise the
+                // The selection changes only while Program.Mode equals Program.ModeEnabled; otherwise the
                 // assignment is ignored.
-                if (Program.ej != Program.el)
+                if (Program.Mode != Program.ModeEnabled)
                     return;
                 selected = value;
-                Program.dq.e135ae44f8360520(value);
-                Program.MainForm.ws();
+                Program.Frame.Attach(value);
+                Program.MainForm.ShowMemoProperties();
             }
         }
         public override void gDraw(Graphics g)

@@ -35,15 +35,15 @@ namespace Lanneria
             // Steps forward from the stored day, not from DateTime.Today, so each rollover moves
             // exactly one day.
             currentDay = currentDay.AddDays(1.0);
-            Program.CurrentDayData.BuildResponseFileName(currentDay);
+            Program.TodayArchive.BuildResponseFileName(currentDay);
             // The header is written only to a new file, so a restart on the same day keeps
             // existing entries.
-            if(!Program.CurrentDayData.FileExists())
-				Program.CurrentDayData.WriteHeader();
-            Program.MainForm.ResponseFileList.Items.Clear();
-            Program.MainForm.ResponseFileList.Items.AddRange(ResponseArchive.GetResponseFiles());
-            Program.NextDayData.BuildResponseFileName(currentDay.AddDays(1.0));
-            Program.PreviousDayData.BuildResponseFileName(currentDay.AddDays(-1.0));
+            if(!Program.TodayArchive.FileExists())
+				Program.TodayArchive.WriteHeader();
+            Program.MainForm.pageListBox.Items.Clear();
+            Program.MainForm.pageListBox.Items.AddRange(ResponseArchive.GetResponseFiles());
+            Program.TomorrowArchive.BuildResponseFileName(currentDay.AddDays(1.0));
+            Program.YesterdayArchive.BuildResponseFileName(currentDay.AddDays(-1.0));
             PingGraph.AddEntry(PingGraph.GetCurrentTarget(), DateTime.Today);
         }
 

@@ -170,7 +170,7 @@ namespace Lanneria
 					".html\" TARGET=\"_top\">");
 					AppendContent("</FONT>");
 
-					AppendContent("<FONT Size=1 COLOR=" + xx.Style.HtmlColor);
+					AppendContent("<FONT Size=1 COLOR=" + xx.Style.ColorHtml);
 					AppendContent(" "+
 					xx.Title+
 					"</A><BR>");
@@ -273,7 +273,7 @@ namespace Lanneria
 
 
 
-				string xColor=xAarrayItem.Style.HtmlColor; 
+				string xColor=xAarrayItem.Style.ColorHtml; 
 				AppendContent("<B><FONT Size=2 COLOR="+
 				xColor+
 					xAarrayItem.Title+
@@ -286,7 +286,7 @@ namespace Lanneria
 				foreach(Annotation cc in 
 					xAarrayItem.Blocks)
 				{				
-					xColor=cc.Tool.HtmlColor;
+					xColor=cc.Tool.ColorHtml;
 
 					AppendContent(
 						"<TR><TD><A HREF=\"WindowRightDataMode"+
@@ -301,7 +301,7 @@ namespace Lanneria
 					foreach(HostItem X in cc.Children)
 					{
 					gii++;
-					xColor=X.Status.HtmlColor;
+					xColor=X.Status.ColorHtml;
 					iparr=X.LabelText();
 					if (iparr.Trim()=="") iparr="ip address";
 
@@ -318,7 +318,7 @@ namespace Lanneria
 					{
 					NetworkService gg=(NetworkService)X.GetService(HHH);
 
-					xColor=gg.Status.HtmlColor;
+					xColor=gg.GetStatus().ColorHtml;
 					if (HHH!=0)
 					{
 						AppendContent("<TD></TD><TD></TD>");
@@ -327,7 +327,7 @@ namespace Lanneria
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
 						xColor+
-						gg.Name+"</FONT></TD>");
+						gg.GetDescription()+"</FONT></TD>");
 
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+

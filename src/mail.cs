@@ -24,7 +24,7 @@ namespace Lanneria {
                       SelectedList = null;
 
 		    } else {
-		       SelectedList = (RecipientList2) Program.Loader.ObjectTree[listIndex];
+		       SelectedList = (RecipientList2) Program.MibLoader.ObjectTree[listIndex];
 		    }
                     node = node.NextSibling;
 
@@ -65,7 +65,7 @@ namespace Lanneria {
                 public override void Init() {
                   base.Init();
 
-                  SelectedList = (RecipientList2) Program.Loader.ObjectTree[0];
+                  SelectedList = (RecipientList2) Program.MibLoader.ObjectTree[0];
                   SmtpPort = 25;
                 }
 
@@ -73,7 +73,7 @@ namespace Lanneria {
 
                   XmlNode root = XmlNodeFactory.CreateElement("mail", "");
 
-                  root.AppendChild(XmlNodeFactory.CreateElement("indexOfRecipients", Program.Loader.ObjectTree.IndexOf(SelectedList)));
+                  root.AppendChild(XmlNodeFactory.CreateElement("indexOfRecipients", Program.MibLoader.ObjectTree.IndexOf(SelectedList)));
                   root.AppendChild(XmlNodeFactory.CreateElement("fromAddress", Address));
                   root.AppendChild(XmlNodeFactory.CreateElement("subject", Subject));
                   root.AppendChild(XmlNodeFactory.CreateElement("contents", Body));
@@ -104,7 +104,7 @@ namespace Lanneria {
                 public static void ReadRecipientList(XmlNode node) {
                   RecipientList2 r = new RecipientList2();
 
-                  Program.Loader.ObjectTree.Add(r);
+                  Program.MibLoader.ObjectTree.Add(r);
 
                   node = node.FirstChild;
 
@@ -115,7 +115,7 @@ namespace Lanneria {
 
                   node = next;
 
-                  r.Recipients.Addresses = node.InnerText;
+                  r.Recipients.Text = node.InnerText;
                 }
                 public override string ToString() {
                      return Name + " (" + Recipients.ToString() + ")";
@@ -137,16 +137,16 @@ namespace Lanneria {
 
 	    public void RemoveListAt(int index) {
 		    RemoveAt(index);
-		    Program.Loader.Modified = true;
+		    Program.MibLoader.Modified = true;
   	    }
 
 	    public static void AddDefaultList() {
 	      RecipientList2 list = new RecipientList2();
 
 	      list.Name = "DefaultList";
-	      list.Recipients.Addresses = "default@default.com";
+	      list.Recipients.Text = "default@default.com";
 
-	      Program.Loader.ObjectTree.Add(list);
+	      Program.MibLoader.ObjectTree.Add(list);
 	    }
 
             public void ClearLists() {
@@ -182,7 +182,7 @@ namespace Lanneria {
 
 		  node = first;
 
-		  Recipients.Addresses = node.InnerText;
+		  Recipients.Text = node.InnerText;
 
 		  node = node.NextSibling;
 
@@ -213,7 +213,7 @@ namespace Lanneria {
 
 	      public XmlNode SaveToXml() {
 		XmlNode root = XmlNodeFactory.CreateElement("mail", "");
-		root.AppendChild(XmlNodeFactory.CreateElement("toAddresses", Recipients.Addresses));
+		root.AppendChild(XmlNodeFactory.CreateElement("toAddresses", Recipients.Text));
 		root.AppendChild(XmlNodeFactory.CreateElement("fromAddress", Address));
 		root.AppendChild(XmlNodeFactory.CreateElement("subject", Subject));
 		root.AppendChild(XmlNodeFactory.CreateElement("contents", Body));
