@@ -65,6 +65,23 @@ namespace Lanneria
             return Math.Abs(x - OffsetPoint.X) > 3 | Math.Abs(y - OffsetPoint.Y) > 3;
         }
 
+        /// <summary>
+        /// Drags the label with the left button: once the mouse has left the three-pixel dead zone
+        /// the label follows it, keeping the grab offset taken on mouse down.
+        /// </summary>
+        public void EventHandlerMouseMove(MouseContext m)
+        {
+            Program.MainForm.drawingPanel.Cursor = Cursors.Cross;
+            if (!m.IsHandled || m.Button != MouseButtons.Left) return;
+            if (!moved && !HasMoved(m)) return;
+            moved = true;
+            gClear(DrawingPanel.ScreenGraphics);
+            OffsetPoint.X = m.PressPoint.X - Parent.gDimension.Left - dragOffsetX;
+            OffsetPoint.Y = m.PressPoint.Y - Parent.gDimension.Top - dragOffsetY;
+            gDraw(DrawingPanel.ScreenGraphics);
+            Program.MibLoader.Modified = true;
+        }
+
         public virtual void EventHandlerMouseUp(MouseContext m)
         {
             if (m.Button != MouseButtons.Left) return;

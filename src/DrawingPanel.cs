@@ -68,9 +68,9 @@ namespace Lanneria
 		public DrawingPanel()  
 		{
 
-			Program.MainForm.pagePanel.Controls.Add(this);
+			Program.MainForm.containerPanel.Controls.Add(this);
 			{
-				Panel Containment=Program.MainForm.pagePanel;
+				Panel Containment=Program.MainForm.containerPanel;
 				this.Parent=Containment;
 			}
 			{   
@@ -104,6 +104,63 @@ private void OnPanelDragEnter(object sender,DragEventArgs e)
 {
 	if (e.Data.GetDataPresent(typeof(ListViewItem)) | e.Data.GetDataPresent(typeof(IconPictureBox)))
 		e.Effect= DragDropEffects.Copy;
+}
+// A palette icon becomes a new node like MainForm.OnAddNode makes one; a discovered node becomes a
+// node with the palette's selected icon, captioned with its DNS name (else its address), whose
+// interface carries the address and is connected to the segment that discovered it.
+private void OnPanelDragDrop(object sender,DragEventArgs e)
+{
+	try
+	{
+	Page page=Page.CurrentPage;
+	Point location=this.PointToClient(new Point(e.X,e.Y));
+	page.ClampPoint(ref location);
+	page.SnapToGrid(ref location);
+	IconPictureBox icon=IconLoader.SelectedItem;
+	Annotation node;
+	if(e.Data.GetDataPresent(typeof(IconPictureBox)))
+	{
+		icon=(IconPictureBox)e.Data.GetData(typeof(IconPictureBox));
+		node=new Annotation(icon.Image,icon.FileName,location,icon.Size,icon.CaptionLabel.Text,page,1,"public");
+		node.Interfaces.AddFieldsFromTree();
+		node.AlignToNeighbors();
+		Annotation.SetCurrent(node,node.FirstHost);
+		DrawGrid();
+		Program.Editor.ShowFor(node);
+		return;
+	}
+	if(!e.Data.GetDataPresent(typeof(ListViewItem)))
+		return;
+	ListViewItem item=(ListViewItem)e.Data.GetData(typeof(ListViewItem));
+	string dnsName=item.SubItems[1].Text;
+	string caption=dnsName;
+	if(caption=="")
+		caption=item.Text;
+	node=new Annotation(icon.Image,icon.FileName,location,icon.Size,caption,page,1,"public");
+	node.Interfaces.AddFieldsFromTree();
+	Balloon connection=new Balloon(page);
+	HostItem host=(HostItem)node.AddInterface(connection,0,0,page);
+	host.SetLabel(item.Text);
+	host.DnsName=dnsName;
+	Segment.SelectedSegment.AddInterface(connection,0,0,page);
+	Annotation.SetCurrent(node,host);
+	DrawGrid();
+	}
+	catch(Exception ex)
+	{ ErrorLogger.LogError(ex);}
+}
+private void OnPanelMouseDown(object sender,MouseEventArgs e)
+{
+	try
+	{
+	InlineEditor.HideEditor();
+	CurrentMouse.MouseDownTarget=Page.CurrentPage.HitTest(GetMouseState(e));
+	// Set before the target's handler, which may clear it again (an end marker's menu does).
+	CurrentMouse.IsHandled=true;
+	CurrentMouse.MouseDownTarget.EventHandlerMouseDown(GetMouseState(e));
+	}
+	catch(Exception ex)
+	{ ErrorLogger.LogError(ex);}
 }
 private void OnPanelMouseUp(object sender,MouseEventArgs e)
 {

@@ -244,7 +244,7 @@ namespace Lanneria
 			// MouseLeave restores both.
 			if (AreMailFieldsValid())
 			{
-				Explain("Use this button to sent a test mail alarm.");
+				ShowExplanation("Use this button to sent a test mail alarm.");
 			}
 			else
 			{
@@ -256,65 +256,65 @@ namespace Lanneria
 		private void buttonMailTest_MouseLeave(object sender, System.EventArgs e)
 		{
 			MailTestButton.ForeColor=System.Drawing.SystemColors.ControlText;
-			Clear();
+			StopHelp();
 			labelExplain.BackColor=System.Drawing.SystemColors.Control;
 		}
 		private void comboBoxMailRecipientLists_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("The recipient list of this mail alarm. Recipient lists can be maintained with Options | Recipient Lists in the main menu.");
+			ShowExplanation("The recipient list of this mail alarm. Recipient lists can be maintained with Options | Recipient Lists in the main menu.");
 		}
 
 		private void textBoxMailFromAddress_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("The from address, something like nobody@nodomain.nocom.");
+			ShowExplanation("The from address, something like nobody@nodomain.nocom.");
 		}
 
 		private void textBoxMailSmtpClient_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("The client address, something like nohost.nodomain.nocom.");
+			ShowExplanation("The client address, something like nohost.nodomain.nocom.");
 		}
 
 		private void textBoxMailMessage_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("The contents of the message, which will be added to the contents that Lanneria will generate.");
+			ShowExplanation("The contents of the message, which will be added to the contents that Lanneria will generate.");
 		}
 		private void checkBoxBeepSpeaker_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Beep the speaker.");
+			ShowExplanation("Beep the speaker.");
 		}
 
 		private void checkBoxRestoreWindow_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Restore the Lanneria main window.");
+			ShowExplanation("Restore the Lanneria main window.");
 		}
 
 		private void checkBoxAlarms_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Add an entry to the alarms panel.");
+			ShowExplanation("Add an entry to the alarms panel.");
 		}
 
 		private void checkBoxRunProgram_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Run the specified program.");
+			ShowExplanation("Run the specified program.");
 		}
 
 		private void checkBoxSendMail_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Send an email. Enter the details in the Mail tab.");
+			ShowExplanation("Send an email. Enter the details in the Mail tab.");
 		}
 
 		private void checkBoxPopup_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Popup a alarms window.");
+			ShowExplanation("Popup a alarms window.");
 		}
 		private void textBoxProgramName_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Name of the program to run.");
+			ShowExplanation("Name of the program to run.");
 		}
 
 		private void texBoxMailSmtpReply_MouseEnter(object sender, System.EventArgs e)
 		{
-			Explain("Shows the reply of the SMTP server if you hit the test button.");
+			ShowExplanation("Shows the reply of the SMTP server if you hit the test button.");
 		}
 	}
 }

@@ -111,7 +111,8 @@ namespace Lanneria
 		
 		private void bNew_Clicked (object sender, System.EventArgs e)
 		{
-			if (CurrentNode == null)
+			// The node selected last time is gone when the model was cleared or opened since then.
+			if (CurrentNode == null || CurrentNode.TreeView != StructureTree)
 			{
 				SelectNode(Program.Model.ReferenceClasses);
 			}
@@ -164,7 +165,9 @@ namespace Lanneria
 				FillReferenceFormElements();
 			}
 			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
-			chbDataForEach.Visible = curNodeIsRootNode & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
+			// The display fields give the instances of a reference class their names, so the flag is
+			// offered for the fields of reference classes too.
+			chbDataForEach.Visible = (curNodeIsRootNode | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
 			if (chbDataForEach.Visible)
 			{
 				chbDataForEach.Checked = Schema.IsDisplayField;
@@ -472,6 +475,40 @@ namespace Lanneria
 			}
 		}
 
+		/// <summary>
+		/// Stores the type the user picked for the selected leaf and clears the values the fields
+		/// of that definition hold (mode 1 of BuildTypeList and RebuildTree). Picking one of the
+		/// two separator lines puts the current type back.
+		/// </summary>
+		private void cbNodeType_SelectionChangeCommitted(object sender, System.EventArgs e)
+		{
+			try
+			{
+				object selected = cbNodeType.SelectedItem;
+				if (!(selected is TypeBase) & !(selected is FieldDef))
+				{
+					cbNodeType.SelectedItem = Schema.GetValue();
+					return;
+				}
+				if (selected == Schema.GetValue())
+					return;
+				Schema.SetValue(selected);
+				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
+					BuildTypeList(Schema, null, 1);
+				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
+				{
+					ArrayList parentPath = new ArrayList();
+					Schema.FillParentPath(parentPath);
+					Program.Model.Links.RebuildTree(parentPath, null, 0, 0, 1);
+				}
+				Program.MibLoader.Modified = true;
+			}
+			catch(Exception up)
+			{
+				ErrorLogger.LogError(up);
+			}
+		}
+
 		private void chbDataForEach_CheckedChanged(object sender, System.EventArgs e)
 		{
 			try
@@ -554,68 +591,68 @@ namespace Lanneria
 
 		private void lbl_cardinalityRequired_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("The selected node must occur at least X times within its parent.");
+			ShowExplanation("The selected node must occur at least X times within its parent.");
 		}
 
 		private void lbl_cardinalityAllowed_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("The selected node may occur at most X times within its parent.");
+			ShowExplanation("The selected node may occur at most X times within its parent.");
 
 		}
 
 		private void lbl_nodeType_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("The datatype of the selected node. You may select one of the built-in datatypes or one of the types you created in referenceClasses.");
+			ShowExplanation("The datatype of the selected node. You may select one of the built-in datatypes or one of the types you created in referenceClasses.");
 		}
 
 		private void lbl_referenceClassFrom_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("List of nodeClasses that refer to the selected referenceClass.");
+			ShowExplanation("List of nodeClasses that refer to the selected referenceClass.");
 		}
 
 		private void lbl_referenceClassTo_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("List of instances of the selected referenceClass.");
+			ShowExplanation("List of instances of the selected referenceClass.");
 		}
 
 		private void bNew_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("Add a new instance to the selected referenceClass.");
+			ShowExplanation("Add a new instance to the selected referenceClass.");
 		}
 
 		private void bEditRefNode_Click_1(object sender, System.EventArgs e)
 		{
-			showTooltip("Edit the selected instance of the selected referenceClass.");
+			ShowExplanation("Edit the selected instance of the selected referenceClass.");
 		}
 
 		private void bDelRefNode_Click_1(object sender, System.EventArgs e)
 		{
-			showTooltip("Delete the selected instance of the selected referenceClass.");
+			ShowExplanation("Delete the selected instance of the selected referenceClass.");
 		}
 
 		private void bPromote_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("Move up the selected node.");
+			ShowExplanation("Move up the selected node.");
 		}
 
 		private void bDemote_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("Move down the selected node.");
+			ShowExplanation("Move down the selected node.");
 		}
 
 		private void bDeleteRefClass_Click_1(object sender, System.EventArgs e)
 		{
-			showTooltip("Promote the selected node.");
+			ShowExplanation("Promote the selected node.");
 		}
 
 		private void ch_DataForEach_Click(object sender, System.EventArgs e)
 		{
-			showTooltip("Demote the selected node.");
+			ShowExplanation("Demote the selected node.");
 		}
 
 		private void AT_Data_Model_MouseDown(object sender, System.EventArgs e)
 		{
-			showTooltip("Use the right mouse button to add and delete nodes.");
+			ShowExplanation("Use the right mouse button to add and delete nodes.");
 		}
 		#endregion
 	}

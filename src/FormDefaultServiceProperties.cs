@@ -40,9 +40,9 @@ namespace Lanneria
 			base.ShowFields();
 			SyncSettings p;
 
-			if (Item != null)
+			if (EditedObject != null)
 			{
-				p = ((NetworkService)Item).context;
+				p = ((NetworkService)EditedObject).context;
 			}
 			else
 			{
@@ -62,9 +62,9 @@ namespace Lanneria
 
 
 				SyncSettings p;
-				if (Item != null) 
+				if (EditedObject != null) 
 				{
-					p = ((NetworkService)Item).context;
+					p = ((NetworkService)EditedObject).context;
 				}
 				else 
 				{
@@ -104,22 +104,22 @@ namespace Lanneria
 
 		private void labelDaysBetweenMessages_MouseEnter(object sender, System.EventArgs e)
 		{
-			ShowExplain ("Integer >=0 and <= 100.");
+			ShowExplanation ("Integer >=0 and <= 100.");
 		}
 
 		private void checkBoxMonitor_MouseEnter(object sender, System.EventArgs e)
 		{
-			ShowExplain ("Check this box to monitor the interfaces of this node.");
+			ShowExplanation ("Check this box to monitor the interfaces of this node.");
 		}
 
 		private void checkBoxIncludeInReport_MouseEnter(object sender, System.EventArgs e)
 		{
-			ShowExplain ("Check this box to include this interface in the Reports (Main menu, Reports)");
+			ShowExplanation ("Check this box to include this interface in the Reports (Main menu, Reports)");
 		}
 
 		private void comboBoxHistory_MouseEnter(object sender, System.EventArgs e)
 		{
-			ShowExplain (Help.HistoryIntervalsExplain);
+			ShowExplanation (Help.HistoryIntervalsExplain);
 		}
 	}
 }

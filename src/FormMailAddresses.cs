@@ -35,9 +35,9 @@ namespace Lanneria
 			{
 				return;
 			}
-			textBoxName.Text = (Item as RecipientList2).Name;
+			textBoxName.Text = (EditedObject as RecipientList2).Name;
 			textBoxEMailAddresses.Text = 
-				(Item as RecipientList2).Recipients.Text;
+				(EditedObject as RecipientList2).Recipients.Text;
 		}
 
 		private void textBoxEMailAddresses_TextChanged(object sender, System.EventArgs e)
@@ -77,11 +77,11 @@ namespace Lanneria
 
 			if (FormMode == FormExplainOkCancel.ModeAdd) 
 			{
-				Item = new RecipientList2();
-				Program.MibLoader.ObjectTree.Add(Item as RecipientList2);
+				EditedObject = new RecipientList2();
+				Program.MibLoader.ObjectTree.Add(EditedObject as RecipientList2);
 			}
 
-			RecipientList2 n = (RecipientList2) Item;
+			RecipientList2 n = (RecipientList2) EditedObject;
 			n.Name = textBoxName.Text;
 			n.Recipients.Text = textBoxEMailAddresses.Text;
 
@@ -90,12 +90,12 @@ namespace Lanneria
 
 		private void textBoxName_MouseEnter (object sender, EventArgs e)
 		{
-			ShowExplain ("Name of this recipient list.");
+			ShowExplanation ("Name of this recipient list.");
 		}
 
 		private void textBoxEMailAddress_MouseEnter(object sender, System.EventArgs e)
 		{
-			ShowExplain (RecipientList.GetHelpText());
+			ShowExplanation (RecipientList.GetHelpText());
 		}
 	}
 }

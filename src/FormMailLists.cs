@@ -190,7 +190,7 @@ namespace Lanneria
 		//*****************************************************************************
 		private void Evt_HelpListBox(object Sender, System.EventArgs e)
 		{
-			UpdateToolTip("List of mail lists, used to send alarms to.");
+			ShowExplanation("List of mail lists, used to send alarms to.");
 		}
 
 		//*****************************************************************************
@@ -198,7 +198,7 @@ namespace Lanneria
 		//*****************************************************************************
 		private void Evt_HelpTextBox(object Sender, System.EventArgs e)
 		{
-			UpdateToolTip("List of nodes that use the selected mail list to send alarms to.");
+			ShowExplanation("List of nodes that use the selected mail list to send alarms to.");
 		}
 
 		//*****************************************************************************
@@ -206,7 +206,7 @@ namespace Lanneria
 		//*****************************************************************************
 		private void Evt_HelpAdd(object Sender, System.EventArgs e)
 		{
-			UpdateToolTip("Add a new mail list.");
+			ShowExplanation("Add a new mail list.");
 		}
 
 		//*****************************************************************************
@@ -214,7 +214,7 @@ namespace Lanneria
 		//*****************************************************************************
 		private void Evt_HelpEdit(object Sender, System.EventArgs e)
 		{
-			UpdateToolTip("Edit the selected mail list.");
+			ShowExplanation("Edit the selected mail list.");
 		}
 
 		//*****************************************************************************
@@ -227,10 +227,10 @@ namespace Lanneria
 				// The Delete button is greyed while hovered to show it is blocked. Evt_StopHelp
 				// restores the normal colour.
 				buttonDelete.ForeColor = SystemColors.GrayText;
-				ShowErrorMessage("A mail list in use cannot be deleted.");
+				ShowError("A mail list in use cannot be deleted.");
 			}
 			else
-				UpdateToolTip("Delete the selected mail list.");
+				ShowExplanation("Delete the selected mail list.");
 		}
 
 		//*****************************************************************************
@@ -240,9 +240,9 @@ namespace Lanneria
 		{
 			buttonDelete.ForeColor = SystemColors.ControlText;
 			StopHelp();
-			// ShowErrorMessage may recolour the explain line, so its background is reset here when
+			// ShowError may recolour the explain line, so its background is reset here when
 			// help stops.
-			m_textBoxExplainLine.BackColor = SystemColors.Control;
+			labelExplain.BackColor = SystemColors.Control;
 		}
 	}
 }

@@ -112,12 +112,12 @@ namespace Lanneria
             base.ShowFields();
             // Only an existing service has values to load; a new one keeps the defaults "110" and
             // "Pop3".
-            if (this.isNew == FormExplainOkCancel.ExistingServiceFlag)
+            if (this.FormMode == FormExplainOkCancel.ModeChange)
             {
-                this.textBoxPort.Text = ((Pop3Client)this.service).Port.ToString();
-                this.textBoxName.Text = ((Pop3Client)this.service).Name;
-                this.textBoxUserId.Text = ((Pop3Client)this.service).UserId;
-                this.textBoxPassword.Text = ((Pop3Client)this.service).Password;
+                this.textBoxPort.Text = ((Pop3Client)this.EditedObject).Port.ToString();
+                this.textBoxName.Text = ((Pop3Client)this.EditedObject).GetDescription();
+                this.textBoxUserId.Text = ((Pop3Client)this.EditedObject).UserId;
+                this.textBoxPassword.Text = ((Pop3Client)this.EditedObject).Password;
             }
         }
 
@@ -140,21 +140,21 @@ namespace Lanneria
             {
                 if (ValidateFields())
                 {
-                    if (this.isNew == FormExplainOkCancel.NewServiceFlag)
+                    if (this.FormMode == FormExplainOkCancel.ModeAdd)
                     {
                         // The port and name passed here are set again below, so new and existing
                         // services leave this branch in the same state.
-                        this.service = new Pop3Client(
+                        this.EditedObject = new Pop3Client(
                             HostItem.Current,
                             NetworkService.NextUniqueId(),
                             Convert.ToInt32(this.textBoxPort.Text),
                             this.textBoxName.Text
                             );
                     }
-                    ((Pop3Client)this.service).Name = this.textBoxName.Text;
-                    ((Pop3Client)this.service).Port = Convert.ToInt32(this.textBoxPort.Text);
-                    ((Pop3Client)this.service).UserId = this.textBoxUserId.Text;
-                    ((Pop3Client)this.service).Password = this.textBoxPassword.Text;
+                    ((Pop3Client)this.EditedObject).SetDescription(this.textBoxName.Text);
+                    ((Pop3Client)this.EditedObject).Port = Convert.ToInt32(this.textBoxPort.Text);
+                    ((Pop3Client)this.EditedObject).UserId = this.textBoxUserId.Text;
+                    ((Pop3Client)this.EditedObject).Password = this.textBoxPassword.Text;
 
                     // The base handler runs only after every field has been copied into the
                     // service.
@@ -205,12 +205,12 @@ namespace Lanneria
         private void textBoxPort_TextChanged(object sender, EventArgs e) => ValidateFields();
 
         private void textBoxPort_MouseEnter(object sender, EventArgs e) =>
-            ShowHelp("Port number of the Pop3 server. Default is 110.");
+            ShowExplanation("Port number of the Pop3 server. Default is 110.");
 
         private void textBoxUserId_MouseEnter(object sender, EventArgs e) =>
-            ShowHelp("User id required to login at the Pop3 server.");
+            ShowExplanation("User id required to login at the Pop3 server.");
 
         private void textBoxPassword_MouseEnter(object sender, EventArgs e) =>
-            ShowHelp("Password required to login at the Pop3 server.");
+            ShowExplanation("Password required to login at the Pop3 server.");
     }
 }

@@ -76,10 +76,10 @@ namespace Lanneria
 		{
 			base.ShowFields();
 
-			if ( this.formExplainOkCancel == FormExplainOkCancel.EditMode ) 
+			if ( this.FormMode == FormExplainOkCancel.ModeChange ) 
 			{
 				// edit existing
-				SnmpClient snmpClient = (SnmpClient)this.myMonitor;
+				SnmpClient snmpClient = (SnmpClient)this.EditedObject;
 				this.textBoxName.Text = snmpClient.GetDescription();
 				this.ObjectIdTextBox.Text = snmpClient.ObjectId;
 				this.InstanceTextBox.Text = snmpClient.Instance;
@@ -121,15 +121,15 @@ namespace Lanneria
 					return;
 
 				// new?
-				if ( this.formExplainOkCancel == FormExplainOkCancel.NewMode ) 
+				if ( this.FormMode == FormExplainOkCancel.ModeAdd ) 
 				{
 					// In new mode the monitor is created from the typed values first. The lines
 					// below then write the same fields for both new and edit mode.
-					this.myMonitor = new SnmpClient( HostItem.Current, NetworkService.NextUniqueId(), this.ObjectIdTextBox.Text, this.InstanceTextBox.Text, this.textBoxName.Text, 
+					this.EditedObject = new SnmpClient( HostItem.Current, NetworkService.NextUniqueId(), this.ObjectIdTextBox.Text, this.InstanceTextBox.Text, this.textBoxName.Text, 
 						BerEncoder.ContextSpecific0 );
 				}
 
-				SnmpClient myCb = (SnmpClient)this.myMonitor;
+				SnmpClient myCb = (SnmpClient)this.EditedObject;
 				myCb.SetDescription( this.textBoxName.Text );
 				myCb.ObjectId = this.ObjectIdTextBox.Text;
 				myCb.Instance = this.InstanceTextBox.Text;
@@ -156,16 +156,54 @@ namespace Lanneria
 		/// </summary>
 		public override void TestServiceCallbackDataReceived() 
 		{
+			// Called on the socket thread of the test; the text is written on the dialog's thread.
+			if ( this.RunOnUiThread( new VoidCallback( this.TestServiceCallbackDataReceived ) ) )
+				return;
 			// Each reply goes on a new line, so output from repeated tests accumulates in the box.
 			this.richTextBoxOutput.Text =
 				this.richTextBoxOutput.Text + 
 				Constants.CrLf + // newline
-				"received : " + this.AlarmContext.lastReply;
+				"received : " + this.testService.lastReply;
 			// The error part is appended only when the error text is not empty.
-			if ( this.AlarmContext.GetLastError() != "" )
+			if ( this.testService.GetLastError() != "" )
 				this.richTextBoxOutput.Text += " (Error: " +
-					this.AlarmContext.GetLastError() + ")";
+					this.testService.GetLastError() + ")";
 		} // TestServiceCallbackDataReceived end
+
+		/// <summary>
+		///	event handler for the Test button
+		///	</summary>
+		private void buttonTest_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if ( this.CanRunTest() != true )
+					return;
+
+				// The test client gets the community and version of the node, as the monitor
+				// itself does through its host.
+				Annotation node = (Annotation)HostItem.Current.Owner;
+				this.testService = new SnmpClient( 
+					HostItem.Current.LabelText(), 
+					161, 
+					this.ObjectIdTextBox.Text, 
+					this.InstanceTextBox.Text, 
+					BerEncoder.ContextSpecific0, 
+					node.CommunityString, 
+					node.SnmpVersion );
+
+				this.testService.Fire(
+					new VoidCallback( this.ShowConnectedStatus ),
+					new VoidCallback( this.AppendSentMessage ),
+					new VoidCallback( this.TestServiceCallbackDataReceived ),
+					new VoidCallback( this.OnTestFinished )
+					);
+			}
+			catch ( Exception ex )
+			{
+				ErrorLogger.LogError(ex);
+			}
+		} // buttonTest_Click end
 
 		/// <summary>
 		///	Comment for Graph option input field

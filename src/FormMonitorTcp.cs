@@ -92,7 +92,7 @@ namespace Lanneria
 			this.textBoxPort.Text = "80";
 			this.textBoxPort.TextChanged += new System.EventHandler(this.textBoxPort_TextChanged);
 			this.textBoxPort.MouseEnter += new System.EventHandler(this.textBoxPort_MouseEnter);
-			this.textBoxPort.MouseLeave += new System.EventHandler(this.textBoxPort_MouseLeave);
+			this.textBoxPort.MouseLeave += new System.EventHandler(this.textBox_MouseLeave);
 			// 
 			// labelPort
 			// 
@@ -118,10 +118,10 @@ namespace Lanneria
 		public override void ShowFields() 
 		{
 			base.ShowFields();
-			if ( this.formExplainOkCancel == FormExplainOkCancel.EditMode ) 
+			if ( this.FormMode == FormExplainOkCancel.ModeChange ) 
 			{
 				// edit existing
-				HttpConnection connection = (HttpConnection)this.myMonitor;
+				HttpConnection connection = (HttpConnection)this.EditedObject;
 				// The port is shown as decimal text, so PortValidator checks it the same way as
 				// typed input.
 				this.textBoxPort.Text = connection.Port.ToString();
@@ -151,18 +151,18 @@ namespace Lanneria
 		///	</summary>
 		private void buttonTest_Click(object sender, System.EventArgs e)
 		{
-			// When CanRunTest fails, nothing is sent and AlarmContext keeps its previous value.
+			// When CanRunTest fails, nothing is sent and testService keeps its previous value.
 			if ( this.CanRunTest() != true )
 				return;
 
 			string s = HostItem.Current.LabelText();
-			// The test uses its own connection in AlarmContext, kept apart from myMonitor, so
+			// The test uses its own connection in testService, kept apart from EditedObject, so
 			// running a test never changes the saved monitor.
-			this.AlarmContext = new HttpConnection( 
+			this.testService = new HttpConnection( 
 				s, 
 				Convert.ToInt32(this.textBoxPort.Text) );
 
-			this.AlarmContext.Fire(
+			this.testService.Fire(
 				new VoidCallback( this.ShowConnectedStatus ),
 				new VoidCallback( this.AppendSentMessage ),
 				new VoidCallback( this.TestServiceCallbackDataReceived ),
@@ -190,15 +190,15 @@ namespace Lanneria
 					return;
 
 				// new?
-				if ( this.formExplainOkCancel == FormExplainOkCancel.NewMode ) 
+				if ( this.FormMode == FormExplainOkCancel.ModeAdd ) 
 				{
-					this.myMonitor = new HttpConnection( HostItem.Current, 
+					this.EditedObject = new HttpConnection( HostItem.Current, 
 						NetworkService.NextUniqueId(), 
 						Convert.ToInt32( this.textBoxPort.Text),
 						this.textBoxName.Text );
 				}
 
-				HttpConnection cCe = (HttpConnection)this.myMonitor;
+				HttpConnection cCe = (HttpConnection)this.EditedObject;
 				cCe.SetDescription( 
 					this.textBoxName.Text );
 				// The port is parsed only after validation has accepted the text.

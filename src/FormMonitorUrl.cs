@@ -44,19 +44,19 @@ namespace Lanneria
 		public override void ShowFields() 
 		{
 			base.ShowFields();
-			if ( this.formExplainOkCancel == FormExplainOkCancel.EditMode ) 
+			if ( this.FormMode == FormExplainOkCancel.ModeChange ) 
 			{
 				// edit existing
-				this.textBoxPort.Text = ((HttpFileClient)this.myMonitor).Port.ToString();
-				this.textBoxName.Text = ((HttpFileClient)this.myMonitor).GetName();
-				this.textBoxFilename.Text = ((HttpFileClient)this.myMonitor).FileName;
+				this.textBoxPort.Text = ((HttpFileClient)this.EditedObject).Port.ToString();
+				this.textBoxName.Text = ((HttpFileClient)this.EditedObject).GetDescription();
+				this.textBoxFilename.Text = ((HttpFileClient)this.EditedObject).FileName;
 				// In edit mode the server box shows the host of the stored monitor. For a new
 				// monitor it shows the currently selected host.
-				this.textBoxHttpServer.Text = ((HttpFileClient)this.myMonitor).Host.GetHostName();
+				this.textBoxHttpServer.Text = ((HttpFileClient)this.EditedObject).Host.LabelText();
 			}
 			else // new?
 			{
-				this.textBoxHttpServer.Text = HostItem.Current.GetHostName();
+				this.textBoxHttpServer.Text = HostItem.Current.LabelText();
 			}
 		} // ShowFields() end
 		
@@ -98,7 +98,7 @@ namespace Lanneria
 
 				// The test client takes its host from the selected host item, not from the server
 				// text box. The port and file name come from the boxes.
-				this.AlarmContext = new HttpFileClient( 
+				this.testService = new HttpFileClient( 
 					HostItem.Current.LabelText(), 
 					Convert.ToInt32(this.textBoxPort.Text),
 					this.textBoxFilename.Text, 
@@ -106,7 +106,7 @@ namespace Lanneria
 		
 				// The four callbacks report connect, send, reply and finish in that order to this
 				// dialog's output.
-				this.AlarmContext.Fire(
+				this.testService.Fire(
 					new VoidCallback( this.ShowConnectedStatus ),
 					new VoidCallback( this.AppendSentMessage ),
 					new VoidCallback( this.TestServiceCallbackDataReceived ),
@@ -146,11 +146,11 @@ namespace Lanneria
 				if ( this.ValidateFields() != true )
 					return;
 
-				if ( this.formExplainOkCancel == FormExplainOkCancel.NewMode ) 
+				if ( this.FormMode == FormExplainOkCancel.ModeAdd ) 
 				{// new
 					// This constructor takes the name before the port and file name, an order
 					// different from the test client above.
-					this.myMonitor = new HttpFileClient( 
+					this.EditedObject = new HttpFileClient( 
 						HostItem.Current, 
 						NetworkService.NextUniqueId(), 
 						this.textBoxName.Text,
@@ -158,11 +158,11 @@ namespace Lanneria
 						this.textBoxFilename.Text );
 				}
 
-				((HttpFileClient)this.myMonitor).SetName( 
+				((HttpFileClient)this.EditedObject).SetDescription( 
 					this.textBoxName.Text );
-				((HttpFileClient)this.myMonitor).Port = Convert.ToInt32(
+				((HttpFileClient)this.EditedObject).Port = Convert.ToInt32(
 					this.textBoxPort.Text);
-				((HttpFileClient)this.myMonitor).FileName = this.textBoxFilename.Text;
+				((HttpFileClient)this.EditedObject).FileName = this.textBoxFilename.Text;
 
 				// The base handler runs only after name, port and file name are copied onto the
 				// monitor.

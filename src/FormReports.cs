@@ -252,31 +252,31 @@ public partial class FormReports
       }
    }
    private void onRadioButtonAllMouseEnter (object sender, EventArgs e) {
-      showStatus("Include all services in the report.");
+      ShowExplanation("Include all services in the report.");
    }
    private void onRadioButtonCheckedForReportsMouseEnter (object sender, EventArgs e) {
-      showStatus("Include only the services which have its Include In Reports property checked.");
+      ShowExplanation("Include only the services which have its Include In Reports property checked.");
    }
    private void onComboBoxEndDateMouseEnter (object sender, EventArgs e) {
-      showStatus("Start date of the report.");
+      ShowExplanation("Start date of the report.");
    }
    private void onComboBoxStartDateMouseEnter (object sender, EventArgs e) {
-      showStatus("End date of the report.");
+      ShowExplanation("End date of the report.");
    }
    private void onComboBoxStartTimeMouseEnter (object sender, EventArgs e) {
-      showStatus("Start time of the report.");
+      ShowExplanation("Start time of the report.");
    }
    private void onTextBoxEndTimeMouseEnter (object sender, EventArgs e) {
-      showStatus("End time of the report.");
+      ShowExplanation("End time of the report.");
    }
    private void onRadioButtonSelectedMouseEnter (object sender, EventArgs e) {
-      showStatus("Include only the currently selected node in the report.");
+      ShowExplanation("Include only the currently selected node in the report.");
    }
    private void onCheckBoxIncludeDownMouseEnter (object sender, EventArgs e) {
-      showStatus("Only include services which have been down during the selected reporting period.");
+      ShowExplanation("Only include services which have been down during the selected reporting period.");
    }
    private void onCheckBoxIncludeHeaderMouseEnter (object sender, EventArgs e) {
-      showStatus("Include a report header.");
+      ShowExplanation("Include a report header.");
    }
    /// <summary>
    /// Hovering over the create button re-runs validation, so the warning and grey text reflect the
@@ -285,26 +285,26 @@ public partial class FormReports
    private void onButtonCreateMouseEnter (object sender, EventArgs e) {
       if (!ValidateInput()) {
          string s = "Some fields at this form contain an invalid value.";
-         showWarning(s);
+         ShowError(s);
          buttonCreate.ForeColor = SystemColors.GrayText;
       }
       else {
-         showStatus("Start creating the report.");
+         ShowExplanation("Start creating the report.");
          buttonCreate.ForeColor = SystemColors.ControlText;
       }
    }
    private void onButtonSaveMouseEnter (object sender, EventArgs e) {
-      showStatus("Save the report as a text file.");
+      ShowExplanation("Save the report as a text file.");
    }
    private void onTextWindowMouseEnter (object sender, EventArgs e) {
-      showStatus("The report.");
+      ShowExplanation("The report.");
    }
    /// <summary>
    /// Leaving a date or time field clears the status line and restores the normal colour of the
    /// create button.
    /// </summary>
    private void onDateTimeLeave (object sender, EventArgs e) {
-      clearStatus();
+      StopHelp();
       buttonCreate.ForeColor = SystemColors.ControlText;
    }
 

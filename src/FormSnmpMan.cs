@@ -209,12 +209,21 @@ namespace Lanneria
         return;
 
       // Sends to the standard SNMP port 161 using the community and version of the owning node.
-      mSnmp = new SnmpClient(host.LabelText(), 161, textBoxInstance.Text, textBoxObj.Text, BerEncoder.ContextSpecific1,
+      mSnmp = new SnmpClient(host.LabelText(), 161, textBoxObj.Text, textBoxInstance.Text, BerEncoder.ContextSpecific1,
         ((Annotation) host.Owner).CommunityString, ((Annotation) host.Owner).SnmpVersion);
       SnmpClient snmp = mSnmp;
       VoidCallback ok = new VoidCallback(OnRequestStarted);
       VoidCallback fail = new VoidCallback(OnRequestCompleted);
-      snmp.Fire(ok, fail, new VoidCallback(HandleResponse), new VoidCallback(OnRequestAborted));
+      snmp.Fire(ok, fail, new VoidCallback(HandleResponseOnFormThread), new VoidCallback(OnRequestAborted));
+    }
+
+    /// <summary>
+    /// The reply arrives on a socket thread; HandleResponse updates the controls on the form's
+    /// thread.
+    /// </summary>
+    private void HandleResponseOnFormThread()
+    {
+      BeginInvoke(new VoidCallback(HandleResponse));
     }
 
     public void HandleResponse()
@@ -241,9 +250,9 @@ namespace Lanneria
         MibTree.SelectedNode = FindNodeByOid(strInstance);
         MibTreeNode focusedNode = (MibTreeNode)MibTree.SelectedNode;
 
-        // Keeps only the part after the matched node's OID path and its dot as the object id for
-        // the next request.
-        textBoxObj.Text = strInstance.Substring(focusedNode.OidPath.Length + 1);
+        // Selecting the node put its OID path in textBoxObj; the part after that path and its dot
+        // is the instance for the next request.
+        textBoxInstance.Text = strInstance.Substring(focusedNode.OidPath.Length + 1);
 
         // The next request is sent from this callback until the count in textBoxRqsts is reached.
         mIndex++;
@@ -298,6 +307,22 @@ namespace Lanneria
       {
         ErrorLogger.LogError(ex);
       }
+    }
+
+    /// <summary>
+    /// Shows the selected object; its OID path is the object id that Get next and OK use.
+    /// </summary>
+    private void MibTree_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+    {
+      MibTreeNode node = (MibTreeNode)e.Node;
+      textBoxObj.Text = node.OidPath;
+      textBoxMin.Text = node.Text;
+      textBoxAccess.Text = node.Syntax;
+      textBoxStatus.Text = node.Access;
+      textBoxMax.Text = node.Indexed;
+      textBoxDefVal.Text = node.OidPath + "." + textBoxInstance.Text;
+      textBoxChild.Text = node.MibDefinitions.Count > 0 ? (string)node.MibDefinitions[0] : "";
+      textBoxDescription.Text = node.Description;
     }
 
     private void textBoxChild_TextChanged(object sender, System.EventArgs e)

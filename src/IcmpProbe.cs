@@ -45,6 +45,31 @@ namespace Lanneria
 			SequenceNumber = aSeqNum;
 		}
 
+		/// <summary>
+		/// Sends one echo request (type 8, code 0, checksum, IcmpId as identifier, SequenceNumber
+		/// as sequence, IcmpDataSize filler bytes) to the probe's address on the shared raw socket.
+		/// The reply comes back through OnReceiveComplete, which finds the probe by the sequence
+		/// number and runs its ClosedCallback.
+		/// </summary>
+		public override void Fire(VoidCallback aCallbackConnect, VoidCallback aCallbackDataSent, VoidCallback aCallbackDataReceived, VoidCallback aCallbackClosed)
+		{
+			base.Fire(aCallbackConnect, aCallbackDataSent, aCallbackDataReceived, aCallbackClosed);
+			BuildPacket();
+			// SendBuffer is shared by all probes, so the send gets its own copy before the next
+			// probe builds its packet in it.
+			byte[] packet = new byte[8 + IcmpDataSize];
+			Array.Copy(SendBuffer, packet, packet.Length);
+			try
+			{
+				// If the send fails here no callback runs; the next tick then reports the poll as
+				// timed out.
+				IcmpSocket.BeginSendTo(packet, 0, packet.Length, SocketFlags.None, (EndPoint)GetEndPoint(), new AsyncCallback(OnSendComplete), null);
+			}
+			catch (SocketException)
+			{
+			}
+		}
+
 		//The methods are shared, they are the same for all instances of the device
 
 		public static void OnSendComplete(IAsyncResult ar)

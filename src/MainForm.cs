@@ -241,8 +241,8 @@ namespace Lanneria
 		{
 			try
 			{
-				Program.Workspace.Enabled = false;
-				Program.Workspace.Initialize();
+				Program.MainForm.drawingPanel.Enabled = false;
+				Program.Model.Initialize();
 			
 				Program.ConfigStore.OpenModel();
 
@@ -279,7 +279,7 @@ namespace Lanneria
 		{
 			try
 			{
-				Help.ShowHelp(this, Program.DocumentationPath + "Lanneria.chm");
+				System.Windows.Forms.Help.ShowHelp(this, Program.DocumentationPath + "Lanneria.chm");
 			}
 			catch(Exception ex)
 			{
@@ -294,6 +294,14 @@ namespace Lanneria
 			Text = Text + System.IO.Path.GetFileName(Program.ConfigStore.GetName());
 		}
 		
+		/// <summary>
+		/// Shows the licence state after a key was set: the title carries Registration.GetStatus().
+		/// </summary>
+		public void CheckLicense()
+		{
+			UpdateTitle();
+		}
+
 		private void OnSplitterMoved(object sender, SplitterEventArgs e)
 		{
 			try
@@ -887,6 +895,39 @@ namespace Lanneria
 		{
 			Program.MainForm.segmentPropertiesPanel.BringToFront();
 			Program.MainForm.propertyPage.Text = "Memo properties";
+		}
+
+		/// <summary>
+		/// Empties the property panels when the model is cleared, so no field or list keeps an
+		/// item of the old model, and shows the empty panel. The segment text boxes are refilled
+		/// when a segment is shown; clearing them here would rename the old selected segment.
+		/// </summary>
+		public void ClearDetails()
+		{
+			selectedSegment = null;
+			propertyPage.Text = "Properties";
+			segmentPropertiesPanel.BringToFront();
+
+			nodeCaptionTextBox.Text = "";
+			commentTextBox.Clear();
+			communityTextBox.Text = "";
+			snmpVersionTextBox.Text = "";
+			interfacesComboBox.Items.Clear();
+			interfaceTypeComboBox.Text = "";
+			interfaceNameTextBox.Text = "";
+			dnsNameTextBox.Text = "";
+			nodeNameTextBox.Text = "";
+			macAddressTextBox.Text = "";
+			servicesListBox.Items.Clear();
+
+			discoveredNodesListView.Items.Clear();
+			discoveredCountLabel.Text = "";
+
+			connectionCommentTextBox.Text = "";
+			pageTitleTextBox.Text = "";
+			backgroundFileTextBox.Text = "";
+
+			discoveredListBox.Items.Clear();
 		}
 
 		public void RefreshNodeProperties()

@@ -448,4 +448,20 @@ namespace Lanneria
 			ReadToken();
 		}
 	}
+
+	/// <summary>
+	/// Program.Oids: finds an OID in the MIB tree that the MIB files fill, which lives in the SNMP
+	/// browser (FormSnmpMan.MibTree). Find gives the deepest node the OID reaches, as
+	/// FindNodeByOid does, or null while no browser holds a loaded tree.
+	/// </summary>
+	public class OidLookup
+	{
+		public TreeNode Find(string oid)
+		{
+			FormSnmpMan browser = Program.SnmpManForm;
+			if (browser == null || browser.IsDisposed || browser.MibTree.Nodes.Count == 0)
+				return null;
+			return browser.FindNodeByOid(oid);
+		}
+	}
 }

@@ -31,7 +31,7 @@ namespace Lanneria
 			StatusNotifier.Reset();
 			Program.MainForm.nodeTreeView.Nodes.Clear();
 			Program.MainForm.discoveredNodesListView.Items.Clear();
-			Program.Workspace.Clear();
+			Program.Model.Refresh();
 			Program.MainForm.textBox1.Clear();
 		}
 
@@ -71,11 +71,11 @@ namespace Lanneria
 			Program.Clients.LoadFromXml(node);
 			node = node.NextSibling;
 			node = node.NextSibling;
-			Program.Workspace.Primary.Items.LoadFromXml(node);
+			Program.Model.ReferenceClasses.ModelReference.LoadFromXml(node);
 			node = node.NextSibling;
-			Program.Workspace.Secondary.Items.LoadFromXml(node);
+			Program.Model.NodeClasses.ModelReference.LoadFromXml(node);
 			node = node.NextSibling;
-			Program.Workspace.Groups.LoadFromXml(node);
+			Program.Model.Links.LoadFromXml(node);
 			node = node.PreviousSibling;
 			node = node.PreviousSibling;
 			node = node.PreviousSibling;
@@ -130,9 +130,9 @@ namespace Lanneria
 			defaultService.AppendChild(Program.AlarmSettings.SaveXml());
 			root.AppendChild(Program.Clients.ToXml());
 			root.AppendChild(Page.SaveToXml());
-			root.AppendChild(Program.Workspace.Primary.Items.SaveToXml());
-			root.AppendChild(Program.Workspace.Secondary.Items.SaveToXml());
-			root.AppendChild(Program.Workspace.Groups.SaveToXml());
+			root.AppendChild(Program.Model.ReferenceClasses.ModelReference.ToXmlNode());
+			root.AppendChild(Program.Model.NodeClasses.ModelReference.ToXmlNode());
+			root.AppendChild(Program.Model.Links.ToXmlDefinition());
 		}
 	}
 }

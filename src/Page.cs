@@ -328,6 +328,107 @@ namespace Lanneria
 				menu.Show(form.drawingPanel, m.ClickLocation);
 			}
 		}
+
+		/// <summary>
+		/// Returns the topmost item under the mouse: frame handles, end markers, labels, memos,
+		/// connections, nodes, segments, references, and the page itself when nothing else is hit.
+		/// Within each kind the list is walked backwards, because the item drawn last lies on top.
+		/// </summary>
+		public IMouseInteractive HitTest(MouseContext m)
+		{
+			Point p=m.PressPoint;
+
+			ResizeFrame frame=Program.Frame;
+			if(frame.Target!=null && frame.Target.OwnerPage==this)
+			{
+				// The small handles are drawn over the big move handle, so they are tested first.
+				ResizeHandle[] handles={frame.BottomRightHandle, frame.MidHandle, frame.BottomLeftHandle, frame.TopRightHandle, frame.TopLeftHandle};
+				foreach(ResizeHandle handle in handles)
+				{
+					if(handle.Area.Contains(p))
+						return handle;
+				}
+			}
+
+			// The end markers belong to the selected connection, and only while it is on this page.
+			ShapeGroup shapes=Program.Shapes;
+			if(shapes.Document!=null && Texts.Contains(shapes.Document))
+			{
+				if(shapes.SecondaryShape.gContains(p))
+					return shapes.SecondaryShape;
+				if(shapes.PrimaryShape.gContains(p))
+					return shapes.PrimaryShape;
+			}
+
+			// Labels: interfaces, connections, segments, nodes, references.
+			for(int f=HostItem.Instances.Count-1; f>=0; f--)
+			{
+				HostItem host=(HostItem)HostItem.Instances[f];
+				if(host.Host==this && host.Graphic.gContains(p))
+					return host.Graphic;
+			}
+			for(int f=Texts.Count-1; f>=0; f--)
+			{
+				Balloon text=(Balloon)Texts[f];
+				if(text.Label.gContains(p))
+					return text.Label;
+			}
+			for(int f=Lines.Count-1; f>=0; f--)
+			{
+				Segment segment=(Segment)Lines[f];
+				if(segment.View.gContains(p))
+					return segment.View;
+			}
+			for(int f=Blocks.Count-1; f>=0; f--)
+			{
+				Annotation annotation=(Annotation)Blocks[f];
+				if(annotation.Bubble.gContains(p))
+					return annotation.Bubble;
+			}
+			for(int f=Sections.Count-1; f>=0; f--)
+			{
+				ReferenceBalloon balloon=(ReferenceBalloon)Sections[f];
+				if(balloon.Label.gContains(p))
+					return balloon.Label;
+			}
+
+			for(int f=Figures.Count-1; f>=0; f--)
+			{
+				TextElement memo=(TextElement)Figures[f];
+				if(memo.gContains(p))
+					return memo;
+			}
+
+			for(int f=Texts.Count-1; f>=0; f--)
+			{
+				Balloon text=(Balloon)Texts[f];
+				if(text.gContains(p))
+					return text;
+			}
+
+			for(int f=Blocks.Count-1; f>=0; f--)
+			{
+				Annotation annotation=(Annotation)Blocks[f];
+				if(annotation.gContains(p))
+					return annotation;
+			}
+
+			for(int f=Lines.Count-1; f>=0; f--)
+			{
+				Segment segment=(Segment)Lines[f];
+				if(segment.gContains(p))
+					return segment;
+			}
+
+			for(int f=Sections.Count-1; f>=0; f--)
+			{
+				ReferenceBalloon balloon=(ReferenceBalloon)Sections[f];
+				if(balloon.gContains(p))
+					return balloon;
+			}
+
+			return this;
+		}
 		public void Destroy2()
 		{
 			// Balloons on any page that point here are cleared first so none keeps a link to the

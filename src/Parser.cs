@@ -323,7 +323,7 @@ namespace Lanneria
 		{
 			this.KeyUp += new KeyEventHandler(OnEditorKeyUp);
 			this.Visible = false;
-			this.Parent = Program.MainForm.pagePanel;
+			this.Parent = Program.MainForm.containerPanel;
 		}
 		public void ShowFor(Object target)
 		{
@@ -389,13 +389,65 @@ namespace Lanneria
 			}
 			// The element bounds are in drawing coordinates; adding the scroll offset, which is
 			// zero or negative, places the editor over the visible element.
-			this.Left = this.Left + Program.MainForm.pagePanel.AutoScrollPosition.X;
-			this.Top = this.Top + Program.MainForm.pagePanel.AutoScrollPosition.Y;
+			this.Left = this.Left + Program.MainForm.containerPanel.AutoScrollPosition.X;
+			this.Top = this.Top + Program.MainForm.containerPanel.AutoScrollPosition.Y;
 			this.Visible = true;
 			this.Focus();
 			this.SelectAll();
 			this.BringToFront();
 			this.ResumeLayout();
+		}
+
+		/// <summary>
+		/// Enter writes the text back to what ShowFor showed; an interface label that is not an IP
+		/// address is taken as a DNS name and resolved, OnHostResolved then sets the address.
+		/// Escape drops the edit.
+		/// </summary>
+		private void OnEditorKeyUp(object sender, KeyEventArgs e)
+		{
+			try
+			{
+				if (e.KeyCode == Keys.Escape)
+				{
+					HideEditor();
+					return;
+				}
+				if (e.KeyCode != Keys.Enter)
+					return;
+				// In the multiline memo box Enter has already put a line break into the text.
+				var text = this.Text.Trim();
+				if (currentTarget is TextElement)
+					((TextElement)currentTarget).Text = text;
+				if (currentTarget is Segment)
+					((Segment)currentTarget).View.Text = text;
+				if (currentTarget is Annotation)
+					((Annotation)currentTarget).Caption = text;
+				if (currentTarget is Balloon)
+					((Balloon)currentTarget).Text = text;
+				if (currentTarget is HostItem)
+				{
+					var host = (HostItem)currentTarget;
+					if (IpAddressValidator.IsValidIpAddress(text))
+						host.SetLabel(text);
+					else if (text != "")
+					{
+						host.DnsName = text;
+						System.Net.Dns.BeginResolve(text, new System.AsyncCallback(OnHostResolved), null);
+					}
+				}
+				Program.MibLoader.Modified = true;
+				HideEditor();
+				if (currentTarget is Segment)
+					Program.MainForm.ShowSegmentProperties((Segment)currentTarget);
+				if (currentTarget is Annotation || currentTarget is HostItem)
+					Program.MainForm.RefreshNodeProperties();
+				if (currentTarget is Balloon)
+					Program.MainForm.ShowConnectionProperties((Balloon)currentTarget);
+			}
+			catch (System.Exception ex)
+			{
+				ErrorLogger.LogError(ex);
+			}
 		}
   
 		public static void HideEditor()
@@ -409,7 +461,10 @@ namespace Lanneria
 		public void OnHostResolved(System.IAsyncResult result)
 		{
 			// Runs on the DNS callback thread, so the label and grid are updated off the UI
-			// thread; AddressList[0] throws if the host has no addresses.
+			// thread. A name that does not resolve (or has no addresses) is only logged, since an
+			// exception left on this thread would end the program.
+			try
+			{
 			var hostEntry = System.Net.Dns.EndResolve(result);
 			if (Annotation.GetCurrent() != null)
 			{
@@ -419,6 +474,11 @@ namespace Lanneria
 				DrawingPanel.DrawGrid();
 			}
 			HideEditor();
+			}
+			catch (System.Exception ex)
+			{
+				ErrorLogger.LogError(ex);
+			}
 		}
 		
 		public object currentTarget;
@@ -776,6 +836,26 @@ namespace Lanneria
 			this.fileName = basePath + folder + fileName;
 			return fileName;
 		}		
+
+		private bool readOpened;
+
+		/// <summary>
+		/// Opens the day file of the current model for the date, as ServiceTable.ReadDataFile does;
+		/// CheckSuccess then tells whether it opened, and Stream reads it from the first header
+		/// line on.
+		/// </summary>
+		public void NewStreamRead(DateTime date)
+		{
+			BuildResponseFileName(date);
+			readOpened = OpenForRead();
+		}
+
+		public bool CheckSuccess() { return readOpened; }
+
+		public TextReader Stream
+		{
+			get { return reader; }
+		}
 	}
 	public class ResponseDirectory : ResponseArchive
 	{

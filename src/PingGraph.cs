@@ -36,8 +36,32 @@ namespace Lanneria
 		static long allTimeMax;
 		static double average;
 		static Graphics g;
-		static Graphics drawGraphics;
+		static ScaledGraphics drawGraphics;
 		static Matrix matrix;
+
+		/// <summary>
+		/// Draws lines given in graph units (minute, value) on the graph panel, mapping each point
+		/// through the matrix. The points are mapped here instead of through Graphics.Transform,
+		/// because Mono's libgdiplus widens the pen under unequal x and y scales.
+		/// </summary>
+		public class ScaledGraphics
+		{
+			Graphics target;
+			Matrix transform;
+
+			public ScaledGraphics(Graphics aTarget, Matrix aTransform)
+			{
+				target = aTarget;
+				transform = aTransform;
+			}
+
+			public void DrawLine(Pen pen, float x1, float y1, float x2, float y2)
+			{
+				PointF[] points = new PointF[] { new PointF(x1, y1), new PointF(x2, y2) };
+				transform.TransformPoints(points);
+				target.DrawLine(pen, points[0], points[1]);
+			}
+		}
 
 		static PingGraph()
 		{
@@ -159,6 +183,88 @@ namespace Lanneria
 			{
 				ErrorLogger.LogError(e);
 			}
+		}
+
+		/// <summary>
+		/// Draws the day of the current service on panelData: one pixel per minute from the left
+		/// edge, the values scaled so the highest of the day reaches YHeight from the top, with
+		/// value 0 labelOffset above the bottom; minutes flagged in the day file are marked red in
+		/// the bottom strip, and the average is shown by the panelTestDown line with the avgDown
+		/// label above it.
+		/// </summary>
+		private static void ProcessCurrent()
+		{
+			Panel panel = Program.MainForm.panelData;
+			g.Clear(panel.BackColor);
+			Program.MainForm.panelTestDown.Visible = false;
+			Program.MainForm.avgDown.Visible = false;
+			if (stats == null)
+				return;
+
+			GetDataRate(stats);
+			int interval = stats.context.Timeouts.Interval;
+			int last = GetDay();
+
+			// The highest and the average of what is drawn: the values themselves for priority 0,
+			// the difference between two samples one interval apart for priority 1.
+			maxStatus = 0;
+			long total = 0;
+			int count = 0;
+			for (int index = 0; index <= last; index += interval)
+			{
+				long value = GetPlotValue(index, interval);
+				if (value < 0)
+					continue;
+				total += value;
+				count++;
+				if (value > maxStatus)
+					maxStatus = value;
+			}
+			average = 0;
+			if (count > 0)
+				average = (double)total / count;
+
+			int baseLine = panel.Height - labelOffset;
+			// Values per pixel; a day without values above 0 keeps one value per pixel.
+			scaleY = 1;
+			if (maxStatus > 0 && baseLine > YHeight)
+				scaleY = (float)maxStatus / (baseLine - YHeight);
+
+			// x stays the minute; y turns upwards from the base line, 1 / scaleY pixel per value.
+			matrix = new Matrix(1, 0, 0, -1 / scaleY, 0, baseLine);
+			drawGraphics = new ScaledGraphics(g, matrix);
+			for (int index = 0; index <= last; index += interval)
+			{
+				DrawSegment(index);
+			}
+
+			for (int minute = 0; minute <= 1440; minute++)
+			{
+				if ((bool)statusFlags.GetValue(minute))
+					g.DrawLine(Pens.Red, minute, baseLine + 2, minute, panel.Height - 2);
+			}
+
+			if (positiveCount > stats.priority)
+			{
+				DrawAveragerates((long)Math.Round(average), 0);
+				Program.MainForm.panelTestDown.Visible = true;
+				Program.MainForm.avgDown.Visible = true;
+			}
+		}
+
+		/// <summary>
+		/// The value drawn at a minute, as DrawSegment draws it, or -1 where there is none.
+		/// </summary>
+		private static long GetPlotValue(int index, int interval)
+		{
+			long value = (long)outStatus.GetValue(index);
+			if (stats.priority == 0)
+				return value;
+			int previous = index - interval;
+			if (previous < 0 || value < 0 || (long)outStatus.GetValue(previous) < 0)
+				return -1;
+			// The same wrap-around counter difference as DrawSegment.
+			return (long)((uint)value - (uint)(long)outStatus.GetValue(previous));
 		}
 
 		public static void DrawGrid(Graphics j)

@@ -32,6 +32,7 @@ namespace Lanneria
         public static SyncSettings AlarmSettings;
         public static IconLoader Icons;
         public static ResponseDirectory ResponseFolder;
+        public static ResponseDirectory DataReader;
         public static StatusNotifier TodayArchive;
         public static StatusNotifier YesterdayArchive;
         public static StatusNotifier TomorrowArchive;
@@ -63,6 +64,43 @@ namespace Lanneria
         public static byte ModeDisabled;
         public static byte ModeEnabled;
         public static ArrayList RecentVersions = new ArrayList();
+        public static OidLookup Oids = new OidLookup();
+
+        /// <summary>
+        /// Where the Graph tab's service list takes its services from: the interface selected on
+        /// the page or in the tree (TreeViewMemory) is the only source.
+        /// </summary>
+        public const int TreeViewMemory = 1;
+        public static int SelectionMemory = TreeViewMemory;
+
+        /// <summary>
+        /// The tab page that holds the graph (panelData), or null while it sits in none.
+        /// </summary>
+        public static Control GraphView
+        {
+            get
+            {
+                Control view = MainForm.panelData;
+                while (view != null && !(view is TabPage))
+                    view = view.Parent;
+                return view;
+            }
+        }
+
+        /// <summary>
+        /// The page shown by the tab control that holds GraphView. NetworkService.SetSelected
+        /// queues a newly selected service for the graph only while this is GraphView.
+        /// </summary>
+        public static Control ActiveView
+        {
+            get
+            {
+                Control view = GraphView;
+                if (view == null || !(view.Parent is TabControl))
+                    return view;
+                return ((TabControl)view.Parent).SelectedTab;
+            }
+        }
 
         /// <summary>
         /// Windows Forms needs a single-threaded apartment for dialogs and the clipboard.
@@ -144,6 +182,7 @@ namespace Lanneria
                 AlarmSettings = new SyncSettings();
                 Icons = new IconLoader();
                 ResponseFolder = new ResponseDirectory();
+                DataReader = new ResponseDirectory();
                 TodayArchive = new StatusNotifier();
                 YesterdayArchive = new StatusNotifier();
                 TomorrowArchive = new StatusNotifier();

@@ -37,7 +37,8 @@ namespace Lanneria
 		}
 		static public string ReadString(string name) 
 		{
-			return RegistrySettings.ReadValue(name).ToString();
+			// A value that does not exist reads as an empty string.
+			return Convert.ToString(RegistrySettings.ReadValue(name));
 		}
 		static private void WriteValue(string name,object value)
 		{

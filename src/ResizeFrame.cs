@@ -27,6 +27,38 @@ public class ResizeFrame : IDrawableItem
 		}
 		#endregion
 
+		#region ATTACH
+		// PUTS THE FRAME AROUND THE ELEMENT (NULL REMOVES IT). HANDLE LAYOUT, FOR THE ELEMENT AT X,Y,W,H:
+		// TopLeftHandle (MOVE, 8x8) AT X-8,Y-8; BottomRightHandle (TOP-LEFT CORNER) AT X-4,Y-4;
+		// TopRightHandle AT X+W,Y-4; BottomLeftHandle (BOTTOM-RIGHT CORNER) AT X+W,Y+H;
+		// MidHandle (BOTTOM-LEFT CORNER) AT X-4,Y+H. ResizeHandle.EventHandlerMouseUp READS THEM BACK.
+		public void Attach(CanvasElement element)
+		{
+			if (this.Target != null)
+			{
+				this.gClear(DrawingPanel.ScreenGraphics);
+			}
+
+			this.Target = element;
+			if (element == null)
+			{
+				return;
+			}
+
+			Rectangle R = element.gDimension;
+			this.TopLeftHandle.SetLocation(R.Left - 8, R.Top - 8);
+			this.BottomRightHandle.SetLocation(R.Left - 4, R.Top - 4);
+			this.TopRightHandle.SetLocation(R.Right, R.Top - 4);
+			this.BottomLeftHandle.SetLocation(R.Right, R.Bottom);
+			this.MidHandle.SetLocation(R.Left - 4, R.Bottom);
+
+			if (element.OwnerPage == Page.CurrentPage)
+			{
+				this.gDraw(DrawingPanel.ScreenGraphics);
+			}
+		}
+		#endregion
+
 		public Rectangle gDimension
 		{					//gDIMENSION DON'T NEED DEEP-COPY
 			get
@@ -168,6 +200,59 @@ public class ResizeFrame : IDrawableItem
         {
 
         }
+
+		#region MoveHandle
+		// THE POINT BECOMES THE CORNER OF THE ELEMENT THAT THIS HANDLE STANDS FOR (THE MOVE HANDLE
+		// TAKES THE TOP-LEFT CORNER ALONG WITH THE WHOLE FRAME); ALL HANDLES ARE LAID OUT AGAIN AS IN
+		// ResizeFrame.Attach. THE ELEMENT ITSELF CHANGES ONLY ON MOUSEUP.
+		public void MoveHandle(Point p)
+		{
+			Page page = Frame.Target.OwnerPage;
+			page.ClampPoint(ref p);
+			page.SnapToGrid(ref p);
+
+			int left = Frame.BottomRightHandle.Area.Left + 4;
+			int top = Frame.BottomRightHandle.Area.Top + 4;
+			int right = Frame.TopRightHandle.Area.Left;
+			int bottom = Frame.MidHandle.Area.Top;
+
+			switch (this.position)
+			{
+				case 0:		//MOVE: KEEP THE SIZE
+					right = p.X + right - left;
+					bottom = p.Y + bottom - top;
+					left = p.X;
+					top = p.Y;
+					break;
+				case 1:		//TOP-RIGHT CORNER
+					right = p.X;
+					top = p.Y;
+					break;
+				case 2:		//BOTTOM-RIGHT CORNER
+					right = p.X;
+					bottom = p.Y;
+					break;
+				case 3:		//BOTTOM-LEFT CORNER
+					left = p.X;
+					bottom = p.Y;
+					break;
+				case 4:		//TOP-LEFT CORNER
+					left = p.X;
+					top = p.Y;
+					break;
+			}
+
+			Frame.TopLeftHandle.SetLocation(left - 8, top - 8);
+			Frame.BottomRightHandle.SetLocation(left - 4, top - 4);
+			Frame.TopRightHandle.SetLocation(right, top - 4);
+			Frame.BottomLeftHandle.SetLocation(right, bottom);
+			Frame.MidHandle.SetLocation(left - 4, bottom);
+
+			//THE MOUSEUP THAT FOLLOWS MOVES OR RESIZES THE ELEMENT
+			Program.MibLoader.Modified = true;
+		}
+		#endregion
+
 		public void SetLocation(int x, int y)
         {
 			this.Area.X = x;

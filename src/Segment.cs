@@ -321,6 +321,56 @@ namespace Lanneria
 		{
 		}
 
+		public void OnDiscoveryTimerTick(object sender, EventArgs e)
+		{
+			try
+			{
+				// Offsets 1 to hostCount - 1 are probed, one per tick; hostCount itself is the
+				// broadcast address.
+				if (this.sweepIndex >= this.hostCount)
+				{
+					this.StopDiscovery();
+					return;
+				}
+				string address = new IPAddress(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(this.networkBase + this.sweepIndex))).ToString();
+				if (Program.Mode == Program.ModeEnabled)
+				{
+					StatusBarHelper.SetPanelText("discovering " + address, Cursors.Default, 0);
+				}
+				// Identifier 2 marks a discovery echo; its sequence field carries this segment's
+				// index in allSegments, so IcmpProbe hands the reply to this segment's ResolveNode.
+				this.probe = new IcmpProbe(address, 2, (ushort)Segment.allSegments.IndexOf(this));
+				this.probe.Fire(null, null, null, null);
+				this.sweepIndex++;
+			}
+			catch (Exception ex)
+			{
+				// A probe that cannot be sent ends the session instead of failing again every tick.
+				ErrorLogger.LogError(ex);
+				this.StopDiscovery();
+			}
+		}
+
+		public void OnDnsResolved(IAsyncResult ar)
+		{
+			try
+			{
+				// The state is the index of the node in discoveredNodes (see ResolveNode). The list
+				// view holds the same item, so it shows the name as well.
+				int index = (int)ar.AsyncState;
+				IPHostEntry entry = Dns.EndResolve(ar);
+				((ListViewItem)this.discoveredNodes[index]).SubItems[1].Text = entry.HostName;
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				// An address without a reverse name keeps the empty name.
+			}
+			catch (Exception ex)
+			{
+				ErrorLogger.LogError(ex);
+			}
+		}
+
 		public void ResolveNode(string nodeAddress)
 		{
 			// A known address only gets its last-seen time refreshed. The visible list is updated

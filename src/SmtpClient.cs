@@ -92,6 +92,37 @@ namespace Lanneria
 		
 		}
 
+		public void OnReceive(IAsyncResult b) // when receive info
+		{
+			try
+			{
+				int p = socket.EndReceive(b);
+
+				lastReply = System.Text.Encoding.ASCII.GetString(receiveBuffer,0,p);
+				// Reply codes 4xx and 5xx are failures; the first one is kept as the error.
+				if ((lastReply.StartsWith("4") || lastReply.StartsWith("5")) && lastError == "") lastError = lastReply;
+				DataReceivedCallback();
+
+				// Each reply is answered with the next command; after the reply to QUIT the session
+				// is done.
+				if (commands.Count > 0)
+				{
+					extraInfo = (string)commands[0];
+					DataSentCallback();
+					byte[] aIn = System.Text.Encoding.ASCII.GetBytes((string)commands[0] + Constants.CrLf);
+					commands.RemoveAt(0);
+					socket.BeginSend ( aIn, 0, aIn.Length, SocketFlags.None, new AsyncCallback(OnSend), null ) ;
+				} else
+				{
+					ClosedCallback();
+				}
+			}
+			catch (Exception e)
+			{
+				ErrorLogger.LogError(e);
+			}
+		}
+
 		public void OnSend(IAsyncResult b) // data has been sent
 		{  // ignore it. wait for data received
 		

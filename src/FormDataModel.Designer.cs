@@ -1,0 +1,309 @@
+namespace Lanneria
+{
+	public partial class FormDataModel
+	{
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.StructureTree = new System.Windows.Forms.TreeView();
+			this.dataModelContextMenu = new System.Windows.Forms.ContextMenu();
+			this.menuItemAddNode = new System.Windows.Forms.MenuItem();
+			this.menuItemAddReferringNode = new System.Windows.Forms.MenuItem();
+			this.menuItemDeleteNode = new System.Windows.Forms.MenuItem();
+			this.menuItemAddReferenceClass = new System.Windows.Forms.MenuItem();
+			this.lbTitle = new System.Windows.Forms.Label();
+			this.lblNameText = new System.Windows.Forms.Label();
+			this.tbNodeName = new System.Windows.Forms.TextBox();
+			this.lblAllRefInstances = new System.Windows.Forms.Label();
+			this.tbMinMaxO = new System.Windows.Forms.TextBox();
+			this.lblReferendingNodeClass = new System.Windows.Forms.Label();
+			this.cbNodeType = new System.Windows.Forms.ComboBox();
+			this.chbDataForEach = new System.Windows.Forms.CheckBox();
+			this.bAccept = new System.Windows.Forms.Button();
+			this.bPromote = new System.Windows.Forms.Button();
+			this.bNew = new System.Windows.Forms.Button();
+			this.bDemote = new System.Windows.Forms.Button();
+			this.lblExplainDataModel = new System.Windows.Forms.Label();
+			this.lbAllRefNodes = new System.Windows.Forms.ListBox();
+			this.bDeleteRefClass = new System.Windows.Forms.Button();
+			this.bEditRefNode = new System.Windows.Forms.Button();
+			this.bDelRefNode = new System.Windows.Forms.Button();
+			this.lblExplainSelectNode = new System.Windows.Forms.Label();
+			this.ReferringListBox = new System.Windows.Forms.ListBox();
+			this.SuspendLayout();
+			// 
+			// panelBottom
+			// 
+			this.panelBottom.Location = new System.Drawing.Point(0, 376);
+			this.panelBottom.Name = "panelBottom";
+			this.panelBottom.Size = new System.Drawing.Size(560, 64);
+			// 
+			// labelExplain
+			// 
+			this.labelExplain.Name = "labelExplain";
+			this.labelExplain.Size = new System.Drawing.Size(560, 26);
+			// 
+			// StructureTree
+			// 
+			this.StructureTree.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+				| System.Windows.Forms.AnchorStyles.Left)));
+			this.StructureTree.HideSelection = false;
+			this.StructureTree.ImageIndex = -1;
+			this.StructureTree.Location = new System.Drawing.Point(8, 8);
+			this.StructureTree.Name = "StructureTree";
+			this.StructureTree.SelectedImageIndex = -1;
+			this.StructureTree.Size = new System.Drawing.Size(256, 360);
+			this.StructureTree.TabIndex = 0;
+			this.StructureTree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.StructureTree_MouseDown);
+			this.StructureTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.StructureTree_AfterSelect);
+			this.StructureTree.MouseEnter += new System.EventHandler(this.AT_Data_Model_MouseDown);
+			// 
+			// dataModelContextMenu
+			// 
+			this.dataModelContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																								 this.menuItemAddNode,
+																								 this.menuItemAddReferringNode,
+																								 this.menuItemDeleteNode,
+																								 this.menuItemAddReferenceClass});
+			// 
+			// menuItemAddNode
+			// 
+			this.menuItemAddNode.Index = 0;
+			this.menuItemAddNode.Text = "Add";
+			this.menuItemAddNode.Click += new System.EventHandler(this.menuItemNewNode_Click);
+			// 
+			// menuItemAddReferringNode
+			// 
+			this.menuItemAddReferringNode.Index = 1;
+			this.menuItemAddReferringNode.Text = "Delete";
+			this.menuItemAddReferringNode.Click += new System.EventHandler(this.menuItemDeleteNode_Click);
+			// 
+			// menuItemDeleteNode
+			// 
+			this.menuItemDeleteNode.Index = 2;
+			this.menuItemDeleteNode.Text = "-";
+			// 
+			// menuItemAddReferenceClass
+			// 
+			this.menuItemAddReferenceClass.Index = 3;
+			this.menuItemAddReferenceClass.Text = "Expand all";
+			this.menuItemAddReferenceClass.Click += new System.EventHandler(this.bExpand_Click);
+			// 
+			// lbTitle
+			// 
+			this.lbTitle.Location = new System.Drawing.Point(272, 8);
+			this.lbTitle.Name = "lbTitle";
+			this.lbTitle.Size = new System.Drawing.Size(280, 16);
+			this.lbTitle.TabIndex = 1;
+			this.lbTitle.Text = "";
+			// 
+			// lblNameText
+			// 
+			this.lblNameText.Location = new System.Drawing.Point(272, 32);
+			this.lblNameText.Name = "lblNameText";
+			this.lblNameText.Size = new System.Drawing.Size(136, 20);
+			this.lblNameText.TabIndex = 2;
+			this.lblNameText.Text = "Minimum occurrences :";
+			this.lblNameText.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			// 
+			// tbNodeName
+			// 
+			this.tbNodeName.Location = new System.Drawing.Point(416, 30);
+			this.tbNodeName.Name = "tbNodeName";
+			this.tbNodeName.Size = new System.Drawing.Size(48, 20);
+			this.tbNodeName.TabIndex = 3;
+			this.tbNodeName.Text = "";
+			this.tbNodeName.TextChanged += new System.EventHandler(this.tbNodeName_TextChanged);
+			this.tbNodeName.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			// 
+			// lblAllRefInstances
+			// 
+			this.lblAllRefInstances.Location = new System.Drawing.Point(272, 56);
+			this.lblAllRefInstances.Name = "lblAllRefInstances";
+			this.lblAllRefInstances.Size = new System.Drawing.Size(136, 20);
+			this.lblAllRefInstances.TabIndex = 4;
+			this.lblAllRefInstances.Text = "Maximum occurrences :";
+			this.lblAllRefInstances.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			// 
+			// tbMinMaxO
+			// 
+			this.tbMinMaxO.Location = new System.Drawing.Point(416, 54);
+			this.tbMinMaxO.Name = "tbMinMaxO";
+			this.tbMinMaxO.Size = new System.Drawing.Size(48, 20);
+			this.tbMinMaxO.TabIndex = 5;
+			this.tbMinMaxO.Text = "";
+			this.tbMinMaxO.TextChanged += new System.EventHandler(this.tbMinMaxO_TextChanged);
+			this.tbMinMaxO.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			// 
+			// lblReferendingNodeClass
+			// 
+			this.lblReferendingNodeClass.Location = new System.Drawing.Point(272, 82);
+			this.lblReferendingNodeClass.Name = "lblReferendingNodeClass";
+			this.lblReferendingNodeClass.Size = new System.Drawing.Size(48, 20);
+			this.lblReferendingNodeClass.TabIndex = 6;
+			this.lblReferendingNodeClass.Text = "Type :";
+			this.lblReferendingNodeClass.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
+			// 
+			// cbNodeType
+			// 
+			this.cbNodeType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbNodeType.Location = new System.Drawing.Point(320, 80);
+			this.cbNodeType.Name = "cbNodeType";
+			this.cbNodeType.Size = new System.Drawing.Size(232, 21);
+			this.cbNodeType.TabIndex = 7;
+			this.cbNodeType.DropDown += new System.EventHandler(this.cbNodeType_SelectedValueChanged);
+			this.cbNodeType.SelectionChangeCommitted += new System.EventHandler(this.cbNodeType_SelectionChangeCommitted);
+			this.cbNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
+			// 
+			// chbDataForEach
+			// 
+			this.chbDataForEach.Location = new System.Drawing.Point(272, 106);
+			this.chbDataForEach.Name = "chbDataForEach";
+			this.chbDataForEach.Size = new System.Drawing.Size(280, 20);
+			this.chbDataForEach.TabIndex = 8;
+			this.chbDataForEach.Text = "Display field";
+			this.chbDataForEach.CheckedChanged += new System.EventHandler(this.chbDataForEach_CheckedChanged);
+			// 
+			// bAccept
+			// 
+			this.bAccept.Location = new System.Drawing.Point(272, 132);
+			this.bAccept.Name = "bAccept";
+			this.bAccept.Size = new System.Drawing.Size(64, 23);
+			this.bAccept.TabIndex = 9;
+			this.bAccept.Text = "Move up";
+			this.bAccept.Click += new System.EventHandler(this.menuItemMoveUp_clicked);
+			this.bAccept.MouseEnter += new System.EventHandler(this.bPromote_Click);
+			// 
+			// bPromote
+			// 
+			this.bPromote.Location = new System.Drawing.Point(342, 132);
+			this.bPromote.Name = "bPromote";
+			this.bPromote.Size = new System.Drawing.Size(64, 23);
+			this.bPromote.TabIndex = 10;
+			this.bPromote.Text = "Move down";
+			this.bPromote.Click += new System.EventHandler(this.menuItemMoveDown_clicked);
+			this.bPromote.MouseEnter += new System.EventHandler(this.bDemote_Click);
+			// 
+			// bNew
+			// 
+			this.bNew.Location = new System.Drawing.Point(412, 132);
+			this.bNew.Name = "bNew";
+			this.bNew.Size = new System.Drawing.Size(64, 23);
+			this.bNew.TabIndex = 11;
+			this.bNew.Text = "Promote";
+			this.bNew.Click += new System.EventHandler(this.promote_Click);
+			this.bNew.MouseEnter += new System.EventHandler(this.bDeleteRefClass_Click_1);
+			// 
+			// bDemote
+			// 
+			this.bDemote.Location = new System.Drawing.Point(482, 132);
+			this.bDemote.Name = "bDemote";
+			this.bDemote.Size = new System.Drawing.Size(64, 23);
+			this.bDemote.TabIndex = 12;
+			this.bDemote.Text = "Demote";
+			this.bDemote.Click += new System.EventHandler(this.demote_Click);
+			this.bDemote.MouseEnter += new System.EventHandler(this.ch_DataForEach_Click);
+			// 
+			// lblExplainDataModel
+			// 
+			this.lblExplainDataModel.Location = new System.Drawing.Point(272, 164);
+			this.lblExplainDataModel.Name = "lblExplainDataModel";
+			this.lblExplainDataModel.Size = new System.Drawing.Size(192, 16);
+			this.lblExplainDataModel.TabIndex = 13;
+			this.lblExplainDataModel.Text = "Instances :";
+			this.lblExplainDataModel.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
+			// 
+			// lbAllRefNodes
+			// 
+			this.lbAllRefNodes.Location = new System.Drawing.Point(272, 182);
+			this.lbAllRefNodes.Name = "lbAllRefNodes";
+			this.lbAllRefNodes.Size = new System.Drawing.Size(192, 108);
+			this.lbAllRefNodes.TabIndex = 14;
+			this.lbAllRefNodes.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
+			// 
+			// bDeleteRefClass
+			// 
+			this.bDeleteRefClass.Location = new System.Drawing.Point(472, 182);
+			this.bDeleteRefClass.Name = "bDeleteRefClass";
+			this.bDeleteRefClass.Size = new System.Drawing.Size(80, 23);
+			this.bDeleteRefClass.TabIndex = 15;
+			this.bDeleteRefClass.Text = "Add";
+			this.bDeleteRefClass.Click += new System.EventHandler(this.bAddRefNode_Click);
+			this.bDeleteRefClass.MouseEnter += new System.EventHandler(this.bNew_Click);
+			// 
+			// bEditRefNode
+			// 
+			this.bEditRefNode.Location = new System.Drawing.Point(472, 210);
+			this.bEditRefNode.Name = "bEditRefNode";
+			this.bEditRefNode.Size = new System.Drawing.Size(80, 23);
+			this.bEditRefNode.TabIndex = 16;
+			this.bEditRefNode.Text = "Change";
+			this.bEditRefNode.Click += new System.EventHandler(this.bEditRefNode_Click);
+			this.bEditRefNode.MouseEnter += new System.EventHandler(this.bEditRefNode_Click_1);
+			// 
+			// bDelRefNode
+			// 
+			this.bDelRefNode.Location = new System.Drawing.Point(472, 238);
+			this.bDelRefNode.Name = "bDelRefNode";
+			this.bDelRefNode.Size = new System.Drawing.Size(80, 23);
+			this.bDelRefNode.TabIndex = 17;
+			this.bDelRefNode.Text = "Delete";
+			this.bDelRefNode.Click += new System.EventHandler(this.bDelRefNode_Click);
+			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_Click_1);
+			// 
+			// lblExplainSelectNode
+			// 
+			this.lblExplainSelectNode.Location = new System.Drawing.Point(272, 296);
+			this.lblExplainSelectNode.Name = "lblExplainSelectNode";
+			this.lblExplainSelectNode.Size = new System.Drawing.Size(280, 16);
+			this.lblExplainSelectNode.TabIndex = 18;
+			this.lblExplainSelectNode.Text = "Node classes referring to it :";
+			this.lblExplainSelectNode.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
+			// 
+			// ReferringListBox
+			// 
+			this.ReferringListBox.Location = new System.Drawing.Point(272, 314);
+			this.ReferringListBox.Name = "ReferringListBox";
+			this.ReferringListBox.Size = new System.Drawing.Size(280, 56);
+			this.ReferringListBox.TabIndex = 19;
+			this.ReferringListBox.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
+			// 
+			// FormDataModel
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(560, 440);
+			this.Controls.Add(this.StructureTree);
+			this.Controls.Add(this.lbTitle);
+			this.Controls.Add(this.lblNameText);
+			this.Controls.Add(this.tbNodeName);
+			this.Controls.Add(this.lblAllRefInstances);
+			this.Controls.Add(this.tbMinMaxO);
+			this.Controls.Add(this.lblReferendingNodeClass);
+			this.Controls.Add(this.cbNodeType);
+			this.Controls.Add(this.chbDataForEach);
+			this.Controls.Add(this.bAccept);
+			this.Controls.Add(this.bPromote);
+			this.Controls.Add(this.bNew);
+			this.Controls.Add(this.bDemote);
+			this.Controls.Add(this.lblExplainDataModel);
+			this.Controls.Add(this.lbAllRefNodes);
+			this.Controls.Add(this.bDeleteRefClass);
+			this.Controls.Add(this.bEditRefNode);
+			this.Controls.Add(this.bDelRefNode);
+			this.Controls.Add(this.lblExplainSelectNode);
+			this.Controls.Add(this.ReferringListBox);
+			this.Name = "FormDataModel";
+			this.Text = "Lanneria | Data Model";
+			this.Load += new System.EventHandler(this.bNew_Clicked);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormDataModel_Closing);
+			this.Controls.SetChildIndex(this.panelBottom, 0);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,1954 @@
+namespace Lanneria
+{
+	public partial class MainForm
+	{
+		// Controls that other classes use and MainForm.cs does not declare: the scrolling host of
+		// drawingPanel, the Graph tab panels and labels (PingGraph), a status bar message panel
+		// (StatusBarHelper index 0) and a caption label.
+		public System.Windows.Forms.Panel containerPanel;
+		public System.Windows.Forms.Panel panelData;
+		public System.Windows.Forms.Panel panelTime;
+		public System.Windows.Forms.Label panelTestDown;
+		public System.Windows.Forms.Label avgDown;
+		public System.Windows.Forms.StatusBarPanel messagePanel;
+		private System.Windows.Forms.Label interfaceTypeLabel;
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+			this.mainMenu = new System.Windows.Forms.MainMenu();
+			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.menuItem10 = new System.Windows.Forms.MenuItem();
+			this.menuItem11 = new System.Windows.Forms.MenuItem();
+			this.menuItem12 = new System.Windows.Forms.MenuItem();
+			this.menuItem13 = new System.Windows.Forms.MenuItem();
+			this.menuItem14 = new System.Windows.Forms.MenuItem();
+			this.menuItem15 = new System.Windows.Forms.MenuItem();
+			this.menuItem16 = new System.Windows.Forms.MenuItem();
+			this.menuItem17 = new System.Windows.Forms.MenuItem();
+			this.menuItem18 = new System.Windows.Forms.MenuItem();
+			this.menuItem19 = new System.Windows.Forms.MenuItem();
+			this.menuItem20 = new System.Windows.Forms.MenuItem();
+			this.menuItem21 = new System.Windows.Forms.MenuItem();
+			this.menuItem22 = new System.Windows.Forms.MenuItem();
+			this.menuItem23 = new System.Windows.Forms.MenuItem();
+			this.menuItem24 = new System.Windows.Forms.MenuItem();
+			this.menuItem25 = new System.Windows.Forms.MenuItem();
+			this.menuItem26 = new System.Windows.Forms.MenuItem();
+			this.menuItem27 = new System.Windows.Forms.MenuItem();
+			this.menuItem28 = new System.Windows.Forms.MenuItem();
+			this.menuItem29 = new System.Windows.Forms.MenuItem();
+			this.menuItem30 = new System.Windows.Forms.MenuItem();
+			this.menuItem31 = new System.Windows.Forms.MenuItem();
+			this.menuItem32 = new System.Windows.Forms.MenuItem();
+			this.menuItem33 = new System.Windows.Forms.MenuItem();
+			this.menuItem34 = new System.Windows.Forms.MenuItem();
+			this.menuItem35 = new System.Windows.Forms.MenuItem();
+			this.menuItem36 = new System.Windows.Forms.MenuItem();
+			this.menuItem37 = new System.Windows.Forms.MenuItem();
+			this.menuItem38 = new System.Windows.Forms.MenuItem();
+			this.menuItem39 = new System.Windows.Forms.MenuItem();
+			this.menuItem40 = new System.Windows.Forms.MenuItem();
+			this.menuItem41 = new System.Windows.Forms.MenuItem();
+			this.menuItem42 = new System.Windows.Forms.MenuItem();
+			this.menuItem43 = new System.Windows.Forms.MenuItem();
+			this.menuItem44 = new System.Windows.Forms.MenuItem();
+			this.menuItem45 = new System.Windows.Forms.MenuItem();
+			this.menuItem46 = new System.Windows.Forms.MenuItem();
+			this.menuItem47 = new System.Windows.Forms.MenuItem();
+			this.menuItem48 = new System.Windows.Forms.MenuItem();
+			this.menuItem49 = new System.Windows.Forms.MenuItem();
+			this.menuItem50 = new System.Windows.Forms.MenuItem();
+			this.menuItem51 = new System.Windows.Forms.MenuItem();
+			this.trayMenuItem = new System.Windows.Forms.MenuItem();
+			this.treeViewMenuItem = new System.Windows.Forms.MenuItem();
+			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
+			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
+			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
+			this.contextMenu5 = new System.Windows.Forms.ContextMenu();
+			this.trayContextMenu = new System.Windows.Forms.ContextMenu();
+			this.pageContextMenu = new System.Windows.Forms.ContextMenu();
+			this.addServiceContextMenu = new System.Windows.Forms.ContextMenu();
+			this.statusBar = new System.Windows.Forms.StatusBar();
+			this.messagePanel = new System.Windows.Forms.StatusBarPanel();
+			this.statusPanel = new System.Windows.Forms.StatusBarPanel();
+			this.trayIcon = new System.Windows.Forms.NotifyIcon(this.components);
+			this.printDialog = new System.Windows.Forms.PrintDialog();
+			this.smallImageList = new System.Windows.Forms.ImageList(this.components);
+			this.largeImageList = new System.Windows.Forms.ImageList(this.components);
+			this.discoveryTimer = new System.Windows.Forms.Timer(this.components);
+			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.leftPanel = new System.Windows.Forms.Panel();
+			this.leftTabs = new System.Windows.Forms.TabControl();
+			this.tabPage1 = new System.Windows.Forms.TabPage();
+			this.nodeTreeView = new System.Windows.Forms.TreeView();
+			this.tabPage2 = new System.Windows.Forms.TabPage();
+			this.pagePanel = new System.Windows.Forms.Panel();
+			this.leftSplitter = new System.Windows.Forms.Splitter();
+			this.rightSplitter = new System.Windows.Forms.Splitter();
+			this.tabControl2 = new System.Windows.Forms.TabControl();
+			this.tabPage7 = new System.Windows.Forms.TabPage();
+			this.statusTextBox = new System.Windows.Forms.TextBox();
+			this.tabPage8 = new System.Windows.Forms.TabPage();
+			this.containerPanel = new System.Windows.Forms.Panel();
+			this.tabPage3 = new System.Windows.Forms.TabPage();
+			this.tabControl1 = new System.Windows.Forms.TabControl();
+			this.tabPage5 = new System.Windows.Forms.TabPage();
+			this.pageListBox = new System.Windows.Forms.ListBox();
+			this.tabPage6 = new System.Windows.Forms.TabPage();
+			this.discoveredListBox = new System.Windows.Forms.ListBox();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.label3 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.label7 = new System.Windows.Forms.Label();
+			this.panel2 = new System.Windows.Forms.Panel();
+			this.panelTime = new System.Windows.Forms.Panel();
+			this.avgDown = new System.Windows.Forms.Label();
+			this.panelTestDown = new System.Windows.Forms.Label();
+			this.panelData = new System.Windows.Forms.Panel();
+			this.tabPage4 = new System.Windows.Forms.TabPage();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.propertyTabs = new System.Windows.Forms.TabControl();
+			this.propertyPage = new System.Windows.Forms.TabPage();
+			this.pagePropertiesPanel = new System.Windows.Forms.Panel();
+			this.label9 = new System.Windows.Forms.Label();
+			this.pageTitleTextBox = new System.Windows.Forms.TextBox();
+			this.label8 = new System.Windows.Forms.Label();
+			this.paperSizeComboBox = new System.Windows.Forms.ComboBox();
+			this.orientationPanel = new System.Windows.Forms.Panel();
+			this.portraitRadioButton = new System.Windows.Forms.RadioButton();
+			this.landscapeRadioButton = new System.Windows.Forms.RadioButton();
+			this.snapToGridCheckBox = new System.Windows.Forms.CheckBox();
+			this.showGridCheckBox = new System.Windows.Forms.CheckBox();
+			this.gridSizeLabel = new System.Windows.Forms.Label();
+			this.gridSizeTextBox = new System.Windows.Forms.TextBox();
+			this.useBackgroundCheckBox = new System.Windows.Forms.CheckBox();
+			this.backgroundFileTextBox = new System.Windows.Forms.TextBox();
+			this.browseBackgroundButton = new System.Windows.Forms.Button();
+			this.nodeDetailsPanel = new System.Windows.Forms.Panel();
+			this.nodePropertiesPanel = new System.Windows.Forms.Panel();
+			this.nodeGroupBox = new System.Windows.Forms.GroupBox();
+			this.label15 = new System.Windows.Forms.Label();
+			this.nodeCaptionTextBox = new System.Windows.Forms.TextBox();
+			this.label11 = new System.Windows.Forms.Label();
+			this.commentTextBox = new System.Windows.Forms.TextBox();
+			this.communityLabel = new System.Windows.Forms.Label();
+			this.communityTextBox = new System.Windows.Forms.TextBox();
+			this.snmpVersionLabel = new System.Windows.Forms.Label();
+			this.snmpVersionTextBox = new System.Windows.Forms.TextBox();
+			this.label14 = new System.Windows.Forms.Label();
+			this.interfacesComboBox = new System.Windows.Forms.ComboBox();
+			this.interfaceGroupBox = new System.Windows.Forms.GroupBox();
+			this.nodeNameLabel = new System.Windows.Forms.Label();
+			this.nodeNameTextBox = new System.Windows.Forms.TextBox();
+			this.interfaceTypeLabel = new System.Windows.Forms.Label();
+			this.interfaceTypeComboBox = new System.Windows.Forms.ComboBox();
+			this.label19 = new System.Windows.Forms.Label();
+			this.interfaceNameTextBox = new System.Windows.Forms.TextBox();
+			this.label17 = new System.Windows.Forms.Label();
+			this.dnsNameTextBox = new System.Windows.Forms.TextBox();
+			this.label18 = new System.Windows.Forms.Label();
+			this.macAddressTextBox = new System.Windows.Forms.TextBox();
+			this.label16 = new System.Windows.Forms.Label();
+			this.servicesListBox = new System.Windows.Forms.ListBox();
+			this.addServiceButton = new System.Windows.Forms.Button();
+			this.button2 = new System.Windows.Forms.Button();
+			this.button3 = new System.Windows.Forms.Button();
+			this.segmentDetailsPanel = new System.Windows.Forms.Panel();
+			this.segmentPanel = new System.Windows.Forms.Panel();
+			this.segmentNameLabel = new System.Windows.Forms.Label();
+			this.segmentNameTextBox = new System.Windows.Forms.TextBox();
+			this.networkAddressLabel = new System.Windows.Forms.Label();
+			this.networkAddressTextBox = new System.Windows.Forms.TextBox();
+			this.netMaskLabel = new System.Windows.Forms.Label();
+			this.netMaskTextBox = new System.Windows.Forms.TextBox();
+			this.discoverButton = new System.Windows.Forms.Button();
+			this.button4 = new System.Windows.Forms.Button();
+			this.autoDiscoverCheckBox = new System.Windows.Forms.CheckBox();
+			this.label13 = new System.Windows.Forms.Label();
+			this.discoveredCountLabel = new System.Windows.Forms.Label();
+			this.button1 = new System.Windows.Forms.Button();
+			this.discoveredNodesListView = new System.Windows.Forms.ListView();
+			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+			this.segmentPropertiesPanel = new System.Windows.Forms.Panel();
+			this.connectionPanel = new System.Windows.Forms.Panel();
+			this.label10 = new System.Windows.Forms.Label();
+			this.connectionCommentTextBox = new System.Windows.Forms.TextBox();
+			this.referencePanel = new System.Windows.Forms.Panel();
+			this.label12 = new System.Windows.Forms.Label();
+			this.referencePageComboBox = new System.Windows.Forms.ComboBox();
+			this.alarmsTab = new System.Windows.Forms.TabPage();
+			this.nameTextBox = new System.Windows.Forms.TextBox();
+			this.panel3 = new System.Windows.Forms.Panel();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.zoomPictureBox = new System.Windows.Forms.PictureBox();
+			this.leftPanel.SuspendLayout();
+			this.leftTabs.SuspendLayout();
+			this.tabPage1.SuspendLayout();
+			this.tabPage2.SuspendLayout();
+			this.pagePanel.SuspendLayout();
+			this.tabControl2.SuspendLayout();
+			this.tabPage7.SuspendLayout();
+			this.tabPage8.SuspendLayout();
+			this.containerPanel.SuspendLayout();
+			this.tabPage3.SuspendLayout();
+			this.tabControl1.SuspendLayout();
+			this.tabPage5.SuspendLayout();
+			this.tabPage6.SuspendLayout();
+			this.panel1.SuspendLayout();
+			this.panel2.SuspendLayout();
+			this.panelTime.SuspendLayout();
+			this.panelData.SuspendLayout();
+			this.tabPage4.SuspendLayout();
+			this.propertyTabs.SuspendLayout();
+			this.propertyPage.SuspendLayout();
+			this.pagePropertiesPanel.SuspendLayout();
+			this.orientationPanel.SuspendLayout();
+			this.nodeDetailsPanel.SuspendLayout();
+			this.nodePropertiesPanel.SuspendLayout();
+			this.nodeGroupBox.SuspendLayout();
+			this.interfaceGroupBox.SuspendLayout();
+			this.segmentDetailsPanel.SuspendLayout();
+			this.segmentPanel.SuspendLayout();
+			this.segmentPropertiesPanel.SuspendLayout();
+			this.connectionPanel.SuspendLayout();
+			this.referencePanel.SuspendLayout();
+			this.alarmsTab.SuspendLayout();
+			this.panel3.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// mainMenu
+			// 
+			this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem1,
+				this.menuItem13,
+				this.menuItem25});
+			// 
+			// menuItem1
+			// 
+			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem2,
+				this.menuItem3,
+				this.menuItem4,
+				this.menuItem5,
+				this.menuItem6,
+				this.menuItem7,
+				this.menuItem8,
+				this.menuItem9,
+				this.menuItem10,
+				this.menuItem11,
+				this.menuItem12});
+			this.menuItem1.Index = 0;
+			this.menuItem1.Text = "&File";
+			// 
+			// menuItem2
+			// 
+			this.menuItem2.Index = 0;
+			this.menuItem2.Text = "&New";
+			this.menuItem2.Click += new System.EventHandler(this.OnNew);
+			// 
+			// menuItem3
+			// 
+			this.menuItem3.Index = 1;
+			this.menuItem3.Text = "&Open...";
+			this.menuItem3.Click += new System.EventHandler(this.OnOpen);
+			// 
+			// menuItem4
+			// 
+			this.menuItem4.Index = 2;
+			this.menuItem4.Text = "&Save";
+			this.menuItem4.Click += new System.EventHandler(this.OnSave);
+			// 
+			// menuItem5
+			// 
+			this.menuItem5.Index = 3;
+			this.menuItem5.Text = "Save &As...";
+			this.menuItem5.Click += new System.EventHandler(this.OnSaveAs);
+			// 
+			// menuItem6
+			// 
+			this.menuItem6.Index = 4;
+			this.menuItem6.Text = "-";
+			// 
+			// menuItem7
+			// 
+			this.menuItem7.Index = 5;
+			this.menuItem7.Text = "&Export...";
+			this.menuItem7.Click += new System.EventHandler(this.OnExport);
+			// 
+			// menuItem8
+			// 
+			this.menuItem8.Index = 6;
+			this.menuItem8.Text = "-";
+			// 
+			// menuItem9
+			// 
+			this.menuItem9.Index = 7;
+			this.menuItem9.Text = "&Print...";
+			// 
+			// menuItem10
+			// 
+			this.menuItem10.Index = 8;
+			this.menuItem10.Text = "&Copy page to clipboard";
+			this.menuItem10.Click += new System.EventHandler(this.OnCopyToClipboard);
+			// 
+			// menuItem11
+			// 
+			this.menuItem11.Index = 9;
+			this.menuItem11.Text = "-";
+			// 
+			// menuItem12
+			// 
+			this.menuItem12.Index = 10;
+			this.menuItem12.Text = "E&xit";
+			this.menuItem12.Click += new System.EventHandler(this.OnExit);
+			// 
+			// menuItem13
+			// 
+			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem14,
+				this.menuItem15,
+				this.menuItem16,
+				this.menuItem17,
+				this.menuItem18,
+				this.menuItem19,
+				this.menuItem20,
+				this.menuItem21,
+				this.menuItem22,
+				this.menuItem43,
+				this.menuItem51});
+			this.menuItem13.Index = 1;
+			this.menuItem13.Text = "&Options";
+			// 
+			// menuItem14
+			// 
+			this.menuItem14.Index = 0;
+			this.menuItem14.Text = "&Model Properties...";
+			this.menuItem14.Click += new System.EventHandler(this.OnModelProperties);
+			// 
+			// menuItem15
+			// 
+			this.menuItem15.Index = 1;
+			this.menuItem15.Text = "&Default service properties...";
+			this.menuItem15.Click += new System.EventHandler(this.OnDefaultServiceProperties);
+			// 
+			// menuItem16
+			// 
+			this.menuItem16.Index = 2;
+			this.menuItem16.Text = "&Recipient Lists...";
+			this.menuItem16.Click += new System.EventHandler(this.OnMailLists);
+			// 
+			// menuItem17
+			// 
+			this.menuItem17.Index = 3;
+			this.menuItem17.Text = "-";
+			// 
+			// menuItem18
+			// 
+			this.menuItem18.Index = 4;
+			this.menuItem18.Text = "R&eports...";
+			this.menuItem18.Click += new System.EventHandler(this.OnReports);
+			// 
+			// menuItem19
+			// 
+			this.menuItem19.Index = 5;
+			this.menuItem19.Text = "&Clients...";
+			this.menuItem19.Click += new System.EventHandler(this.OnClients);
+			// 
+			// menuItem20
+			// 
+			this.menuItem20.Index = 6;
+			this.menuItem20.Text = "Data Mode&l...";
+			this.menuItem20.Click += new System.EventHandler(this.OnDataModel);
+			// 
+			// menuItem21
+			// 
+			this.menuItem21.Index = 7;
+			this.menuItem21.Text = "-";
+			// 
+			// menuItem22
+			// 
+			this.menuItem22.Index = 8;
+			this.menuItem22.Text = "License &Information...";
+			this.menuItem22.Click += new System.EventHandler(this.OnLicense);
+			// 
+			// menuItem43
+			// 
+			this.menuItem43.Index = 9;
+			this.menuItem43.Text = "-";
+			// 
+			// menuItem51
+			// 
+			this.menuItem51.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem23,
+				this.menuItem24});
+			this.menuItem51.Index = 10;
+			this.menuItem51.Text = "De&bug";
+			// 
+			// menuItem23
+			// 
+			this.menuItem23.Index = 0;
+			this.menuItem23.Text = "&Test form...";
+			this.menuItem23.Click += new System.EventHandler(this.OnTest);
+			// 
+			// menuItem24
+			// 
+			this.menuItem24.Index = 1;
+			this.menuItem24.Text = "&Popup test";
+			this.menuItem24.Click += new System.EventHandler(this.OnPopupTest);
+			// 
+			// menuItem25
+			// 
+			this.menuItem25.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem26,
+				this.menuItem27,
+				this.menuItem28});
+			this.menuItem25.Index = 2;
+			this.menuItem25.Text = "&Help";
+			// 
+			// menuItem26
+			// 
+			this.menuItem26.Index = 0;
+			this.menuItem26.Text = "&Contents";
+			this.menuItem26.Click += new System.EventHandler(this.OnHelp);
+			// 
+			// menuItem27
+			// 
+			this.menuItem27.Index = 1;
+			this.menuItem27.Text = "-";
+			// 
+			// menuItem28
+			// 
+			this.menuItem28.Index = 2;
+			this.menuItem28.Text = "&About...";
+			this.menuItem28.Click += new System.EventHandler(this.OnAbout);
+			// 
+			// contextMenu1
+			// 
+			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem29});
+			// 
+			// menuItem29
+			// 
+			this.menuItem29.Index = 0;
+			this.menuItem29.Text = "Delete segment";
+			this.menuItem29.Click += new System.EventHandler(this.OnDeleteSegment);
+			// 
+			// contextMenu2
+			// 
+			this.contextMenu2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem30});
+			// 
+			// menuItem30
+			// 
+			this.menuItem30.Index = 0;
+			this.menuItem30.Text = "Delete reference";
+			this.menuItem30.Click += new System.EventHandler(this.OnDeleteReference);
+			// 
+			// contextMenu3
+			// 
+			this.contextMenu3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem31});
+			// 
+			// menuItem31
+			// 
+			this.menuItem31.Index = 0;
+			this.menuItem31.Text = "Delete memo";
+			this.menuItem31.Click += new System.EventHandler(this.OnDeleteText);
+			// 
+			// contextMenu4
+			// 
+			this.contextMenu4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem32});
+			// 
+			// menuItem32
+			// 
+			this.menuItem32.Index = 0;
+			this.menuItem32.Text = "Delete connection";
+			this.menuItem32.Click += new System.EventHandler(this.OnDeleteConnection);
+			// 
+			// contextMenu5
+			// 
+			this.contextMenu5.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem33});
+			// 
+			// menuItem33
+			// 
+			this.menuItem33.Index = 0;
+			this.menuItem33.Text = "Delete link";
+			this.menuItem33.Click += new System.EventHandler(this.OnDeleteLink);
+			// 
+			// trayContextMenu
+			// 
+			this.trayContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem34,
+				this.menuItem35,
+				this.menuItem36,
+				this.menuItem37,
+				this.menuItem38,
+				this.treeViewMenuItem,
+				this.menuItem39,
+				this.menuItem40});
+			// 
+			// menuItem34
+			// 
+			this.menuItem34.Index = 0;
+			this.menuItem34.Text = "New page";
+			this.menuItem34.Click += new System.EventHandler(this.OnNewPage);
+			// 
+			// menuItem35
+			// 
+			this.menuItem35.Index = 1;
+			this.menuItem35.Text = "-";
+			// 
+			// menuItem36
+			// 
+			this.menuItem36.Index = 2;
+			this.menuItem36.Text = "Add node";
+			this.menuItem36.Click += new System.EventHandler(this.OnAddNode);
+			// 
+			// menuItem37
+			// 
+			this.menuItem37.Index = 3;
+			this.menuItem37.Text = "Add segment";
+			this.menuItem37.Click += new System.EventHandler(this.OnAddSegment);
+			// 
+			// menuItem38
+			// 
+			this.menuItem38.Index = 4;
+			this.menuItem38.Text = "Add memo";
+			this.menuItem38.Click += new System.EventHandler(this.OnAddText);
+			// 
+			// treeViewMenuItem
+			// 
+			this.treeViewMenuItem.Index = 5;
+			this.treeViewMenuItem.Text = "Add reference";
+			this.treeViewMenuItem.Click += new System.EventHandler(this.OnAddReference);
+			// 
+			// menuItem39
+			// 
+			this.menuItem39.Index = 6;
+			this.menuItem39.Text = "-";
+			// 
+			// menuItem40
+			// 
+			this.menuItem40.Index = 7;
+			this.menuItem40.Text = "Delete page";
+			this.menuItem40.Click += new System.EventHandler(this.OnDeletePage);
+			// 
+			// pageContextMenu
+			// 
+			this.pageContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.trayMenuItem});
+			// 
+			// trayMenuItem
+			// 
+			this.trayMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem41,
+				this.menuItem42});
+			this.trayMenuItem.Index = 0;
+			this.trayMenuItem.Text = "Node";
+			// 
+			// menuItem41
+			// 
+			this.menuItem41.Index = 0;
+			this.menuItem41.Text = "Delete node";
+			this.menuItem41.Click += new System.EventHandler(this.OnDeleteNode);
+			// 
+			// menuItem42
+			// 
+			this.menuItem42.Index = 1;
+			this.menuItem42.Text = "Data entry...";
+			this.menuItem42.Click += new System.EventHandler(this.OnDataEntry);
+			// 
+			// addServiceContextMenu
+			// 
+			this.addServiceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuItem44,
+				this.menuItem45,
+				this.menuItem46,
+				this.menuItem47,
+				this.menuItem48,
+				this.menuItem49,
+				this.menuItem50});
+			// 
+			// menuItem44
+			// 
+			this.menuItem44.Index = 0;
+			this.menuItem44.Text = "Icmp";
+			this.menuItem44.Click += new System.EventHandler(this.OnAddIcmp);
+			// 
+			// menuItem45
+			// 
+			this.menuItem45.Index = 1;
+			this.menuItem45.Text = "Tcp";
+			this.menuItem45.Click += new System.EventHandler(this.OnAddTcp);
+			// 
+			// menuItem46
+			// 
+			this.menuItem46.Index = 2;
+			this.menuItem46.Text = "Url";
+			this.menuItem46.Click += new System.EventHandler(this.OnAddUrl);
+			// 
+			// menuItem47
+			// 
+			this.menuItem47.Index = 3;
+			this.menuItem47.Text = "Smtp";
+			this.menuItem47.Click += new System.EventHandler(this.OnAddSmtp);
+			// 
+			// menuItem48
+			// 
+			this.menuItem48.Index = 4;
+			this.menuItem48.Text = "Pop3";
+			this.menuItem48.Click += new System.EventHandler(this.OnAddPop3);
+			// 
+			// menuItem49
+			// 
+			this.menuItem49.Index = 5;
+			this.menuItem49.Text = "Snmp";
+			this.menuItem49.Click += new System.EventHandler(this.OnAddSnmp);
+			// 
+			// menuItem50
+			// 
+			this.menuItem50.Index = 6;
+			this.menuItem50.Text = "Dns";
+			this.menuItem50.Click += new System.EventHandler(this.OnAddDns);
+			// 
+			// statusBar
+			// 
+			this.statusBar.Location = new System.Drawing.Point(0, 598);
+			this.statusBar.Name = "statusBar";
+			this.statusBar.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
+				this.messagePanel,
+				this.statusPanel});
+			this.statusBar.ShowPanels = true;
+			this.statusBar.Size = new System.Drawing.Size(900, 22);
+			this.statusBar.TabIndex = 5;
+			// 
+			// messagePanel
+			// 
+			this.messagePanel.Width = 260;
+			// 
+			// statusPanel
+			// 
+			this.statusPanel.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Spring;
+			this.statusPanel.Width = 740;
+			// 
+			// trayIcon
+			// 
+			this.trayIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("trayIcon.Icon")));
+			this.trayIcon.Text = "Lanneria";
+			this.trayIcon.Visible = true;
+			this.trayIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnTrayMouseDown);
+			// 
+			// printDialog
+			// 
+			this.printDialog.AllowSelection = true;
+			// 
+			// smallImageList
+			// 
+			this.smallImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+			this.smallImageList.ImageSize = new System.Drawing.Size(16, 16);
+			this.smallImageList.TransparentColor = System.Drawing.Color.Transparent;
+			// 
+			// largeImageList
+			// 
+			this.largeImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+			this.largeImageList.ImageSize = new System.Drawing.Size(16, 16);
+			this.largeImageList.TransparentColor = System.Drawing.Color.Transparent;
+			this.largeImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("largeImageList.Down"))));
+			this.largeImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("largeImageList.Error"))));
+			this.largeImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("largeImageList.Up"))));
+			this.largeImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("largeImageList.Unknown"))));
+			// 
+			// discoveryTimer
+			// 
+			this.discoveryTimer.Interval = 100;
+			// 
+			// timer1
+			// 
+			this.timer1.Interval = 1000;
+			// 
+			// leftPanel
+			// 
+			this.leftPanel.Controls.Add(this.leftTabs);
+			this.leftPanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.leftPanel.Location = new System.Drawing.Point(0, 0);
+			this.leftPanel.Name = "leftPanel";
+			this.leftPanel.Size = new System.Drawing.Size(200, 598);
+			this.leftPanel.TabIndex = 0;
+			// 
+			// leftTabs
+			// 
+			this.leftTabs.Controls.Add(this.tabPage1);
+			this.leftTabs.Controls.Add(this.tabPage2);
+			this.leftTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.leftTabs.Location = new System.Drawing.Point(0, 0);
+			this.leftTabs.Name = "leftTabs";
+			this.leftTabs.SelectedIndex = 0;
+			this.leftTabs.Size = new System.Drawing.Size(200, 598);
+			this.leftTabs.TabIndex = 0;
+			// 
+			// tabPage1
+			// 
+			this.tabPage1.Controls.Add(this.nodeTreeView);
+			this.tabPage1.Location = new System.Drawing.Point(4, 22);
+			this.tabPage1.Name = "tabPage1";
+			this.tabPage1.Size = new System.Drawing.Size(192, 653);
+			this.tabPage1.TabIndex = 0;
+			this.tabPage1.Text = "Pages";
+			// 
+			// nodeTreeView
+			// 
+			this.nodeTreeView.AllowDrop = true;
+			this.nodeTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.nodeTreeView.HideSelection = false;
+			this.nodeTreeView.ImageList = this.largeImageList;
+			this.nodeTreeView.Location = new System.Drawing.Point(0, 0);
+			this.nodeTreeView.Name = "nodeTreeView";
+			this.nodeTreeView.Size = new System.Drawing.Size(192, 653);
+			this.nodeTreeView.TabIndex = 0;
+			this.nodeTreeView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.OnTreeItemDrag);
+			this.nodeTreeView.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnTreeDragEnter);
+			this.nodeTreeView.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnTreeDragDrop);
+			this.nodeTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeAfterSelect);
+			// 
+			// tabPage2
+			// 
+			this.tabPage2.Controls.Add(this.pagePanel);
+			this.tabPage2.Location = new System.Drawing.Point(4, 22);
+			this.tabPage2.Name = "tabPage2";
+			this.tabPage2.Size = new System.Drawing.Size(192, 653);
+			this.tabPage2.TabIndex = 1;
+			this.tabPage2.Text = "Icons";
+			// 
+			// pagePanel
+			// 
+			this.pagePanel.AutoScroll = true;
+			this.pagePanel.BackColor = System.Drawing.Color.White;
+			this.pagePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pagePanel.Location = new System.Drawing.Point(0, 0);
+			this.pagePanel.Name = "pagePanel";
+			this.pagePanel.Size = new System.Drawing.Size(192, 653);
+			this.pagePanel.TabIndex = 0;
+			this.pagePanel.MouseEnter += new System.EventHandler(this.OnIconsHint);
+			this.pagePanel.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// leftSplitter
+			// 
+			this.leftSplitter.Location = new System.Drawing.Point(200, 0);
+			this.leftSplitter.Name = "leftSplitter";
+			this.leftSplitter.Size = new System.Drawing.Size(3, 598);
+			this.leftSplitter.TabIndex = 1;
+			this.leftSplitter.TabStop = false;
+			this.leftSplitter.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.OnSplitterMoved);
+			// 
+			// rightSplitter
+			// 
+			this.rightSplitter.Dock = System.Windows.Forms.DockStyle.Right;
+			this.rightSplitter.Location = new System.Drawing.Point(637, 0);
+			this.rightSplitter.Name = "rightSplitter";
+			this.rightSplitter.Size = new System.Drawing.Size(3, 598);
+			this.rightSplitter.TabIndex = 3;
+			this.rightSplitter.TabStop = false;
+			// 
+			// tabControl2
+			// 
+			this.tabControl2.Controls.Add(this.tabPage7);
+			this.tabControl2.Controls.Add(this.tabPage8);
+			this.tabControl2.Controls.Add(this.tabPage3);
+			this.tabControl2.Controls.Add(this.tabPage4);
+			this.tabControl2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabControl2.Location = new System.Drawing.Point(203, 0);
+			this.tabControl2.Name = "tabControl2";
+			this.tabControl2.SelectedIndex = 0;
+			this.tabControl2.Size = new System.Drawing.Size(434, 598);
+			this.tabControl2.TabIndex = 2;
+			// 
+			// tabPage7
+			// 
+			this.tabPage7.Controls.Add(this.statusTextBox);
+			this.tabPage7.Location = new System.Drawing.Point(4, 22);
+			this.tabPage7.Name = "tabPage7";
+			this.tabPage7.Size = new System.Drawing.Size(542, 653);
+			this.tabPage7.TabIndex = 0;
+			this.tabPage7.Text = "Log";
+			// 
+			// statusTextBox
+			// 
+			this.statusTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.statusTextBox.Location = new System.Drawing.Point(0, 0);
+			this.statusTextBox.Multiline = true;
+			this.statusTextBox.Name = "statusTextBox";
+			this.statusTextBox.ReadOnly = true;
+			this.statusTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.statusTextBox.Size = new System.Drawing.Size(542, 653);
+			this.statusTextBox.TabIndex = 0;
+			this.statusTextBox.Text = "";
+			this.statusTextBox.WordWrap = false;
+			// 
+			// tabPage8
+			// 
+			this.tabPage8.Controls.Add(this.containerPanel);
+			this.tabPage8.Location = new System.Drawing.Point(4, 22);
+			this.tabPage8.Name = "tabPage8";
+			this.tabPage8.Size = new System.Drawing.Size(542, 653);
+			this.tabPage8.TabIndex = 1;
+			this.tabPage8.Text = "Page";
+			// 
+			// containerPanel
+			// 
+			this.containerPanel.AutoScroll = true;
+			this.containerPanel.BackColor = System.Drawing.SystemColors.AppWorkspace;
+			this.containerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.containerPanel.Location = new System.Drawing.Point(0, 0);
+			this.containerPanel.Name = "containerPanel";
+			this.containerPanel.Size = new System.Drawing.Size(542, 653);
+			this.containerPanel.TabIndex = 0;
+			// 
+			// tabPage3
+			// 
+			this.tabPage3.Controls.Add(this.panel2);
+			this.tabPage3.Controls.Add(this.panel1);
+			this.tabPage3.Controls.Add(this.tabControl1);
+			this.tabPage3.Location = new System.Drawing.Point(4, 22);
+			this.tabPage3.Name = "tabPage3";
+			this.tabPage3.Size = new System.Drawing.Size(542, 653);
+			this.tabPage3.TabIndex = 2;
+			this.tabPage3.Text = "Graph";
+			// 
+			// tabControl1
+			// 
+			this.tabControl1.Controls.Add(this.tabPage5);
+			this.tabControl1.Controls.Add(this.tabPage6);
+			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Left;
+			this.tabControl1.Location = new System.Drawing.Point(0, 0);
+			this.tabControl1.Name = "tabControl1";
+			this.tabControl1.SelectedIndex = 0;
+			this.tabControl1.Size = new System.Drawing.Size(160, 653);
+			this.tabControl1.TabIndex = 0;
+			// 
+			// tabPage5
+			// 
+			this.tabPage5.Controls.Add(this.pageListBox);
+			this.tabPage5.Location = new System.Drawing.Point(4, 22);
+			this.tabPage5.Name = "tabPage5";
+			this.tabPage5.Size = new System.Drawing.Size(152, 627);
+			this.tabPage5.TabIndex = 0;
+			this.tabPage5.Text = "Dates";
+			// 
+			// pageListBox
+			// 
+			this.pageListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pageListBox.Location = new System.Drawing.Point(0, 0);
+			this.pageListBox.Name = "pageListBox";
+			this.pageListBox.Size = new System.Drawing.Size(152, 627);
+			this.pageListBox.TabIndex = 0;
+			this.pageListBox.SelectedIndexChanged += new System.EventHandler(this.OnResponseDateSelected);
+			this.pageListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
+			this.pageListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// tabPage6
+			// 
+			this.tabPage6.Controls.Add(this.discoveredListBox);
+			this.tabPage6.Location = new System.Drawing.Point(4, 22);
+			this.tabPage6.Name = "tabPage6";
+			this.tabPage6.Size = new System.Drawing.Size(152, 627);
+			this.tabPage6.TabIndex = 1;
+			this.tabPage6.Text = "Services";
+			// 
+			// discoveredListBox
+			// 
+			this.discoveredListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.discoveredListBox.Location = new System.Drawing.Point(0, 0);
+			this.discoveredListBox.Name = "discoveredListBox";
+			this.discoveredListBox.Size = new System.Drawing.Size(152, 627);
+			this.discoveredListBox.TabIndex = 0;
+			this.discoveredListBox.SelectedIndexChanged += new System.EventHandler(this.OnDiscoveredSelected);
+			// 
+			// panel1
+			// 
+			this.panel1.Controls.Add(this.label3);
+			this.panel1.Controls.Add(this.label4);
+			this.panel1.Controls.Add(this.label5);
+			this.panel1.Controls.Add(this.label6);
+			this.panel1.Controls.Add(this.label1);
+			this.panel1.Controls.Add(this.label2);
+			this.panel1.Controls.Add(this.label7);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panel1.Location = new System.Drawing.Point(160, 0);
+			this.panel1.Name = "panel1";
+			this.panel1.Size = new System.Drawing.Size(382, 24);
+			this.panel1.TabIndex = 1;
+			// 
+			// label3
+			// 
+			this.label3.Location = new System.Drawing.Point(4, 4);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(90, 16);
+			this.label3.TabIndex = 0;
+			this.label3.Text = "Last :";
+			this.label3.MouseEnter += new System.EventHandler(this.OnLastValueHint);
+			this.label3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label4
+			// 
+			this.label4.Location = new System.Drawing.Point(98, 4);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(90, 16);
+			this.label4.TabIndex = 0;
+			this.label4.Text = "Min :";
+			this.label4.MouseEnter += new System.EventHandler(this.OnMinimumHint);
+			this.label4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label5
+			// 
+			this.label5.Location = new System.Drawing.Point(192, 4);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(90, 16);
+			this.label5.TabIndex = 0;
+			this.label5.Text = "Avg :";
+			this.label5.MouseEnter += new System.EventHandler(this.OnAverageHint);
+			this.label5.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label6
+			// 
+			this.label6.Location = new System.Drawing.Point(286, 4);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(90, 16);
+			this.label6.TabIndex = 0;
+			this.label6.Text = "Max :";
+			this.label6.MouseEnter += new System.EventHandler(this.OnMaximumHint);
+			this.label6.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(380, 4);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(90, 16);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "";
+			this.label1.MouseEnter += new System.EventHandler(this.OnMiscHint1);
+			this.label1.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(474, 4);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(90, 16);
+			this.label2.TabIndex = 0;
+			this.label2.Text = "";
+			this.label2.MouseEnter += new System.EventHandler(this.OnMiscHint2);
+			this.label2.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label7
+			// 
+			this.label7.Location = new System.Drawing.Point(568, 4);
+			this.label7.Name = "label7";
+			this.label7.Size = new System.Drawing.Size(90, 16);
+			this.label7.TabIndex = 0;
+			this.label7.Text = "";
+			this.label7.MouseEnter += new System.EventHandler(this.OnMiscHint3);
+			this.label7.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// panel2
+			// 
+			this.panel2.Controls.Add(this.panelTime);
+			this.panel2.AutoScroll = true;
+			this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel2.Location = new System.Drawing.Point(160, 24);
+			this.panel2.Name = "panel2";
+			this.panel2.Size = new System.Drawing.Size(382, 629);
+			this.panel2.TabIndex = 2;
+			// 
+			// panelTime
+			// 
+			this.panelTime.Controls.Add(this.avgDown);
+			this.panelTime.Controls.Add(this.panelTestDown);
+			this.panelTime.Controls.Add(this.panelData);
+			this.panelTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.panelTime.BackColor = System.Drawing.Color.White;
+			this.panelTime.Location = new System.Drawing.Point(0, 0);
+			this.panelTime.Name = "panelTime";
+			this.panelTime.Size = new System.Drawing.Size(1470, 612);
+			this.panelTime.TabIndex = 0;
+			this.panelTime.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPaint);
+			// 
+			// avgDown
+			// 
+			this.avgDown.AutoSize = true;
+			this.avgDown.BackColor = System.Drawing.Color.White;
+			this.avgDown.Location = new System.Drawing.Point(4, 300);
+			this.avgDown.Name = "avgDown";
+			this.avgDown.Size = new System.Drawing.Size(40, 13);
+			this.avgDown.TabIndex = 0;
+			this.avgDown.Text = "Avg:";
+			this.avgDown.Visible = false;
+			// 
+			// panelTestDown
+			// 
+			this.panelTestDown.BackColor = System.Drawing.Color.Blue;
+			this.panelTestDown.Location = new System.Drawing.Point(0, 314);
+			this.panelTestDown.Name = "panelTestDown";
+			this.panelTestDown.Size = new System.Drawing.Size(1440, 1);
+			this.panelTestDown.TabIndex = 1;
+			this.panelTestDown.Visible = false;
+			// 
+			// panelData
+			// 
+			this.panelData.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.panelData.BackColor = System.Drawing.Color.White;
+			this.panelData.Location = new System.Drawing.Point(0, 16);
+			this.panelData.Name = "panelData";
+			this.panelData.Size = new System.Drawing.Size(1470, 596);
+			this.panelData.TabIndex = 2;
+			this.panelData.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPanelPaint);
+			// 
+			// tabPage4
+			// 
+			this.tabPage4.Controls.Add(this.textBox1);
+			this.tabPage4.Location = new System.Drawing.Point(4, 22);
+			this.tabPage4.Name = "tabPage4";
+			this.tabPage4.Size = new System.Drawing.Size(542, 653);
+			this.tabPage4.TabIndex = 3;
+			this.tabPage4.Text = "Errors";
+			// 
+			// textBox1
+			// 
+			this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.textBox1.Location = new System.Drawing.Point(0, 0);
+			this.textBox1.Multiline = true;
+			this.textBox1.Name = "textBox1";
+			this.textBox1.ReadOnly = true;
+			this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.textBox1.Size = new System.Drawing.Size(542, 653);
+			this.textBox1.TabIndex = 0;
+			this.textBox1.Text = "";
+			this.textBox1.WordWrap = false;
+			// 
+			// propertyTabs
+			// 
+			this.propertyTabs.Controls.Add(this.propertyPage);
+			this.propertyTabs.Controls.Add(this.alarmsTab);
+			this.propertyTabs.Dock = System.Windows.Forms.DockStyle.Right;
+			this.propertyTabs.Location = new System.Drawing.Point(640, 0);
+			this.propertyTabs.Name = "propertyTabs";
+			this.propertyTabs.SelectedIndex = 0;
+			this.propertyTabs.Size = new System.Drawing.Size(260, 598);
+			this.propertyTabs.TabIndex = 4;
+			// 
+			// propertyPage
+			// 
+			this.propertyPage.Controls.Add(this.pagePropertiesPanel);
+			this.propertyPage.Controls.Add(this.nodeDetailsPanel);
+			this.propertyPage.Controls.Add(this.segmentDetailsPanel);
+			this.propertyPage.Controls.Add(this.connectionPanel);
+			this.propertyPage.Controls.Add(this.referencePanel);
+			this.propertyPage.Controls.Add(this.segmentPropertiesPanel);
+			this.propertyPage.Location = new System.Drawing.Point(4, 22);
+			this.propertyPage.Name = "propertyPage";
+			this.propertyPage.Size = new System.Drawing.Size(252, 653);
+			this.propertyPage.TabIndex = 0;
+			this.propertyPage.Text = "Properties";
+			// 
+			// pagePropertiesPanel
+			// 
+			this.pagePropertiesPanel.Controls.Add(this.label9);
+			this.pagePropertiesPanel.Controls.Add(this.pageTitleTextBox);
+			this.pagePropertiesPanel.Controls.Add(this.label8);
+			this.pagePropertiesPanel.Controls.Add(this.paperSizeComboBox);
+			this.pagePropertiesPanel.Controls.Add(this.orientationPanel);
+			this.pagePropertiesPanel.Controls.Add(this.snapToGridCheckBox);
+			this.pagePropertiesPanel.Controls.Add(this.showGridCheckBox);
+			this.pagePropertiesPanel.Controls.Add(this.gridSizeLabel);
+			this.pagePropertiesPanel.Controls.Add(this.gridSizeTextBox);
+			this.pagePropertiesPanel.Controls.Add(this.useBackgroundCheckBox);
+			this.pagePropertiesPanel.Controls.Add(this.backgroundFileTextBox);
+			this.pagePropertiesPanel.Controls.Add(this.browseBackgroundButton);
+			this.pagePropertiesPanel.AutoScroll = true;
+			this.pagePropertiesPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pagePropertiesPanel.Location = new System.Drawing.Point(0, 0);
+			this.pagePropertiesPanel.Name = "pagePropertiesPanel";
+			this.pagePropertiesPanel.Size = new System.Drawing.Size(252, 653);
+			this.pagePropertiesPanel.TabIndex = 0;
+			// 
+			// label9
+			// 
+			this.label9.Location = new System.Drawing.Point(8, 8);
+			this.label9.Name = "label9";
+			this.label9.Size = new System.Drawing.Size(80, 20);
+			this.label9.TabIndex = 0;
+			this.label9.Text = "Title :";
+			// 
+			// pageTitleTextBox
+			// 
+			this.pageTitleTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.pageTitleTextBox.Location = new System.Drawing.Point(88, 8);
+			this.pageTitleTextBox.Name = "pageTitleTextBox";
+			this.pageTitleTextBox.Size = new System.Drawing.Size(156, 20);
+			this.pageTitleTextBox.TabIndex = 1;
+			this.pageTitleTextBox.Text = "";
+			this.pageTitleTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPageTitleKeyUp);
+			this.pageTitleTextBox.MouseEnter += new System.EventHandler(this.OnPageTitleHint);
+			this.pageTitleTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label8
+			// 
+			this.label8.Location = new System.Drawing.Point(8, 34);
+			this.label8.Name = "label8";
+			this.label8.Size = new System.Drawing.Size(80, 20);
+			this.label8.TabIndex = 2;
+			this.label8.Text = "Paper size :";
+			// 
+			// paperSizeComboBox
+			// 
+			this.paperSizeComboBox.Items.AddRange(new object[] {
+				"A4",
+				"A3",
+				"Letter",
+				"Legal",
+				"Tabloid"});
+			this.paperSizeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.paperSizeComboBox.Location = new System.Drawing.Point(88, 34);
+			this.paperSizeComboBox.Name = "paperSizeComboBox";
+			this.paperSizeComboBox.Size = new System.Drawing.Size(156, 21);
+			this.paperSizeComboBox.TabIndex = 3;
+			this.paperSizeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPaperSizeChanged);
+			this.paperSizeComboBox.MouseEnter += new System.EventHandler(this.OnPaperSizeHint);
+			this.paperSizeComboBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// orientationPanel
+			// 
+			this.orientationPanel.Controls.Add(this.portraitRadioButton);
+			this.orientationPanel.Controls.Add(this.landscapeRadioButton);
+			this.orientationPanel.Location = new System.Drawing.Point(8, 60);
+			this.orientationPanel.Name = "orientationPanel";
+			this.orientationPanel.Size = new System.Drawing.Size(236, 24);
+			this.orientationPanel.TabIndex = 4;
+			this.orientationPanel.MouseEnter += new System.EventHandler(this.OnOrientationHint);
+			this.orientationPanel.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// portraitRadioButton
+			// 
+			this.portraitRadioButton.Checked = true;
+			this.portraitRadioButton.Location = new System.Drawing.Point(0, 2);
+			this.portraitRadioButton.Name = "portraitRadioButton";
+			this.portraitRadioButton.Size = new System.Drawing.Size(80, 20);
+			this.portraitRadioButton.TabIndex = 0;
+			this.portraitRadioButton.TabStop = true;
+			this.portraitRadioButton.Text = "Portrait";
+			this.portraitRadioButton.CheckedChanged += new System.EventHandler(this.OnOrientationChanged);
+			// 
+			// landscapeRadioButton
+			// 
+			this.landscapeRadioButton.Location = new System.Drawing.Point(88, 2);
+			this.landscapeRadioButton.Name = "landscapeRadioButton";
+			this.landscapeRadioButton.Size = new System.Drawing.Size(88, 20);
+			this.landscapeRadioButton.TabIndex = 1;
+			this.landscapeRadioButton.Text = "Landscape";
+			// 
+			// snapToGridCheckBox
+			// 
+			this.snapToGridCheckBox.Location = new System.Drawing.Point(8, 88);
+			this.snapToGridCheckBox.Name = "snapToGridCheckBox";
+			this.snapToGridCheckBox.Size = new System.Drawing.Size(236, 20);
+			this.snapToGridCheckBox.TabIndex = 5;
+			this.snapToGridCheckBox.Text = "Snap to grid";
+			this.snapToGridCheckBox.CheckedChanged += new System.EventHandler(this.OnSnapToGridChanged);
+			this.snapToGridCheckBox.MouseEnter += new System.EventHandler(this.OnSnapToGridHint);
+			this.snapToGridCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// showGridCheckBox
+			// 
+			this.showGridCheckBox.Location = new System.Drawing.Point(8, 110);
+			this.showGridCheckBox.Name = "showGridCheckBox";
+			this.showGridCheckBox.Size = new System.Drawing.Size(236, 20);
+			this.showGridCheckBox.TabIndex = 6;
+			this.showGridCheckBox.Text = "Show grid";
+			this.showGridCheckBox.CheckedChanged += new System.EventHandler(this.OnShowGridChanged);
+			this.showGridCheckBox.MouseEnter += new System.EventHandler(this.OnShowGridHint);
+			this.showGridCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// gridSizeLabel
+			// 
+			this.gridSizeLabel.Location = new System.Drawing.Point(8, 136);
+			this.gridSizeLabel.Name = "gridSizeLabel";
+			this.gridSizeLabel.Size = new System.Drawing.Size(80, 20);
+			this.gridSizeLabel.TabIndex = 7;
+			this.gridSizeLabel.Text = "Grid size :";
+			// 
+			// gridSizeTextBox
+			// 
+			this.gridSizeTextBox.Location = new System.Drawing.Point(88, 136);
+			this.gridSizeTextBox.Name = "gridSizeTextBox";
+			this.gridSizeTextBox.Size = new System.Drawing.Size(48, 20);
+			this.gridSizeTextBox.TabIndex = 8;
+			this.gridSizeTextBox.Text = "20";
+			this.gridSizeTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnGridSizeKeyUp);
+			this.gridSizeTextBox.MouseEnter += new System.EventHandler(this.OnGridSizeHint);
+			this.gridSizeTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// useBackgroundCheckBox
+			// 
+			this.useBackgroundCheckBox.Location = new System.Drawing.Point(8, 162);
+			this.useBackgroundCheckBox.Name = "useBackgroundCheckBox";
+			this.useBackgroundCheckBox.Size = new System.Drawing.Size(236, 20);
+			this.useBackgroundCheckBox.TabIndex = 9;
+			this.useBackgroundCheckBox.Text = "Use background image";
+			this.useBackgroundCheckBox.CheckedChanged += new System.EventHandler(this.OnUseBackgroundChanged);
+			this.useBackgroundCheckBox.MouseEnter += new System.EventHandler(this.OnUseBackgroundHint);
+			this.useBackgroundCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// backgroundFileTextBox
+			// 
+			this.backgroundFileTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.backgroundFileTextBox.Location = new System.Drawing.Point(8, 186);
+			this.backgroundFileTextBox.Name = "backgroundFileTextBox";
+			this.backgroundFileTextBox.Size = new System.Drawing.Size(176, 20);
+			this.backgroundFileTextBox.TabIndex = 10;
+			this.backgroundFileTextBox.Text = "";
+			this.backgroundFileTextBox.MouseEnter += new System.EventHandler(this.OnBackgroundFileHint);
+			this.backgroundFileTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// browseBackgroundButton
+			// 
+			this.browseBackgroundButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.browseBackgroundButton.Location = new System.Drawing.Point(188, 185);
+			this.browseBackgroundButton.Name = "browseBackgroundButton";
+			this.browseBackgroundButton.Size = new System.Drawing.Size(56, 23);
+			this.browseBackgroundButton.TabIndex = 11;
+			this.browseBackgroundButton.Text = "Browse";
+			this.browseBackgroundButton.Click += new System.EventHandler(this.OnBrowseBackground);
+			this.browseBackgroundButton.MouseEnter += new System.EventHandler(this.OnBrowseBackgroundHint);
+			this.browseBackgroundButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// nodeDetailsPanel
+			// 
+			this.nodeDetailsPanel.Controls.Add(this.interfaceGroupBox);
+			this.nodeDetailsPanel.Controls.Add(this.nodePropertiesPanel);
+			this.nodeDetailsPanel.AutoScroll = true;
+			this.nodeDetailsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.nodeDetailsPanel.Location = new System.Drawing.Point(0, 0);
+			this.nodeDetailsPanel.Name = "nodeDetailsPanel";
+			this.nodeDetailsPanel.Size = new System.Drawing.Size(252, 653);
+			this.nodeDetailsPanel.TabIndex = 1;
+			// 
+			// nodePropertiesPanel
+			// 
+			this.nodePropertiesPanel.Controls.Add(this.nodeGroupBox);
+			this.nodePropertiesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.nodePropertiesPanel.Location = new System.Drawing.Point(0, 0);
+			this.nodePropertiesPanel.Name = "nodePropertiesPanel";
+			this.nodePropertiesPanel.Size = new System.Drawing.Size(252, 184);
+			this.nodePropertiesPanel.TabIndex = 0;
+			// 
+			// nodeGroupBox
+			// 
+			this.nodeGroupBox.Controls.Add(this.label15);
+			this.nodeGroupBox.Controls.Add(this.nodeCaptionTextBox);
+			this.nodeGroupBox.Controls.Add(this.label11);
+			this.nodeGroupBox.Controls.Add(this.commentTextBox);
+			this.nodeGroupBox.Controls.Add(this.communityLabel);
+			this.nodeGroupBox.Controls.Add(this.communityTextBox);
+			this.nodeGroupBox.Controls.Add(this.snmpVersionLabel);
+			this.nodeGroupBox.Controls.Add(this.snmpVersionTextBox);
+			this.nodeGroupBox.Controls.Add(this.label14);
+			this.nodeGroupBox.Controls.Add(this.interfacesComboBox);
+			this.nodeGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.nodeGroupBox.Location = new System.Drawing.Point(0, 0);
+			this.nodeGroupBox.Name = "nodeGroupBox";
+			this.nodeGroupBox.Size = new System.Drawing.Size(252, 184);
+			this.nodeGroupBox.TabIndex = 0;
+			this.nodeGroupBox.TabStop = false;
+			this.nodeGroupBox.Text = "Node";
+			// 
+			// label15
+			// 
+			this.label15.Location = new System.Drawing.Point(8, 20);
+			this.label15.Name = "label15";
+			this.label15.Size = new System.Drawing.Size(80, 20);
+			this.label15.TabIndex = 0;
+			this.label15.Text = "Caption :";
+			// 
+			// nodeCaptionTextBox
+			// 
+			this.nodeCaptionTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.nodeCaptionTextBox.Location = new System.Drawing.Point(88, 20);
+			this.nodeCaptionTextBox.Name = "nodeCaptionTextBox";
+			this.nodeCaptionTextBox.Size = new System.Drawing.Size(156, 20);
+			this.nodeCaptionTextBox.TabIndex = 1;
+			this.nodeCaptionTextBox.Text = "";
+			this.nodeCaptionTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnNodeCaptionKeyUp);
+			this.nodeCaptionTextBox.MouseEnter += new System.EventHandler(this.OnNodeNameHint);
+			this.nodeCaptionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label11
+			// 
+			this.label11.Location = new System.Drawing.Point(8, 46);
+			this.label11.Name = "label11";
+			this.label11.Size = new System.Drawing.Size(80, 20);
+			this.label11.TabIndex = 2;
+			this.label11.Text = "Comment :";
+			// 
+			// commentTextBox
+			// 
+			this.commentTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.commentTextBox.Location = new System.Drawing.Point(88, 46);
+			this.commentTextBox.Multiline = true;
+			this.commentTextBox.Name = "commentTextBox";
+			this.commentTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.commentTextBox.Size = new System.Drawing.Size(156, 44);
+			this.commentTextBox.TabIndex = 3;
+			this.commentTextBox.Text = "";
+			this.commentTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnCommentKeyUp);
+			this.commentTextBox.MouseEnter += new System.EventHandler(this.OnCommentHint);
+			this.commentTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// communityLabel
+			// 
+			this.communityLabel.Location = new System.Drawing.Point(8, 96);
+			this.communityLabel.Name = "communityLabel";
+			this.communityLabel.Size = new System.Drawing.Size(80, 20);
+			this.communityLabel.TabIndex = 4;
+			this.communityLabel.Text = "Community :";
+			// 
+			// communityTextBox
+			// 
+			this.communityTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.communityTextBox.Location = new System.Drawing.Point(88, 96);
+			this.communityTextBox.Name = "communityTextBox";
+			this.communityTextBox.Size = new System.Drawing.Size(156, 20);
+			this.communityTextBox.TabIndex = 5;
+			this.communityTextBox.Text = "";
+			this.communityTextBox.TextChanged += new System.EventHandler(this.OnCommunityChanged);
+			this.communityTextBox.MouseEnter += new System.EventHandler(this.OnCommunityHint);
+			this.communityTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// snmpVersionLabel
+			// 
+			this.snmpVersionLabel.Location = new System.Drawing.Point(8, 122);
+			this.snmpVersionLabel.Name = "snmpVersionLabel";
+			this.snmpVersionLabel.Size = new System.Drawing.Size(80, 20);
+			this.snmpVersionLabel.TabIndex = 6;
+			this.snmpVersionLabel.Text = "Snmp version :";
+			// 
+			// snmpVersionTextBox
+			// 
+			this.snmpVersionTextBox.Location = new System.Drawing.Point(88, 122);
+			this.snmpVersionTextBox.Name = "snmpVersionTextBox";
+			this.snmpVersionTextBox.Size = new System.Drawing.Size(40, 20);
+			this.snmpVersionTextBox.TabIndex = 7;
+			this.snmpVersionTextBox.Text = "";
+			this.snmpVersionTextBox.TextChanged += new System.EventHandler(this.OnSnmpVersionChanged);
+			this.snmpVersionTextBox.MouseEnter += new System.EventHandler(this.OnSnmpVersionHint);
+			this.snmpVersionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label14
+			// 
+			this.label14.Location = new System.Drawing.Point(8, 150);
+			this.label14.Name = "label14";
+			this.label14.Size = new System.Drawing.Size(80, 20);
+			this.label14.TabIndex = 8;
+			this.label14.Text = "Interfaces :";
+			// 
+			// interfacesComboBox
+			// 
+			this.interfacesComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.interfacesComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.interfacesComboBox.Location = new System.Drawing.Point(88, 150);
+			this.interfacesComboBox.Name = "interfacesComboBox";
+			this.interfacesComboBox.Size = new System.Drawing.Size(156, 21);
+			this.interfacesComboBox.TabIndex = 9;
+			this.interfacesComboBox.SelectedIndexChanged += new System.EventHandler(this.OnInterfaceSelected);
+			this.interfacesComboBox.MouseEnter += new System.EventHandler(this.OnInterfacesHint);
+			this.interfacesComboBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// interfaceGroupBox
+			// 
+			this.interfaceGroupBox.Controls.Add(this.nodeNameLabel);
+			this.interfaceGroupBox.Controls.Add(this.nodeNameTextBox);
+			this.interfaceGroupBox.Controls.Add(this.interfaceTypeLabel);
+			this.interfaceGroupBox.Controls.Add(this.interfaceTypeComboBox);
+			this.interfaceGroupBox.Controls.Add(this.label19);
+			this.interfaceGroupBox.Controls.Add(this.interfaceNameTextBox);
+			this.interfaceGroupBox.Controls.Add(this.label17);
+			this.interfaceGroupBox.Controls.Add(this.dnsNameTextBox);
+			this.interfaceGroupBox.Controls.Add(this.label18);
+			this.interfaceGroupBox.Controls.Add(this.macAddressTextBox);
+			this.interfaceGroupBox.Controls.Add(this.label16);
+			this.interfaceGroupBox.Controls.Add(this.servicesListBox);
+			this.interfaceGroupBox.Controls.Add(this.addServiceButton);
+			this.interfaceGroupBox.Controls.Add(this.button2);
+			this.interfaceGroupBox.Controls.Add(this.button3);
+			this.interfaceGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.interfaceGroupBox.Location = new System.Drawing.Point(0, 184);
+			this.interfaceGroupBox.Name = "interfaceGroupBox";
+			this.interfaceGroupBox.Size = new System.Drawing.Size(252, 469);
+			this.interfaceGroupBox.TabIndex = 1;
+			this.interfaceGroupBox.TabStop = false;
+			this.interfaceGroupBox.Text = "Interface";
+			// 
+			// nodeNameLabel
+			// 
+			this.nodeNameLabel.Location = new System.Drawing.Point(8, 20);
+			this.nodeNameLabel.Name = "nodeNameLabel";
+			this.nodeNameLabel.Size = new System.Drawing.Size(80, 20);
+			this.nodeNameLabel.TabIndex = 0;
+			this.nodeNameLabel.Text = "IP address :";
+			// 
+			// nodeNameTextBox
+			// 
+			this.nodeNameTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.nodeNameTextBox.Location = new System.Drawing.Point(88, 20);
+			this.nodeNameTextBox.Name = "nodeNameTextBox";
+			this.nodeNameTextBox.Size = new System.Drawing.Size(156, 20);
+			this.nodeNameTextBox.TabIndex = 1;
+			this.nodeNameTextBox.Text = "";
+			this.nodeNameTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnIpAddressKeyUp);
+			// 
+			// interfaceTypeLabel
+			// 
+			this.interfaceTypeLabel.Location = new System.Drawing.Point(8, 46);
+			this.interfaceTypeLabel.Name = "interfaceTypeLabel";
+			this.interfaceTypeLabel.Size = new System.Drawing.Size(80, 20);
+			this.interfaceTypeLabel.TabIndex = 2;
+			this.interfaceTypeLabel.Text = "Type :";
+			// 
+			// interfaceTypeComboBox
+			// 
+			this.interfaceTypeComboBox.Items.AddRange(new object[] {
+				"Ethernet",
+				"Serial"});
+			this.interfaceTypeComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.interfaceTypeComboBox.Location = new System.Drawing.Point(88, 46);
+			this.interfaceTypeComboBox.Name = "interfaceTypeComboBox";
+			this.interfaceTypeComboBox.Size = new System.Drawing.Size(156, 21);
+			this.interfaceTypeComboBox.TabIndex = 3;
+			this.interfaceTypeComboBox.TextChanged += new System.EventHandler(this.OnInterfaceTypeChanged);
+			this.interfaceTypeComboBox.MouseEnter += new System.EventHandler(this.OnInterfaceTypeHint);
+			this.interfaceTypeComboBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label19
+			// 
+			this.label19.Location = new System.Drawing.Point(8, 72);
+			this.label19.Name = "label19";
+			this.label19.Size = new System.Drawing.Size(80, 20);
+			this.label19.TabIndex = 4;
+			this.label19.Text = "Name :";
+			// 
+			// interfaceNameTextBox
+			// 
+			this.interfaceNameTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.interfaceNameTextBox.Location = new System.Drawing.Point(88, 72);
+			this.interfaceNameTextBox.Name = "interfaceNameTextBox";
+			this.interfaceNameTextBox.Size = new System.Drawing.Size(156, 20);
+			this.interfaceNameTextBox.TabIndex = 5;
+			this.interfaceNameTextBox.Text = "";
+			this.interfaceNameTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnInterfaceNameKeyPress);
+			this.interfaceNameTextBox.MouseEnter += new System.EventHandler(this.OnInterfaceNameHint);
+			this.interfaceNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label17
+			// 
+			this.label17.Location = new System.Drawing.Point(8, 98);
+			this.label17.Name = "label17";
+			this.label17.Size = new System.Drawing.Size(80, 20);
+			this.label17.TabIndex = 6;
+			this.label17.Text = "DNS name :";
+			// 
+			// dnsNameTextBox
+			// 
+			this.dnsNameTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.dnsNameTextBox.Location = new System.Drawing.Point(88, 98);
+			this.dnsNameTextBox.Name = "dnsNameTextBox";
+			this.dnsNameTextBox.Size = new System.Drawing.Size(156, 20);
+			this.dnsNameTextBox.TabIndex = 7;
+			this.dnsNameTextBox.Text = "";
+			this.dnsNameTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnDnsNameKeyUp);
+			this.dnsNameTextBox.MouseEnter += new System.EventHandler(this.OnDnsNameHint);
+			this.dnsNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label18
+			// 
+			this.label18.Location = new System.Drawing.Point(8, 124);
+			this.label18.Name = "label18";
+			this.label18.Size = new System.Drawing.Size(80, 20);
+			this.label18.TabIndex = 8;
+			this.label18.Text = "MAC address :";
+			// 
+			// macAddressTextBox
+			// 
+			this.macAddressTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.macAddressTextBox.Location = new System.Drawing.Point(88, 124);
+			this.macAddressTextBox.Name = "macAddressTextBox";
+			this.macAddressTextBox.Size = new System.Drawing.Size(156, 20);
+			this.macAddressTextBox.TabIndex = 9;
+			this.macAddressTextBox.Text = "";
+			this.macAddressTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnMacAddressKeyUp);
+			this.macAddressTextBox.MouseEnter += new System.EventHandler(this.OnMacAddressHint);
+			this.macAddressTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label16
+			// 
+			this.label16.Location = new System.Drawing.Point(8, 150);
+			this.label16.Name = "label16";
+			this.label16.Size = new System.Drawing.Size(80, 20);
+			this.label16.TabIndex = 10;
+			this.label16.Text = "Services :";
+			// 
+			// servicesListBox
+			// 
+			this.servicesListBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.servicesListBox.Location = new System.Drawing.Point(8, 170);
+			this.servicesListBox.Name = "servicesListBox";
+			this.servicesListBox.Size = new System.Drawing.Size(236, 264);
+			this.servicesListBox.TabIndex = 11;
+			this.servicesListBox.SelectedIndexChanged += new System.EventHandler(this.OnServiceSelected);
+			this.servicesListBox.MouseEnter += new System.EventHandler(this.OnServicesHint);
+			this.servicesListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// addServiceButton
+			// 
+			this.addServiceButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.addServiceButton.Location = new System.Drawing.Point(8, 438);
+			this.addServiceButton.Name = "addServiceButton";
+			this.addServiceButton.Size = new System.Drawing.Size(76, 23);
+			this.addServiceButton.TabIndex = 12;
+			this.addServiceButton.Text = "Add";
+			this.addServiceButton.Click += new System.EventHandler(this.OnAddServiceClick);
+			this.addServiceButton.MouseEnter += new System.EventHandler(this.OnAddServiceHint);
+			this.addServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// button2
+			// 
+			this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.button2.Location = new System.Drawing.Point(88, 438);
+			this.button2.Name = "button2";
+			this.button2.Size = new System.Drawing.Size(76, 23);
+			this.button2.TabIndex = 13;
+			this.button2.Text = "Edit";
+			this.button2.Click += new System.EventHandler(this.OnEditService);
+			this.button2.MouseEnter += new System.EventHandler(this.OnEditServiceHint);
+			this.button2.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// button3
+			// 
+			this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.button3.Location = new System.Drawing.Point(168, 438);
+			this.button3.Name = "button3";
+			this.button3.Size = new System.Drawing.Size(76, 23);
+			this.button3.TabIndex = 14;
+			this.button3.Text = "Delete";
+			this.button3.Click += new System.EventHandler(this.OnDeleteService);
+			this.button3.MouseEnter += new System.EventHandler(this.OnDeleteServiceHint);
+			this.button3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// segmentDetailsPanel
+			// 
+			this.segmentDetailsPanel.Controls.Add(this.discoveredNodesListView);
+			this.segmentDetailsPanel.Controls.Add(this.segmentPanel);
+			this.segmentDetailsPanel.AutoScroll = true;
+			this.segmentDetailsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.segmentDetailsPanel.Location = new System.Drawing.Point(0, 0);
+			this.segmentDetailsPanel.Name = "segmentDetailsPanel";
+			this.segmentDetailsPanel.Size = new System.Drawing.Size(252, 653);
+			this.segmentDetailsPanel.TabIndex = 2;
+			// 
+			// segmentPanel
+			// 
+			this.segmentPanel.Controls.Add(this.segmentNameLabel);
+			this.segmentPanel.Controls.Add(this.segmentNameTextBox);
+			this.segmentPanel.Controls.Add(this.networkAddressLabel);
+			this.segmentPanel.Controls.Add(this.networkAddressTextBox);
+			this.segmentPanel.Controls.Add(this.netMaskLabel);
+			this.segmentPanel.Controls.Add(this.netMaskTextBox);
+			this.segmentPanel.Controls.Add(this.discoverButton);
+			this.segmentPanel.Controls.Add(this.button4);
+			this.segmentPanel.Controls.Add(this.autoDiscoverCheckBox);
+			this.segmentPanel.Controls.Add(this.label13);
+			this.segmentPanel.Controls.Add(this.discoveredCountLabel);
+			this.segmentPanel.Controls.Add(this.button1);
+			this.segmentPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.segmentPanel.Location = new System.Drawing.Point(0, 0);
+			this.segmentPanel.Name = "segmentPanel";
+			this.segmentPanel.Size = new System.Drawing.Size(252, 172);
+			this.segmentPanel.TabIndex = 0;
+			// 
+			// segmentNameLabel
+			// 
+			this.segmentNameLabel.Location = new System.Drawing.Point(8, 8);
+			this.segmentNameLabel.Name = "segmentNameLabel";
+			this.segmentNameLabel.Size = new System.Drawing.Size(96, 20);
+			this.segmentNameLabel.TabIndex = 0;
+			this.segmentNameLabel.Text = "Name :";
+			// 
+			// segmentNameTextBox
+			// 
+			this.segmentNameTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.segmentNameTextBox.Location = new System.Drawing.Point(104, 8);
+			this.segmentNameTextBox.Name = "segmentNameTextBox";
+			this.segmentNameTextBox.Size = new System.Drawing.Size(140, 20);
+			this.segmentNameTextBox.TabIndex = 1;
+			this.segmentNameTextBox.Text = "";
+			this.segmentNameTextBox.TextChanged += new System.EventHandler(this.OnSegmentNameChanged);
+			this.segmentNameTextBox.MouseEnter += new System.EventHandler(this.OnSegmentNameHint);
+			this.segmentNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// networkAddressLabel
+			// 
+			this.networkAddressLabel.Location = new System.Drawing.Point(8, 34);
+			this.networkAddressLabel.Name = "networkAddressLabel";
+			this.networkAddressLabel.Size = new System.Drawing.Size(96, 20);
+			this.networkAddressLabel.TabIndex = 2;
+			this.networkAddressLabel.Text = "Network address :";
+			// 
+			// networkAddressTextBox
+			// 
+			this.networkAddressTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.networkAddressTextBox.Location = new System.Drawing.Point(104, 34);
+			this.networkAddressTextBox.Name = "networkAddressTextBox";
+			this.networkAddressTextBox.Size = new System.Drawing.Size(140, 20);
+			this.networkAddressTextBox.TabIndex = 3;
+			this.networkAddressTextBox.Text = "";
+			this.networkAddressTextBox.TextChanged += new System.EventHandler(this.OnNetworkAddressChanged);
+			this.networkAddressTextBox.MouseEnter += new System.EventHandler(this.OnNetworkAddressHint);
+			this.networkAddressTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// netMaskLabel
+			// 
+			this.netMaskLabel.Location = new System.Drawing.Point(8, 60);
+			this.netMaskLabel.Name = "netMaskLabel";
+			this.netMaskLabel.Size = new System.Drawing.Size(96, 20);
+			this.netMaskLabel.TabIndex = 4;
+			this.netMaskLabel.Text = "Net mask :";
+			// 
+			// netMaskTextBox
+			// 
+			this.netMaskTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.netMaskTextBox.Location = new System.Drawing.Point(104, 60);
+			this.netMaskTextBox.Name = "netMaskTextBox";
+			this.netMaskTextBox.Size = new System.Drawing.Size(140, 20);
+			this.netMaskTextBox.TabIndex = 5;
+			this.netMaskTextBox.Text = "";
+			this.netMaskTextBox.TextChanged += new System.EventHandler(this.OnNetMaskChanged);
+			this.netMaskTextBox.MouseEnter += new System.EventHandler(this.OnNetMaskHint);
+			this.netMaskTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// discoverButton
+			// 
+			this.discoverButton.Location = new System.Drawing.Point(8, 88);
+			this.discoverButton.Name = "discoverButton";
+			this.discoverButton.Size = new System.Drawing.Size(76, 23);
+			this.discoverButton.TabIndex = 6;
+			this.discoverButton.Text = "Discover";
+			this.discoverButton.Click += new System.EventHandler(this.OnDiscoverClick);
+			this.discoverButton.MouseEnter += new System.EventHandler(this.OnDiscoverHint);
+			this.discoverButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// button4
+			// 
+			this.button4.Location = new System.Drawing.Point(88, 88);
+			this.button4.Name = "button4";
+			this.button4.Size = new System.Drawing.Size(76, 23);
+			this.button4.TabIndex = 7;
+			this.button4.Text = "Alarms";
+			this.button4.Click += new System.EventHandler(this.OnSegmentAlarms);
+			this.button4.MouseEnter += new System.EventHandler(this.OnAlarmsHint);
+			this.button4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// autoDiscoverCheckBox
+			// 
+			this.autoDiscoverCheckBox.Location = new System.Drawing.Point(8, 116);
+			this.autoDiscoverCheckBox.Name = "autoDiscoverCheckBox";
+			this.autoDiscoverCheckBox.Size = new System.Drawing.Size(236, 20);
+			this.autoDiscoverCheckBox.TabIndex = 8;
+			this.autoDiscoverCheckBox.Text = "Auto discover (once per hour)";
+			this.autoDiscoverCheckBox.CheckedChanged += new System.EventHandler(this.OnAutoDiscoverChanged);
+			this.autoDiscoverCheckBox.MouseEnter += new System.EventHandler(this.OnAutoDiscoverHint);
+			this.autoDiscoverCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// label13
+			// 
+			this.label13.Location = new System.Drawing.Point(8, 144);
+			this.label13.Name = "label13";
+			this.label13.Size = new System.Drawing.Size(100, 20);
+			this.label13.TabIndex = 9;
+			this.label13.Text = "Discovered nodes :";
+			// 
+			// discoveredCountLabel
+			// 
+			this.discoveredCountLabel.Location = new System.Drawing.Point(108, 144);
+			this.discoveredCountLabel.Name = "discoveredCountLabel";
+			this.discoveredCountLabel.Size = new System.Drawing.Size(56, 20);
+			this.discoveredCountLabel.TabIndex = 10;
+			this.discoveredCountLabel.Text = "";
+			// 
+			// button1
+			// 
+			this.button1.Location = new System.Drawing.Point(168, 141);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(76, 23);
+			this.button1.TabIndex = 11;
+			this.button1.Text = "Clear";
+			this.button1.Click += new System.EventHandler(this.OnClearDiscovered);
+			this.button1.MouseEnter += new System.EventHandler(this.OnClearDiscoveredHint);
+			this.button1.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// discoveredNodesListView
+			// 
+			this.discoveredNodesListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				this.columnHeader1,
+				this.columnHeader2,
+				this.columnHeader3,
+				this.columnHeader4});
+			this.discoveredNodesListView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.discoveredNodesListView.FullRowSelect = true;
+			this.discoveredNodesListView.Location = new System.Drawing.Point(0, 172);
+			this.discoveredNodesListView.Name = "discoveredNodesListView";
+			this.discoveredNodesListView.Size = new System.Drawing.Size(252, 481);
+			this.discoveredNodesListView.TabIndex = 1;
+			this.discoveredNodesListView.View = System.Windows.Forms.View.Details;
+			this.discoveredNodesListView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.OnDiscoveredColumnClick);
+			this.discoveredNodesListView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.OnDiscoveredItemDrag);
+			this.discoveredNodesListView.MouseEnter += new System.EventHandler(this.OnDiscoveredNodesHint);
+			this.discoveredNodesListView.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// columnHeader1
+			// 
+			this.columnHeader1.Text = "Address";
+			this.columnHeader1.Width = 90;
+			// 
+			// columnHeader2
+			// 
+			this.columnHeader2.Text = "Name";
+			this.columnHeader2.Width = 100;
+			// 
+			// columnHeader3
+			// 
+			this.columnHeader3.Text = "First seen";
+			this.columnHeader3.Width = 120;
+			// 
+			// columnHeader4
+			// 
+			this.columnHeader4.Text = "Last seen";
+			this.columnHeader4.Width = 120;
+			// 
+			// segmentPropertiesPanel
+			// 
+			this.segmentPropertiesPanel.AutoScroll = true;
+			this.segmentPropertiesPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.segmentPropertiesPanel.Location = new System.Drawing.Point(0, 0);
+			this.segmentPropertiesPanel.Name = "segmentPropertiesPanel";
+			this.segmentPropertiesPanel.Size = new System.Drawing.Size(252, 653);
+			this.segmentPropertiesPanel.TabIndex = 5;
+			// 
+			// connectionPanel
+			// 
+			this.connectionPanel.Controls.Add(this.label10);
+			this.connectionPanel.Controls.Add(this.connectionCommentTextBox);
+			this.connectionPanel.AutoScroll = true;
+			this.connectionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.connectionPanel.Location = new System.Drawing.Point(0, 0);
+			this.connectionPanel.Name = "connectionPanel";
+			this.connectionPanel.Size = new System.Drawing.Size(252, 653);
+			this.connectionPanel.TabIndex = 3;
+			// 
+			// label10
+			// 
+			this.label10.Location = new System.Drawing.Point(8, 8);
+			this.label10.Name = "label10";
+			this.label10.Size = new System.Drawing.Size(80, 20);
+			this.label10.TabIndex = 0;
+			this.label10.Text = "Comment :";
+			// 
+			// connectionCommentTextBox
+			// 
+			this.connectionCommentTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.connectionCommentTextBox.Location = new System.Drawing.Point(88, 8);
+			this.connectionCommentTextBox.Name = "connectionCommentTextBox";
+			this.connectionCommentTextBox.Size = new System.Drawing.Size(156, 20);
+			this.connectionCommentTextBox.TabIndex = 1;
+			this.connectionCommentTextBox.Text = "";
+			this.connectionCommentTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnConnectionCommentKeyUp);
+			this.connectionCommentTextBox.MouseEnter += new System.EventHandler(this.OnConnectionCommentHint);
+			this.connectionCommentTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			// 
+			// referencePanel
+			// 
+			this.referencePanel.Controls.Add(this.label12);
+			this.referencePanel.Controls.Add(this.referencePageComboBox);
+			this.referencePanel.AutoScroll = true;
+			this.referencePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.referencePanel.Location = new System.Drawing.Point(0, 0);
+			this.referencePanel.Name = "referencePanel";
+			this.referencePanel.Size = new System.Drawing.Size(252, 653);
+			this.referencePanel.TabIndex = 4;
+			// 
+			// label12
+			// 
+			this.label12.Location = new System.Drawing.Point(8, 8);
+			this.label12.Name = "label12";
+			this.label12.Size = new System.Drawing.Size(80, 20);
+			this.label12.TabIndex = 0;
+			this.label12.Text = "Target page :";
+			// 
+			// referencePageComboBox
+			// 
+			this.referencePageComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this.referencePageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.referencePageComboBox.Location = new System.Drawing.Point(88, 8);
+			this.referencePageComboBox.Name = "referencePageComboBox";
+			this.referencePageComboBox.Size = new System.Drawing.Size(156, 21);
+			this.referencePageComboBox.TabIndex = 1;
+			this.referencePageComboBox.SelectedIndexChanged += new System.EventHandler(this.OnReferencePageChanged);
+			// 
+			// alarmsTab
+			// 
+			this.alarmsTab.Controls.Add(this.nameTextBox);
+			this.alarmsTab.Location = new System.Drawing.Point(4, 22);
+			this.alarmsTab.Name = "alarmsTab";
+			this.alarmsTab.Size = new System.Drawing.Size(252, 653);
+			this.alarmsTab.TabIndex = 1;
+			this.alarmsTab.Text = "Alarms";
+			// 
+			// nameTextBox
+			// 
+			this.nameTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.nameTextBox.Location = new System.Drawing.Point(0, 0);
+			this.nameTextBox.Multiline = true;
+			this.nameTextBox.Name = "nameTextBox";
+			this.nameTextBox.ReadOnly = true;
+			this.nameTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.nameTextBox.Size = new System.Drawing.Size(252, 653);
+			this.nameTextBox.TabIndex = 0;
+			this.nameTextBox.Text = "";
+			this.nameTextBox.WordWrap = false;
+			// 
+			// panel3
+			// 
+			this.panel3.Controls.Add(this.pictureBox1);
+			this.panel3.Controls.Add(this.pictureBox2);
+			this.panel3.Controls.Add(this.zoomPictureBox);
+			this.panel3.Location = new System.Drawing.Point(0, 0);
+			this.panel3.Name = "panel3";
+			this.panel3.Size = new System.Drawing.Size(112, 40);
+			this.panel3.TabIndex = 6;
+			this.panel3.Visible = false;
+			// 
+			// pictureBox1
+			// 
+			this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+			this.pictureBox1.Location = new System.Drawing.Point(4, 4);
+			this.pictureBox1.Name = "pictureBox1";
+			this.pictureBox1.Size = new System.Drawing.Size(32, 32);
+			this.pictureBox1.TabIndex = 0;
+			this.pictureBox1.TabStop = false;
+			// 
+			// pictureBox2
+			// 
+			this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+			this.pictureBox2.Location = new System.Drawing.Point(40, 4);
+			this.pictureBox2.Name = "pictureBox2";
+			this.pictureBox2.Size = new System.Drawing.Size(32, 32);
+			this.pictureBox2.TabIndex = 1;
+			this.pictureBox2.TabStop = false;
+			// 
+			// zoomPictureBox
+			// 
+			this.zoomPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("zoomPictureBox.Image")));
+			this.zoomPictureBox.Location = new System.Drawing.Point(76, 4);
+			this.zoomPictureBox.Name = "zoomPictureBox";
+			this.zoomPictureBox.Size = new System.Drawing.Size(32, 32);
+			this.zoomPictureBox.TabIndex = 2;
+			this.zoomPictureBox.TabStop = false;
+			// 
+			// MainForm
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(900, 620);
+			this.Controls.Add(this.tabControl2);
+			this.Controls.Add(this.rightSplitter);
+			this.Controls.Add(this.propertyTabs);
+			this.Controls.Add(this.leftSplitter);
+			this.Controls.Add(this.leftPanel);
+			this.Controls.Add(this.statusBar);
+			this.Controls.Add(this.panel3);
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.Menu = this.mainMenu;
+			this.Name = "MainForm";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Lanneria";
+			this.Resize += new System.EventHandler(this.OnResize);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
+			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).EndInit();
+			this.leftPanel.ResumeLayout(false);
+			this.leftTabs.ResumeLayout(false);
+			this.tabPage1.ResumeLayout(false);
+			this.tabPage2.ResumeLayout(false);
+			this.pagePanel.ResumeLayout(false);
+			this.tabControl2.ResumeLayout(false);
+			this.tabPage7.ResumeLayout(false);
+			this.tabPage8.ResumeLayout(false);
+			this.containerPanel.ResumeLayout(false);
+			this.tabPage3.ResumeLayout(false);
+			this.tabControl1.ResumeLayout(false);
+			this.tabPage5.ResumeLayout(false);
+			this.tabPage6.ResumeLayout(false);
+			this.panel1.ResumeLayout(false);
+			this.panel2.ResumeLayout(false);
+			this.panelTime.ResumeLayout(false);
+			this.panelData.ResumeLayout(false);
+			this.tabPage4.ResumeLayout(false);
+			this.propertyTabs.ResumeLayout(false);
+			this.propertyPage.ResumeLayout(false);
+			this.pagePropertiesPanel.ResumeLayout(false);
+			this.orientationPanel.ResumeLayout(false);
+			this.nodeDetailsPanel.ResumeLayout(false);
+			this.nodePropertiesPanel.ResumeLayout(false);
+			this.nodeGroupBox.ResumeLayout(false);
+			this.interfaceGroupBox.ResumeLayout(false);
+			this.segmentDetailsPanel.ResumeLayout(false);
+			this.segmentPanel.ResumeLayout(false);
+			this.segmentPropertiesPanel.ResumeLayout(false);
+			this.connectionPanel.ResumeLayout(false);
+			this.referencePanel.ResumeLayout(false);
+			this.alarmsTab.ResumeLayout(false);
+			this.panel3.ResumeLayout(false);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
