@@ -156,9 +156,9 @@ namespace Lanneria
                 FullTitle = AppName + " " + AppVersion;
                 StartupPath = Application.StartupPath;
                 BasePath = StartupPath;
-                // StartupPath is assumed to end in a four-character folder such as "bin\"; shorter
-                // paths make Remove throw, which the outer catch only logs.
-                BasePath = BasePath.Remove(StartupPath.Length - 4, 4);
+                // StartupPath ends in the "bin" folder without a trailing separator: cutting "bin"
+                // leaves the root with its separator.
+                BasePath = BasePath.Remove(StartupPath.Length - 3, 3);
                 ModelsPath = BasePath + "Models\\";
                 ReportsPath = BasePath + "Reports\\";
                 MibsPath = BasePath + "Mibs\\";

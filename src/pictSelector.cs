@@ -52,7 +52,7 @@ namespace Lanneria
 						try
 						{
 							new IconPictureBox( 
-							new Bitmap(fileName),
+							new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)),
 							Path.GetFileName(fileName),0,0,32,32); 
 
 						Program.MainForm.AppendStatusText(

@@ -1,8 +1,17 @@
 #!/bin/sh
-# Builds Lanneria and its tests, then runs the tests under Mono and Xvfb inside a network
-# namespace that has only loopback (the program sweeps and polls the network it finds).
+# Builds Lanneria and its tests, lays out a copy of the shipped folders around a bin/ that holds
+# the program, the tests and the xunit runner (Program finds Models/ and the rest beside bin/),
+# then runs the tests under Mono and Xvfb inside a network namespace that has only loopback.
 set -e
 cd "$(dirname "$0")/.."
+repo="$PWD"
 dotnet build -nologo -v q tests/Lanneria.Tests/Lanneria.Tests.csproj
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-unshare -n sh -c "ip link set lo up && PATH=\"$PWD/stubs:\$PATH\" MONO_IOMAP=all xvfb-run -a mono '$runner' tests/Lanneria.Tests/bin/Debug/net48/Lanneria.Tests.dll -parallel none $*"
+root=$(mktemp -d /tmp/lanneria-tests.XXXXXX)
+mkdir -p "$root/bin" "$root/home"
+for d in Models Bitmaps Responses Mibs Documentation readme.txt; do
+	[ -e "$d" ] && cp -r "$d" "$root/"
+done
+cp tests/Lanneria.Tests/bin/Debug/net48/* "$root/bin/"
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$root/bin/"
+cd "$root"
+unshare -n sh -c "ip link set lo up && HOME='$root/home' PATH='$repo/stubs:$PATH' MONO_IOMAP=all xvfb-run -a mono bin/xunit.console.exe bin/Lanneria.Tests.dll -parallel none $*"

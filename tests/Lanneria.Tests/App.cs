@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Lanneria;
+using Xunit;
+
+namespace Lanneria.Tests
+{
+	/// <summary>
+	/// Starts Lanneria once for the whole run the way Main does, on its own UI thread, from the
+	/// layout copy that tests/run.sh lays out around bin/. The licence dialog is closed as a user
+	/// would close it.
+	/// </summary>
+	public class App
+	{
+		static Thread uiThread;
+		static readonly ManualResetEvent started = new ManualResetEvent(false);
+
+		public App()
+		{
+			lock (started)
+			{
+				if (uiThread != null) return;
+				// A user starts it from the root folder, where readme.txt is.
+				Directory.SetCurrentDirectory(Path.GetDirectoryName(Application.StartupPath));
+				uiThread = new Thread(() =>
+				{
+					WhenShown<FormLicense>(f => f.Close());
+					Program.Initialize();
+					started.Set();
+					Application.Run(Program.MainForm);
+				});
+				uiThread.SetApartmentState(ApartmentState.STA);
+				uiThread.IsBackground = true;
+				uiThread.Start();
+			}
+			Assert.True(started.WaitOne(120000), "Lanneria did not start");
+		}
+
+		/// <summary>Runs code on the UI thread and returns its result.</summary>
+		public T Ui<T>(Func<T> code)
+		{
+			T result = default(T);
+			Exception error = null;
+			Program.MainForm.Invoke((MethodInvoker)delegate
+			{
+				try { result = code(); } catch (Exception ex) { error = ex; }
+			});
+			if (error != null) throw new Exception("on the UI thread: " + error.Message, error);
+			return result;
+		}
+
+		public void Ui(Action code) => Ui<object>(() => { code(); return null; });
+
+		/// <summary>
+		/// Once a form of type T shows (a modal dialog opened by what runs next on the UI thread),
+		/// hands it to the user's action, as a user would fill it in and close it.
+		/// </summary>
+		public static void WhenShown<T>(Action<T> user) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is T && form.Visible)
+					{
+						timer.Dispose();
+						user((T)form);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		/// <summary>Waits, letting the UI thread run, until the condition holds on it.</summary>
+		public bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (DateTime.Now < end)
+			{
+				if (Ui(condition)) return true;
+				Thread.Sleep(200);
+			}
+			return false;
+		}
+	}
+
+	[CollectionDefinition("App")]
+	public class AppCollection : ICollectionFixture<App> { }
+}
