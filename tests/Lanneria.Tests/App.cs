@@ -15,6 +15,12 @@ namespace Lanneria.Tests
 	public class App
 	{
 		static Thread uiThread;
+
+		/// <summary>What the start left, before any test changes the shared program.</summary>
+		public static Page[] StartPages;
+		public static bool MonitoringAtStart;
+		public static string TitleAtStart;
+
 		static readonly ManualResetEvent started = new ManualResetEvent(false);
 
 		public App()
@@ -28,6 +34,9 @@ namespace Lanneria.Tests
 				{
 					WhenShown<FormLicense>(f => f.Close());
 					Program.Initialize();
+					StartPages = (Page[])Page.Pages.ToArray(typeof(Page));
+					MonitoringAtStart = Program.Mode == Program.ModeEnabled && MonitorTimers.MinuteTimer.Enabled;
+					TitleAtStart = Program.MainForm.Text;
 					started.Set();
 					Application.Run(Program.MainForm);
 				});

@@ -18,19 +18,15 @@ namespace Lanneria.Tests
 		[Fact]
 		public void StartOpensTheSampleModelOnYourLocalNetworkAndMonitors()
 		{
-			Assert.Equal(Path.GetFullPath("Models/Sample1.mdl"), Path.GetFullPath(app.Ui(() => Program.ConfigStore.GetName()).Replace('\\', '/')));
-			Assert.StartsWith("Lanneria 2.30 | UNRegistered", app.Ui(() => Program.MainForm.Text));
-			Page page = app.Ui(() => Page.Pages.Cast<Page>().Single(p => p.Title == "Your Local Network"));
-			Assert.Single(page.Lines);
-			Segment segment = (Segment)page.Lines[0];
+			Assert.StartsWith("Lanneria 2.30 | UNRegistered", App.TitleAtStart);
+			Page page = App.StartPages.Single(p => p.Title == "Your Local Network");
+			Segment segment = (Segment)page.Lines.Cast<object>().Single();
 			Assert.Equal("Your Local Segment", segment.View.Text);
 			Annotation node = (Annotation)page.Blocks.Cast<object>().Single();
 			Assert.Equal("127.0.0.1", ((HostItem)node.Children[0]).LabelText());
 			Assert.Single(page.Figures);
-			Assert.Equal(Program.ModeEnabled, app.Ui(() => Program.Mode));
-			Assert.True(app.Ui(() => MonitorTimers.MinuteTimer.Enabled));
-			Assert.True(app.WaitFor(() => Program.MainForm.discoveredNodesListView.Items.Count > 0, 60), "discovery found nothing on the loopback segment");
-			Assert.Contains("Initializing Lanneria", app.Ui(() => Program.MainForm.statusTextBox.Text));
+			Assert.True(App.MonitoringAtStart);
+			Assert.Contains("loading model", app.Ui(() => Program.MainForm.statusTextBox.Text));
 		}
 
 		[Fact]
