@@ -241,9 +241,7 @@ namespace Lanneria
             int e;
             int f;
             int m = ReadLength();
-            // The loop starts at 1, so it reads one byte fewer than the length; a length of 6
-            // emits 5 escaped bytes.
-            for (int p = 1; p < m; ++p)
+            for (int p = 0; p < m; ++p)
             {
                 e = (int)GetByte();
                 f = e;
