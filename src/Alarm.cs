@@ -53,6 +53,13 @@ namespace Lanneria
         /// </summary>
         public void Notify(IMessageContent service)
         {
+            // A status change reported by a socket callback arrives on that socket's thread; the
+            // actions show windows, so they run on the main window's thread while the caller waits.
+            if (Program.MainForm.InvokeRequired)
+            {
+                Program.MainForm.Invoke(new VoidCallback(delegate { Notify(service); }));
+                return;
+            }
             // Each action is checked independently, so any combination of flags may fire for one
             // notification.
             if (AddToWindow)
@@ -86,8 +93,8 @@ namespace Lanneria
                 // The service text is appended to the body copied from the mail settings, after a
                 // line break.
                 message.Body += Constants.CrLf + service.mailContents;
-                // Mail is sent on port 25 to the configured server.
-                SmtpClient client = new SmtpClient(ServiceState.ServerAddress, 25, message);
+                // Mail is sent to the configured server on the port of the Mail tab.
+                SmtpClient client = new SmtpClient(ServiceState.ServerAddress, ServiceState.SmtpPort, message);
                 // The same empty handler is passed for every outcome, so delivery results are
                 // ignored.
                 client.Fire(new VoidCallback(HandleFired), new VoidCallback(HandleFired), new VoidCallback(HandleFired), new VoidCallback(HandleFired));

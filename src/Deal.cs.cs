@@ -69,7 +69,9 @@ namespace Lanneria
       int interval = settings.Interval;
 
       // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
-      int startMinutes = (ResponseUnits / interval) * interval;
+      // The start is the form's start time (its EndMinutes): over several days ResponseUnits holds
+      // the last day's window, which starts at 0.
+      int startMinutes = (Program.ReportsForm.EndMinutes / interval) * interval;
       int endMinutes = (RequestUnits / interval) * interval;
 
       DateTime endDate = Program.ReportsForm.SelectedEndDate;
@@ -80,8 +82,9 @@ namespace Lanneria
       // and the end offset is added instead.
       int intervalBetween = timeBetween.Days * 1440 + endMinutes;
 
-      // The +1 makes the span inclusive, e.g. start 35, end 35 on the same day gives 1.
-      int retInterval = intervalBetween - startMinutes + 1;
+      // The span counts the polls, one per interval, as the samples are counted; the +1 makes it
+      // inclusive, e.g. start 35, end 35 on the same day gives 1.
+      int retInterval = (intervalBetween - startMinutes) / interval + 1;
 
       return retInterval;
     }
@@ -90,8 +93,8 @@ namespace Lanneria
     {
       int interval = GetElapsedMinutes();
 
-      // Up and down are shares of elapsed minutes, e.g. 30 samples over 60 gives 50.00; the
-      // unknown share takes whatever is left and can go negative.
+      // Up and down are shares of the polls in the period, e.g. 30 samples over 60 gives 50.00;
+      // the unknown share takes whatever is left and can go negative.
       double percentUp = (double) SampleCount / interval * 100;
       double percentDown = (double) FailureCount / interval * 100;
       double percentUnknown = 100 - (percentUp + percentDown);

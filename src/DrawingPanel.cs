@@ -16,8 +16,16 @@ namespace Lanneria
 		public static Bitmap BackBuffer;
 		public static Graphics BackGraphics;
 
+		// The point and button of a mouse event (during a move, the button held down); the press
+		// point itself is kept by OnPanelMouseDown.
 		static public MouseContext GetMouseState(EventArgs e)
 		{
+			MouseEventArgs mouse=e as MouseEventArgs;
+			if(mouse!=null)
+			{
+				CurrentMouse.PressPoint=new Point(mouse.X,mouse.Y);
+				CurrentMouse.Button=mouse.Button;
+			}
 			return CurrentMouse;
 		}
 		
@@ -154,6 +162,9 @@ private void OnPanelMouseDown(object sender,MouseEventArgs e)
 	try
 	{
 	InlineEditor.HideEditor();
+	// Menus opened by this press add their items here (MainForm.OnAdd*).
+	CurrentMouse.ClickLocation=new Point(e.X,e.Y);
+	CurrentMouse.LastLocation=CurrentMouse.ClickLocation;
 	CurrentMouse.MouseDownTarget=Page.CurrentPage.HitTest(GetMouseState(e));
 	// Set before the target's handler, which may clear it again (an end marker's menu does).
 	CurrentMouse.IsHandled=true;

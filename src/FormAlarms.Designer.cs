@@ -311,6 +311,7 @@ namespace Lanneria
 			this.MailTestButton.Size = new System.Drawing.Size(75, 23);
 			this.MailTestButton.TabIndex = 15;
 			this.MailTestButton.Text = "Test";
+			this.MailTestButton.Click += new System.EventHandler(this.buttonMailTest_Click);
 			this.MailTestButton.MouseEnter += new System.EventHandler(this.buttonMailTest_MouseEnter);
 			this.MailTestButton.MouseLeave += new System.EventHandler(this.buttonMailTest_MouseLeave);
 			// 

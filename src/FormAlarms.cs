@@ -253,6 +253,37 @@ namespace Lanneria
 				labelExplain.BackColor=System.Drawing.Color.Yellow;
 			}
 		}
+		/// <summary>
+		/// Sends a test mail with the fields of the Mail tab; the box below shows the exchange
+		/// with the server as the callbacks report it.
+		/// </summary>
+		private void buttonMailTest_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (!AreMailFieldsValid()) return;
+				SaveMailFields();
+				MailMessage message = new MailMessage();
+				message.CopyFrom(MailSettings);
+				AlarmContext = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
+				AlarmContext.Fire(OnDialogThread(ShowConnected), OnDialogThread(AppendSendResult), OnDialogThread(AppendSendError), new VoidCallback(Reset));
+			}
+			catch (Exception exception)
+			{
+				ErrorLogger.LogError(exception);
+			}
+		}
+		/// <summary>
+		/// The client calls back from socket threads; the reply box is written on the dialog's
+		/// thread, and not at all once the dialog is gone.
+		/// </summary>
+		private VoidCallback OnDialogThread(VoidCallback callback)
+		{
+			return delegate
+			{
+				if (IsHandleCreated && !IsDisposed) Invoke(callback);
+			};
+		}
 		private void buttonMailTest_MouseLeave(object sender, System.EventArgs e)
 		{
 			MailTestButton.ForeColor=System.Drawing.SystemColors.ControlText;

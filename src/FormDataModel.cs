@@ -74,6 +74,7 @@ namespace Lanneria
 				theCollection.Insert(theIndex2, curNode);
 				SelectNode(curNode);
 				updateButtonState();
+				Program.MibLoader.Modified = true;
 			}
 			catch(Exception up)
 			{
@@ -92,6 +93,7 @@ namespace Lanneria
 				theParent.Nodes.Insert(theIndex + 1, curNode);
 				SelectNode(curNode);
 				updateButtonState();
+				Program.MibLoader.Modified = true;
 			}
 			catch(Exception up)
 			{
@@ -198,7 +200,6 @@ namespace Lanneria
 				bNew.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
 				bAccept.Enabled = (CurrentNode.PrevNode != null);
 			}
-			Program.MibLoader.Modified = true;
 		}
 
 		public void RefreshInstanceList()
@@ -286,6 +287,7 @@ namespace Lanneria
 				nodeTempParent.Parent.Nodes.Add(movedNode);
 				SelectNode(movedNode);
 				updateButtonState();
+				Program.MibLoader.Modified = true;
 			}
 			catch(Exception up)
 			{
@@ -336,6 +338,7 @@ namespace Lanneria
 			nodeNewParent.Nodes.Add(movedNode);
 			SelectNode(movedNode);
 			updateButtonState();
+			Program.MibLoader.Modified = true;
 		}
 
 		private void StructureTree_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -437,8 +440,10 @@ namespace Lanneria
 			{
 				if (IntegerType.Validate(tbNodeName))
 				{
+					// Showing a definition fills the box too; only a new value modifies the model.
+					if (Schema.OccurMin != Convert.ToInt32(tbNodeName.Text))
+						Program.MibLoader.Modified = true;
 					Schema.OccurMin = Convert.ToInt32(tbNodeName.Text);
-					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception up)
@@ -453,8 +458,10 @@ namespace Lanneria
 			{
 				if (IntegerType.Validate(tbMinMaxO))
 				{
+					// Showing a definition fills the box too; only a new value modifies the model.
+					if (Schema.OccurMax != Convert.ToInt32(tbMinMaxO.Text))
+						Program.MibLoader.Modified = true;
 					Schema.OccurMax = Convert.ToInt32(tbMinMaxO.Text);
-					Program.MibLoader.Modified = true;
 				}
 			}
 			catch(Exception up)
@@ -513,6 +520,8 @@ namespace Lanneria
 		{
 			try
 			{
+				if (Schema.IsDisplayField != chbDataForEach.Checked)
+					Program.MibLoader.Modified = true;
 				Schema.IsDisplayField = chbDataForEach.Checked;
 			}
 			catch(Exception up)
@@ -567,6 +576,7 @@ namespace Lanneria
 					return;
 				FieldNode nodeToDelete = (FieldNode) this.lbAllRefNodes.SelectedItem;
 				Program.Model.Links.RemoveField(nodeToDelete);
+				Program.MibLoader.Modified = true;
 				RefreshInstanceList();
 			}
 			catch(Exception up)

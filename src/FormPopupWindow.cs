@@ -66,6 +66,20 @@ namespace Lanneria
 			this.richTextBoxAlarm.Clear();
 		} // buttonDone_Click end
 
+		/// <summary>
+		/// The one popup made at start is hidden, not closed and disposed, when the user closes its
+		/// window, so the next alarm can show it again.
+		/// </summary>
+		protected override void OnFormClosing( FormClosingEventArgs e )
+		{
+			if ( e.CloseReason == CloseReason.UserClosing )
+			{
+				e.Cancel = true;
+				this.Hide();
+			}
+			base.OnFormClosing( e );
+		} // OnFormClosing end
+
 	} // class end
 
 }

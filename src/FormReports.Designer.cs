@@ -48,7 +48,7 @@ namespace Lanneria
 			this.StartDateCombo.Size = new System.Drawing.Size(100, 21);
 			this.StartDateCombo.TabIndex = 1;
 			this.StartDateCombo.SelectedIndexChanged += new System.EventHandler(this.onComboBoxStartDateChanged);
-			this.StartDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxStartDateMouseEnter);
+			this.StartDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxEndDateMouseEnter);
 			this.StartDateCombo.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
 			// EndDateCombo
@@ -59,7 +59,7 @@ namespace Lanneria
 			this.EndDateCombo.Size = new System.Drawing.Size(100, 21);
 			this.EndDateCombo.TabIndex = 2;
 			this.EndDateCombo.SelectedIndexChanged += new System.EventHandler(this.onComboBoxEndDateChanged);
-			this.EndDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxEndDateMouseEnter);
+			this.EndDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxStartDateMouseEnter);
 			this.EndDateCombo.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
 			// labelTimes

@@ -233,9 +233,9 @@ public partial class FormReports
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
                string[] aa = ReportOutput.Lines;
-               // The report is appended, so saving to an existing file adds to that file's content
-               // instead of replacing it.
-               TextWriter tw = File.AppendText(saveFileDialog1.FileName);
+               // The dialog has asked before replacing an existing file, so the file holds only
+               // this report.
+               TextWriter tw = File.CreateText(saveFileDialog1.FileName);
 
                foreach (string line in aa) {
                   tw.WriteLine(line);

@@ -90,13 +90,15 @@ namespace Lanneria
         {
             try
             {
-                ClientSocket = Listener.EndAccept(b);
+                Socket client = Listener.EndAccept(b);
+                ClientSocket = client;
                 // Accepting again right away keeps the server taking new connections.
                 Listener.BeginAccept(new AsyncCallback(OnAccept), Listener);
-                ActiveClients.Add(ClientSocket);
-                // One ReceiveBuffer is shared by all clients, so overlapping requests can
-                // overwrite each other's data.
-                ClientSocket.BeginReceive(ReceiveBuffer, 0, BufferSize, SocketFlags.None, new AsyncCallback(OnReceive), ClientSocket);
+                ActiveClients.Add(client);
+                // Each client gets its own buffer, handed to OnReceive with its socket, so
+                // overlapping requests (a browser loads the frames at once) keep their own data.
+                byte[] buffer = new byte[BufferSize];
+                client.BeginReceive(buffer, 0, BufferSize, SocketFlags.None, new AsyncCallback(OnReceive), new object[] { client, buffer });
             }
             catch (Exception)
             {
@@ -107,12 +109,14 @@ namespace Lanneria
 		{
             try
             {
-                Socket client = (Socket)b.AsyncState;
+                object[] state = (object[])b.AsyncState;
+                Socket client = (Socket)state[0];
                 int received = client.EndReceive(b);
-                RequestText = Encoding.ASCII.GetString(ReceiveBuffer, 0, received);
+                string request = Encoding.ASCII.GetString((byte[])state[1], 0, received);
+                RequestText = request;
                 // Greater than 0 because a request line never starts with "HTTP".
-                if(RequestText.IndexOf("HTTP") > 0)
-					ProcessRequest(client, RequestText);
+                if(request.IndexOf("HTTP") > 0)
+					ProcessRequest(client, request);
             }
 			catch (Exception ex)
 			{
@@ -137,11 +141,12 @@ namespace Lanneria
             string mode = "";
             int slash = request.IndexOf("/");
             int end = request.IndexOf("HTTP");
-            // Searches RequestText, the last request stored, not the request argument.
-            int modePos = RequestText.IndexOf("Mode");
+            // Only a "Mode" in the requested path counts, not one in the headers after it
+            // (a browser's Sec-Fetch-Mode).
+            int modePos = request.IndexOf("Mode");
             string fileName = "HomePictMode0.html";
             // Slash at index 4 means the request starts with "GET /".
-            if(slash == 4 && end >= 0 && modePos >= 0)
+            if(slash == 4 && end >= 0 && modePos >= 0 && modePos < end)
 				fileName = request.Substring(slash + 1, end - slash - 1);
             // Removes four more characters before "Mode", the "Pict", "Text" or "Data" part,
             // leaving the target.

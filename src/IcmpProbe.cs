@@ -142,8 +142,14 @@ namespace Lanneria
 						}
 					}
 
+					// The discovered list is drawn on the main window's thread, not on this
+					// receive thread.
 					if (messageId == 2 && ID < Segment.allSegments.Count)
-						((Segment) Segment.allSegments[ID]).ResolveNode(HostIP);
+					{
+						Segment segment = (Segment) Segment.allSegments[ID];
+						string address = HostIP;
+						Program.MainForm.BeginInvoke(new VoidCallback(delegate { segment.ResolveNode(address); }));
+					}
 
 					if (messageId == 3)
 						Program.IcmpMonitorForm.SetReplyText(TypeDescriptions[icmpType] + ", from " + HostIP);
@@ -195,7 +201,10 @@ namespace Lanneria
 
 			int ints = 0;
 			// Sums 16-bit words over the header and data with the checksum bytes still zero. An
-			// odd IcmpDataSize makes the last word take one byte beyond the data.
+			// odd IcmpDataSize makes the last word take one byte beyond the data, which must be a
+			// zero pad and not filler left by a larger earlier packet.
+			if (IcmpDataSize % 2 == 1)
+				SendBuffer[8 + IcmpDataSize] = 0;
 			for(int j = 0 ; j < 8 + IcmpDataSize ; j+= 2)
 			{
 				ints += Convert.ToInt32(BitConverter.ToUInt16(SendBuffer, j));			

@@ -313,6 +313,7 @@ namespace Lanneria
 			// 
 			this.menuItem9.Index = 7;
 			this.menuItem9.Text = "&Print...";
+			this.menuItem9.Click += new System.EventHandler(this.OnPrint);
 			// 
 			// menuItem10
 			// 
@@ -1472,7 +1473,7 @@ namespace Lanneria
 			this.interfaceNameTextBox.Size = new System.Drawing.Size(156, 20);
 			this.interfaceNameTextBox.TabIndex = 5;
 			this.interfaceNameTextBox.Text = "";
-			this.interfaceNameTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnInterfaceNameKeyPress);
+			this.interfaceNameTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnInterfaceNameKeyPress);
 			this.interfaceNameTextBox.MouseEnter += new System.EventHandler(this.OnInterfaceNameHint);
 			this.interfaceNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
@@ -1828,7 +1829,7 @@ namespace Lanneria
 			this.referencePageComboBox.Name = "referencePageComboBox";
 			this.referencePageComboBox.Size = new System.Drawing.Size(156, 21);
 			this.referencePageComboBox.TabIndex = 1;
-			this.referencePageComboBox.SelectedIndexChanged += new System.EventHandler(this.OnReferencePageChanged);
+			this.referencePageComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnReferencePageChanged);
 			// 
 			// alarmsTab
 			// 

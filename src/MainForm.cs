@@ -242,11 +242,16 @@ namespace Lanneria
 			try
 			{
 				Program.MainForm.drawingPanel.Enabled = false;
-				Program.Model.Initialize();
+				// The data model is emptied by ClearAll only once a file is chosen, after the save
+				// prompt, so that Yes saves it and Cancel keeps it.
 			
 				Program.ConfigStore.OpenModel();
 
                 Program.EnableTree();
+
+				// Set again in edit mode, the current page (the loaded first page, or the same one
+				// when Open was cancelled) is selected in the tree and drawn.
+				Page.CurrentPage = Page.CurrentPage;
 			}
 			catch(Exception ex)
 			{
@@ -575,6 +580,7 @@ namespace Lanneria
 				TextElement element;
 				element = new TextElement (DrawingPanel.CurrentMouse.LastLocation, new System.Drawing.Size(200, 60), Page.CurrentPage);
 				element.gDraw(DrawingPanel.ScreenGraphics);
+				element.gDraw(DrawingPanel.BackGraphics);
 			}
 			catch(Exception ex)
 			{
@@ -649,7 +655,7 @@ namespace Lanneria
 			try
 			{
 				Balloon link;
-				link = HostItem.Current.Link;
+				link = Program.Shapes.Document;
 				Decoration firstEnd = link.FirstEnd;
 
 				DrawingSurface first;
@@ -662,6 +668,26 @@ namespace Lanneria
 				if (second is Annotation) ((Annotation) second).Reset();
 
 				DrawingPanel.DrawGrid ();
+			}
+			catch(Exception ex)
+			{
+				ErrorLogger.LogError (ex);
+			}
+		}
+
+		private void OnPrint(object sender, System.EventArgs e)
+		{
+			try
+			{
+				PrintDocument document = new PrintDocument ();
+				document.PrintPage += new PrintPageEventHandler (OnPrintPage);
+				document.EndPrint += new PrintEventHandler (OnEndPrint);
+				printDialog.Document = document;
+				if (printDialog.ShowDialog () == DialogResult.OK)
+				{
+					printPageIndex = 0;
+					document.Print ();
+				}
 			}
 			catch(Exception ex)
 			{
@@ -747,7 +773,8 @@ namespace Lanneria
 
 				Page.CurrentPage.gDraw(graphics);
 
-				Clipboard.SetDataObject (bitmap, true);
+				// The clipboard gets its own copy: under Mono it keeps the image object it is given.
+				Clipboard.SetDataObject (new Bitmap (bitmap), true);
 				graphics.Dispose ();
 				bitmap.Dispose ();
 			}
@@ -848,9 +875,9 @@ namespace Lanneria
 				Point point = new Point(x, y);
 				TreeNode node = nodeTreeView.GetNodeAt (nodeTreeView.PointToClient(point));
 
-				if (node != null)
+				IconTreeNode dragged = (IconTreeNode) e.Data.GetData(typeof(IconTreeNode));
+				if (node != null && node != dragged)
 				{
-					IconTreeNode dragged = (IconTreeNode) e.Data.GetData("Lanneria.TreeViewNode");
 
 					dragged.Remove();
 					Page.Pages.Remove(dragged.NodeData);
@@ -1072,7 +1099,7 @@ namespace Lanneria
 			}
 		}
 
-		private void OnInterfaceNameKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void OnInterfaceNameKeyPress(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			try
 			{
@@ -1128,7 +1155,8 @@ namespace Lanneria
 			{
 				HostItem host = (HostItem) result.AsyncState;
 				IPHostEntry entry = Dns.EndResolve (result);
-				host.SetLabel (entry.AddressList[0].ToString());
+				// The label is drawn on the panel, so it is set on the UI thread.
+				BeginInvoke ((MethodInvoker) delegate { host.SetLabel (entry.AddressList[0].ToString()); });
 			}
 			catch(Exception ex)
 			{
@@ -1413,6 +1441,8 @@ namespace Lanneria
 		{
 			try
 			{
+				// Showing a page's properties sets the box too; only a real change marks the model.
+				if (Page.CurrentPage.GridEnabled == snapToGridCheckBox.Checked) return;
 				Page.CurrentPage.GridEnabled = snapToGridCheckBox.Checked;
 				Program.MibLoader.Modified = true;
 			}
@@ -1601,7 +1631,7 @@ namespace Lanneria
 				foreach (ListViewItem item in segment.discoveredNodes)
 					discoveredNodesListView.Items.Add(item);
 
-				if (discoveryTimer.Enabled) discoverButton.Text = "Stop"; else discoverButton.Text = "Discover";
+				if (segment.discoveryTimer.Enabled) discoverButton.Text = "Stop"; else discoverButton.Text = "Discover";
 				StatusBarHelper.ClearPanel(0);
 
 				autoDiscoverCheckBox.Checked = segment.AutoDiscover;

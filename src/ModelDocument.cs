@@ -140,6 +140,8 @@ namespace Lanneria
 			// Cleared only after the XML is written; a failed save leaves the model marked
 			// modified.
 			Program.MibLoader.Modified = false;
+			// The file is now of this version, so the save prompt no longer offers it.
+			SetVersionText(Program.AppVersion);
 		}
 		public XmlNode CreateFilePropertiesNode()
 		{

@@ -267,6 +267,12 @@ namespace Lanneria
 		/// <summary> interface to be implemented by subtype </summary>
 		protected virtual void FireCallbackClosed()
 		{
+			// The reply arrives on a socket thread; the status is drawn (diagram, tree, icons) on
+			// the main window's thread, as GDI+ under Mono cannot draw from two threads at once.
+			if (Program.MainForm.InvokeRequired) {
+				Program.MainForm.BeginInvoke(new VoidCallback(FireCallbackClosed));
+				return;
+			}
 			// Set before SetStatus so that a later Connect does not treat this completed poll as a
 			// timeout.
 			isClosed = true;

@@ -460,9 +460,14 @@ namespace Lanneria
 		}
 		public void OnHostResolved(System.IAsyncResult result)
 		{
-			// Runs on the DNS callback thread, so the label and grid are updated off the UI
-			// thread. A name that does not resolve (or has no addresses) is only logged, since an
-			// exception left on this thread would end the program.
+			// Called on the DNS callback thread, it goes on on the UI thread, which alone may draw
+			// the label and grid. A name that does not resolve (or has no addresses) is only
+			// logged.
+			if (Program.MainForm.InvokeRequired)
+			{
+				Program.MainForm.BeginInvoke(new System.AsyncCallback(OnHostResolved), result);
+				return;
+			}
 			try
 			{
 			var hostEntry = System.Net.Dns.EndResolve(result);
@@ -726,7 +731,8 @@ namespace Lanneria
 
 		public bool OpenForRead()
 		{
-			if (FileExists() & !IsFileLocked())
+			// Short-circuit &&, so IsFileLocked does not create an empty file for a missing day.
+			if (FileExists() && !IsFileLocked())
 			{
 				var textReader = File.OpenText(fileName);
 				this.reader = textReader;
@@ -780,6 +786,8 @@ namespace Lanneria
 			
 			var dates = new System.Collections.ArrayList();
 			var files = Directory.GetFiles(Program.ResponsesPath);
+			// The folder gives the names in no set order; "_yyyy_MM_dd" sorts them by date.
+			Array.Sort(files, StringComparer.Ordinal);
 			for (var i = 0; i < files.Length; i++)
 			{
 				var file = files[i];
@@ -803,8 +811,8 @@ namespace Lanneria
 						var year = Convert.ToInt32(datePart.Substring(0, 4));
 						
 						var date = new DateTime(year, month, day);
-						// Dates are returned as short date strings in the current culture, not as
-						// DateTime values, so callers cannot sort them chronologically.
+						// Dates are returned as short date strings in the current culture, in date
+						// order, the order the report's day range and the date lists rely on.
 						dates.Add(date.ToShortDateString());						
 					}
 				}

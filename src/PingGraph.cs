@@ -108,7 +108,10 @@ namespace Lanneria
 
 		public static void SaveCurrent()
 		{
-			AddEntry(stats, date);
+			// A pending request redraws the whole panel anyway; queueing the shown graph after it
+			// would draw the old service or day again instead of the newly chosen one.
+			if (entries.Count == 0)
+				AddEntry(stats, date);
 		}
 
 		public static void AddEntry(NetworkService theDevice, DateTime tbd)
@@ -163,7 +166,7 @@ namespace Lanneria
 			{
 				// Drops all queued entries except the newest, so a run of quick selections draws
 				// only the last one.
-				for (int i = 0; i <= entries.Count - 2; i++)
+				while (entries.Count > 1)
 				{
 					RemoveUnneeded(0);
 				}
@@ -196,18 +199,24 @@ namespace Lanneria
 		{
 			Panel panel = Program.MainForm.panelData;
 			g.Clear(panel.BackColor);
-			Program.MainForm.panelTestDown.Visible = false;
-			Program.MainForm.avgDown.Visible = false;
+			// The average line and its label change visibility only when they must: hiding them
+			// uncovers panelData, whose paint queues this graph again, without end.
 			if (stats == null)
+			{
+				Program.MainForm.panelTestDown.Visible = false;
+				Program.MainForm.avgDown.Visible = false;
+				ShowValues(-1, -1, -1, -1);
 				return;
+			}
 
 			GetDataRate(stats);
 			int interval = stats.context.Timeouts.Interval;
 			int last = GetDay();
 
-			// The highest and the average of what is drawn: the values themselves for priority 0,
-			// the difference between two samples one interval apart for priority 1.
+			// The lowest, highest and the average of what is drawn: the values themselves for
+			// priority 0, the difference between two samples one interval apart for priority 1.
 			maxStatus = 0;
+			long minimum = -1;
 			long total = 0;
 			int count = 0;
 			for (int index = 0; index <= last; index += interval)
@@ -219,10 +228,13 @@ namespace Lanneria
 				count++;
 				if (value > maxStatus)
 					maxStatus = value;
+				if (minimum < 0 || value < minimum)
+					minimum = value;
 			}
 			average = 0;
 			if (count > 0)
 				average = (double)total / count;
+			ShowValues(GetCurrentValue(), minimum, count > 0 ? (long)Math.Round(average) : -1, count > 0 ? maxStatus : -1);
 
 			int baseLine = panel.Height - labelOffset;
 			// Values per pixel; a day without values above 0 keeps one value per pixel.
@@ -247,9 +259,34 @@ namespace Lanneria
 			if (positiveCount > stats.priority)
 			{
 				DrawAveragerates((long)Math.Round(average), 0);
-				Program.MainForm.panelTestDown.Visible = true;
-				Program.MainForm.avgDown.Visible = true;
 			}
+			Program.MainForm.panelTestDown.Visible = positiveCount > stats.priority;
+			Program.MainForm.avgDown.Visible = positiveCount > stats.priority;
+		}
+
+		/// <summary>
+		/// Writes the last, lowest, average and highest value of the graph into the labels above
+		/// it; -1 stands for none.
+		/// </summary>
+		private static void ShowValues(long last, long minimum, long avg, long maximum)
+		{
+			Program.MainForm.label3.Text = "Last : " + FormatValue(last);
+			Program.MainForm.label4.Text = "Min : " + FormatValue(minimum);
+			Program.MainForm.label5.Text = "Avg : " + FormatValue(avg);
+			Program.MainForm.label6.Text = "Max : " + FormatValue(maximum);
+		}
+
+		/// <summary>
+		/// A value as the labels show it: "---" for none, and for priority 1 the rate per second,
+		/// as the avgDown label and the report show it.
+		/// </summary>
+		private static string FormatValue(long value)
+		{
+			if (value < 0)
+				return "---";
+			if (stats != null && stats.priority == 1)
+				value = value / (MonitorTimers.GetPeriodSeconds() * stats.context.Timeouts.Interval);
+			return value.ToString();
 		}
 
 		/// <summary>
@@ -321,6 +358,8 @@ namespace Lanneria
 			}
 
 			string id = b.UniqueId.ToString();
+			// A day without a file has no values either.
+			positiveCount = 0;
 			StatusNotifier.Update();
 			Program.DataReader.NewStreamRead(date);
 			bool succeeded = Program.DataReader.CheckSuccess();
@@ -333,7 +372,6 @@ namespace Lanneria
 				Program.DataReader.Stream.ReadLine();
 			}
 
-			positiveCount = 0;
 			string inString;
 			while ((inString = Program.DataReader.Stream.ReadLine()) != null)
 			{

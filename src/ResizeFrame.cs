@@ -702,8 +702,10 @@ public class ResizeFrame : IDrawableItem
 				get {
 					return RegistrySettings.ReadString(StringDecoder.Decode("", 269299936));
 				}
+				// Written under the same value name that the getter reads, so a stored key is read
+				// back; it still does not register.
 				set {
-					RegistrySettings.WriteSetting(StringDecoder.Decode("", 1354108234), value);
+					RegistrySettings.WriteSetting(StringDecoder.Decode("", 269299936), value);
 				}
 			}
 

@@ -34,8 +34,8 @@ namespace Lanneria
 
 			int i;
 			string text;
-			// add all the RCPT TO
-			for (i=0; i<=b.Recipients.Count-1; i++)   
+			// add all the RCPT TO; recipients count from 1
+			for (i=1; i<=b.Recipients.Count; i++)   
 			{
 				if(b.Recipients.GetItem(i).ToString().Trim() != "")
 				{
@@ -48,9 +48,9 @@ namespace Lanneria
 			text = "SUBJECT:" + Message.Subject;
 			if (b.Recipients.Count!=0)
 			{
-				text = text + Constants.LineFeed + "To: <" + b.Recipients.GetItem(0) + ">";
+				text = text + Constants.LineFeed + "To: <" + b.Recipients.GetItem(1) + ">";
 			}
-			for (i=1; i<= b.Recipients.Count-1; i++)
+			for (i=2; i<= b.Recipients.Count; i++)
 			{
 				if (b.Recipients.GetItem(i).Trim() != "")
 					text = text + ", <" + b.Recipients.GetItem(i) + ">" ;

@@ -374,6 +374,13 @@ namespace Lanneria
 
 		public override byte[] Contents()
 		{
+			// The page is drawn on the UI thread: Page.gDraw sizes the drawing panel and gSize
+			// reads the main window, which only the UI thread may touch.
+			return (byte[])Program.MainForm.Invoke(new Func<byte[]>(DrawPicture));
+		}
+
+		private byte[] DrawPicture()
+		{
 
 			int gXsize=SelectedForm.gSize.Width; 
 			int Calc_Worked_Height;

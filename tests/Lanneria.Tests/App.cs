@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Lanneria;
@@ -12,12 +13,13 @@ namespace Lanneria.Tests
 	/// layout copy that tests/run.sh lays out around bin/. The licence dialog is closed as a user
 	/// would close it.
 	/// </summary>
-	public class App
+	public class App : IDisposable
 	{
 		static Thread uiThread;
 
-		/// <summary>What the start left, before any test changes the shared program.</summary>
-		public static Page[] StartPages;
+		/// <summary>What the start left, before any test changes the shared program: per page its
+		/// title, segment captions, node interface labels and memo count.</summary>
+		public static string[] StartPages;
 		public static bool MonitoringAtStart;
 		public static string TitleAtStart;
 
@@ -34,7 +36,10 @@ namespace Lanneria.Tests
 				{
 					WhenShown<FormLicense>(f => f.Close());
 					Program.Initialize();
-					StartPages = (Page[])Page.Pages.ToArray(typeof(Page));
+					StartPages = Page.Pages.Cast<Page>().Select(p => p.Title
+						+ "|" + string.Join(",", p.Lines.Cast<Segment>().Select(g => g.View.Text))
+						+ "|" + string.Join(",", p.Blocks.Cast<Annotation>().SelectMany(a => a.Children.Cast<HostItem>()).Select(h => h.LabelText()))
+						+ "|" + p.Figures.Count).ToArray();
 					MonitoringAtStart = Program.Mode == Program.ModeEnabled && MonitorTimers.MinuteTimer.Enabled;
 					TitleAtStart = Program.MainForm.Text;
 					started.Set();
@@ -46,6 +51,16 @@ namespace Lanneria.Tests
 			}
 			Assert.True(started.WaitOne(120000), "Lanneria did not start");
 		}
+
+		/// <summary>
+		/// At the end of the run the program is left without unsaved changes, so that its exit
+		/// does not wait at the save prompt.
+		/// </summary>
+		public void Dispose() => Ui(() =>
+		{
+			Program.MibLoader.Modified = false;
+			Program.ConfigStore.SetVersionText(Program.AppVersion);
+		});
 
 		/// <summary>Runs code on the UI thread and returns its result.</summary>
 		public T Ui<T>(Func<T> code)

@@ -19,12 +19,7 @@ namespace Lanneria.Tests
 		public void StartOpensTheSampleModelOnYourLocalNetworkAndMonitors()
 		{
 			Assert.StartsWith("Lanneria 2.30 | UNRegistered", App.TitleAtStart);
-			Page page = App.StartPages.Single(p => p.Title == "Your Local Network");
-			Segment segment = (Segment)page.Lines.Cast<object>().Single();
-			Assert.Equal("Your Local Segment", segment.View.Text);
-			Annotation node = (Annotation)page.Blocks.Cast<object>().Single();
-			Assert.Equal("127.0.0.1", ((HostItem)node.Children[0]).LabelText());
-			Assert.Single(page.Figures);
+			Assert.Contains("Your Local Network|Your Local Segment|127.0.0.1|1", App.StartPages);
 			Assert.True(App.MonitoringAtStart);
 			Assert.Contains("loading model", app.Ui(() => Program.MainForm.statusTextBox.Text));
 		}

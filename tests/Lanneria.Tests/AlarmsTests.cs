@@ -1,0 +1,351 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lanneria;
+using Xunit;
+
+namespace Lanneria.Tests
+{
+	/// <summary>
+	/// Alarms (J7), recipient lists and the test mail (J8), segment discovery (J9).
+	/// </summary>
+	[Collection("App")]
+	public class AlarmsTests
+	{
+		readonly App app;
+
+		public AlarmsTests(App app) { this.app = app; }
+
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+		static T Get<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, Any);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static void Call(object o, string name, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(name, Any);
+				if (m != null) { m.Invoke(o, args); return; }
+			}
+			throw new MissingMethodException(o.GetType().Name, name);
+		}
+
+		/// <summary>A handler of MainForm, as its menu item or button runs it.</summary>
+		static void Handler(string name) => Call(Program.MainForm, name, null, EventArgs.Empty);
+
+		static int FreePort()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// Debian's aiosmtpd on 127.0.0.1 with a handler that writes each mail it receives, with
+		/// the recipients of its envelope, to mail.txt in dir.
+		/// </summary>
+		static Process StartSmtpServer(string dir, int port)
+		{
+			File.WriteAllText(Path.Combine(dir, "record.py"),
+				"class Record:\n" +
+				"    def __init__(self, path): self.path = path\n" +
+				"    @classmethod\n" +
+				"    def from_cli(cls, parser, *args): return cls(*args)\n" +
+				"    async def handle_DATA(self, server, session, envelope):\n" +
+				"        with open(self.path, 'a') as f:\n" +
+				"            f.write('RCPT ' + ' '.join(envelope.rcpt_tos) + '\\n' + envelope.content.decode('ascii', 'replace') + '\\n.\\n')\n" +
+				"        return '250 OK'\n");
+			var start = new ProcessStartInfo("/usr/bin/python3",
+				"-m aiosmtpd -n -l 127.0.0.1:" + port + " -c record.Record " + Path.Combine(dir, "mail.txt"))
+			{ UseShellExecute = false, WorkingDirectory = dir };
+			start.EnvironmentVariables["PYTHONPATH"] = dir;
+			Process server = Process.Start(start);
+			for (int i = 0; i < 50; i++)
+			{
+				try { using (var c = new TcpClient("127.0.0.1", port)) return server; }
+				catch (SocketException) { Thread.Sleep(100); }
+			}
+			server.Kill();
+			throw new Exception("aiosmtpd did not start");
+		}
+
+		static string NewDir()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "alarms" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
+		/// <summary>
+		/// Like App.WaitFor, but false instead of waiting for ever when the UI thread hangs.
+		/// </summary>
+		static bool WaitWithoutHanging(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (DateTime.Now < end)
+			{
+				IAsyncResult asked = Program.MainForm.BeginInvoke(condition);
+				if (!asked.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds))) return false;
+				if ((bool)Program.MainForm.EndInvoke(asked)) return true;
+				Thread.Sleep(200);
+			}
+			return false;
+		}
+
+		static string ReadOrEmpty(string path) => File.Exists(path) ? File.ReadAllText(path) : "";
+
+		/// <summary>Adds a recipient list through Options, Recipient Lists and its Add button.</summary>
+		void AddRecipientList(string name, string recipients)
+		{
+			app.Ui(() =>
+			{
+				App.WhenShown<FormMailLists>(lists =>
+				{
+					App.WhenShown<FormMailAddresses>(f =>
+					{
+						Get<TextBox>(f, "textBoxName").Text = name;
+						Get<TextBox>(f, "textBoxEMailAddresses").Text = recipients;
+						Get<Button>(f, "buttonOk").PerformClick();
+					});
+					Get<Button>(lists, "buttonAdd").PerformClick();
+					lists.Close();
+				});
+				Handler("OnMailLists");
+			});
+		}
+
+		[Fact]
+		public void AServiceGoingDownFiresEveryAlarmAction()
+		{
+			string dir = NewDir();
+			string program = Path.Combine(dir, "alarmprog");
+			string argsFile = Path.Combine(dir, "args.txt");
+			File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > " + argsFile + "\n");
+			Process.Start("chmod", "+x " + program).WaitForExit();
+			int smtpPort = FreePort();
+			Process smtp = StartSmtpServer(dir, smtpPort);
+			var tcp = new TcpListener(IPAddress.Loopback, 0);
+			tcp.Start();
+			int tcpPort = ((IPEndPoint)tcp.LocalEndpoint).Port;
+			NetworkService service = null;
+			try
+			{
+				string listName = "down" + tcpPort;
+				AddRecipientList(listName, "first@one.test;second@two.test;third@three.test");
+				RecipientList2 list = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == listName));
+
+				// A node placed on a segment of a new page, its interface on 127.0.0.1, and a Tcp
+				// service on it.
+				app.Ui(() =>
+				{
+					Handler("OnNewPage");
+					Handler("OnAddSegment");
+					Handler("OnAddNode");
+					Get<TextBox>(Program.MainForm, "nodeNameTextBox").Text = "127.0.0.1";
+					Call(Program.MainForm, "OnIpAddressKeyUp", null, null);
+					App.WhenShown<FormMonitorTcp>(f =>
+					{
+						Get<TextBox>(f, "textBoxName").Text = "alarmtcp";
+						Get<TextBox>(f, "textBoxPort").Text = tcpPort.ToString();
+						Get<TextBox>(f, "textBoxDaysBetweenMessages").Text = "1";
+						Get<TextBox>(f, "textBoxMaximumRecordsInHistory").Text = "1";
+						Get<CheckBox>(f, "AlarmsPanelCheck").Checked = true;
+						Get<CheckBox>(f, "BeepSpeakerCheck").Checked = true;
+						Get<CheckBox>(f, "RestoreWindowCheck").Checked = true;
+						Get<CheckBox>(f, "RunProgramCheck").Checked = true;
+						Get<TextBox>(f, "ProgramNameBox").Text = program;
+						Get<CheckBox>(f, "SendMailCheck").Checked = true;
+						Get<CheckBox>(f, "checkBoxPopup").Checked = true;
+						Get<ComboBox>(f, "RecipientListsBox").SelectedItem = list;
+						Get<TextBox>(f, "SmtpServerBox").Text = "127.0.0.1";
+						Get<TextBox>(f, "SmtpPortBox").Text = smtpPort.ToString();
+						Get<Button>(f, "buttonOk").PerformClick();
+					});
+					Handler("OnAddTcp");
+				});
+				service = app.Ui(() => NetworkService.Instances.Cast<NetworkService>().Single(s => s.Parent == HostItem.Current && s.GetDescription() == "alarmtcp"));
+
+				// Polled while the port listens it is Up; then the listener goes and the next
+				// poll gets no answer before the one after it: Down.
+				app.Ui(() => service.Connect());
+				Assert.True(app.WaitFor(() => service.GetStatus() == StatusIndicator.Up, 5));
+				tcp.Stop();
+				app.Ui(() => service.Connect());
+				Thread.Sleep(300);
+				app.Ui(() => service.Connect());
+				Assert.Equal(StatusIndicator.Down, app.Ui(() => service.GetStatus()));
+
+				Assert.Contains("alarmtcp) on network New Page\tStatus changed from UP to DOWN", app.Ui(() => Program.MainForm.nameTextBox.Text));
+				Assert.True(app.WaitFor(() => ReadOrEmpty(argsFile) != "", 10), "the program did not run");
+				Assert.Contains(" alarmtcp 127.0.0.1 ", ReadOrEmpty(argsFile));
+				Assert.EndsWith(" New-Page UP DOWN\n", ReadOrEmpty(argsFile));
+				string popup = app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text);
+				Assert.Contains("Service: alarmtcp", popup);
+				Assert.Contains("Status changed from UP to DOWN", popup);
+				Assert.True(app.WaitFor(() => ReadOrEmpty(Path.Combine(dir, "mail.txt")).Contains("\n.\n"), 10), "no mail arrived");
+				string mail = ReadOrEmpty(Path.Combine(dir, "mail.txt"));
+				Assert.StartsWith("RCPT first@one.test second@two.test third@three.test\n", mail);
+				Assert.Contains("To: <first@one.test>, <second@two.test>, <third@three.test>", mail);
+				Assert.Contains("Service: alarmtcp", mail);
+				app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
+
+				// Back Up: the change comes from the connect callback on a socket thread.
+				tcp = new TcpListener(IPAddress.Loopback, tcpPort);
+				tcp.Start();
+				app.Ui(() => service.Connect());
+				Assert.True(WaitWithoutHanging(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text.Contains("Status changed from DOWN to UP"), 10), "no alarm for the way back Up, or the program hangs");
+				Assert.Contains("alarmtcp) on network New Page\tStatus changed from DOWN to UP", app.Ui(() => Program.MainForm.nameTextBox.Text));
+				app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
+			}
+			finally
+			{
+				// The service goes, so later polls of the closed port raise no more alarms.
+				if (service != null) app.Ui(() => service.Remove());
+				tcp.Stop();
+				smtp.Kill();
+			}
+		}
+
+		[Fact]
+		public void RecipientListsAddChangeAndOnlyAnUnusedOneCanBeDeleted()
+		{
+			string name = "spare" + Environment.TickCount;
+			AddRecipientList(name, "a@a.test");
+			RecipientList2 spare = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == name));
+			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SelectedList);
+			string usedBy = null;
+			app.Ui(() =>
+			{
+				App.WhenShown<FormMailLists>(lists =>
+				{
+					ListBox box = Get<ListBox>(lists, "listBoxMailLists");
+					App.WhenShown<FormMailAddresses>(f =>
+					{
+						Get<TextBox>(f, "textBoxEMailAddresses").Text = "b@b.test;c@c.test";
+						Get<Button>(f, "buttonOk").PerformClick();
+					});
+					box.SelectedItem = spare;
+					Get<Button>(lists, "buttonEdit").PerformClick();
+					// Edit refreshes the box; the list the defaults use stays after Delete, the
+					// spare one goes.
+					box.SelectedItem = used;
+					usedBy = Get<TextBox>(lists, "textBoxNodes").Text;
+					Get<Button>(lists, "buttonDelete").PerformClick();
+					box.SelectedItem = spare;
+					Get<Button>(lists, "buttonDelete").PerformClick();
+					lists.Close();
+				});
+				Handler("OnMailLists");
+			});
+			Assert.Equal("b@b.test;c@c.test", spare.Recipients.Text);
+			Assert.Contains("Default Service properties", usedBy);
+			Assert.Contains(used, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
+			Assert.DoesNotContain(spare, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
+		}
+
+		[Fact]
+		public void TheMailTabTestButtonSendsATestMailAndShowsTheReplies()
+		{
+			string dir = NewDir();
+			int port = FreePort();
+			Process smtp = StartSmtpServer(dir, port);
+			try
+			{
+				AddRecipientList("test" + port, "x@x.test;y@y.test");
+				string replies = null;
+				app.Ui(() =>
+				{
+					App.WhenShown<FormDefaultServiceProperties>(f =>
+					{
+						Get<TabControl>(f, "MainTabs").SelectedTab = Get<TabPage>(f, "tabPageMail");
+						ComboBox lists = Get<ComboBox>(f, "RecipientListsBox");
+						lists.SelectedItem = lists.Items.Cast<RecipientList2>().Single(l => l.Name == "test" + port);
+						Get<TextBox>(f, "SmtpServerBox").Text = "127.0.0.1";
+						Get<TextBox>(f, "SmtpPortBox").Text = port.ToString();
+						Get<Button>(f, "MailTestButton").PerformClick();
+						// The replies come while the dialog stays open; then Cancel.
+						var wait = new System.Windows.Forms.Timer { Interval = 200 };
+						int ticks = 0;
+						wait.Tick += (s, e) =>
+						{
+							replies = Get<RichTextBox>(f, "richTextBoxMailReply").Text;
+							if (replies.Contains("221") || ++ticks > 50)
+							{
+								wait.Dispose();
+								Get<Button>(f, "buttonCancel").PerformClick();
+							}
+						};
+						wait.Start();
+					});
+					Handler("OnDefaultServiceProperties");
+				});
+				Assert.StartsWith("Connected", replies);
+				Assert.Contains("RCPT TO:<y@y.test>", replies);
+				Assert.Contains("354", replies);
+				Assert.Contains("221", replies);
+				Assert.True(app.WaitFor(() => ReadOrEmpty(Path.Combine(dir, "mail.txt")).Contains("\n.\n"), 5), "no mail arrived");
+				Assert.StartsWith("RCPT x@x.test y@y.test\n", ReadOrEmpty(Path.Combine(dir, "mail.txt")));
+			}
+			finally
+			{
+				smtp.Kill();
+			}
+		}
+
+		[Fact]
+		public void DiscoveryOfALoopbackSegmentListsLocalhostAndRaisesTheSegmentAlarm()
+		{
+			Segment segment = null;
+			string name = "loop" + Environment.TickCount;
+			app.Ui(() =>
+			{
+				Handler("OnNewPage");
+				Handler("OnAddSegment");
+				segment = Segment.SelectedSegment;
+				Get<TextBox>(Program.MainForm, "segmentNameTextBox").Text = name;
+				Get<TextBox>(Program.MainForm, "networkAddressTextBox").Text = "127.0.0.0";
+				Get<TextBox>(Program.MainForm, "netMaskTextBox").Text = "255.255.255.248";
+				App.WhenShown<FormAlarmsSegment>(f =>
+				{
+					Get<CheckBox>(f, "AlarmsPanelCheck").Checked = true;
+					Get<CheckBox>(f, "checkBoxPopup").Checked = true;
+					Get<Button>(f, "buttonOk").PerformClick();
+				});
+				Handler("OnSegmentAlarms");
+			});
+			Assert.True(app.Ui(() => segment.Monitor.AddToWindow));
+
+			app.Ui(() => Handler("OnDiscoverClick"));
+			// Selecting the segment again shows its running discovery.
+			app.Ui(() => Segment.SelectedSegment = segment);
+			Assert.Equal("Stop", app.Ui(() => Program.MainForm.discoverButton.Text));
+			Assert.True(app.WaitFor(() => !segment.discoveryTimer.Enabled, 10));
+			Assert.Equal("Discover", app.Ui(() => Program.MainForm.discoverButton.Text));
+
+			ListViewItem[] shown = app.Ui(() => Program.MainForm.discoveredNodesListView.Items.Cast<ListViewItem>().ToArray());
+			Assert.Equal(new[] { "127.0.0.1", "127.0.0.2", "127.0.0.3", "127.0.0.4", "127.0.0.5", "127.0.0.6" }, shown.Select(i => i.Text).OrderBy(s => s));
+			Assert.True(app.WaitFor(() => shown.First(i => i.Text == "127.0.0.1").SubItems[1].Text == "localhost", 5));
+			string panel = app.Ui(() => Program.MainForm.nameTextBox.Text);
+			Assert.Contains("Discovery session at segment " + name, panel);
+			Assert.Contains("127.0.0.6\t", panel);
+			Assert.Contains("Discovery session at segment " + name, app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text));
+			app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
+		}
+	}
+}

@@ -1,0 +1,417 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lanneria;
+using Xunit;
+
+namespace Lanneria.Tests
+{
+	/// <summary>
+	/// J6: each service type added on an interface through the popup menu and its dialog (Test
+	/// button, OK), polled by the program's own minute and poll ticks against a local server until
+	/// it is Up, then edited to a closed port or a request the server refuses and polled to Down or
+	/// Error, then deleted.
+	/// </summary>
+	[Collection("App")]
+	public class MonitorTests
+	{
+		readonly App app;
+
+		public MonitorTests(App app) { this.app = app; }
+
+		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+		static T Get<T>(object target, string name)
+		{
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo field = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+				if (field != null) return (T)field.GetValue(target);
+			}
+			throw new MissingFieldException(target.GetType().Name, name);
+		}
+
+		static void SetText(object form, string box, string text) => Get<TextBox>(form, box).Text = text;
+
+		static void Handler(string name, EventArgs e = null) =>
+			typeof(MainForm).GetMethod(name, Any).Invoke(Program.MainForm, new object[] { null, e ?? EventArgs.Empty });
+
+		/// <summary>
+		/// A new node on the current page, connected to a second new node (which gives it its
+		/// interface), selected, with its interface at 127.0.0.1.
+		/// </summary>
+		HostItem NewInterface() => app.Ui(() =>
+		{
+			Handler("OnAddNode");
+			Annotation node = Annotation.GetCurrent();
+			Handler("OnAddNode");
+			var drag = new MouseContext { MouseDownTarget = node, MoveTarget = Annotation.GetCurrent(), Button = MouseButtons.Left };
+			node.EventHandlerMouseUp(drag);
+			node.EventHandlerMouseDown(drag);
+			Program.MainForm.nodeNameTextBox.Text = "127.0.0.1";
+			Handler("OnIpAddressKeyUp", new KeyEventArgs(Keys.D1));
+			return HostItem.Current;
+		});
+
+		/// <summary>
+		/// Opens the dialog from the service menu (or Edit), fills it, runs Test until the output
+		/// shows <paramref name="testShows"/> (none when null), then OK. Returns the Test output.
+		/// </summary>
+		string Dialog<TForm>(Action open, Action<TForm> fill, string testShows) where TForm : Form
+		{
+			string output = null;
+			app.Ui(() =>
+			{
+				App.WhenShown<TForm>(f =>
+				{
+					fill(f);
+					var ok = Get<Button>(f, "buttonOk");
+					if (testShows == null) { ok.PerformClick(); return; }
+					var box = Get<RichTextBox>(f, "richTextBoxOutput");
+					Get<Button>(f, "buttonTest").PerformClick();
+					DateTime end = DateTime.Now.AddSeconds(8);
+					var wait = new System.Windows.Forms.Timer { Interval = 100 };
+					wait.Tick += (s, e) =>
+					{
+						if (!box.Text.Contains(testShows) && DateTime.Now < end) return;
+						wait.Dispose();
+						output = box.Text;
+						ok.PerformClick();
+					};
+					wait.Start();
+				});
+				open();
+			});
+			return output;
+		}
+
+		NetworkService Add<TForm>(HostItem host, string menuItem, Action<TForm> fill, string testShows, out string output) where TForm : Form
+		{
+			int before = app.Ui(() => host.ServiceCount());
+			output = Dialog<TForm>(() => Get<MenuItem>(Program.MainForm, menuItem).PerformClick(), fill, testShows);
+			Assert.Equal(before + 1, app.Ui(() => host.ServiceCount()));
+			NetworkService service = app.Ui(() => (NetworkService)host.GetService(host.ServiceCount() - 1));
+			// a new service starts from the default service properties
+			Assert.Equal(Program.AlarmSettings.Timeouts.Interval, service.context.Timeouts.Interval);
+			Assert.Equal(Program.AlarmSettings.Retries, service.context.Retries);
+			Assert.Contains(service, app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").Items.Cast<object>().ToArray()));
+			return service;
+		}
+
+		void Edit<TForm>(NetworkService service, Action<TForm> fill) where TForm : Form
+		{
+			app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service);
+			Dialog<TForm>(() => Handler("OnEditService"), fill, null);
+		}
+
+		void Delete(HostItem host, NetworkService service)
+		{
+			app.Ui(() =>
+			{
+				Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service;
+				Handler("OnDeleteService");
+			});
+			Assert.Equal(0, app.Ui(() => host.ServiceCount()));
+			Assert.DoesNotContain(service, NetworkService.Instances.Cast<object>());
+		}
+
+		/// <summary>One minute of the program's monitor: the minute tick, then the poll ticks that
+		/// spread the connects over the minute, all at once.</summary>
+		void Poll() => app.Ui(() =>
+		{
+			MonitorTimers.OnMinuteTick(null, null);
+			typeof(MonitorTimers).GetField("lastMinuteTicks", Any).SetValue(null, DateTime.Now.Ticks - 600000000L);
+			MonitorTimers.OnPollTick(null, null);
+		});
+
+		/// <summary>Polls until the service shows the status (a missed reply counts at the next poll).</summary>
+		void PollUntil(NetworkService service, StatusIndicator status)
+		{
+			for (int i = 0; i < 4 && app.Ui(() => service.GetStatus()) != status; i++)
+			{
+				Poll();
+				app.WaitFor(() => service.GetStatus() == status, 2);
+			}
+			Assert.Equal(status.Label, app.Ui(() => service.GetStatus()).Label);
+		}
+
+		/// <summary>Down is the worst status, so it shows on the interface, node, page, tree and tray.</summary>
+		void AssertShownDown(HostItem host)
+		{
+			app.Ui(() =>
+			{
+				Annotation node = (Annotation)host.Owner;
+				Assert.Same(StatusIndicator.Down, host.GetStatus());
+				Assert.Same(StatusIndicator.Down, node.Tool);
+				Assert.Same(StatusIndicator.Down, node.OwnerPage.Style);
+				Assert.Equal(StatusIndicator.Down.ImageIndex, Get<TreeNode>(node.OwnerPage, "treeNode").ImageIndex);
+				Assert.Same(StatusIndicator.Down.Icon, Program.MainForm.trayIcon.Icon);
+			});
+		}
+
+		static int FreePort()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		static Process Start(string file, string arguments, string folder = null)
+		{
+			var info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+			if (folder != null) info.WorkingDirectory = folder;
+			Process process = Process.Start(info);
+			process.OutputDataReceived += (s, e) => { };
+			process.ErrorDataReceived += (s, e) => { };
+			process.BeginOutputReadLine();
+			process.BeginErrorReadLine();
+			return process;
+		}
+
+		static void WaitForTcp(int port)
+		{
+			for (int i = 0; i < 50; i++)
+			{
+				try { using (var c = new TcpClient("127.0.0.1", port)) return; }
+				catch (SocketException) { Thread.Sleep(100); }
+			}
+		}
+
+		static void Stop(Process process)
+		{
+			try { process.Kill(); process.WaitForExit(2000); } catch (InvalidOperationException) { }
+		}
+
+		static string TempFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "monitors_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		[Fact]
+		public void IcmpEchoAnswersUpAndAnUnreachableAddressGoesDownAndShowsEverywhere()
+		{
+			HostItem host = NewInterface();
+			string output;
+			NetworkService service = Add<FormMonitorIcmp>(host, "menuItem44", f => SetText(f, "textBoxDataSize", "31"), "Icmp echo reply", out output);
+			Assert.Contains("received : Icmp echo reply, from 127.0.0.1", output);
+			Assert.Equal(31, ((IcmpProbe)service).IcmpDataSize);
+
+			PollUntil(service, StatusIndicator.Up);
+			Assert.Same(StatusIndicator.Up, app.Ui(() => ((Annotation)host.Owner).Tool));
+
+			// a poll result goes to the day file at the next minute tick
+			Poll();
+			Poll();
+			string dayFile = app.Ui(() => Get<string>(Program.TodayArchive, "fileName"));
+			Assert.Contains(File.ReadAllLines(dayFile.Replace('\\', '/')), l => l.StartsWith(service.UniqueId + "\t") && l.EndsWith("\t0"));
+
+			// an address without a route: the request is not answered
+			app.Ui(() =>
+			{
+				Program.MainForm.nodeNameTextBox.Text = "192.0.2.1";
+				Handler("OnIpAddressKeyUp", new KeyEventArgs(Keys.D1));
+			});
+			PollUntil(service, StatusIndicator.Down);
+			AssertShownDown(host);
+			Delete(host, service);
+		}
+
+		[Fact]
+		public void TcpListenerUpThenClosedPortDown()
+		{
+			int port = FreePort();
+			Process server = Start("/usr/bin/python3", "-m http.server --bind 127.0.0.1 " + port, TempFolder());
+			try
+			{
+				WaitForTcp(port);
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorTcp>(host, "menuItem45", f => SetText(f, "textBoxPort", port.ToString()), "test finished", out output);
+				Assert.Contains("connected to 127.0.0.1 port " + port, output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+
+				// the service tab and the interval of the service's own settings, not the defaults
+				int closed = FreePort();
+				int interval = app.Ui(() => Program.AlarmSettings.Timeouts.Interval);
+				Edit<FormMonitorTcp>(service, f =>
+				{
+					SetText(f, "textBoxPort", closed.ToString());
+					SetText(f, "textBoxMaximumRecordsInHistory", "2");
+				});
+				Assert.Equal(closed, service.Port);
+				Assert.Equal(2, service.context.Timeouts.Interval);
+				Assert.Equal(interval, app.Ui(() => Program.AlarmSettings.Timeouts.Interval));
+				PollUntil(service, StatusIndicator.Down);
+				AssertShownDown(host);
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+
+		[Fact]
+		public void UrlPageUpThenMissingPageError()
+		{
+			int port = FreePort();
+			string folder = TempFolder();
+			// larger than one receive, so the answer must be gathered
+			File.WriteAllText(Path.Combine(folder, "status.html"), new string('x', 5000));
+			Process server = Start("/usr/bin/python3", "-m http.server --bind 127.0.0.1 " + port, folder);
+			try
+			{
+				WaitForTcp(port);
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorUrl>(host, "menuItem46", f =>
+				{
+					SetText(f, "textBoxPort", port.ToString());
+					SetText(f, "textBoxFilename", "/status.html");
+				}, "test finished", out output);
+				Assert.Contains("HTTP/1.0 200 OK", output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+				Assert.EndsWith(new string('x', 5000), service.lastReply);
+
+				Edit<FormMonitorUrl>(service, f => SetText(f, "textBoxFilename", "/missing.html"));
+				PollUntil(service, StatusIndicator.Error);
+				Assert.StartsWith("HTTP/1.0 404", service.GetLastError());
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+
+		[Fact]
+		public void SmtpMailAcceptedUpThenClosedPortDown()
+		{
+			int port = FreePort();
+			string folder = TempFolder();
+			Process server = Start("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port, folder);
+			try
+			{
+				WaitForTcp(port);
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorSmtp>(host, "menuItem47", f =>
+				{
+					SetText(f, "textBoxPort", port.ToString());
+					SetText(f, "textBoxHelo", "monitor.test");
+					SetText(f, "textBoxFrom", "monitor@monitor.test");
+					SetText(f, "textBoxRecipients", "admin@monitor.test");
+					SetText(f, "textBoxSubject", "poll");
+					SetText(f, "textBoxBody", "monitor mail");
+				}, "test finished", out output);
+				Assert.Contains("sent : RCPT TO:<admin@monitor.test>", output);
+				Assert.Contains("received : 250", output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+
+				Edit<FormMonitorSmtp>(service, f => SetText(f, "textBoxPort", FreePort().ToString()));
+				PollUntil(service, StatusIndicator.Down);
+				AssertShownDown(host);
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+
+		[Fact]
+		public void Pop3LoginUpThenWrongPasswordError()
+		{
+			int port = FreePort();
+			Process server = Start("pop3-server", port + " monitor secret");
+			try
+			{
+				WaitForTcp(port);
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorPop3>(host, "menuItem48", f =>
+				{
+					SetText(f, "textBoxPort", port.ToString());
+					SetText(f, "textBoxUserId", "monitor");
+					SetText(f, "textBoxPassword", "secret");
+				}, "test finished", out output);
+				Assert.Contains("sent : pass secret", output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+
+				Edit<FormMonitorPop3>(service, f => SetText(f, "textBoxPassword", "wrong"));
+				Assert.Equal("wrong", ((Pop3Client)service).Password);
+				PollUntil(service, StatusIndicator.Error);
+				Assert.StartsWith("-ERR", service.GetLastError());
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+
+		[Fact]
+		public void SnmpValueUpThenUnknownObjectError()
+		{
+			string folder = TempFolder();
+			File.WriteAllText(Path.Combine(folder, "snmpd.conf"), "agentaddress udp:127.0.0.1:161\nrocommunity public 127.0.0.1\n");
+			var info = new ProcessStartInfo("snmpd", "-f -Lo -C -r -c " + Path.Combine(folder, "snmpd.conf")) { UseShellExecute = false, RedirectStandardOutput = true };
+			info.EnvironmentVariables["SNMP_PERSISTENT_DIR"] = folder;
+			Process server = Process.Start(info);
+			server.BeginOutputReadLine();
+			try
+			{
+				Thread.Sleep(1000);
+				HostItem host = NewInterface();
+				string output;
+				// ifNumber.0, an integer: only loopback here
+				NetworkService service = Add<FormMonitorSnmp>(host, "menuItem49", f =>
+				{
+					f.ObjectIdTextBox.Text = "1.3.6.1.2.1.2.1";
+					f.InstanceTextBox.Text = "0";
+				}, "test finished", out output);
+				Assert.Contains("received : 1.3.6.1.2.1.2.1.0: 1", output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+				// an Snmp service graphs the value, not the time
+				Assert.Equal(1, service.ResponseTime);
+
+				Edit<FormMonitorSnmp>(service, f => f.ObjectIdTextBox.Text = "1.3.6.1.2.1.1.99");
+				Assert.Equal("1.3.6.1.2.1.1.99", ((SnmpClient)service).ObjectId);
+				PollUntil(service, StatusIndicator.Error);
+				Assert.Equal("noSuchName", service.GetLastError());
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+
+		[Fact]
+		public void DnsAnswerUpThenUnknownNameError()
+		{
+			Process server = Start("dnsmasq", "-k -C /dev/null --no-resolv --no-hosts --listen-address=127.0.0.1 --bind-interfaces --port=53 --user=root --pid-file --address=/www.monitor.test/127.0.0.9 --local=/monitor.test/");
+			try
+			{
+				Thread.Sleep(1000);
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorDns>(host, "menuItem50", f =>
+				{
+					SetText(f, "textBoxLookup", "www.monitor.test");
+					Get<CheckBox>(f, "checkBoxRecursion").Checked = true;
+				}, "test finished", out output);
+				Assert.Contains("RData : 127.0.0.9.", output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+				Assert.Contains("Recursion desired : True", service.lastReply);
+
+				Edit<FormMonitorDns>(service, f => SetText(f, "textBoxLookup", "nothing.monitor.test"));
+				PollUntil(service, StatusIndicator.Error);
+				Assert.Equal("Name Error", service.GetLastError());
+				Delete(host, service);
+			}
+			finally { Stop(server); }
+		}
+	}
+}
