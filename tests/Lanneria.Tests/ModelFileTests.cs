@@ -191,7 +191,7 @@ namespace Lanneria.Tests
 			Program.AlarmSettings.Targets.ServiceState.ServerAddress = "127.0.0.1";
 			Program.AlarmSettings.Targets.ServiceState.SmtpPort = 2526;
 			Program.AlarmSettings.Targets.ServiceState.SelectedList = list;
-			Program.AlarmSettings.Targets.ProgramSettings.ProgramName = "notify J2";
+			Program.AlarmSettings.Targets.ProgramSettings.ProgramName = "/bin/true";
 			Program.WebServer.PortNumber = 18086;
 			Program.WebServer.IsEnabled = true;
 
@@ -320,6 +320,8 @@ namespace Lanneria.Tests
 			finally
 			{
 				app.Ui(() => { Program.WebServer.IsEnabled = false; Program.WebServer.ApplySettings(); });
+				// Later tests start from the default service settings of a new model.
+				NewModel();
 			}
 		}
 

@@ -37,6 +37,9 @@ namespace Lanneria.Tests
 			throw new MissingFieldException(target.GetType().Name, name);
 		}
 
+		static System.Collections.Generic.IEnumerable<TextBox> Boxes(Control parent) =>
+			parent.Controls.Cast<Control>().SelectMany(c => (c is TextBox ? new[] { (TextBox)c } : new TextBox[0]).Concat(Boxes(c)));
+
 		static void SetText(object form, string box, string text) => Get<TextBox>(form, box).Text = text;
 
 		static void Handler(string name, EventArgs e = null) =>
@@ -48,6 +51,13 @@ namespace Lanneria.Tests
 		/// </summary>
 		HostItem NewInterface() => app.Ui(() =>
 		{
+			// default service properties (other tests may change them): polled every minute,
+			// an alarm only after three failures, no program to run
+			SyncSettings defaults = Program.AlarmSettings;
+			defaults.Timeouts.Enabled = true;
+			defaults.Timeouts.Interval = 1;
+			defaults.Retries = 3;
+			defaults.Targets.ProgramSettings.ProgramName = "";
 			Handler("OnAddNode");
 			Annotation node = Annotation.GetCurrent();
 			Handler("OnAddNode");
@@ -65,14 +75,23 @@ namespace Lanneria.Tests
 		/// </summary>
 		string Dialog<TForm>(Action open, Action<TForm> fill, string testShows) where TForm : Form
 		{
-			string output = null;
+			string output = null, refused = null;
 			app.Ui(() =>
 			{
 				App.WhenShown<TForm>(f =>
 				{
-					fill(f);
-					var ok = Get<Button>(f, "buttonOk");
-					if (testShows == null) { ok.PerformClick(); return; }
+					// OK, and Cancel if OK leaves the dialog open, so a failure never hangs the run
+					Action close = () =>
+					{
+						Get<Button>(f, "buttonOk").PerformClick();
+						if (!f.Visible)
+							return;
+						refused = Get<Label>(f, "labelExplain").Text + " " + string.Join(" ", Boxes(f).Where(b => b.BackColor == Constants.HighlightColor).Select(b => b.Name + "=" + b.Text));
+						Get<Button>(f, "buttonCancel").PerformClick();
+					};
+					try { fill(f); }
+					catch (Exception ex) { refused = ex.Message; Get<Button>(f, "buttonCancel").PerformClick(); return; }
+					if (testShows == null) { close(); return; }
 					var box = Get<RichTextBox>(f, "richTextBoxOutput");
 					Get<Button>(f, "buttonTest").PerformClick();
 					DateTime end = DateTime.Now.AddSeconds(8);
@@ -82,12 +101,13 @@ namespace Lanneria.Tests
 						if (!box.Text.Contains(testShows) && DateTime.Now < end) return;
 						wait.Dispose();
 						output = box.Text;
-						ok.PerformClick();
+						close();
 					};
 					wait.Start();
 				});
 				open();
 			});
+			Assert.True(refused == null, typeof(TForm).Name + " did not take OK: " + refused);
 			return output;
 		}
 

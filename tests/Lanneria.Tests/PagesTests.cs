@@ -84,6 +84,8 @@ namespace Lanneria.Tests
 
 		static Page NewPage()
 		{
+			// The user looks at the page: its tab is the one shown.
+			Form.tabControl2.SelectedIndex = 1;
 			Handler("OnNewPage");
 			return Page.CurrentPage;
 		}
@@ -411,7 +413,7 @@ namespace Lanneria.Tests
 				var timer = new System.Windows.Forms.Timer { Interval = 200 };
 				timer.Tick += (s, e) =>
 				{
-					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible && f.AcceptButton != null);
+					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.AcceptButton != null);
 					if (dialog == null) return;
 					timer.Dispose();
 					((Button)dialog.AcceptButton).PerformClick();
