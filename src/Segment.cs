@@ -357,9 +357,10 @@ namespace Lanneria
 			{
 				// The state is the index of the node in discoveredNodes (see ResolveNode). The list
 				// view holds the same item, so it shows the name as well.
+				// The name is written on the main window's thread, not on this DNS thread.
 				int index = (int)ar.AsyncState;
 				IPHostEntry entry = Dns.EndResolve(ar);
-				((ListViewItem)this.discoveredNodes[index]).SubItems[1].Text = entry.HostName;
+				Program.MainForm.BeginInvoke(new VoidCallback(delegate { ((ListViewItem)this.discoveredNodes[index]).SubItems[1].Text = entry.HostName; }));
 			}
 			catch (System.Net.Sockets.SocketException)
 			{

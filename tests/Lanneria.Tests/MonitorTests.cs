@@ -212,7 +212,8 @@ namespace Lanneria.Tests
 
 		static string TempFolder()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "monitors_" + Guid.NewGuid().ToString("N"));
+			// beside bin/, in the test run's own folder
+			string folder = Path.Combine(Directory.GetCurrentDirectory(), "monitors", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			return folder;
 		}
