@@ -640,7 +640,7 @@ namespace Lanneria
 			// unlocked.
 			if(UseBackgroundImage&&File.Exists(BackgroundImageFileName)) 
 			{
-			  Bitmap image = new Bitmap(BackgroundImageFileName);
+			  Bitmap image = new Bitmap(BackgroundImageFileName.Replace('\\', Path.DirectorySeparatorChar));
 			  g.DrawImage(image, 0, 0);
 			  image.Dispose();
 			}
