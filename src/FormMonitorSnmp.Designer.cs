@@ -50,7 +50,7 @@ namespace Lanneria
 			this.ObjectIdTextBox.Name = "textBoxId";
 			this.ObjectIdTextBox.Size = new System.Drawing.Size(192, 20);
 			this.ObjectIdTextBox.TabIndex = 3;
-			this.ObjectIdTextBox.Text = "1.3.6.1.2.1.1.3";
+			this.ObjectIdTextBox.Text = "1.3.6.1.2.1.2.2.1.10";
 			this.ObjectIdTextBox.TextChanged += new System.EventHandler(this.textBoxId_TextChanged);
 			this.ObjectIdTextBox.MouseEnter += new System.EventHandler(this.textBoxId_MouseEnter);
 			this.ObjectIdTextBox.MouseLeave += new System.EventHandler(this.textBox_MouseLeave);
@@ -71,7 +71,7 @@ namespace Lanneria
 			this.InstanceTextBox.Name = "textBoxInstance";
 			this.InstanceTextBox.Size = new System.Drawing.Size(192, 20);
 			this.InstanceTextBox.TabIndex = 5;
-			this.InstanceTextBox.Text = "0";
+			this.InstanceTextBox.Text = "1";
 			this.InstanceTextBox.TextChanged += new System.EventHandler(this.textBoxInstance_TextChanged);
 			this.InstanceTextBox.MouseEnter += new System.EventHandler(this.textBoxInstance_MouseEnter);
 			this.InstanceTextBox.MouseLeave += new System.EventHandler(this.textBox_MouseLeave);
