@@ -80,6 +80,9 @@ namespace Lanneria
 				// equal copy.
 				if (Program.AlarmSettings.Targets.ServiceState.SelectedList == selection)
 					textBoxNodes.AppendText("Default Service properties (Main menu, Options)" + Constants.CrLf);
+				foreach (Segment segment in Segment.allSegments)
+					if (segment.Monitor.ServiceState.SelectedList == selection)
+						textBoxNodes.AppendText("Segment " + segment.View.Text + " on page " + segment.OwnerPage.Title + Constants.CrLf);
 
 				for (int j=0; j<NetworkService.Instances.Count; j++)
 				{
@@ -94,7 +97,7 @@ namespace Lanneria
 					{
 						string temp;
 						// The cast with as yields null when the owner is not an Annotation.
-						// Reading NodeReference then throws, and the catch below ends the scan
+						// Reading Caption then throws, and the catch below ends the scan
 						// with the box only partly filled.
 						temp = "Node " + (networkServiceTmp.Parent.Owner as Annotation).Caption;
 						temp = temp + " on page " + networkServiceTmp.Parent.Owner.OwnerPage.Title;
