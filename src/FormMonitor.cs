@@ -44,8 +44,7 @@ namespace Lanneria
 		/// 
 		/// Opens the dialog for a new service of the current interface. EditedObject stays null
 		/// while the dialog is open, so the tabs show the default service properties; the
-		/// subclass creates the service at OK, and buttonOk_Click below gives it its own copy
-		/// of the defaults before the tabs are written to it.
+		/// subclass creates the service at OK, and the tabs are written to it.
 		/// </summary>
 		public void AddNew()
 		{
@@ -112,47 +111,18 @@ namespace Lanneria
 		///	event handler for the OK button.
 		///	
 		///	Called by the subclass once it has created (new) or updated the service in
-		///	EditedObject. A new service gets a copy of the default service properties first, and
-		///	the dialog edits that service from here on: the base forms write their tabs to its
-		///	own settings, and a second OK after a failed one does not create it again.
+		///	EditedObject. The dialog edits that service from here on: the base forms write their
+		///	tabs to its own settings, and a second OK after a failed one does not create it again.
 		///	</summary>
 		public override void buttonOk_Click(object sender, System.EventArgs e)
 		{
 			NetworkService service = this.EditedObject as NetworkService;
 			if ( this.FormMode == FormExplainOkCancel.ModeAdd && service != null )
-			{
-				CopyDefaultSettings( service.context );
 				this.FormMode = FormExplainOkCancel.ModeChange;
-			}
 			Program.MibLoader.Modified = true;
 
 			base.buttonOk_Click( sender, e );
 		} // buttonOk_Click end
-
-		/// <summary>
-		/// CopyDefaultSettings()
-		/// 
-		/// Copies the default service properties (Program.AlarmSettings) into the settings of a
-		/// new service, so it never polls with the zero interval of a fresh SyncSettings.
-		/// </summary>
-		private static void CopyDefaultSettings( SyncSettings settings )
-		{
-			SyncSettings defaults = Program.AlarmSettings;
-			settings.Retries = defaults.Retries;
-			settings.Timeouts.Enabled = defaults.Timeouts.Enabled;
-			settings.Timeouts.Interval = defaults.Timeouts.Interval;
-			settings.Filters.IncludeInReport = defaults.Filters.IncludeInReport;
-
-			Alarm alarm = settings.Targets;
-			alarm.BeepSpeaker = defaults.Targets.BeepSpeaker;
-			alarm.RestoreWindow = defaults.Targets.RestoreWindow;
-			alarm.SendMail = defaults.Targets.SendMail;
-			alarm.AddToWindow = defaults.Targets.AddToWindow;
-			alarm.RunProgram = defaults.Targets.RunProgram;
-			alarm.PopupWindow = defaults.Targets.PopupWindow;
-			alarm.ServiceState.CopyFrom( defaults.Targets.ServiceState );
-			alarm.ProgramSettings.ProgramName = defaults.Targets.ProgramSettings.ProgramName;
-		} // CopyDefaultSettings end
 
 		/// <summary>
 		/// RunOnUiThread()
