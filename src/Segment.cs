@@ -300,6 +300,7 @@ namespace Lanneria
 
 		public void StopDiscovery()
 		{
+			bool running = this.discoveryTimer.Enabled;
 			this.discoveryTimer.Enabled = false;
 			Program.MainForm.discoverButton.Text = "Discover";
 			if (Program.Mode == Program.ModeEnabled)
@@ -308,7 +309,7 @@ namespace Lanneria
 			}
 			// The alarm is notified only when the session added hosts. The last session date is
 			// written afterwards, so the message still shows the previous session.
-			if (this.nodeCountAtStart < this.discoveredNodes.Count)
+			if (running && this.nodeCountAtStart < this.discoveredNodes.Count)
 			{
 				Alarm method = this.Monitor;
 				Segment sender = this;
@@ -345,8 +346,10 @@ namespace Lanneria
 			}
 			catch (Exception ex)
 			{
-				// A probe that cannot be sent ends the session instead of failing again every tick.
+				// A probe that cannot be sent, or an alarm that fails, ends the session without
+				// notifying instead of failing again every tick.
 				ErrorLogger.LogError(ex);
+				this.discoveryTimer.Enabled = false;
 				this.StopDiscovery();
 			}
 		}
