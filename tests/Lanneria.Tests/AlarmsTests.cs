@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Lanneria;
@@ -34,18 +35,20 @@ namespace Lanneria.Tests
 			throw new MissingFieldException(o.GetType().Name, name);
 		}
 
-		static void Call(object o, string name, params object[] args)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethod(name, Any);
-				if (m != null) { m.Invoke(o, args); return; }
-			}
-			throw new MissingMethodException(o.GetType().Name, name);
-		}
+		[DllImport("libc")] static extern int dup(int fd);
+		[DllImport("libc")] static extern int dup2(int fd, int to);
 
-		/// <summary>A handler of MainForm, as its menu item or button runs it.</summary>
-		static void Handler(string name) => Call(Program.MainForm, name, null, EventArgs.Empty);
+		/// <summary>Runs the code with the standard error of the process, where the beep stand-in rings, going to the file.</summary>
+		static void WithStandardErrorTo(string file, Action code)
+		{
+			using (FileStream log = File.Create(file))
+			{
+				int saved = dup(2);
+				dup2((int)log.SafeFileHandle.DangerousGetHandle(), 2);
+				try { code(); }
+				finally { dup2(saved, 2); }
+			}
+		}
 
 		static int FreePort()
 		{
@@ -126,7 +129,7 @@ namespace Lanneria.Tests
 					Get<Button>(lists, "buttonAdd").PerformClick();
 					lists.Close();
 				});
-				Handler("OnMailLists");
+				App.Menu("Options", "Recipient Lists...");
 			});
 		}
 
@@ -154,11 +157,11 @@ namespace Lanneria.Tests
 				// service on it.
 				app.Ui(() =>
 				{
-					Handler("OnNewPage");
-					Handler("OnAddSegment");
-					Handler("OnAddNode");
-					Get<TextBox>(Program.MainForm, "nodeNameTextBox").Text = "127.0.0.1";
-					Call(Program.MainForm, "OnIpAddressKeyUp", null, null);
+					App.PageMenu("New page");
+					App.PageMenu("Add segment");
+					App.PageMenu("Add node");
+					Program.MainForm.nodeNameTextBox.Text = "127.0.0.1";
+					App.Raise(Program.MainForm.nodeNameTextBox, "OnKeyUp", new KeyEventArgs(Keys.D1));
 					App.WhenShown<FormMonitorTcp>(f =>
 					{
 						Get<TextBox>(f, "textBoxName").Text = "alarmtcp";
@@ -177,7 +180,7 @@ namespace Lanneria.Tests
 						Get<TextBox>(f, "SmtpPortBox").Text = smtpPort.ToString();
 						Get<Button>(f, "buttonOk").PerformClick();
 					});
-					Handler("OnAddTcp");
+					App.ServiceMenu("Tcp");
 				});
 				service = app.Ui(() => NetworkService.Instances.Cast<NetworkService>().Single(s => s.Parent == HostItem.Current && s.GetDescription() == "alarmtcp"));
 
@@ -186,13 +189,19 @@ namespace Lanneria.Tests
 				app.Ui(() => service.Connect());
 				Assert.True(app.WaitFor(() => service.GetStatus() == StatusIndicator.Up, 5));
 				tcp.Stop();
-				app.Ui(() => service.Connect());
-				Thread.Sleep(300);
-				app.Ui(() => service.Connect());
-				Assert.Equal(StatusIndicator.Down, app.Ui(() => service.GetStatus()));
+				string beeps = Path.Combine(dir, "beeps.txt");
+				WithStandardErrorTo(beeps, () =>
+				{
+					app.Ui(() => service.Connect());
+					Thread.Sleep(300);
+					app.Ui(() => service.Connect());
+					Assert.Equal(StatusIndicator.Down, app.Ui(() => service.GetStatus()));
+					// the program runs after the beep
+					Assert.True(app.WaitFor(() => ReadOrEmpty(argsFile) != "", 10), "the program did not run");
+				});
+				Assert.Contains("Beep 500 Hz 50 ms", File.ReadAllText(beeps));
 
 				Assert.Contains("alarmtcp) on network New Page\tStatus changed from UP to DOWN", app.Ui(() => Program.MainForm.nameTextBox.Text));
-				Assert.True(app.WaitFor(() => ReadOrEmpty(argsFile) != "", 10), "the program did not run");
 				Assert.Contains(" alarmtcp 127.0.0.1 ", ReadOrEmpty(argsFile));
 				Assert.EndsWith(" New-Page UP DOWN\n", ReadOrEmpty(argsFile));
 				string popup = app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text);
@@ -205,16 +214,19 @@ namespace Lanneria.Tests
 				Assert.Contains("Service: alarmtcp", mail);
 				app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
 
-				// Back Up: the change comes from the connect callback on a socket thread.
+				// Back Up: the change comes from the connect callback on a socket thread. The popup
+				// shows the main window too, so here it is off; the window is hidden, as minimizing
+				// hides it, and Restore window shows it.
+				app.Ui(() => { service.context.Targets.PopupWindow = false; Program.MainForm.Hide(); });
 				tcp = new TcpListener(IPAddress.Loopback, tcpPort);
 				tcp.Start();
 				app.Ui(() => service.Connect());
-				Assert.True(WaitWithoutHanging(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text.Contains("Status changed from DOWN to UP"), 10), "no alarm for the way back Up, or the program hangs");
-				Assert.Contains("alarmtcp) on network New Page\tStatus changed from DOWN to UP", app.Ui(() => Program.MainForm.nameTextBox.Text));
-				app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
+				Assert.True(WaitWithoutHanging(() => Program.MainForm.nameTextBox.Text.Contains("alarmtcp) on network New Page\tStatus changed from DOWN to UP"), 10), "no alarm for the way back Up, or the program hangs");
+				Assert.True(app.Ui(() => Program.MainForm.Visible), "the window was not restored");
 			}
 			finally
 			{
+				app.Ui(() => Program.MainForm.Show());
 				// The service goes, so later polls of the closed port raise no more alarms.
 				if (service != null) app.Ui(() => service.Remove());
 				tcp.Stop();
@@ -223,13 +235,28 @@ namespace Lanneria.Tests
 		}
 
 		[Fact]
-		public void RecipientListsAddChangeAndOnlyAnUnusedOneCanBeDeleted()
+		public void RecipientListsAddChangeAndOnlyOneThatNoServiceOrSegmentUsesCanBeDeleted()
 		{
 			string name = "spare" + Environment.TickCount;
 			AddRecipientList(name, "a@a.test");
+			AddRecipientList("segment" + name, "s@s.test");
 			RecipientList2 spare = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == name));
+			RecipientList2 segmentList = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == "segment" + name));
 			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SelectedList);
-			string usedBy = null;
+			string usedBy = null, usedBySegment = null, segmentLine = null;
+			app.Ui(() =>
+			{
+				// A segment whose alarm mails the second list, set through its Alarms button.
+				App.PageMenu("New page");
+				App.PageMenu("Add segment");
+				segmentLine = "Segment " + Segment.SelectedSegment.View.Text + " on page " + Page.CurrentPage.Title;
+				App.WhenShown<FormAlarmsSegment>(f =>
+				{
+					Get<ComboBox>(f, "RecipientListsBox").SelectedItem = segmentList;
+					Get<Button>(f, "buttonOk").PerformClick();
+				});
+				Get<Button>(Program.MainForm, "button4").PerformClick();
+			});
 			app.Ui(() =>
 			{
 				App.WhenShown<FormMailLists>(lists =>
@@ -247,15 +274,20 @@ namespace Lanneria.Tests
 					box.SelectedItem = used;
 					usedBy = Get<TextBox>(lists, "textBoxNodes").Text;
 					Get<Button>(lists, "buttonDelete").PerformClick();
+					box.SelectedItem = segmentList;
+					usedBySegment = Get<TextBox>(lists, "textBoxNodes").Text;
+					Get<Button>(lists, "buttonDelete").PerformClick();
 					box.SelectedItem = spare;
 					Get<Button>(lists, "buttonDelete").PerformClick();
 					lists.Close();
 				});
-				Handler("OnMailLists");
+				App.Menu("Options", "Recipient Lists...");
 			});
 			Assert.Equal("b@b.test;c@c.test", spare.Recipients.Text);
 			Assert.Contains("Default Service properties", usedBy);
+			Assert.Equal(segmentLine, usedBySegment.Trim());
 			Assert.Contains(used, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
+			Assert.Contains(segmentList, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
 			Assert.DoesNotContain(spare, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
 		}
 
@@ -293,7 +325,7 @@ namespace Lanneria.Tests
 						};
 						wait.Start();
 					});
-					Handler("OnDefaultServiceProperties");
+					App.Menu("Options", "Default service properties...");
 				});
 				Assert.StartsWith("Connected", replies);
 				Assert.Contains("RCPT TO:<y@y.test>", replies);
@@ -309,14 +341,14 @@ namespace Lanneria.Tests
 		}
 
 		[Fact]
-		public void DiscoveryOfALoopbackSegmentListsLocalhostAndRaisesTheSegmentAlarm()
+		public void DiscoveryOfALoopbackSegmentListsLocalhostAndRaisesTheSegmentAlarmOnce()
 		{
 			Segment segment = null;
 			string name = "loop" + Environment.TickCount;
 			app.Ui(() =>
 			{
-				Handler("OnNewPage");
-				Handler("OnAddSegment");
+				App.PageMenu("New page");
+				App.PageMenu("Add segment");
 				segment = Segment.SelectedSegment;
 				Get<TextBox>(Program.MainForm, "segmentNameTextBox").Text = name;
 				Get<TextBox>(Program.MainForm, "networkAddressTextBox").Text = "127.0.0.0";
@@ -327,11 +359,11 @@ namespace Lanneria.Tests
 					Get<CheckBox>(f, "checkBoxPopup").Checked = true;
 					Get<Button>(f, "buttonOk").PerformClick();
 				});
-				Handler("OnSegmentAlarms");
+				Get<Button>(Program.MainForm, "button4").PerformClick();
 			});
 			Assert.True(app.Ui(() => segment.Monitor.AddToWindow));
 
-			app.Ui(() => Handler("OnDiscoverClick"));
+			app.Ui(() => Program.MainForm.discoverButton.PerformClick());
 			// Selecting the segment again shows its running discovery.
 			app.Ui(() => Segment.SelectedSegment = segment);
 			Assert.Equal("Stop", app.Ui(() => Program.MainForm.discoverButton.Text));
@@ -346,6 +378,14 @@ namespace Lanneria.Tests
 			Assert.Contains("127.0.0.6\t", panel);
 			Assert.Contains("Discovery session at segment " + name, app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text));
 			app.Ui(() => Get<Button>(Program.PopupWindowForm, "buttonDone").PerformClick());
+
+			// File New destroys the segment with the nodes that its sweep notified: no alarm again.
+			app.Ui(() =>
+			{
+				Program.MibLoader.Modified = false;
+				App.Menu("File", "New");
+			});
+			Assert.DoesNotContain("Discovery session at segment " + name, app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text));
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanneria;
@@ -98,6 +99,31 @@ namespace Lanneria.Tests
 			};
 			timer.Start();
 		}
+
+		/// <summary>
+		/// Clicks a menu item as the user does: the item of the first text in the menu, then in
+		/// its submenu the next (access keys left out). Call these on the UI thread.
+		/// </summary>
+		public static void Click(Menu menu, params string[] texts)
+		{
+			foreach (string text in texts)
+				menu = menu.MenuItems.Cast<MenuItem>().Single(i => i.Text.Replace("&", "") == text);
+			((MenuItem)menu).PerformClick();
+		}
+
+		/// <summary>The main menu's item, e.g. Menu("File", "New").</summary>
+		public static void Menu(params string[] texts) => Click(Program.MainForm.Menu, texts);
+
+		/// <summary>The page menu's item (the drawing panel's context menu).</summary>
+		public static void PageMenu(string item) => Click(Program.MainForm.trayContextMenu, item);
+
+		/// <summary>The item of the interface's Add service menu.</summary>
+		public static void ServiceMenu(string item) =>
+			Click((Menu)typeof(MainForm).GetField("addServiceContextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.MainForm), item);
+
+		/// <summary>Raises a control's event as the user's action does, through its protected On... method.</summary>
+		public static void Raise(Control control, string method, EventArgs e) =>
+			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
 		/// <summary>Waits, letting the UI thread run, until the condition holds on it.</summary>
 		public bool WaitFor(Func<bool> condition, int seconds)

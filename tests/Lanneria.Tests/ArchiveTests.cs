@@ -112,7 +112,7 @@ namespace Lanneria.Tests
 						}
 						finally { f.Close(); }
 					});
-					typeof(MainForm).GetMethod("OnReports", Any).Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
+					App.Menu("Options", "Reports...");
 				});
 
 				Assert.Contains("Report Start Date : \t" + yesterday.ToShortDateString(), reportText);
@@ -147,8 +147,9 @@ namespace Lanneria.Tests
 
 					// The graph asked for a day without a file reads nothing and makes no file.
 					string missing = app.Ui(() => new StatusNotifier().BuildResponseFileName(DateTime.Today.AddDays(7))).Replace('\\', '/');
-					MethodInfo timerTick = typeof(PingGraph).GetMethod("TimerEventProcessor", Any);
-					app.Ui(() => { PingGraph.AddEntry(run.Service, DateTime.Today.AddDays(7)); timerTick.Invoke(null, new object[] { null, EventArgs.Empty }); });
+					ArrayList pending = (ArrayList)typeof(PingGraph).GetField("entries", Any).GetValue(null);
+					app.Ui(() => PingGraph.AddEntry(run.Service, DateTime.Today.AddDays(7)));
+					Assert.True(app.WaitFor(() => pending.Count == 0, 5), "the graph did not take the request");
 					Assert.False(File.Exists(missing), "reading a missing day created " + missing);
 
 					// Of three quick requests the graph draws the newest.
@@ -158,8 +159,8 @@ namespace Lanneria.Tests
 						PingGraph.AddEntry(run.Service, days[0]);
 						PingGraph.AddEntry(second, days[1]);
 						PingGraph.AddEntry(third, DateTime.Today);
-						timerTick.Invoke(null, new object[] { null, EventArgs.Empty });
 					});
+					Assert.True(app.WaitFor(() => pending.Count == 0, 5), "the graph did not take the requests");
 					Assert.Same(third, app.Ui(() => PingGraph.GetCurrentTarget()));
 					Assert.Equal(DateTime.Today, app.Ui(() => PingGraph.GetCurrentDay()));
 				}
@@ -240,7 +241,8 @@ namespace Lanneria.Tests
 
 			/// <summary>
 			/// Runs the minute tick and, as if the minute had passed, the poll tick that connects
-			/// every service; waits for an answered poll to close.
+			/// every service; waits for an answered poll to close. By hand: the real ticks are a
+			/// minute apart.
 			/// </summary>
 			public void Ticks(int count, bool listening)
 			{

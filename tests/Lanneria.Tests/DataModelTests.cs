@@ -14,7 +14,7 @@ namespace Lanneria.Tests
 {
 	/// <summary>
 	/// J14 (data model editor, data entry, export) and J15 (client programs), run as a user runs
-	/// them: the Options and File menu handlers, the dialogs' controls, the node menu opened with
+	/// them: the Options and File menus' items, the dialogs' controls, the node menu opened with
 	/// the right mouse button on the drawing panel.
 	/// </summary>
 	[Collection("App")]
@@ -38,21 +38,15 @@ namespace Lanneria.Tests
 			throw new MissingFieldException(owner.GetType().Name, name);
 		}
 
-		static void Call(object owner, string name, params object[] args)
-		{
-			if (args.Length == 0) args = new object[] { null, EventArgs.Empty };
-			owner.GetType().GetMethod(name, Any).Invoke(owner, args);
-		}
-
-		/// <summary>A new page with a segment and a node on it, made through the page menu's handlers.</summary>
+		/// <summary>A new page with a segment and a node on it, made through the page menu's items.</summary>
 		static Annotation AddNode(string title)
 		{
-			Call(Program.MainForm, "OnNewPage");
+			App.PageMenu("New page");
 			Page.CurrentPage.Title = title;
 			DrawingPanel.CurrentMouse.LastLocation = new Point(50, 250);
-			Call(Program.MainForm, "OnAddSegment");
+			App.PageMenu("Add segment");
 			DrawingPanel.CurrentMouse.LastLocation = new Point(100, 300);
-			Call(Program.MainForm, "OnAddNode");
+			App.PageMenu("Add node");
 			Annotation node = Annotation.GetCurrent();
 			node.Caption = title;
 			InlineEditor.HideEditor();
@@ -108,7 +102,7 @@ namespace Lanneria.Tests
 			{
 				AddNode(title);
 				DrawingPanel.CurrentMouse.LastLocation = new Point(300, 300);
-				Call(Program.MainForm, "OnAddNode");
+				App.PageMenu("Add node");
 				InlineEditor.HideEditor();
 				Program.MibLoader.Modified = false;
 				App.WhenShown<FormDataModel>(f =>
@@ -120,7 +114,7 @@ namespace Lanneria.Tests
 					ChooseType(f, Program.Types.Cast<object>().Single(t => t is IntegerType));
 					Field<Button>(f, "buttonClose").PerformClick();
 				});
-				Call(Program.MainForm, "OnDataModel");
+				App.Menu("Options", "Data Model...");
 			});
 			Assert.False(modifiedBySelecting, "selecting a node in the editor marked the model modified");
 			Assert.True(app.Ui(() => Program.MibLoader.Modified));
@@ -174,7 +168,7 @@ namespace Lanneria.Tests
 					ChooseType(f, vendor.ModelReference);
 					Field<Button>(f, "buttonClose").PerformClick();
 				});
-				Call(Program.MainForm, "OnDataModel");
+				App.Menu("Options", "Data Model...");
 
 				Annotation.SetCurrent(node, node.FirstHost);
 				App.WhenShown<FormDataEntry>(d =>
@@ -185,10 +179,10 @@ namespace Lanneria.Tests
 					instances.SelectedItem = instances.Items.Cast<object>().Single(i => i.ToString() == "Acme");
 					Field<Button>(d, "buttonOk").PerformClick();
 				});
-				Call(Program.MainForm, "OnDataEntry");
+				App.Click(Program.MainForm.pageContextMenu, "Node", "Data entry...");
 
 				WhenFileDialogShown(title + ".xml");
-				Call(Program.MainForm, "OnExport");
+				App.Menu("File", "Export...");
 			});
 
 			var export = new XmlDocument();
@@ -218,7 +212,7 @@ namespace Lanneria.Tests
 					Field<Button>(f, "buttonAdd").PerformClick();
 					Field<Button>(f, "buttonClose").PerformClick();
 				});
-				Call(Program.MainForm, "OnClients");
+				App.Menu("Options", "Clients...");
 
 				// Right mouse button on the node opens the node menu; the user picks the program.
 				var timer = new System.Windows.Forms.Timer { Interval = 300 };
@@ -234,8 +228,8 @@ namespace Lanneria.Tests
 				timer.Start();
 				Rectangle r = node.gDimension;
 				var press = new MouseEventArgs(MouseButtons.Right, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-				Call(Program.MainForm.drawingPanel, "OnPanelMouseDown", null, press);
-				Call(Program.MainForm.drawingPanel, "OnPanelMouseUp", null, press);
+				App.Raise(Program.MainForm.drawingPanel, "OnMouseDown", press);
+				App.Raise(Program.MainForm.drawingPanel, "OnMouseUp", press);
 			});
 			Assert.True(app.WaitFor(() => listed, 5), "the node menu does not list the client program");
 			Assert.True(app.WaitFor(() => File.Exists(output) && File.ReadAllText(output).Trim() != "", 10), "the client program did not run");

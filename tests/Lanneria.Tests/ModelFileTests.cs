@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,7 +11,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J2, model files: File New, Open, Save, Save As and Exit through MainForm's own handlers. The
+	/// J2, model files: File New, Open, Save, Save As and Exit through the File menu's items. The
 	/// file dialogs are answered as a user answers them: under Mono an Open or Save As dialog shows
 	/// as a CommonDialog+DialogForm, whose "File name:" box gets the name and whose Open/Save button
 	/// is pressed; the save prompt shows as a MessageBox+MessageBoxForm, whose button is pressed.
@@ -23,13 +22,6 @@ namespace Lanneria.Tests
 		readonly App app;
 
 		public ModelFileTests(App app) { this.app = app; }
-
-		static void Handler(string name, EventArgs e = null)
-		{
-			typeof(MainForm).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
-				.Single(m => m.Name == name && m.DeclaringType == typeof(MainForm) && m.GetParameters().Length == 2)
-				.Invoke(Program.MainForm, new object[] { null, e ?? EventArgs.Empty });
-		}
 
 		static IEnumerable<Control> AllControls(Control parent)
 		{
@@ -87,7 +79,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Timer prompt = AnswerMessageBox("No", new List<string>());
-				Handler("OnNew");
+				App.Menu("File", "New");
 				prompt.Dispose();
 			});
 		}
@@ -97,7 +89,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Timer dialog = AnswerFileDialog(fileName);
-				Handler("OnSaveAs");
+				App.Menu("File", "Save As...");
 				dialog.Dispose();
 			});
 		}
@@ -235,7 +227,7 @@ namespace Lanneria.Tests
 				// Save copies the old file beside itself with its write time, then writes the model.
 				app.Ui(() => { ((TextElement)Page.CurrentPage.Figures[0]).Text = "memo J2 saved"; Program.MibLoader.Modified = true; });
 				string backup = fileName.Replace(".mdl", File.GetLastWriteTime(fileName).ToString("_yyyy_MM_dd_HH_mm_ss") + ".mdl");
-				app.Ui(() => Handler("OnSave"));
+				app.Ui(() => App.Menu("File", "Save"));
 				Assert.True(File.Exists(backup), "no backup " + backup);
 				Assert.DoesNotContain("memo J2 saved", File.ReadAllText(backup));
 				Assert.Contains("memo J2 saved", File.ReadAllText(fileName));
@@ -246,7 +238,7 @@ namespace Lanneria.Tests
 				app.Ui(() =>
 				{
 					Timer prompt = AnswerMessageBox("Cancel", prompts);
-					Handler("OnNew");
+					App.Menu("File", "New");
 					prompt.Dispose();
 				});
 				Assert.Empty(prompts);
@@ -254,7 +246,7 @@ namespace Lanneria.Tests
 				{
 					Timer prompt = AnswerMessageBox("No", prompts);
 					Timer dialog = AnswerFileDialog(fileName);
-					Handler("OnOpen");
+					App.Menu("File", "Open...");
 					dialog.Dispose();
 					prompt.Dispose();
 				});
@@ -333,7 +325,7 @@ namespace Lanneria.Tests
 			SaveAs(fileName);
 			app.Ui(() =>
 			{
-				Handler("OnNewPage");
+				App.PageMenu("New page");
 				FieldDef vendor = Program.Model.ReferenceClasses.ModelReference.AddNode();
 				vendor.Node.Text = "Vendor";
 				vendor.AssignNextId();
@@ -345,7 +337,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Timer prompt = AnswerMessageBox("Cancel", prompts);
-				Handler("OnOpen");
+				App.Menu("File", "Open...");
 				prompt.Dispose();
 			});
 			Assert.Single(prompts);
@@ -353,15 +345,14 @@ namespace Lanneria.Tests
 
 			// Exit: Cancel keeps the program and the model.
 			prompts.Clear();
-			var closing = new CancelEventArgs();
 			app.Ui(() =>
 			{
 				Timer prompt = AnswerMessageBox("Cancel", prompts);
-				Handler("OnClosing", closing);
+				App.Menu("File", "Exit");
 				prompt.Dispose();
 			});
 			Assert.Equal("Do you want to save this Lanneria model ?", prompts.Single());
-			Assert.True(closing.Cancel);
+			Assert.True(app.Ui(() => Program.MainForm.Visible && !Program.MainForm.IsDisposed));
 			Assert.Equal(2, app.Ui(() => Page.Pages.Count));
 
 			// New: Yes saves the model to its file, then starts the blank model.
@@ -369,7 +360,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Timer prompt = AnswerMessageBox("Yes", prompts);
-				Handler("OnNew");
+				App.Menu("File", "New");
 				prompt.Dispose();
 			});
 			Assert.Single(prompts);

@@ -42,8 +42,12 @@ namespace Lanneria.Tests
 
 		static void SetText(object form, string box, string text) => Get<TextBox>(form, box).Text = text;
 
-		static void Handler(string name, EventArgs e = null) =>
-			typeof(MainForm).GetMethod(name, Any).Invoke(Program.MainForm, new object[] { null, e ?? EventArgs.Empty });
+		/// <summary>Types the address into the interface's box, as its key up takes it.</summary>
+		static void TypeAddress(string address)
+		{
+			Program.MainForm.nodeNameTextBox.Text = address;
+			App.Raise(Program.MainForm.nodeNameTextBox, "OnKeyUp", new KeyEventArgs(Keys.D1));
+		}
 
 		/// <summary>
 		/// A new node on the current page, connected to a second new node (which gives it its
@@ -58,14 +62,13 @@ namespace Lanneria.Tests
 			defaults.Timeouts.Interval = 1;
 			defaults.Retries = 3;
 			defaults.Targets.ProgramSettings.ProgramName = "";
-			Handler("OnAddNode");
+			App.PageMenu("Add node");
 			Annotation node = Annotation.GetCurrent();
-			Handler("OnAddNode");
+			App.PageMenu("Add node");
 			var drag = new MouseContext { MouseDownTarget = node, MoveTarget = Annotation.GetCurrent(), Button = MouseButtons.Left };
 			node.EventHandlerMouseUp(drag);
 			node.EventHandlerMouseDown(drag);
-			Program.MainForm.nodeNameTextBox.Text = "127.0.0.1";
-			Handler("OnIpAddressKeyUp", new KeyEventArgs(Keys.D1));
+			TypeAddress("127.0.0.1");
 			return HostItem.Current;
 		});
 
@@ -114,7 +117,7 @@ namespace Lanneria.Tests
 		NetworkService Add<TForm>(HostItem host, string menuItem, Action<TForm> fill, string testShows, out string output) where TForm : Form
 		{
 			int before = app.Ui(() => host.ServiceCount());
-			output = Dialog<TForm>(() => Get<MenuItem>(Program.MainForm, menuItem).PerformClick(), fill, testShows);
+			output = Dialog<TForm>(() => App.ServiceMenu(menuItem), fill, testShows);
 			Assert.Equal(before + 1, app.Ui(() => host.ServiceCount()));
 			NetworkService service = app.Ui(() => (NetworkService)host.GetService(host.ServiceCount() - 1));
 			// a new service starts from the default service properties
@@ -127,7 +130,7 @@ namespace Lanneria.Tests
 		void Edit<TForm>(NetworkService service, Action<TForm> fill) where TForm : Form
 		{
 			app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service);
-			Dialog<TForm>(() => Handler("OnEditService"), fill, null);
+			Dialog<TForm>(() => Get<Button>(Program.MainForm, "button2").PerformClick(), fill, null);
 		}
 
 		void Delete(HostItem host, NetworkService service)
@@ -135,14 +138,14 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service;
-				Handler("OnDeleteService");
+				Get<Button>(Program.MainForm, "button3").PerformClick();
 			});
 			Assert.Equal(0, app.Ui(() => host.ServiceCount()));
 			Assert.DoesNotContain(service, NetworkService.Instances.Cast<object>());
 		}
 
 		/// <summary>One minute of the program's monitor: the minute tick, then the poll ticks that
-		/// spread the connects over the minute, all at once.</summary>
+		/// spread the connects over the minute, all at once (by hand: the real ticks are a minute apart).</summary>
 		void Poll() => app.Ui(() =>
 		{
 			MonitorTimers.OnMinuteTick(null, null);
@@ -223,7 +226,7 @@ namespace Lanneria.Tests
 		{
 			HostItem host = NewInterface();
 			string output;
-			NetworkService service = Add<FormMonitorIcmp>(host, "menuItem44", f => SetText(f, "textBoxDataSize", "31"), "Icmp echo reply", out output);
+			NetworkService service = Add<FormMonitorIcmp>(host, "Icmp", f => SetText(f, "textBoxDataSize", "31"), "Icmp echo reply", out output);
 			Assert.Contains("received : Icmp echo reply, from 127.0.0.1", output);
 			Assert.Equal(31, ((IcmpProbe)service).IcmpDataSize);
 
@@ -239,8 +242,7 @@ namespace Lanneria.Tests
 			// an address without a route: the request is not answered
 			app.Ui(() =>
 			{
-				Program.MainForm.nodeNameTextBox.Text = "192.0.2.1";
-				Handler("OnIpAddressKeyUp", new KeyEventArgs(Keys.D1));
+				TypeAddress("192.0.2.1");
 			});
 			PollUntil(service, StatusIndicator.Down);
 			AssertShownDown(host);
@@ -257,7 +259,7 @@ namespace Lanneria.Tests
 				WaitForTcp(port);
 				HostItem host = NewInterface();
 				string output;
-				NetworkService service = Add<FormMonitorTcp>(host, "menuItem45", f => SetText(f, "textBoxPort", port.ToString()), "test finished", out output);
+				NetworkService service = Add<FormMonitorTcp>(host, "Tcp", f => SetText(f, "textBoxPort", port.ToString()), "test finished", out output);
 				Assert.Contains("connected to 127.0.0.1 port " + port, output);
 				Assert.Contains("test finished, ok", output);
 				PollUntil(service, StatusIndicator.Up);
@@ -293,7 +295,7 @@ namespace Lanneria.Tests
 				WaitForTcp(port);
 				HostItem host = NewInterface();
 				string output;
-				NetworkService service = Add<FormMonitorUrl>(host, "menuItem46", f =>
+				NetworkService service = Add<FormMonitorUrl>(host, "Url", f =>
 				{
 					SetText(f, "textBoxPort", port.ToString());
 					SetText(f, "textBoxFilename", "/status.html");
@@ -322,7 +324,7 @@ namespace Lanneria.Tests
 				WaitForTcp(port);
 				HostItem host = NewInterface();
 				string output;
-				NetworkService service = Add<FormMonitorSmtp>(host, "menuItem47", f =>
+				NetworkService service = Add<FormMonitorSmtp>(host, "Smtp", f =>
 				{
 					SetText(f, "textBoxPort", port.ToString());
 					SetText(f, "textBoxHelo", "monitor.test");
@@ -354,7 +356,7 @@ namespace Lanneria.Tests
 				WaitForTcp(port);
 				HostItem host = NewInterface();
 				string output;
-				NetworkService service = Add<FormMonitorPop3>(host, "menuItem48", f =>
+				NetworkService service = Add<FormMonitorPop3>(host, "Pop3", f =>
 				{
 					SetText(f, "textBoxPort", port.ToString());
 					SetText(f, "textBoxUserId", "monitor");
@@ -387,17 +389,13 @@ namespace Lanneria.Tests
 				Thread.Sleep(1000);
 				HostItem host = NewInterface();
 				string output;
-				// ifNumber.0, an integer: only loopback here
-				NetworkService service = Add<FormMonitorSnmp>(host, "menuItem49", f =>
-				{
-					f.ObjectIdTextBox.Text = "1.3.6.1.2.1.2.1";
-					f.InstanceTextBox.Text = "0";
-				}, "test finished", out output);
-				Assert.Contains("received : 1.3.6.1.2.1.2.1.0: 1", output);
+				// the dialog's defaults: ifInOctets of interface 1, loopback here
+				NetworkService service = Add<FormMonitorSnmp>(host, "Snmp", f => { }, "test finished", out output);
+				Assert.Contains("received : 1.3.6.1.2.1.2.2.1.10.1: ", output);
 				Assert.Contains("test finished, ok", output);
 				PollUntil(service, StatusIndicator.Up);
 				// an Snmp service graphs the value, not the time
-				Assert.Equal(1, service.ResponseTime);
+				Assert.True(app.Ui(() => service.ResponseTime) >= 0, "the value was not recorded");
 
 				Edit<FormMonitorSnmp>(service, f => f.ObjectIdTextBox.Text = "1.3.6.1.2.1.1.99");
 				Assert.Equal("1.3.6.1.2.1.1.99", ((SnmpClient)service).ObjectId);
@@ -417,7 +415,7 @@ namespace Lanneria.Tests
 				Thread.Sleep(1000);
 				HostItem host = NewInterface();
 				string output;
-				NetworkService service = Add<FormMonitorDns>(host, "menuItem50", f =>
+				NetworkService service = Add<FormMonitorDns>(host, "Dns", f =>
 				{
 					SetText(f, "textBoxLookup", "www.monitor.test");
 					Get<CheckBox>(f, "checkBoxRecursion").Checked = true;

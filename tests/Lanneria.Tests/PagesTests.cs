@@ -12,8 +12,8 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// Pages and diagram items as a user makes them: the page menu's and property panel's handlers
-	/// of MainForm and the drawing panel's mouse events, raised as the real events would be.
+	/// Pages and diagram items as a user makes them: the menus' items, the property panel's
+	/// controls and the drawing panel's mouse events, raised as the real events would be.
 	/// </summary>
 	[Collection("App")]
 	public class PagesTests
@@ -29,20 +29,9 @@ namespace Lanneria.Tests
 
 		static T Field<T>(string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(Form);
 
-		/// <summary>Runs a MainForm handler as its menu item or control would.</summary>
-		static void Handler(string name, EventArgs e = null)
-		{
-			typeof(MainForm).GetMethod(name, Any).Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
-		}
-
-		static void Raise(Control control, string method, EventArgs e)
-		{
-			control.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-		}
-
 		static void Mouse(string method, Point p, MouseButtons button = MouseButtons.Left, int clicks = 1)
 		{
-			Raise(Panel, method, new MouseEventArgs(button, clicks, p.X, p.Y, 0));
+			App.Raise(Panel, method, new MouseEventArgs(button, clicks, p.X, p.Y, 0));
 		}
 
 		/// <summary>A press and release at one point.</summary>
@@ -65,28 +54,28 @@ namespace Lanneria.Tests
 		{
 			Click(p);
 			Mouse("OnMouseDown", p, MouseButtons.Left, 2);
-			Raise(Panel, "OnDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+			App.Raise(Panel, "OnDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
 			Mouse("OnMouseUp", p, MouseButtons.Left, 2);
 		}
 
-		static void KeyUp(Control control, Keys key = Keys.A) => Raise(control, "OnKeyUp", new KeyEventArgs(key));
+		static void KeyUp(Control control, Keys key = Keys.A) => App.Raise(control, "OnKeyUp", new KeyEventArgs(key));
 
 		static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
 		static DrawingSurface[] Ends(Balloon link) => new[] { link.FirstEnd.Owner, link.SecondEnd.Owner };
 
 		/// <summary>The page menu's Add item after a click at the point (the menu adds where it was opened).</summary>
-		static void AddAt(string handler, int x, int y)
+		static void AddAt(string item, int x, int y)
 		{
 			Click(new Point(x, y));
-			Handler(handler);
+			App.PageMenu(item);
 		}
 
 		static Page NewPage()
 		{
 			// The user looks at the page: its tab is the one shown.
 			Form.tabControl2.SelectedIndex = 1;
-			Handler("OnNewPage");
+			App.PageMenu("New page");
 			return Page.CurrentPage;
 		}
 
@@ -112,11 +101,12 @@ namespace Lanneria.Tests
 		[Fact]
 		public void PagesAreAddedRenamedSetUpSwitchedReorderedAndDeleted()
 		{
-			string image = Path.Combine(Path.GetTempPath(), "pages-background.jpg");
+			// As Browse hands it back: a name under Program.BackgroundsDirectory as the program builds it.
+			string image = Program.BackgroundsDirectory + "pages-background.jpg";
 			using (Bitmap red = new Bitmap(100, 100))
 			{
 				using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-				red.Save(image, ImageFormat.Jpeg);
+				red.Save(image.Replace('\\', '/'), ImageFormat.Jpeg);
 			}
 			app.Ui(() =>
 			{
@@ -152,7 +142,7 @@ namespace Lanneria.Tests
 				Assert.Equal(Color.DarkGray.ToArgb(), DrawingPanel.BackBuffer.GetPixel(25, 25).ToArgb());
 				Assert.Equal(Color.White.ToArgb(), DrawingPanel.BackBuffer.GetPixel(30, 30).ToArgb());
 				Field<CheckBox>("snapToGridCheckBox").Checked = true;
-				AddAt("OnAddNode", 300, 300);
+				AddAt("Add node", 300, 300);
 				Annotation node = Annotation.GetCurrent();
 				Drag(new Point(293, 293), new Point(301, 333));
 				Assert.Equal(new Point(325, 350), node.gDimension.Location);
@@ -168,14 +158,14 @@ namespace Lanneria.Tests
 				Assert.Equal(other, Page.CurrentPage);
 				IconTreeNode pageNode = tree.Nodes.Cast<IconTreeNode>().First(n => n.NodeData == page);
 				Point target = tree.PointToScreen(Center(tree.Nodes[0].Bounds));
-				Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(pageNode), 0, target.X, target.Y, DragDropEffects.Move, DragDropEffects.Move));
+				App.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(pageNode), 0, target.X, target.Y, DragDropEffects.Move, DragDropEffects.Move));
 				Assert.Equal(0, Page.Pages.IndexOf(page));
 				Assert.Equal(pageNode, tree.Nodes[0]);
 
 				tree.SelectedNode = pageNode;
 				Assert.Equal(page, Page.CurrentPage);
 				WhenMessageBox("Yes");
-				Handler("OnDeletePage");
+				App.PageMenu("Delete page");
 				Assert.DoesNotContain(page, Page.Pages.Cast<Page>());
 				Assert.DoesNotContain(pageNode, tree.Nodes.Cast<TreeNode>());
 				Assert.NotEqual(page, Page.CurrentPage);
@@ -191,23 +181,23 @@ namespace Lanneria.Tests
 				while (Page.Pages.Count < 2) NewPage();
 				Page page = NewPage();
 
-				AddAt("OnAddSegment", 100, 150);
+				AddAt("Add segment", 100, 150);
 				Segment segment = Segment.SelectedSegment;
 				Assert.Equal(new Rectangle(100, 150, 400, 4), segment.gDimension);
 				// A node under a segment gets an interface connected to it.
-				AddAt("OnAddNode", 200, 300);
+				AddAt("Add node", 200, 300);
 				Annotation first = Annotation.GetCurrent();
 				Assert.Equal(new Point(200, 300), first.gDimension.Location);
 				Assert.Contains(segment, Ends(first.FirstHost.Link));
-				AddAt("OnAddNode", 400, 300);
+				AddAt("Add node", 400, 300);
 				Annotation second = Annotation.GetCurrent();
-				AddAt("OnAddNode", 300, 450);
+				AddAt("Add node", 300, 450);
 				Annotation third = Annotation.GetCurrent();
-				AddAt("OnAddText", 100, 600);
+				AddAt("Add memo", 100, 600);
 				TextElement memo = TextElement.Selected;
 				Assert.Equal(new Point(100, 600), memo.gDimension.Location);
 				Assert.Equal(Color.Ivory.ToArgb(), DrawingPanel.BackBuffer.GetPixel(110, 610).ToArgb());
-				AddAt("OnAddReference", 400, 600);
+				AddAt("Add reference", 400, 600);
 				ReferenceBalloon reference = ReferenceBalloon.Current;
 
 				// The reference's target page is chosen in its properties and kept when the
@@ -216,7 +206,7 @@ namespace Lanneria.Tests
 				Page target = (Page)pages.Items[pages.Items.Count - 1];
 				Assert.NotEqual(target, pages.Items[0]);
 				pages.SelectedItem = target;
-				Raise(pages, "OnSelectionChangeCommitted", EventArgs.Empty);
+				App.Raise(pages, "OnSelectionChangeCommitted", EventArgs.Empty);
 				Assert.Equal(target, reference.TargetPage);
 				Click(new Point(410, 610));
 				Assert.Equal("Reference properties", Form.propertyPage.Text);
@@ -272,20 +262,20 @@ namespace Lanneria.Tests
 
 				// Delete from each menu: end marker (its connection), memo, reference, node, segment.
 				Click(Center(Program.Shapes.SecondaryShape.gDimension));
-				Handler("OnDeleteLink");
+				App.Click(Form.contextMenu5, "Delete link");
 				Assert.DoesNotContain(link, page.Texts.Cast<Balloon>());
 				Click(new Point(150, 620));
-				Handler("OnDeleteText");
+				App.Click(Form.contextMenu3, "Delete memo");
 				Assert.DoesNotContain(memo, page.Figures.Cast<TextElement>());
 				Click(new Point(410, 610));
-				Handler("OnDeleteReference");
+				App.Click(Form.contextMenu2, "Delete reference");
 				Assert.Empty(page.Sections);
 				Click(new Point(210, 310));
-				Handler("OnDeleteNode");
+				App.Click(Form.pageContextMenu, "Node", "Delete node");
 				Assert.DoesNotContain(first, page.Blocks.Cast<Annotation>());
 				Assert.Equal(2, page.Blocks.Count);
 				Click(new Point(300, 151));
-				Handler("OnDeleteSegment");
+				App.Click(Form.contextMenu1, "Delete segment");
 				Assert.Empty(page.Lines);
 				Assert.Empty(page.Texts);
 			});
@@ -297,12 +287,12 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Page page = NewPage();
-				AddAt("OnAddSegment", 100, 150);
+				AddAt("Add segment", 100, 150);
 				Segment segment = Segment.SelectedSegment;
 
 				IconPictureBox icon = (IconPictureBox)IconLoader.Items[0];
 				Point drop = Panel.PointToScreen(new Point(200, 300));
-				Raise(Panel, "OnDragDrop", new DragEventArgs(new DataObject(icon), 0, drop.X, drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+				App.Raise(Panel, "OnDragDrop", new DragEventArgs(new DataObject(icon), 0, drop.X, drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
 				Annotation dropped = Annotation.GetCurrent();
 				Assert.Equal(new Point(200, 300), dropped.gDimension.Location);
 				Assert.Equal(icon.FileName, dropped.PictureFile);
@@ -310,7 +300,7 @@ namespace Lanneria.Tests
 
 				ListViewItem found = new ListViewItem(new[] { "127.0.0.7", "printer.local", "", "" });
 				drop = Panel.PointToScreen(new Point(400, 300));
-				Raise(Panel, "OnDragDrop", new DragEventArgs(new DataObject(found), 0, drop.X, drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+				App.Raise(Panel, "OnDragDrop", new DragEventArgs(new DataObject(found), 0, drop.X, drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
 				Annotation discovered = Annotation.GetCurrent();
 				Assert.Equal("printer.local", discovered.Caption);
 				Assert.Equal("127.0.0.7", discovered.FirstHost.LabelText());
@@ -326,10 +316,10 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				NewPage();
-				AddAt("OnAddSegment", 100, 150);
-				AddAt("OnAddNode", 200, 300);
+				AddAt("Add segment", 100, 150);
+				AddAt("Add node", 200, 300);
 				Annotation node = Annotation.GetCurrent();
-				AddAt("OnAddNode", 400, 300);
+				AddAt("Add node", 400, 300);
 				Drag(new Point(210, 310), new Point(410, 310));
 				Click(new Point(210, 310));
 				Assert.Equal(node, Annotation.GetCurrent());
@@ -390,8 +380,8 @@ namespace Lanneria.Tests
 			Size size = app.Ui(() =>
 			{
 				NewPage();
-				AddAt("OnAddNode", 200, 300);
-				Handler("OnCopyToClipboard");
+				AddAt("Add node", 200, 300);
+				App.Menu("File", "Copy page to clipboard");
 				return Page.CurrentPage.gSize;
 			});
 			// Mono's X11 clipboard keeps the image it is given in its own store (and hands images to
@@ -419,7 +409,7 @@ namespace Lanneria.Tests
 					((Button)dialog.AcceptButton).PerformClick();
 				};
 				timer.Start();
-				Form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == "&Print...").PerformClick();
+				App.Menu("File", "Print...");
 				return Page.Pages.Count;
 			});
 			Assert.Equal(pages, app.Ui(() => Field<int>("printPageIndex")));

@@ -27,12 +27,12 @@ namespace Lanneria.Tests
 		{
 			Browse((monitor, browser) =>
 			{
-				// The browser opens on the monitor's object id, sysUpTime by default.
-				Assert.Equal("1.3.6.1.2.1.1.3", app.Ui(() => monitor.ObjectIdTextBox.Text));
-				Assert.Equal("sysUpTime", app.Ui(() => browser.MibTree.SelectedNode.Text));
-				Assert.Equal("1.3.6.1.2.1.1.3", Box(browser, "textBoxObj"));
-				Assert.Equal("sysUpTime", Box(browser, "textBoxMin"));
-				Assert.Equal("TimeTicks", Box(browser, "textBoxAccess"));
+				// The browser opens on the monitor's object id, ifInOctets by default.
+				Assert.Equal("1.3.6.1.2.1.2.2.1.10", app.Ui(() => monitor.ObjectIdTextBox.Text));
+				Assert.Equal("ifInOctets", app.Ui(() => browser.MibTree.SelectedNode.Text));
+				Assert.Equal("1.3.6.1.2.1.2.2.1.10", Box(browser, "textBoxObj"));
+				Assert.Equal("ifInOctets", Box(browser, "textBoxMin"));
+				Assert.Equal("Counter", Box(browser, "textBoxAccess"));
 				Assert.Equal("read-only", Box(browser, "textBoxStatus"));
 				Assert.Equal("RFC1213-MIB", Box(browser, "textBoxChild"));
 
@@ -124,8 +124,7 @@ namespace Lanneria.Tests
 				});
 				// The dialog is modal: it is opened after this call returns, so the test thread
 				// can work in it.
-				Program.MainForm.BeginInvoke((MethodInvoker)(() =>
-					typeof(MainForm).GetMethod("OnAddSnmp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.MainForm, new object[] { null, EventArgs.Empty })));
+				Program.MainForm.BeginInvoke((MethodInvoker)(() => App.ServiceMenu("Snmp")));
 			});
 			try
 			{

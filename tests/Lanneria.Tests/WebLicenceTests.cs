@@ -28,9 +28,6 @@ namespace Lanneria.Tests
 
 		static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
 
-		/// <summary>Runs a MainForm menu handler as its menu item does (call on the UI thread).</summary>
-		static void Menu(string handler) => typeof(MainForm).GetMethod(handler, Any).Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
-
 		/// <summary>Once a form with this title shows (a MessageBox, too), hands it to the user's action.</summary>
 		static void WhenTitled(string title, Action<Form> user)
 		{
@@ -78,7 +75,7 @@ namespace Lanneria.Tests
 					Field<CheckBox>(f, "checkBoxEnabled").Checked = enabled;
 					Field<Button>(f, "buttonOk").PerformClick();
 				});
-				Menu("OnModelProperties");
+				App.Menu("Options", "Model Properties...");
 			});
 		}
 
@@ -90,18 +87,18 @@ namespace Lanneria.Tests
 			Annotation node = null;
 			app.Ui(() =>
 			{
-				Menu("OnNewPage");
+				App.PageMenu("New page");
 				page = Page.CurrentPage;
 				page.Title = "Web Test Page";
 				DrawingPanel.CurrentMouse.LastLocation = new Point(50, 200);
-				Menu("OnAddSegment");
+				App.PageMenu("Add segment");
 				IconLoader.SelectedItem = (IconPictureBox)IconLoader.Items[0];
 				DrawingPanel.CurrentMouse.LastLocation = new Point(100, 300);
-				Menu("OnAddNode");
+				App.PageMenu("Add node");
 				node = (Annotation)page.Blocks[0];
 				((HostItem)node.Children[0]).SetLabel("127.0.0.1");
 				App.WhenShown<FormMonitorIcmp>(f => Field<Button>(f, "buttonOk").PerformClick());
-				Menu("OnAddIcmp");
+				App.ServiceMenu("Icmp");
 			});
 			int pageIndex = app.Ui(() => Page.Pages.IndexOf(page));
 			int nodeIndex = app.Ui(() => Annotation.Instances.IndexOf(node));
@@ -179,7 +176,7 @@ namespace Lanneria.Tests
 					status = Field<Label>(f, "labelRegistration").Text;
 					f.Close();
 				});
-				Menu("OnLicense");
+				App.Menu("Options", "License Information...");
 			});
 			Assert.Equal("UNRegistered", status);
 			Assert.StartsWith("Lanneria 2.30 | UNRegistered", app.Ui(() => Program.MainForm.Text));
@@ -194,7 +191,7 @@ namespace Lanneria.Tests
 					status = Field<Label>(f, "labelRegistration").Text;
 					f.Close();
 				});
-				Menu("OnLicense");
+				App.Menu("Options", "License Information...");
 			});
 			Assert.Equal("123456789", key);
 			Assert.Equal("UNRegistered", status);
@@ -207,6 +204,7 @@ namespace Lanneria.Tests
 			DateTime start = MonitorClock.StartTime;
 			try
 			{
+				// The minute timer's handler is called by hand: its tick is a minute away.
 				// Just under two hours: the minute tick counts on.
 				int before = 0, after = 0;
 				app.Ui(() =>
@@ -249,7 +247,7 @@ namespace Lanneria.Tests
 				app.Ui(() =>
 				{
 					App.WhenShown<FormAbout>(f => { title = Field<Label>(f, "labelTitle").Text; Field<Button>(f, "buttonOk").PerformClick(); });
-					Menu("OnAbout");
+					App.Menu("Help", "About...");
 				});
 				Assert.Equal("Lanneria 2.30", title);
 			}
@@ -263,7 +261,7 @@ namespace Lanneria.Tests
 			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 			try
 			{
-				app.Ui(() => Menu("OnHelp"));
+				app.Ui(() => App.Menu("Help", "Contents"));
 				Assert.True(SpinWait.SpinUntil(() => File.Exists(opened), 5000));
 			}
 			finally
@@ -278,11 +276,11 @@ namespace Lanneria.Tests
 
 			// Debug, Popup test; the user closes the popup window; the next popup shows again.
 			FormPopupWindow popup = Program.PopupWindowForm;
-			app.Ui(() => Menu("OnPopupTest"));
+			app.Ui(() => App.Menu("Options", "Debug", "Popup test"));
 			Assert.True(app.Ui(() => popup.Visible));
 			app.Ui(() => popup.Close());
 			Assert.False(app.Ui(() => popup.IsDisposed || popup.Visible));
-			app.Ui(() => Menu("OnPopupTest"));
+			app.Ui(() => App.Menu("Options", "Debug", "Popup test"));
 			Assert.True(app.Ui(() => popup.Visible));
 			Assert.Contains("asdaad", app.Ui(() => Field<RichTextBox>(popup, "richTextBoxAlarm").Text));
 			app.Ui(() => Field<Button>(popup, "buttonDone").PerformClick());
@@ -296,7 +294,7 @@ namespace Lanneria.Tests
 				app.Ui(() =>
 				{
 					App.WhenShown<FormTest>(f => { shown = true; Field<Button>(f, "button1").PerformClick(); });
-					Menu("OnTest");
+					App.Menu("Options", "Debug", "Test form...");
 				});
 				Assert.True(shown);
 			}
