@@ -125,6 +125,25 @@ namespace Lanneria.Tests
 		public static void Raise(Control control, string method, EventArgs e) =>
 			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
+		/// <summary>Once a file dialog shows, types the file name and presses its Save or Open button.</summary>
+		public static void WhenFileDialog(string fileName)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (!form.Visible || form.GetType().Name != "DialogForm") continue;
+					timer.Dispose();
+					object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = fileName;
+					((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+					return;
+				}
+			};
+			timer.Start();
+		}
+
 		/// <summary>Waits, letting the UI thread run, until the condition holds on it.</summary>
 		public bool WaitFor(Func<bool> condition, int seconds)
 		{

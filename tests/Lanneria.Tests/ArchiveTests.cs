@@ -107,7 +107,7 @@ namespace Lanneria.Tests
 							f.IncludeHeaderCheck.Checked = true;
 							((Button)typeof(FormReports).GetField("buttonCreate", Any).GetValue(f)).PerformClick();
 							reportText = f.ReportOutput.Text;
-							WhenFileDialog(savedTo);
+							App.WhenFileDialog(savedTo);
 							((Button)typeof(FormReports).GetField("buttonSave", Any).GetValue(f)).PerformClick();
 						}
 						finally { f.Close(); }
@@ -347,25 +347,6 @@ namespace Lanneria.Tests
 						timer.Dispose();
 						form.Close();
 					}
-					return;
-				}
-			};
-			timer.Start();
-		}
-
-		/// <summary>Once a file dialog shows, types the file name and clicks its Save button.</summary>
-		static void WhenFileDialog(string fileName)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					if (!form.Visible || form.GetType().Name != "DialogForm") continue;
-					timer.Dispose();
-					object dialog = form.GetType().GetField("owner", Any).GetValue(form);
-					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = fileName;
-					((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
 					return;
 				}
 			};

@@ -68,26 +68,7 @@ namespace Lanneria.Tests
 		{
 			ComboBox box = Field<ComboBox>(form, "cbNodeType");
 			box.SelectedItem = type;
-			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Any).Invoke(box, new object[] { EventArgs.Empty });
-		}
-
-		/// <summary>Once the file dialog shows, types the file name and presses its Save/Open button.</summary>
-		static void WhenFileDialogShown(string fileName)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					if (form.GetType().Name != "DialogForm" || !form.Visible) continue;
-					timer.Dispose();
-					object dialog = Field<object>(form, "owner");
-					Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
-					Field<Button>(dialog, "openSaveButton").PerformClick();
-					return;
-				}
-			};
-			timer.Start();
+			App.Raise(box, "OnSelectionChangeCommitted", EventArgs.Empty);
 		}
 
 		static bool HasField(Annotation node, string definition) =>
@@ -181,7 +162,7 @@ namespace Lanneria.Tests
 				});
 				App.Click(Program.MainForm.pageContextMenu, "Node", "Data entry...");
 
-				WhenFileDialogShown(title + ".xml");
+				App.WhenFileDialog(title + ".xml");
 				App.Menu("File", "Export...");
 			});
 

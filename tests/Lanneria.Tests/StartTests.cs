@@ -32,8 +32,7 @@ namespace Lanneria.Tests
 			Assert.Contains("test error 4711", File.ReadAllText("bin/Lanneria.bug"));
 
 			TextBox box = app.Ui(() => (TextBox)typeof(MainForm).GetField("segmentNameTextBox", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Program.MainForm));
-			MethodInfo raise = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance);
-			app.Ui(() => raise.Invoke(box, new object[] { EventArgs.Empty }));
+			app.Ui(() => App.Raise(box, "OnMouseEnter", EventArgs.Empty));
 			Assert.Equal("Name of this segment.", app.Ui(() => Program.MainForm.statusPanel.Text));
 		}
 	}
