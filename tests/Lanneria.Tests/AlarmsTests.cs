@@ -216,8 +216,9 @@ namespace Lanneria.Tests
 
 				// Back Up: the change comes from the connect callback on a socket thread. The popup
 				// shows the main window too, so here it is off; the window is hidden, as minimizing
-				// hides it, and Restore window shows it.
-				app.Ui(() => { service.context.Targets.PopupWindow = false; Program.MainForm.Hide(); });
+				// hides it, and Restore window shows it. Mail is off too, so that no mail is still
+				// being sent when the mail server is stopped below.
+				app.Ui(() => { service.context.Targets.PopupWindow = false; service.context.Targets.SendMail = false; Program.MainForm.Hide(); });
 				tcp = new TcpListener(IPAddress.Loopback, tcpPort);
 				tcp.Start();
 				app.Ui(() => service.Connect());
