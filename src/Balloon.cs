@@ -247,7 +247,7 @@ namespace Lanneria
 				Rectangle rectangle = new Rectangle (0,0,60,16);
 
 				rectangle.X = FirstEnd.gOffset.X + FirstEnd.Owner.gOffset.X;
-				rectangle.Y = FirstEnd.gOffset.Y + SecondEnd.Owner.gOffset.Y;
+				rectangle.Y = FirstEnd.gOffset.Y + FirstEnd.Owner.gOffset.Y;
 
 				return rectangle;
 			}

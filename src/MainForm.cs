@@ -1507,6 +1507,7 @@ namespace Lanneria
 					Page.CurrentPage.SetBackgroundImage(useBackgroundCheckBox.Checked, dialog.FileName);
 					backgroundFileTextBox.Text = dialog.FileName;
 				}
+				dialog.Dispose();
 			}
 			catch(Exception ex)
 			{

@@ -604,6 +604,7 @@ namespace Lanneria
 				// (int)(210*96/25.4) = 793.
 				int e=(int)(paperSizes[PaperSize].Width * (b.DpiX/25.4));
 				int f=(int)(paperSizes[PaperSize].Height * (b.DpiY/25.4));
+				b.Dispose();
 
 				// Orientation 1 swaps width and height; any other value keeps the portrait sizes.
 				if (Orientation == 1)

@@ -432,7 +432,7 @@ namespace Lanneria
 					else if (text != "")
 					{
 						host.DnsName = text;
-						System.Net.Dns.BeginResolve(text, new System.AsyncCallback(OnHostResolved), null);
+						System.Net.Dns.BeginResolve(text, new System.AsyncCallback(OnHostResolved), host);
 					}
 				}
 				Program.MibLoader.Modified = true;
@@ -473,7 +473,7 @@ namespace Lanneria
 			var hostEntry = System.Net.Dns.EndResolve(result);
 			if (Annotation.GetCurrent() != null)
 			{
-				var item = HostItem.Current;
+				var item = (HostItem)result.AsyncState;
 				var address = hostEntry.AddressList[0].ToString();
 				item.SetLabel(address);
 				DrawingPanel.DrawGrid();
@@ -609,17 +609,19 @@ namespace Lanneria
 
 		public bool ChooseModelFile(ref string aFileName)
 		{
-			var dialog = new OpenFileDialog();
-			dialog.InitialDirectory = Program.ModelsPath;
-			dialog.Filter = "Model files (*.mdl)|*.mdl";
-			if (dialog.ShowDialog() != DialogResult.OK) return false;
-
-			if (Valid(dialog.FileName))
+			using (var dialog = new OpenFileDialog())
 			{
-				aFileName = dialog.FileName;
-				return true;
+				dialog.InitialDirectory = Program.ModelsPath;
+				dialog.Filter = "Model files (*.mdl)|*.mdl";
+				if (dialog.ShowDialog() != DialogResult.OK) return false;
+
+				if (Valid(dialog.FileName))
+				{
+					aFileName = dialog.FileName;
+					return true;
+				}
+				return false;
 			}
-			return false;
 		}
 
 		public virtual bool Valid(string FileName)

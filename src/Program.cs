@@ -248,6 +248,7 @@ namespace Lanneria
             catch (Exception ex)
             {
                 ErrorLogger.LogError(ex);
+                throw;
             }
         } // Initialize
     } // Program

@@ -19,10 +19,12 @@ namespace Lanneria
 			key.Close();
 			return;
 			}
+			key.Close();
 			if(RegistrySettings.ReadString("AutoLoadFile")!="")
 				return;
 			key = Registry.CurrentUser.OpenSubKey(RegistrySettings.KeyPath,true);
 			key.SetValue("AutoLoadFile",Program.ModelsPath+"Sample1.mdl");
+			key.Close();
 		}
 		static private object ReadValue(string name)
 		{

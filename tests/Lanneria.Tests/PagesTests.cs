@@ -224,6 +224,32 @@ namespace Lanneria.Tests
 				Assert.Equal(first, link.FirstEnd.Owner);
 				Assert.Equal(second, link.SecondEnd.Owner);
 
+				// A line down to a lower node: its label, named in the properties, sits 15 right of
+				// and 15 above the upper end, where a click finds it once the upper interface's
+				// label, drawn over it, is dragged aside.
+				AddAt("Add node", 600, 300);
+				Annotation upper = Annotation.GetCurrent();
+				AddAt("Add node", 600, 450);
+				Drag(new Point(610, 310), new Point(610, 460));
+				Balloon down = (Balloon)page.Texts[page.Texts.Count - 1];
+				Click(new Point(616, 400));
+				Assert.Equal(down, Balloon.Selection);
+				TextBox name = Field<TextBox>("connectionCommentTextBox");
+				name.Text = "uplink";
+				KeyUp(name);
+				Point end = down.FirstEnd.gDimension.Location;
+				Drag(new Point(end.X + 8, end.Y - 8), new Point(end.X + 8, end.Y - 80));
+				Click(new Point(150, 620));
+				Click(new Point(end.X + 25, end.Y - 8));
+				Assert.Equal("Connection properties", Form.propertyPage.Text);
+				Assert.Equal(down, Balloon.Selection);
+				foreach (Point node in new[] { new Point(610, 310), new Point(610, 460) })
+				{
+					Click(node);
+					App.Click(Form.pageContextMenu, "Node", "Delete node");
+				}
+				Assert.DoesNotContain(down, page.Texts.Cast<Balloon>());
+
 				// Each kind shows its properties when clicked.
 				Click(new Point(300, 151));
 				Assert.Equal(segment, Segment.SelectedSegment);
@@ -313,6 +339,7 @@ namespace Lanneria.Tests
 		public void NodePropertiesAndInterfacesAreEditedInThePanel()
 		{
 			HostItem host = null, first = null;
+			Annotation second = null;
 			app.Ui(() =>
 			{
 				NewPage();
@@ -320,6 +347,7 @@ namespace Lanneria.Tests
 				AddAt("Add node", 200, 300);
 				Annotation node = Annotation.GetCurrent();
 				AddAt("Add node", 400, 300);
+				second = Annotation.GetCurrent();
 				Drag(new Point(210, 310), new Point(410, 310));
 				Click(new Point(210, 310));
 				Assert.Equal(node, Annotation.GetCurrent());
@@ -372,6 +400,24 @@ namespace Lanneria.Tests
 			Assert.True(app.WaitFor(() => host.LabelText() == "127.0.0.1", 10), "the DNS name did not set the address");
 			Assert.True(app.WaitFor(() => first.LabelText() == "127.0.0.1", 10), "the name in the label did not set the address");
 			Assert.Equal("127.0.0.1", app.Ui(() => Form.nodeNameTextBox.Text));
+
+			// The address goes to the interface whose label was edited, though a node without
+			// interfaces is chosen before the name resolves.
+			HostItem other = null;
+			app.Ui(() =>
+			{
+				AddAt("Add node", 700, 300);
+				Annotation bare = Annotation.GetCurrent();
+				other = (HostItem)second.Children[0];
+				Assert.NotEqual("127.0.0.1", other.LabelText());
+				DoubleClick(Center(other.Graphic.gDimension));
+				Program.Editor.Text = "localhost";
+				KeyUp(Program.Editor, Keys.Enter);
+				Click(Center(bare.gDimension));
+				Assert.Equal(bare, Annotation.GetCurrent());
+				Assert.Null(HostItem.Current);
+			});
+			Assert.True(app.WaitFor(() => other.LabelText() == "127.0.0.1", 10), "the name did not set the edited interface's address");
 		}
 
 		[Fact]

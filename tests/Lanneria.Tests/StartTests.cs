@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,6 +23,31 @@ namespace Lanneria.Tests
 			Assert.Contains("Your Local Network|Your Local Segment|127.0.0.1|1", App.StartPages);
 			Assert.True(App.MonitoringAtStart);
 			Assert.Contains("loading model", app.Ui(() => Program.MainForm.statusTextBox.Text));
+		}
+
+		[Fact]
+		public void AStartThatFailsPartWayEndsInsteadOfRunningAHalfBuiltWindow()
+		{
+			// The program laid out without Responses/, where opening the start model writes the
+			// day file's header.
+			string root = Path.Combine(Path.GetTempPath(), "lanneria-noresponses-" + Guid.NewGuid().ToString("N"));
+			string from = Path.GetDirectoryName(Application.StartupPath);
+			Directory.CreateDirectory(Path.Combine(root, "Bitmaps"));
+			foreach (string file in Directory.GetFiles(Path.Combine(from, "Bitmaps")))
+				File.Copy(file, Path.Combine(root, "Bitmaps", Path.GetFileName(file)));
+			Directory.CreateDirectory(Path.Combine(root, "bin"));
+			foreach (string file in new[] { "Lanneria.exe", "Lanneria.exe.config" })
+				File.Copy(Path.Combine(from, "bin", file), Path.Combine(root, "bin", file));
+			var start = new ProcessStartInfo("mono", "bin/Lanneria.exe") { WorkingDirectory = root, UseShellExecute = false, RedirectStandardError = true };
+			using (Process process = Process.Start(start))
+			{
+				bool ended = process.WaitForExit(60000);
+				if (!ended) process.Kill();
+				Assert.True(ended, "the failed start went on to run its window");
+				Assert.NotEqual(0, process.ExitCode);
+			}
+			Assert.Contains("DirectoryNotFoundException", File.ReadAllText(Path.Combine(root, "bin", "Lanneria.bug")));
+			Directory.Delete(root, true);
 		}
 
 		[Fact]
