@@ -228,7 +228,6 @@ namespace Lanneria.Tests
 				// and 15 above the upper end, where a click finds it once the upper interface's
 				// label, drawn over it, is dragged aside.
 				AddAt("Add node", 600, 300);
-				Annotation upper = Annotation.GetCurrent();
 				AddAt("Add node", 600, 450);
 				Drag(new Point(610, 310), new Point(610, 460));
 				Balloon down = (Balloon)page.Texts[page.Texts.Count - 1];
