@@ -86,7 +86,8 @@ public partial class FormReports
    }
    /// <summary>
    /// The column header is built first because it is also printed as the last header line. Its
-   /// width comes from the longest service name found by LoadEntries.
+   /// width comes from the longest service name found by LoadEntries, with the two-space indent of
+   /// the service lines.
    /// </summary>
    public void WriteReport () {
       textBoxDates.Text  = "Service".PadRight(hashtableReport.NameColumnWidth) + Constants.Tab
@@ -103,9 +104,9 @@ public partial class FormReports
          ReportOutput.Clear();
 
          if (ServicesWithReportsRadio.Checked) {
-            ReportOutput.AppendText("There are no services checked for reporting.");
-            ReportOutput.AppendText("");
-            ReportOutput.AppendText("To include a service in the reports, check the Reports checkbox.");
+            ReportOutput.AppendText("There are no services checked for reporting." + Constants.CrLf);
+            ReportOutput.AppendText(Constants.CrLf);
+            ReportOutput.AppendText("To include a service in the reports, check the Reports checkbox." + Constants.CrLf);
             ReportOutput.AppendText("(Right mouse button at a node, Node properties, select a service, Edit, Report tab)");
          }
 
@@ -208,7 +209,7 @@ public partial class FormReports
 
          // The button stays disabled while the report is built, because the build pumps messages
          // and a second click could start it again. If an exception occurs, the handler logs it
-         // and does not re-enable the button.
+         // and enables the button again.
          buttonCreate.Enabled = false;
          hashtableReport.WriteServiceSections();
          buttonCreate.Enabled = true;
@@ -216,6 +217,7 @@ public partial class FormReports
 
       catch (Exception ex) {
          ErrorLogger.LogError(ex);
+         buttonCreate.Enabled = true;
       }
    }
    /// <summary>
@@ -223,29 +225,29 @@ public partial class FormReports
    /// </summary>
    private void onbuttonSave (object sender, EventArgs e) {
       try {
-         SaveFileDialog saveFileDialog1  = new SaveFileDialog();
-         saveFileDialog1.InitialDirectory = Program.ReportsPath;
-         saveFileDialog1.Filter           = "Report files (*.txt)|*.txt|All files (*.*)|*.*";
+         // The using blocks close the file and dispose the dialog on an error as well.
+         using (SaveFileDialog saveFileDialog1 = new SaveFileDialog()) {
+            saveFileDialog1.InitialDirectory = Program.ReportsPath;
+            saveFileDialog1.Filter           = "Report files (*.txt)|*.txt|All files (*.*)|*.*";
 
-         // This loop always runs once and leaves after the first dialog, whatever the result.
-         while (true) {
-            saveFileDialog1.DefaultExt  = "txt";
+            // This loop always runs once and leaves after the first dialog, whatever the result.
+            while (true) {
+               saveFileDialog1.DefaultExt  = "txt";
 
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
-               string[] aa = ReportOutput.Lines;
-               // The dialog has asked before replacing an existing file, so the file holds only
-               // this report.
-               TextWriter tw = File.CreateText(saveFileDialog1.FileName);
-
-               foreach (string line in aa) {
-                  tw.WriteLine(line);
+               if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
+                  string[] aa = ReportOutput.Lines;
+                  // The dialog has asked before replacing an existing file, so the file holds only
+                  // this report.
+                  using (TextWriter tw = File.CreateText(saveFileDialog1.FileName)) {
+                     foreach (string line in aa) {
+                        tw.WriteLine(line);
+                     }
+                  }
+                  break;
                }
-               tw.Close();
                break;
             }
-            break;
          }
-         saveFileDialog1.Dispose();
       }
       catch (Exception ex) {
          ErrorLogger.LogError(ex);

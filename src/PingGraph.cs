@@ -177,9 +177,17 @@ namespace Lanneria
 				HistoryEntry he = (HistoryEntry)entries[0];
 				stats = he.Target;
 				date = he.Time;
-				ProcessCurrent();
-				RemoveUnneeded(0);
-				rawDataProcessing = false;
+				// A redraw that throws still drops its request and clears the flag, so later
+				// requests are drawn.
+				try
+				{
+					ProcessCurrent();
+				}
+				finally
+				{
+					RemoveUnneeded(0);
+					rawDataProcessing = false;
+				}
 			}
 			}
 			catch(Exception e)
@@ -373,26 +381,33 @@ namespace Lanneria
 			}
 
 			string inString;
-			while ((inString = Program.DataReader.Stream.ReadLine()) != null)
+			// A row that does not parse still closes the file, in the finally below.
+			try
 			{
-				String nrSub = inString.Substring(0, inString.IndexOf(Constants.Tab));
-				if (nrSub != id)
+				while ((inString = Program.DataReader.Stream.ReadLine()) != null)
 				{
-					continue;
-				}
+					String nrSub = inString.Substring(0, inString.IndexOf(Constants.Tab));
+					if (nrSub != id)
+					{
+						continue;
+					}
 
-				// Fields are tab-separated: field 2 is the minute index, 3 is the value, 4 is the
-				// flag.
-				int index = TextUtils.ReadInt32(inString, 2, Constants.Tab);
-				long value = TextUtils.ReadInt64(inString, 3, Constants.Tab);
-				outStatus.SetValue(value, index);
-				statusFlags.SetValue(TextUtils.ReadBool(inString, 4, Constants.Tab), index);
-				if (value > 0)
-				{
-					positiveCount++;
+					// Fields are tab-separated: field 2 is the minute index, 3 is the value, 4 is the
+					// flag.
+					int index = TextUtils.ReadInt32(inString, 2, Constants.Tab);
+					long value = TextUtils.ReadInt64(inString, 3, Constants.Tab);
+					outStatus.SetValue(value, index);
+					statusFlags.SetValue(TextUtils.ReadBool(inString, 4, Constants.Tab), index);
+					if (value > 0)
+					{
+						positiveCount++;
+					}
 				}
 			}
-			Program.DataReader.Stream.Close();
+			finally
+			{
+				Program.DataReader.Stream.Close();
+			}
 		}
 
 		private static void DrawSegment(int index)

@@ -552,7 +552,7 @@ public class ResizeFrame : IDrawableItem
 				/* Obtem o pedaco */
 				for (int i = 1; i <= position - 1; i++)
                 {
-					a = a.Remove(0, a.IndexOf(separator) + 1);
+					a = a.Remove(0, a.IndexOf(separator) + separator.Length);
 				}
 				ret = a.IndexOf(separator);
 				a = a.Substring(0, ret);

@@ -41,7 +41,8 @@ namespace Lanneria {
             }
             // Add throws if two services share a UniqueId.
             Add(move.UniqueId, serviceProperties);
-            NameColumnWidth = Math.Max(NameColumnWidth, move.GetDescription().Length);
+            // The service lines indent the name by two spaces, so the column is two wider.
+            NameColumnWidth = Math.Max(NameColumnWidth, move.GetDescription().Length + 2);
          }
       }
       /// <summary>
@@ -99,37 +100,42 @@ namespace Lanneria {
 
          // Each row begins with the service id before the first tab. Rows whose id is not in the
          // table are ignored.
-         while ((s = tr.reader.ReadLine()) != null) {
-            System.Windows.Forms.Application.DoEvents();
+         // A row that does not parse still closes the file, in the finally below.
+         try {
+            while ((s = tr.reader.ReadLine()) != null) {
+               System.Windows.Forms.Application.DoEvents();
 
-            // Locate the correct service
-            IDHashed = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
-            // Convert.ToUInt16 gives a ushort key, so this lookup finds an entry only if the keys
-            // were stored as the same type. Otherwise the indexer returns null and the row is
-            // skipped.
-            SnmpStatistic serviceProperties = (SnmpStatistic) this[IDHashed];
+               // Locate the correct service
+               IDHashed = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
+               // Convert.ToUInt16 gives a ushort key, so this lookup finds an entry only if the
+               // keys were stored as the same type. Otherwise the indexer returns null and the row
+               // is skipped.
+               SnmpStatistic serviceProperties = (SnmpStatistic) this[IDHashed];
 
-            if (serviceProperties == null) continue;
+               if (serviceProperties == null) continue;
 
-            value    = TextUtils.ReadInt64(s, 3, Constants.Tab);
-            downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
+               value    = TextUtils.ReadInt64(s, 3, Constants.Tab);
+               downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
 
-            // Only samples that fall on a multiple of the service's interval are counted.
-            if (downTime % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
+               // Only samples that fall on a multiple of the service's interval are counted.
+               if (downTime % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
 
-            // Only samples inside the window feed the up/down and min/max figures. The last value
-            // and timestamp are updated for every aligned row.
-            if (
-                  downTime >= serviceProperties.ResponseUnits &&
-                  downTime <= serviceProperties.RequestUnits
-               ) {
-               serviceProperties.SetUpDown(value);
-               serviceProperties.SetMinMax(value, downTime);
+               // Only samples inside the window feed the up/down and min/max figures. The last
+               // value and timestamp are updated for every aligned row.
+               if (
+                     downTime >= serviceProperties.ResponseUnits &&
+                     downTime <= serviceProperties.RequestUnits
+                  ) {
+                  serviceProperties.SetUpDown(value);
+                  serviceProperties.SetMinMax(value, downTime);
+               }
+               serviceProperties.LastValue     = value;
+               serviceProperties.LastTimestamp = downTime;
             }
-            serviceProperties.LastValue     = value;
-            serviceProperties.LastTimestamp = downTime;
          }
-         tr.reader.Close();
+         finally {
+            tr.reader.Close();
+         }
       }
       public void SetEndBounds () {
          foreach (DictionaryEntry entry in this) {
@@ -161,7 +167,7 @@ namespace Lanneria {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
-            hashData.ResponseUnits = Program.ReportsForm.EndMinutes;
+            hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
             hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
          }
       }

@@ -89,7 +89,7 @@ namespace Lanneria.Tests
 				string[] expected = { up.Min().ToString(), up.Max().ToString(), Math.Round((double)up.Sum() / up.Length).ToString(),
 					(3.0 / polls * 100).ToString("F2"), (1.0 / polls * 100).ToString("F2"), (100 - (3.0 / polls * 100 + 1.0 / polls * 100)).ToString("F2") };
 
-				string reportText = null, reports = Program.ReportsPath.Replace('\\', '/');
+				string reportText = null, oneDay = null, reports = Program.ReportsPath.Replace('\\', '/');
 				Assert.True(Directory.Exists(reports), "Reports/ is not laid out beside bin/");
 				string savedTo = Path.Combine(reports, "archive-report.txt");
 				File.Delete(savedTo);
@@ -109,6 +109,13 @@ namespace Lanneria.Tests
 							reportText = f.ReportOutput.Text;
 							App.WhenFileDialog(savedTo);
 							((Button)typeof(FormReports).GetField("buttonSave", Any).GetValue(f)).PerformClick();
+							// One day, from 10:01, off the 2-minute grid, to 10:02: the polls at 600
+							// and 602, both up, as the start rounds down over several days.
+							f.StartDateCombo.SelectedIndex = f.EndDateCombo.SelectedIndex;
+							f.StartTimeBox.Text = "10:01";
+							f.EndTimeBox.Text = "10:02";
+							((Button)typeof(FormReports).GetField("buttonCreate", Any).GetValue(f)).PerformClick();
+							oneDay = f.ReportOutput.Text;
 						}
 						finally { f.Close(); }
 					});
@@ -118,6 +125,8 @@ namespace Lanneria.Tests
 				Assert.Contains("Report Start Date : \t" + yesterday.ToShortDateString(), reportText);
 				string row = reportText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).Single(l => l.StartsWith("  " + run.Service.GetDescription()));
 				Assert.Equal(expected, row.Split('\t').Skip(1).ToArray());
+				row = oneDay.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).Single(l => l.StartsWith("  " + run.Service.GetDescription()));
+				Assert.Equal(new[] { "100.00", "0.00", "0.00" }, row.Split('\t').Skip(4).ToArray());
 				Assert.Equal(reportText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None), File.ReadAllLines(savedTo));
 			}
 		}
@@ -151,6 +160,12 @@ namespace Lanneria.Tests
 					app.Ui(() => PingGraph.AddEntry(run.Service, DateTime.Today.AddDays(7)));
 					Assert.True(app.WaitFor(() => pending.Count == 0, 5), "the graph did not take the request");
 					Assert.False(File.Exists(missing), "reading a missing day created " + missing);
+
+					// A day file whose last row was cut short, without a tab, fails its redraw; the
+					// graph still takes that request, and draws those after it.
+					File.AppendAllText((string)files[2], "7" + Environment.NewLine);
+					app.Ui(() => PingGraph.AddEntry(run.Service, days[2]));
+					Assert.True(app.WaitFor(() => pending.Count == 0, 5), "the graph kept the request of a day file with a short row");
 
 					// Of three quick requests the graph draws the newest.
 					NetworkService second = run.Add("archive second"), third = run.Add("archive third");
