@@ -138,8 +138,8 @@ namespace Lanneria
         if (node == null)
           return tn;
 
-        // Matches any child whose OidPath begins with the prefix built so far.
-        while (node != null && node.OidPath.IndexOf(search) != 0)
+        // Matches the child whose OidPath is the prefix built so far.
+        while (node != null && node.OidPath != search)
           node = (MibTreeNode)node.NextNode;
 
         // Mismatched oids. Stop searching

@@ -135,7 +135,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken.IndexOf(";") < 0);
+			while (this.currentToken.IndexOf(";") < 0 && this.nextToken != "END");
 		}
 
 		private void ParseAssignment()
@@ -149,11 +149,9 @@ namespace Lanneria
 					ErrorLogger.LogError("GetType Unknown Assignment1 " + this.previousToken + " " + this.currentToken);
 					return;
 				}
-				// A size clause such as "(SIZE (0..255))" is read as four tokens and skipped.
+				// A size clause such as "(SIZE (0..255))" is read as two tokens and skipped.
 				if (this.nextToken[0] == '(')
 				{
-					ReadToken();
-					ReadToken();
 					ReadToken();
 					ReadToken();
 				}
@@ -165,7 +163,7 @@ namespace Lanneria
 				{
 					ReadToken();
 				}
-				while (this.currentToken != "}");
+				while (this.currentToken != "}" && this.nextToken != "END");
 				return;
 			}
 			if (this.currentToken == "INTEGER")
@@ -181,7 +179,7 @@ namespace Lanneria
 				{
 					ReadToken();
 				}
-				while (this.currentToken != "}");
+				while (this.currentToken != "}" && this.nextToken != "END");
 				return;
 			}
 			if (this.currentToken == "OBJECT")
@@ -199,7 +197,7 @@ namespace Lanneria
 			}
 			// A small window of text around the current position is logged to show where an
 			// unknown type appeared.
-			string excerpt = this.Content.Substring(this.position - 10, 20);
+			string excerpt = this.Content.Substring(this.position - 10, Math.Min(20, this.Content.Length - this.position + 10));
 			ErrorLogger.LogError("GetType Unknown Assignment2 " + this.previousToken + " " + this.currentToken + " " + excerpt);
 		}
 
@@ -209,7 +207,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			ReadToken();
 		}
 
@@ -222,7 +220,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			this.ReadOidValue(ref parent, ref number);
 			new MibTreeNode(parent, name, number, "", "", "", "", this.ModuleName, 0);
 		}
@@ -236,7 +234,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			this.ReadOidValue(ref parent, ref number);
 			new MibTreeNode(parent, name, number, "", "", "", "", this.ModuleName, 0);
 		}
@@ -250,7 +248,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			this.ReadOidValue(ref parent, ref number);
 			new MibTreeNode(parent, name, number, "", "", "", "", this.ModuleName, 0);
 		}
@@ -264,7 +262,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			this.ReadOidValue(ref parent, ref number);
 			new MibTreeNode(parent, name, number, "", "", "", "", this.ModuleName, 0);
 		}
@@ -278,7 +276,7 @@ namespace Lanneria
 			{
 				ReadToken();
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			this.ReadOidValue(ref parent, ref number);
 			new MibTreeNode(parent, name, number, "", "", "", "", this.ModuleName, 0);
 		}
@@ -297,7 +295,8 @@ namespace Lanneria
 		/// <summary>
 		/// Reads "{ parent number }" or "{ number }". With "{ 1 }", parent is empty and number is
 		/// "1"; with "{ mib-2 4 }", parent is "mib-2" and number is "4". The two-part form also
-		/// reads the closing brace.
+		/// reads the closing brace. In a longer form such as "{ iso org(3) dod(6) 1 }" each
+		/// "name(n)" becomes a node under the one before it, so parent is "dod" and number "1".
 		/// </summary>
 		private void ReadOidValue(ref string parent, ref string number)
 		{
@@ -312,7 +311,19 @@ namespace Lanneria
 			}
 			parent = first;
 			number = second;
-			ReadToken();
+			string token;
+			while ((token = ReadToken()) != "}" && token != "END")
+			{
+				int open = number.IndexOf('(');
+				if (open > 0)
+				{
+					new MibTreeNode(parent, number.Substring(0, open), number.Substring(open + 1).TrimEnd(')'), "", "", "", "", this.ModuleName, 0);
+					parent = number.Substring(0, open);
+					number = token;
+				}
+				else
+					number = number + "." + token;
+			}
 		}
 
 		/// <summary>
@@ -347,7 +358,7 @@ namespace Lanneria
 						// text.
 						description = description + ReadToken() + " ";
 					}
-					while (this.nextToken != "::=" && this.nextToken != "INDEX");
+					while (this.nextToken != "::=" && this.nextToken != "INDEX" && this.nextToken != "END");
 				}
 				if (this.currentToken == "INDEX")
 				{
@@ -358,10 +369,10 @@ namespace Lanneria
 					{
 						index += ReadToken();
 					}
-					while (this.nextToken != "::=" && this.nextToken != "}");
+					while (this.nextToken != "::=" && this.nextToken != "}" && this.nextToken != "END");
 				}
 			}
-			while (this.currentToken != "::=");
+			while (this.currentToken != "::=" && this.nextToken != "END");
 			string parent = "";
 			string number = "";
 			this.ReadOidValue(ref parent, ref number);
@@ -371,7 +382,7 @@ namespace Lanneria
 		private string ReadToken()
 		{
 			// After END appears in the lookahead the window stops moving, so a loop still reading
-			// gets END instead of running off the end of the text.
+			// gets END instead of running off the end of the text; each loop also stops there.
 			if (this.nextToken == "END")
 			{
 				return "END";
@@ -381,8 +392,8 @@ namespace Lanneria
 			this.SkipWhiteSpace();
 			this.nextToken = "";
 			// Braces count as tokens by themselves even when written against a word; "{iso" gives
-			// "{" and then "iso".
-			while (!this.IsWhiteSpace() && this.nextToken != "{" && this.nextToken != "}")
+			// "{" and then "iso", and "iso}" gives "iso" and then "}".
+			while (!this.IsWhiteSpace() && this.nextToken != "{" && this.nextToken != "}" && (this.nextToken == "" || "{}".IndexOf(this.Content[this.position]) < 0))
 			{
 				this.nextToken = this.nextToken + this.ReadChar();
 			}

@@ -368,8 +368,8 @@ namespace Lanneria
         }
 
         /// <summary>
-        /// In the short form a byte below 128 is the length itself. In the long form only one
-        /// following byte is read, so this handles lengths up to 255.
+        /// In the short form a byte below 128 is the length itself. In the long form its low bits
+        /// count the length bytes that follow, high byte first: 0x82 0x01 0x2C gives 300.
         /// </summary>
         public int ReadLength()
         {
@@ -383,7 +383,11 @@ namespace Lanneria
             }
             else
             {
-                b = GetByte();
+                b = 0;
+                for (int f = 128; f < e; ++f)
+                {
+                    b = (b << 8) + GetByte();
+                }
             }
 
             return b;

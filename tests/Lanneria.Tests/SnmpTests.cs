@@ -97,12 +97,45 @@ namespace Lanneria.Tests
 			});
 		}
 
+		[Fact]
+		public void BrowseReadsAMibFileOfTheUserWholeAndOpensOnTheObjectTypedInTheMonitor()
+		{
+			// A user's module under Mibs/, with the SMI's long form of an object identifier value,
+			// a size clause, a sibling whose number begins with its neighbour's, and a last
+			// definition cut short before END.
+			string mib = Program.MibsPath.Replace('\\', '/') + "Application.mib";
+			File.WriteAllText(mib, @"APPLICATION-MIB DEFINITIONS ::= BEGIN
+appMib OBJECT IDENTIFIER ::= { iso org(3) dod(6) internet(1) private(4) enterprises(1) 9999 }
+appTotal OBJECT IDENTIFIER ::= { appMib 12 }
+AppName ::= OCTET STRING (SIZE (0..64))
+appName OBJECT IDENTIFIER ::= { appMib 1 }
+appLast OBJECT-TYPE
+	SYNTAX INTEGER
+	ACCESS read-only
+	DESCRIPTION ""The definition ends here.""
+END
+");
+			try
+			{
+				Browse((monitor, browser) =>
+				{
+					Assert.Equal("appName", app.Ui(() => browser.MibTree.SelectedNode.Text));
+					Assert.Equal("1.3.6.1.4.1.9999.1", Box(browser, "textBoxObj"));
+				}, "1.3.6.1.4.1.9999.1");
+			}
+			finally
+			{
+				File.Delete(mib);
+			}
+		}
+
 		/// <summary>
 		/// Builds a page with a node whose interface is 127.0.0.1 (as the local network page is
 		/// built), selects it, opens Add Snmp from the node properties and clicks Browse in the
-		/// dialog. Both dialogs stay open while the check runs; then they are cancelled.
+		/// dialog, after typing objectId (if given) as its object id. Both dialogs stay open while
+		/// the check runs; then they are cancelled.
 		/// </summary>
-		void Browse(Action<FormMonitorSnmp, FormSnmpMan> check)
+		void Browse(Action<FormMonitorSnmp, FormSnmpMan> check, string objectId = null)
 		{
 			FormMonitorSnmp monitor = null;
 			FormSnmpMan browser = null;
@@ -119,6 +152,7 @@ namespace Lanneria.Tests
 				App.WhenShown<FormMonitorSnmp>(f =>
 				{
 					monitor = f;
+					if (objectId != null) f.ObjectIdTextBox.Text = objectId;
 					App.WhenShown<FormSnmpMan>(b => browser = b);
 					Field<Button>(f, "buttonBrowse").PerformClick();
 				});
