@@ -66,11 +66,12 @@ namespace Lanneria
 			socket= new Socket(AddressFamily.InterNetwork,SocketType.Stream, ProtocolType.Tcp	);
 			try
 			{
-				socket.BeginConnect(GetEndPoint(), new AsyncCallback(OnConnect), null); 
+				socket.BeginConnect(GetEndPoint(), new AsyncCallback(OnConnect), socket); 
 			}
 			catch(SocketException)
 			{
-
+				// No callback runs; the next tick reports the poll as timed out.
+				socket.Close();
 			}
 		
 		}
@@ -83,8 +84,14 @@ namespace Lanneria
 				{
 					socket.EndConnect(b);
 					ConnectCallback();
+					socket.Close();
 					ClosedCallback();
 
+				}
+				else
+				{
+					// A failed connect runs no callback; the next tick reports the poll as timed out.
+					((Socket)b.AsyncState).Close();
 				}
 			
 			}

@@ -88,12 +88,14 @@ namespace Lanneria
             }
             catch (SocketException)
             {
+                // No callback runs; the next tick reports the poll as timed out.
+                socket.Close();
             }
         }
 
         public void OnConnected(System.IAsyncResult b)
 		{
-			// A failed connect sends no request and calls no further callback.
+			// A failed connect sends no request and calls no further callback; its socket is closed.
 			if (socket.Connected)
 			{
 			    socket.EndConnect(b);
@@ -104,6 +106,8 @@ namespace Lanneria
 			    byte[] data = Encoding.ASCII.GetBytes(request);
 			    socket.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(OnRequestSent), null);
 			}
+			else
+			    ((Socket)b.AsyncState).Close();
 		}
 		
 		public void OnRequestSent(System.IAsyncResult b)
@@ -153,7 +157,7 @@ namespace Lanneria
 
         /// <summary>
         /// Reads the header once it has arrived in full to see how the body ends; the parser keeps
-        /// the Content-Length value in its StatusCode field.
+        /// the Content-Length value in its ContentLength field.
         /// </summary>
         private bool IsAnswerComplete()
         {
@@ -166,7 +170,7 @@ namespace Lanneria
 
             HttpResponseParser header = new HttpResponseParser(Encoding.ASCII.GetBytes(text.Substring(0, bodyStart)));
             if (header.BodyMode == HttpResponseParser.ModeContentLength)
-                return received.Length - bodyStart >= header.StatusCode;
+                return received.Length - bodyStart >= header.ContentLength;
             // The last chunk "0" follows the CR LF that ends the chunk before it (or the header),
             // and an empty line ends the answer.
             if (header.BodyMode == HttpResponseParser.ModeChunked)

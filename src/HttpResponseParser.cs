@@ -15,6 +15,7 @@ namespace Lanneria
         public string Body;
         public int HeaderEnd;       
         public int StatusCode;        
+        public int ContentLength;
         public int BodyMode;
 
         public HttpResponseParser(byte[] S) : this()
@@ -50,15 +51,16 @@ namespace Lanneria
                 f = f.Substring(f.IndexOf(":") + 1);
                 f = f.Substring(0, f.IndexOf(Constants.CarriageReturn)).Trim();
 
-                StatusCode = System.Convert.ToInt32(f);
+                ContentLength = System.Convert.ToInt32(f);
                 BodyMode = ModeContentLength;
             }
 
-            // Once a content-length header has been read, f holds only the trimmed header value,
-            // so this search runs on that value and not on the headers.
-            if (f.IndexOf("transfer-encoding: chunked") >= 0) BodyMode = ModeChunked;
+            // Searched in the lowered headers, as f may hold only the content-length value; chunked
+            // wins over a content-length header.
+            if (e.ToLower().IndexOf("transfer-encoding: chunked") >= 0) BodyMode = ModeChunked;
 
             m = TextUtils.ReadInt32(e, 2, " ");
+            StatusCode = m;
 
             // Codes from 100 to 399 count as success and leave Body empty. Any other code keeps
             // the first line of the reply as Body.

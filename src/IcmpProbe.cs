@@ -80,12 +80,16 @@ namespace Lanneria
 				int sent_bytes = IcmpSocket.EndSendTo(ar);
 
 				//Ready for more Monitoring => start listening again
-				if (IsListening)
+				lock (ReceiveBuffer)
 				{
-					// Cleared before BeginReceive so that only the first completed send starts the
-					// receive loop; after that OnReceiveComplete keeps it going.
-					IsListening = false;
-					IcmpSocket.BeginReceive(ReceiveBuffer, 0, BufferSize, SocketFlags.None, OnReceiveComplete, IcmpSocket);
+					if (IsListening)
+					{
+						// Cleared before BeginReceive, under the lock, so that only the first
+						// completed send starts the receive loop; after that OnReceiveComplete keeps
+						// it going.
+						IsListening = false;
+						IcmpSocket.BeginReceive(ReceiveBuffer, 0, BufferSize, SocketFlags.None, OnReceiveComplete, IcmpSocket);
+					}
 				}				
 			}
 			catch(SocketException)

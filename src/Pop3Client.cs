@@ -52,7 +52,8 @@ namespace Lanneria
 			}
 			catch(SocketException)
 			{
-			  
+				// No callback runs; the next tick reports the poll as timed out.
+				socket.Close();
 			}
 	
 		}
@@ -70,6 +71,11 @@ namespace Lanneria
 					ConnectCallback();
 		
 					socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+				}
+				else
+				{
+					// A failed connect runs no callback; the next tick reports the poll as timed out.
+					((Socket)b.AsyncState).Close();
 				}
 			}
 			catch (Exception e)
@@ -99,6 +105,7 @@ namespace Lanneria
 					socket.BeginSend ( aIn, 0, aIn.Length, SocketFlags.None, new AsyncCallback(OnSend), null ) ; 	
 				} else
 				{
+					socket.Close();
 					ClosedCallback();
 				}
 				

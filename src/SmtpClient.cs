@@ -56,7 +56,8 @@ namespace Lanneria
 					text = text + ", <" + b.Recipients.GetItem(i) + ">" ;
 			}
 			text = text + Constants.LineFeed + "FROM: <" + b.Address + ">";
-			text = text + Constants.ParagraphBreak + b.Body.ToString() + Constants.CrLf + ".";
+			// A body line that starts with a dot gets a second one, so no line ends DATA early.
+			text = text + (Constants.ParagraphBreak + b.Body.ToString()).Replace(Constants.LineFeed + ".", Constants.LineFeed + "..") + Constants.CrLf + ".";
 			commands.Add(text);
 			commands.Add("QUIT");
 		}
@@ -72,7 +73,8 @@ namespace Lanneria
 			}
 			catch(SocketException)
 			{
-			  
+				// No callback runs; the next tick reports the poll as timed out.
+				socket.Close();
 			}
 	
 		}
@@ -88,6 +90,11 @@ namespace Lanneria
 				ConnectCallback();
 		
 				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+			}
+			else
+			{
+				// A failed connect runs no callback; the next tick reports the poll as timed out.
+				((Socket)b.AsyncState).Close();
 			}
 		
 		}
@@ -114,6 +121,7 @@ namespace Lanneria
 					socket.BeginSend ( aIn, 0, aIn.Length, SocketFlags.None, new AsyncCallback(OnSend), null ) ;
 				} else
 				{
+					socket.Close();
 					ClosedCallback();
 				}
 			}
@@ -125,10 +133,17 @@ namespace Lanneria
 
 		public void OnSend(IAsyncResult b) // data has been sent
 		{  // ignore it. wait for data received
-		
-			int p = socket.EndSend(b);
-			socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
-			
+			// A server that closed the connection (a 421 reply) makes EndSend throw on this pool
+			// thread; it is logged, and the next tick reports the poll as timed out.
+			try
+			{
+				int p = socket.EndSend(b);
+				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+			}
+			catch (Exception e)
+			{
+				ErrorLogger.LogError(e);
+			}
 		}
 
 

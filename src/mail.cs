@@ -361,9 +361,14 @@ namespace Lanneria {
 		        return s;
 		    }
 
-		    while (b != 0) {
-		        s += GetString(b);
+		    // Labels are joined with dots; labels ending in a pointer end there, as a lone pointer does.
+		    while (b != 0 && b < 192) {
+		        s += (s == "" ? "" : ".") + GetString(b);
 		        b = GetByte();
+		    }
+		    if (b >= 192) {
+		        s += ".pointer";
+		        GetByte();
 		    }
 
 		    return s;

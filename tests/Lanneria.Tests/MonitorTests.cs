@@ -282,6 +282,30 @@ namespace Lanneria.Tests
 			finally { Stop(server); }
 		}
 
+		/// <summary>The Tcp monitor's connection (of the Test button, of a poll) is closed once reported.</summary>
+		[Fact]
+		public void TcpConnectionClosedOnceReported()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			try
+			{
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorTcp>(host, "Tcp", f => SetText(f, "textBoxPort", ((IPEndPoint)listener.LocalEndpoint).Port.ToString()), "test finished", out output);
+				Assert.Contains("test finished, ok", output);
+				PollUntil(service, StatusIndicator.Up);
+				for (int i = 0; i < 2; i++)
+					using (TcpClient peer = listener.AcceptTcpClient())
+					{
+						peer.ReceiveTimeout = 3000;
+						Assert.Equal(0, peer.GetStream().Read(new byte[1], 0, 1));
+					}
+				Delete(host, service);
+			}
+			finally { listener.Stop(); }
+		}
+
 		[Fact]
 		public void UrlPageUpThenMissingPageError()
 		{
@@ -311,6 +335,14 @@ namespace Lanneria.Tests
 				Delete(host, service);
 			}
 			finally { Stop(server); }
+		}
+
+		/// <summary>The reply header with a body length keeps the status code as its status code.</summary>
+		[Fact]
+		public void HttpHeaderWithContentLengthKeepsStatusCode()
+		{
+			var header = new HttpResponseParser(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Length: 5\r\n\r\n"));
+			Assert.Equal(404, header.StatusCode);
 		}
 
 		[Fact]
@@ -346,6 +378,36 @@ namespace Lanneria.Tests
 			finally { Stop(server); }
 		}
 
+		/// <summary>A server that answers 421 and closes: the next command's send fails, the program lives on.</summary>
+		[Fact]
+		public void SmtpServerClosingWith421()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			var server = new Thread(() =>
+			{
+				using (TcpClient peer = listener.AcceptTcpClient())
+					peer.GetStream().Write(System.Text.Encoding.ASCII.GetBytes("421 busy\r\n"), 0, 10);
+			});
+			server.Start();
+			try
+			{
+				HostItem host = NewInterface();
+				string output;
+				NetworkService service = Add<FormMonitorSmtp>(host, "Smtp", f =>
+				{
+					SetText(f, "textBoxPort", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+					SetText(f, "textBoxHelo", "monitor.test");
+					SetText(f, "textBoxFrom", "monitor@monitor.test");
+					SetText(f, "textBoxRecipients", "admin@monitor.test");
+				}, "sent : MAIL FROM", out output);
+				Assert.Contains("received : 421 busy", output);
+				Thread.Sleep(1000);
+				Delete(host, service);
+			}
+			finally { server.Join(); listener.Stop(); }
+		}
+
 		[Fact]
 		public void Pop3LoginUpThenWrongPasswordError()
 		{
@@ -373,6 +435,41 @@ namespace Lanneria.Tests
 				Delete(host, service);
 			}
 			finally { Stop(server); }
+		}
+
+		/// <summary>Test, pressed again and again against a closed port, leaves no socket open.</summary>
+		[Fact]
+		public void RefusedPop3AndSmtpTestsLeaveNoSocketOpen()
+		{
+			string closed = FreePort().ToString();
+			HostItem host = NewInterface();
+			string output;
+			var opened = new System.Collections.Generic.List<int>();
+			Action<Form> test = f =>
+			{
+				int before = Directory.GetFiles("/proc/self/fd").Length;
+				for (int i = 0; i < 5; i++)
+					Get<Button>(f, "buttonTest").PerformClick();
+				// the refused connects end on pool threads meanwhile
+				Thread.Sleep(1000);
+				opened.Add(Directory.GetFiles("/proc/self/fd").Length - before);
+			};
+			Delete(host, Add<FormMonitorPop3>(host, "Pop3", f =>
+			{
+				SetText(f, "textBoxPort", closed);
+				SetText(f, "textBoxUserId", "monitor");
+				SetText(f, "textBoxPassword", "secret");
+				test(f);
+			}, null, out output));
+			Delete(host, Add<FormMonitorSmtp>(host, "Smtp", f =>
+			{
+				SetText(f, "textBoxPort", closed);
+				SetText(f, "textBoxHelo", "monitor.test");
+				SetText(f, "textBoxFrom", "monitor@monitor.test");
+				SetText(f, "textBoxRecipients", "admin@monitor.test");
+				test(f);
+			}, null, out output));
+			Assert.True(opened.All(n => n <= 1), "sockets left open by Pop3, Smtp: " + string.Join(", ", opened));
 		}
 
 		[Fact]
