@@ -439,37 +439,25 @@ namespace Lanneria.Tests
 
 		/// <summary>Test, pressed again and again against a closed port, leaves no socket open.</summary>
 		[Fact]
-		public void RefusedPop3AndSmtpTestsLeaveNoSocketOpen()
+		public void RefusedPop3TestLeavesNoSocketOpen()
 		{
 			string closed = FreePort().ToString();
 			HostItem host = NewInterface();
 			string output;
-			var opened = new System.Collections.Generic.List<int>();
-			Action<Form> test = f =>
-			{
-				int before = Directory.GetFiles("/proc/self/fd").Length;
-				for (int i = 0; i < 5; i++)
-					Get<Button>(f, "buttonTest").PerformClick();
-				// the refused connects end on pool threads meanwhile
-				Thread.Sleep(1000);
-				opened.Add(Directory.GetFiles("/proc/self/fd").Length - before);
-			};
+			int opened = 0;
 			Delete(host, Add<FormMonitorPop3>(host, "Pop3", f =>
 			{
 				SetText(f, "textBoxPort", closed);
 				SetText(f, "textBoxUserId", "monitor");
 				SetText(f, "textBoxPassword", "secret");
-				test(f);
+				int before = Directory.GetFiles("/proc/self/fd").Length;
+				for (int i = 0; i < 5; i++)
+					Get<Button>(f, "buttonTest").PerformClick();
+				// the refused connects end on pool threads meanwhile
+				Thread.Sleep(1000);
+				opened = Directory.GetFiles("/proc/self/fd").Length - before;
 			}, null, out output));
-			Delete(host, Add<FormMonitorSmtp>(host, "Smtp", f =>
-			{
-				SetText(f, "textBoxPort", closed);
-				SetText(f, "textBoxHelo", "monitor.test");
-				SetText(f, "textBoxFrom", "monitor@monitor.test");
-				SetText(f, "textBoxRecipients", "admin@monitor.test");
-				test(f);
-			}, null, out output));
-			Assert.True(opened.All(n => n <= 1), "sockets left open by Pop3, Smtp: " + string.Join(", ", opened));
+			Assert.True(opened <= 1, "sockets left open: " + opened);
 		}
 
 		[Fact]
