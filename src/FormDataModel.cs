@@ -414,6 +414,7 @@ namespace Lanneria
 						Program.Model.Links.RebuildTree(parentPath, null, 0, 1, 3);
 					}
 					selectedNodeParent.ModelReference.RemoveNode(CurrentNode);
+					updateButtonState();
 				}
 			}
 			catch(Exception up)

@@ -36,7 +36,8 @@ namespace Lanneria
 
 				if ( Definition.Value is FieldDef )
 				{
-					if ( Value == "" )
+					// A reference to an instance deleted since then exports as none.
+					if ( Value == "" || Program.Model.Links.FindByUniqueId( Convert.ToInt32( Value ) ) == null )
 						text = "";
 					else
 						text = Program.Model.Links.FindByUniqueId( Convert.ToInt32( Value ) ).GetDisplayText();
@@ -340,6 +341,14 @@ namespace Lanneria
                     foreach (FieldNode childFieldNode in Fields)
                         if (childFieldNode.Definition == fieldDef)
                             newParents.Add(childFieldNode);
+
+                    // A record without a field of the new parent definition gets one to hold the moved fields.
+                    if (newParents.Count == 0 && movedFields.Count != 0)
+                    {
+                        FieldNode newParent = addField(true);
+                        newParent.Definition = fieldDef;
+                        newParents.Add(newParent);
+                    }
 
                     int parentIndex = 0;
                     foreach (FieldNode movedFieldNode in movedFields)

@@ -174,6 +174,51 @@ namespace Lanneria.Tests
 		}
 
 		[Fact]
+		public void DemoteMovesTheDataOfANodeThatHoldsNoFieldOfTheNewParent()
+		{
+			string u = Unique(), title = "dd" + u, parent = "opt" + u, moved = "port" + u;
+			Exception error = null;
+			Annotation node = null;
+			app.Ui(() =>
+			{
+				node = AddNode(title);
+				App.WhenShown<FormDataModel>(f =>
+				{
+					AddDefinition(f, Program.Model.NodeClasses, parent);
+					Field<TextBox>(f, "tbNodeName").Text = "0";
+					AddDefinition(f, Program.Model.NodeClasses, moved);
+					Field<Button>(f, "buttonClose").PerformClick();
+				});
+				App.Menu("Options", "Data Model...");
+
+				// the node's optional field is removed in Data entry
+				Annotation.SetCurrent(node, node.FirstHost);
+				App.WhenShown<FormDataEntry>(d =>
+				{
+					Field<Panel>(d, "panelFields").Controls.OfType<Button>().Single(b => b.Text == "Remove" && ((FieldNode)b.Tag).Definition.Node.Text == parent).PerformClick();
+					App.WhenShown<FormDataEntry>(d2 => Field<Button>(d2, "buttonOk").PerformClick());
+				});
+				App.Click(Program.MainForm.pageContextMenu, "Node", "Data entry...");
+
+				App.WhenShown<FormDataModel>(f =>
+				{
+					f.StructureTree.SelectedNode = Program.Model.NodeClasses.Nodes.Cast<NamedTreeNode>().Single(n => n.Text == moved);
+					try { Field<Button>(f, "bDemote").PerformClick(); }
+					catch (Exception ex) { error = ex; }
+					Field<Button>(f, "buttonClose").PerformClick();
+				});
+				App.Menu("Options", "Data Model...");
+			});
+			Assert.Null(error);
+			app.Ui(() =>
+			{
+				Assert.False(HasField(node, moved));
+				FieldNode holder = node.Interfaces.Fields.Cast<FieldNode>().Single(f => f.Definition.Node.Text == parent);
+				Assert.Single(holder.Fields.Cast<FieldNode>(), f => f.Definition.Node.Text == moved);
+			});
+		}
+
+		[Fact]
 		public void ClientProgramAddedInClientsRunsFromTheNodeMenuWithTheNodesAddress()
 		{
 			string title = "cp" + Unique(), description = "Recorder " + title;
