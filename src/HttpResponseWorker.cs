@@ -22,7 +22,7 @@ namespace Lanneria
             try
             {
                 // Subclasses must override Contents and HttpHeader; the base versions return null,
-                // and the null is caught and logged.
+                // and the null is caught, logged and the socket closed.
                 byte[] content = Contents();
                 byte[] header = HttpHeader();
                 // The header must end without a blank line; this line adds Content-length and the
@@ -39,6 +39,9 @@ namespace Lanneria
             catch (Exception ex)
             {
                 ErrorLogger.LogError(ex);
+                // No reply can be sent: close the socket, so the client does not wait for one.
+                HttpServer.ActiveClients.Remove(ClientSocket);
+                ClientSocket.Close();
             }
         }
 		

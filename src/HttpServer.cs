@@ -24,7 +24,7 @@ namespace Lanneria
         private int backlog = 5;
 		
 		protected byte[] ReceiveBuffer = new byte[1000];
-		public static ArrayList ActiveClients = new ArrayList();
+		public static ArrayList ActiveClients = ArrayList.Synchronized(new ArrayList());
 		
 		public HttpServer()
 		{
@@ -90,10 +90,13 @@ namespace Lanneria
         {
             try
             {
-                Socket client = Listener.EndAccept(b);
+                // The listener that took this connection; Start may have put a new one in Listener.
+                Socket listener = (Socket)b.AsyncState;
+                // Accepting again first keeps the server taking new connections, also when this
+                // one fails; a listener closed by Stop refuses it, and accepting ends there.
+                listener.BeginAccept(new AsyncCallback(OnAccept), listener);
+                Socket client = listener.EndAccept(b);
                 ClientSocket = client;
-                // Accepting again right away keeps the server taking new connections.
-                Listener.BeginAccept(new AsyncCallback(OnAccept), Listener);
                 ActiveClients.Add(client);
                 // Each client gets its own buffer, handed to OnReceive with its socket, so
                 // overlapping requests (a browser loads the frames at once) keep their own data.
@@ -107,20 +110,28 @@ namespace Lanneria
 
 		public void OnReceive(IAsyncResult b)
 		{
+            object[] state = (object[])b.AsyncState;
+            Socket client = (Socket)state[0];
             try
             {
-                object[] state = (object[])b.AsyncState;
-                Socket client = (Socket)state[0];
                 int received = client.EndReceive(b);
                 string request = Encoding.ASCII.GetString((byte[])state[1], 0, received);
                 RequestText = request;
-                // Greater than 0 because a request line never starts with "HTTP".
+                // Greater than 0 because a request line never starts with "HTTP". Nothing
+                // received (the client closed) or no request: no reply comes, so close here.
                 if(request.IndexOf("HTTP") > 0)
 					ProcessRequest(client, request);
+                else
+                {
+                    ActiveClients.Remove(client);
+                    client.Close();
+                }
             }
 			catch (Exception ex)
 			{
 				ErrorLogger.LogError(ex);
+				ActiveClients.Remove(client);
+				client.Close();
 			}
 		}
 		

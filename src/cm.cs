@@ -414,6 +414,10 @@ namespace Lanneria
 
 			ms.Read(x,0,Calc_Worked_Height);
 
+			graph.Dispose();
+			bmp.Dispose();
+			ms.Dispose();
+
 			return x;
 		}
 

@@ -153,6 +153,18 @@ namespace Lanneria.Tests
 						Assert.Contains(expected[i % 3], reader.ReadToEnd());
 					clients[i].Close();
 				}
+
+				// A client that closes without a request, or sends a line without "HTTP", gets its
+				// connection closed rather than left open.
+				foreach (string sent in new[] { "", "hello\r\n\r\n" })
+					using (var client = new TcpClient("127.0.0.1", port))
+					{
+						byte[] data = System.Text.Encoding.ASCII.GetBytes(sent);
+						client.GetStream().Write(data, 0, data.Length);
+						client.Client.Shutdown(SocketShutdown.Send);
+						client.ReceiveTimeout = 5000;
+						Assert.Equal(0, client.GetStream().Read(new byte[100], 0, 100));
+					}
 			}
 			finally
 			{
