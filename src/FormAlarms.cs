@@ -55,13 +55,14 @@ namespace Lanneria
 			base.Dispose (disposing);
 		}
 		/// <summary>
-		/// Copies the Mail tab into MailSettings. The list comes from the combo's selected index,
-		/// so an index of -1 (nothing selected) throws here. A port box that isn't an integer makes
-		/// Convert.ToInt32 throw too; buttonOk_Click logs that throw.
+		/// Copies the Mail tab into MailSettings. The list is the combo's selected item, so with
+		/// nothing selected (no lists, or the stored one is gone) it is null, as a file's index -1
+		/// loads. A port box that isn't an integer makes Convert.ToInt32 throw; buttonOk_Click
+		/// logs that throw.
 		/// </summary>
 		public void SaveMailFields()
 		{
-			MailSettings.SelectedList=(RecipientList2)Program.MibLoader.ObjectTree[RecipientListsBox.SelectedIndex];
+			MailSettings.SelectedList=(RecipientList2)RecipientListsBox.SelectedItem;
 			MailSettings.Address=MailFromBox.Text;
 			MailSettings.Greeting=SmtpClientBox.Text;
 			MailSettings.Body=MailMessageBox.Text;
@@ -173,13 +174,14 @@ namespace Lanneria
 				// If it throws, the check boxes above are already set on the target.
 				SaveMailFields();
 				alarmsSegment.ServiceState.CopyFrom(MailSettings);
-				// Only reached when every step succeeds. Any exception is logged, and the base OK
-				// handling is skipped.
+				// Only reached when every step succeeds. Any exception is logged and shown on the
+				// explanation line, and the base OK handling is skipped.
 				base.buttonOk_Click(sender, e);
 			}
 			catch (Exception exception)
 			{
 				ErrorLogger.LogError(exception);
+				ShowError(exception.Message);
 			}
 		}
 		/// <summary>
@@ -208,8 +210,8 @@ namespace Lanneria
 			RunProgramCheck.Checked=alarmsSegment.RunProgram;
 			checkBoxPopup.Checked=alarmsSegment.PopupWindow;
 			ProgramNameBox.Text=alarmsSegment.ProgramSettings.ProgramName;
-			// The combo is rebuilt each time so it matches Program.MibLoader.ObjectTree index for
-			// index. SaveMailFields depends on that match.
+			// The combo is rebuilt each time from Program.MibLoader.ObjectTree, so SaveMailFields
+			// stores one of its lists.
 			RecipientListsBox.Items.Clear();
 			for (int i=0;i<Program.MibLoader.ObjectTree.Count;i++)
 			{
@@ -217,7 +219,7 @@ namespace Lanneria
 				RecipientListsBox.Items.Add(recipientList);
 			}
 			// If the saved list is no longer in the config, IndexOf gives -1 and nothing is
-			// selected.
+			// selected; saving then stores no list.
 			RecipientListsBox.SelectedIndex = Program.MibLoader.ObjectTree.IndexOf(alarmsSegment.ServiceState.SelectedList);
 			MailFromBox.Text=alarmsSegment.ServiceState.Address;
 			SmtpClientBox.Text=alarmsSegment.ServiceState.Greeting;

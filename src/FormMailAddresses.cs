@@ -84,6 +84,7 @@ namespace Lanneria
 			RecipientList2 n = (RecipientList2) EditedObject;
 			n.Name = textBoxName.Text;
 			n.Recipients.Text = textBoxEMailAddresses.Text;
+			Program.MibLoader.Modified = true;
 
 			base.buttonOk_Click (sender, e);
 		}

@@ -55,8 +55,8 @@ namespace Lanneria
 				listBoxMailLists.Items.Add(mailListTmp);
 			}
 			// Selecting index 0 raises SelectedIndexChanged on a non-empty list. With zero mail
-			// lists, setting index 0 throws ArgumentOutOfRangeException, because the box is empty.
-			listBoxMailLists.SelectedIndex = 0;
+			// lists nothing is selected (-1), since the box is empty.
+			listBoxMailLists.SelectedIndex = listBoxMailLists.Items.Count > 0 ? 0 : -1;
 			// This is called directly so the nodes box is rebuilt even when the selected index was
 			// already 0 and no change event fires.
 			UpdateNodes(null, null);
@@ -71,6 +71,9 @@ namespace Lanneria
 			{
 
 				textBoxNodes.Clear();
+				// Delete stays off until the scan below has filled the box: DoEvents in the loop
+				// would let its click run on a box that is still empty or partial.
+				buttonDelete.Enabled = false;
 
 				if (listBoxMailLists.SelectedIndex == -1)
 					return;
@@ -107,6 +110,7 @@ namespace Lanneria
 							textBoxNodes.AppendText(temp + Constants.CrLf);
 					}
 				}
+				buttonDelete.Enabled = true;
 			}
 			catch (System.Exception exc)
 			{
@@ -171,7 +175,7 @@ namespace Lanneria
 			{
 				// Deletion is refused whenever the nodes box holds any text, so the box's contents
 				// are what decide whether the selected list is in use. It is filled by UpdateNodes
-				// for the current selection.
+				// for the current selection, which keeps the button off until the box is complete.
 				int						i = listBoxMailLists.SelectedIndex;
 				if (i != -1)
 				{

@@ -199,6 +199,10 @@ namespace Lanneria {
 		  node = node.NextSibling;
 
 		  Greeting = node.InnerText;
+
+		  node = node.NextSibling;
+
+		  ServerAddress = node.InnerText;
 	      }	
 
 	      public void CopyFrom(MailMessage other) {
@@ -208,7 +212,8 @@ namespace Lanneria {
 
 	      public void CopyFrom(MailSettings other) {
 	   	CopyFrom((EmailMessage)other);
-	   	Recipients = other.SelectedList.Recipients;
+	   	// A null list (index -1 in the file, or none selected) leaves the message without recipients.
+	   	Recipients = other.SelectedList == null ? new RecipientList() : other.SelectedList.Recipients;
 	      }
 
 	      public XmlNode SaveToXml() {

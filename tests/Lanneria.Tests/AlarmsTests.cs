@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Lanneria;
@@ -184,6 +185,23 @@ namespace Lanneria.Tests
 				});
 				service = app.Ui(() => NetworkService.Instances.Cast<NetworkService>().Single(s => s.Parent == HostItem.Current && s.GetDescription() == "alarmtcp"));
 
+				// Delete clicked while the scan for the list's users still runs keeps the list
+				// that the service mails.
+				app.Ui(() =>
+				{
+					App.WhenShown<FormMailLists>(lists =>
+					{
+						var click = new System.Windows.Forms.Timer { Interval = 1 };
+						click.Tick += (s, e) => { click.Dispose(); Get<Button>(lists, "buttonDelete").PerformClick(); };
+						click.Start();
+						Thread.Sleep(50);
+						Get<ListBox>(lists, "listBoxMailLists").SelectedItem = list;
+						lists.Close();
+					});
+					App.Menu("Options", "Recipient Lists...");
+				});
+				Assert.Contains(list, app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().ToList()));
+
 				// Polled while the port listens it is Up; then the listener goes and the next
 				// poll gets no answer before the one after it: Down.
 				app.Ui(() => service.Connect());
@@ -338,6 +356,78 @@ namespace Lanneria.Tests
 			finally
 			{
 				smtp.Kill();
+			}
+		}
+
+		/// <summary>File Open of a model in Models/; the current one is left with nothing to save.</summary>
+		void OpenModel(string name) => app.Ui(() =>
+		{
+			Program.MibLoader.Modified = false;
+			Program.ConfigStore.SetVersionText(Program.AppVersion);
+			App.WhenFileDialog(name);
+			App.Menu("File", "Open...");
+		});
+
+		/// <summary>
+		/// A model without recipient lists whose defaults mail none (index -1): the lists dialog
+		/// opens, and the defaults dialog sends its test mail and saves without a list.
+		/// </summary>
+		[Fact]
+		public void AModelWithoutRecipientListsOpensTheListsAndTheDefaultsSendAndSave()
+		{
+			string dir = NewDir();
+			int port = FreePort();
+			Process smtp = StartSmtpServer(dir, port);
+			string models = Program.ModelsPath.Replace('\\', '/'), name = "nolists" + port + ".mdl";
+			File.WriteAllText(models + name, Regex.Replace(File.ReadAllText(models + "Sample1.mdl"), "<recipientLists>.*</recipientLists>", "<recipientLists />", RegexOptions.Singleline)
+				.Replace("<indexOfRecipients>0<", "<indexOfRecipients>-1<"));
+			try
+			{
+				bool listsShown = false, saved = false;
+				string replies = null;
+				OpenModel(name);
+				Assert.Equal(0, app.Ui(() => Program.MibLoader.ObjectTree.Count));
+				app.Ui(() =>
+				{
+					App.WhenShown<FormMailLists>(f => { listsShown = true; f.Close(); });
+					App.Menu("Options", "Recipient Lists...");
+				});
+				Assert.True(listsShown, "the recipient lists dialog did not open");
+				app.Ui(() =>
+				{
+					App.WhenShown<FormDefaultServiceProperties>(f =>
+					{
+						Get<TabControl>(f, "MainTabs").SelectedTab = Get<TabPage>(f, "tabPageMail");
+						Get<TextBox>(f, "SmtpPortBox").Text = port.ToString();
+						Get<Button>(f, "MailTestButton").PerformClick();
+						var wait = new System.Windows.Forms.Timer { Interval = 200 };
+						int ticks = 0;
+						wait.Tick += (s, e) =>
+						{
+							replies = Get<RichTextBox>(f, "richTextBoxMailReply").Text;
+							if (!replies.Contains("QUIT") && ++ticks <= 50) return;
+							wait.Dispose();
+							Get<Button>(f, "buttonOk").PerformClick();
+							saved = f.DialogResult == DialogResult.OK;
+							if (!saved) Get<Button>(f, "buttonCancel").PerformClick();
+						};
+						wait.Start();
+					});
+					App.Menu("Options", "Default service properties...");
+				});
+				Assert.True(saved, "OK did not save the defaults");
+				// No list, no recipient: the server refuses the DATA and ends the session itself.
+				Assert.StartsWith("Connected", replies);
+				Assert.Contains("503", replies);
+				Assert.Contains("QUIT", replies);
+				Assert.Equal(port, app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SmtpPort));
+			}
+			finally
+			{
+				// The sample model, with its default list, for the other tests.
+				OpenModel("Sample1.mdl");
+				smtp.Kill();
+				File.Delete(models + name);
 			}
 		}
 
