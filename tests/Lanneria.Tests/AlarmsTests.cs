@@ -424,10 +424,10 @@ namespace Lanneria.Tests
 			}
 			finally
 			{
-				// The sample model, with its default list, for the other tests.
-				OpenModel("Sample1.mdl");
 				smtp.Kill();
 				File.Delete(models + name);
+				// The sample model, with its default list, for the other tests.
+				OpenModel("Sample1.mdl");
 			}
 		}
 
