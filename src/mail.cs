@@ -65,7 +65,8 @@ namespace Lanneria {
                 public override void Init() {
                   base.Init();
 
-                  SelectedList = (RecipientList2) Program.MibLoader.ObjectTree[0];
+                  // Without any list (a model whose lists were removed) nothing is selected.
+                  SelectedList = Program.MibLoader.ObjectTree.Count > 0 ? (RecipientList2) Program.MibLoader.ObjectTree[0] : null;
                   SmtpPort = 25;
                 }
 

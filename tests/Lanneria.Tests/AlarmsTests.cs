@@ -387,6 +387,10 @@ namespace Lanneria.Tests
 				string replies = null;
 				OpenModel(name);
 				Assert.Equal(0, app.Ui(() => Program.MibLoader.ObjectTree.Count));
+				// A segment added there starts its alarm without a list.
+				int segments = app.Ui(() => Page.CurrentPage.Lines.Count);
+				app.Ui(() => App.PageMenu("Add segment"));
+				Assert.Equal(segments + 1, app.Ui(() => Page.CurrentPage.Lines.Count));
 				app.Ui(() =>
 				{
 					App.WhenShown<FormMailLists>(f => { listsShown = true; f.Close(); });
