@@ -8,15 +8,15 @@ namespace Lanneria
     /// </summary>
     public class BerEncoder
     {
-        public const byte TagTwo = 0x02;
-        public const byte TagThree = 0x03;
-        public const byte TagFour = 0x04;
-        public const byte TagFive = 0x05;
-        public const byte TagSix = 0x06;
-        public const byte TagSixtyFour = 0x40;
-        public const byte TagSixtyFive = 0x41;
-        public const byte TagSixtySix = 0x42;
-        public const byte TagSixtySeven = 0x43;
+        public const byte IntegerTag = 0x02;
+        public const byte BitStringTag = 0x03;
+        public const byte OctetStringTag = 0x04;
+        public const byte NullTag = 0x05;
+        public const byte ObjectIdentifierTag = 0x06;
+        public const byte IpAddressTag = 0x40;
+        public const byte CounterTag = 0x41;
+        public const byte GaugeTag = 0x42;
+        public const byte TimeTicksTag = 0x43;
         public static byte SequenceTag = 0x30;
         private static byte[] NullValue = new byte[] { 0x05, 0x00 };
         public static int ContextSpecific0 = 0xA0;
@@ -29,7 +29,7 @@ namespace Lanneria
         public static byte[] EncodeInteger(int aValue)
         {
             byte[] lDeclaration = new byte[3];
-            lDeclaration[0] = TagTwo;
+            lDeclaration[0] = IntegerTag;
             lDeclaration[1] = 1;
             lDeclaration[2] = (byte)aValue;
             return lDeclaration;
@@ -43,7 +43,7 @@ namespace Lanneria
             int aLength = aValue.Length;
 
             byte[] lString = new byte[aLength + 2];
-            lString[0] = TagFour;
+            lString[0] = OctetStringTag;
             lString[1] = (byte)aLength;
             System.Text.Encoding.ASCII.GetBytes(aValue, 0, aLength, lString, 2);
             return lString;
@@ -105,7 +105,7 @@ namespace Lanneria
             }
             // The length is written as one byte, so encoded identifiers must stay under 128 bytes.
             byte[] lHeader = new byte[3];
-            lHeader[0] = TagSix;
+            lHeader[0] = ObjectIdentifierTag;
             lHeader[1] = (byte)(lValue.Length + 1);
             lHeader[2] = 43;
             return TextUtils.Concat(lHeader, lValue);
