@@ -73,7 +73,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e != 2)
+            if (e != BerEncoder.IntegerTag)
             {
                 ErrorLogger.LogError("version expected");
             }
@@ -83,7 +83,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e != 4)
+            if (e != BerEncoder.OctetStringTag)
             {
                 ErrorLogger.LogError("stOctectString expected");
             }
@@ -105,7 +105,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e != 2) 
+            if (e != BerEncoder.IntegerTag) 
             {
                 ErrorLogger.LogError("requestId expected");
             }
@@ -115,7 +115,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e != 2)
+            if (e != BerEncoder.IntegerTag)
             {
                 ErrorLogger.LogError("errorStatus expected");
             }
@@ -125,7 +125,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e == 2) 
+            if (e == BerEncoder.IntegerTag) 
             {
                 ErrorIndex = (int)ReadInt64();
             }
@@ -155,7 +155,7 @@ namespace Lanneria
             }
 
             e = GetByte();
-            if (e != 6)
+            if (e != BerEncoder.ObjectIdentifierTag)
             {
                 ErrorLogger.LogError("Object identifier expected");
             }
@@ -171,7 +171,7 @@ namespace Lanneria
             switch (e)
             {
                 case 0:
-                case 4:
+                case BerEncoder.OctetStringTag:
                     // A PhysAddress value is shown as hex-escaped bytes, because its raw bytes are
                     // often not printable text.
                     MibTreeNode node = (MibTreeNode) Program.Oids.Find(ObjectId);
@@ -186,35 +186,35 @@ namespace Lanneria
 
                     break;
 
-                case 2:
+                case BerEncoder.IntegerTag:
                     Value = ReadInt64().ToString();
                     break;
 
-                case 3:
+                case BerEncoder.BitStringTag:
                     Value = ReadStringValue();
                     break;
 
-                case 5:
+                case BerEncoder.NullTag:
                     Value = "Null";
                     break;
 
-                case 6:
+                case BerEncoder.ObjectIdentifierTag:
                     Value = ReadObjectIdValue();
                     break;
 
-                case 64:
+                case BerEncoder.IpAddressTag:
                     Value = ReadObjectIdentifier();
                     break;
 
-                case 65:
+                case BerEncoder.CounterTag:
                     Value = ReadIntegerValue();
                     break;
 
-                case 66:
+                case BerEncoder.GaugeTag:
                     Value = ReadIntegerText();
                     break;
 
-                case 67:
+                case BerEncoder.TimeTicksTag:
                     Value = ReadTimeTicks();
                     break;
 
