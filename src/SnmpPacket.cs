@@ -203,7 +203,7 @@ namespace Lanneria
                     break;
 
                 case BerEncoder.IpAddressTag:
-                    Value = ReadObjectIdentifier();
+                    Value = ReadIpAddress();
                     break;
 
                 case BerEncoder.CounterTag:
@@ -256,7 +256,7 @@ namespace Lanneria
             int b = ReadLength();
         }
 
-        public string ReadObjectIdentifier()
+        public string ReadIpAddress()
         {
             int b = ReadLength();
 
