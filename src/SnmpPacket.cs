@@ -32,24 +32,22 @@ namespace Lanneria
         {
             // The version goes on the wire as one less than the stored value, so a stored Version
             // of 2 is encoded as integer 1.
-            byte[] b = BerEncoder.EncodeInteger(Version - 1);
-            byte[] p = BerEncoder.EncodeAsciiString(Community);
-            byte[] e = p;
-            byte[] f = BerEncoder.EncodeSequence(requestType, ObjectId);
-            int m = b.Length;
+            byte[] version = BerEncoder.EncodeInteger(Version - 1);
+            byte[] community = BerEncoder.EncodeAsciiString(Community);
+            byte[] pdu = BerEncoder.EncodeSequence(requestType, ObjectId);
             // The outer length covers the version, community and PDU bytes together, but not the
             // tag or the length bytes themselves.
-            byte[] g = BerEncoder.EncodeLength(m + e.Length + f.Length);
-            byte[] s = new byte[1] { BerEncoder.SequenceTag };
+            byte[] length = BerEncoder.EncodeLength(version.Length + community.Length + pdu.Length);
+            byte[] message = new byte[1] { BerEncoder.SequenceTag };
 
-            s = TextUtils.Concat(s, g);
-            s = TextUtils.Concat(s, b);
-            s = TextUtils.Concat(s, e);
-            s = TextUtils.Concat(s, f);
+            message = TextUtils.Concat(message, length);
+            message = TextUtils.Concat(message, version);
+            message = TextUtils.Concat(message, community);
+            message = TextUtils.Concat(message, pdu);
             // The message is written from offset 0 of Buffer, and Position ends at its length so
             // callers know how many bytes to send.
-            s.CopyTo(Buffer, 0);
-            Position = s.Length;
+            message.CopyTo(Buffer, 0);
+            Position = message.Length;
         }
 
         /// <summary>
