@@ -2,8 +2,8 @@ namespace Lanneria
 {
   public partial class FormSnmpMan
   {
-    private System.Windows.Forms.Label labelChild;
-    private System.Windows.Forms.TextBox textBoxChild;
+    private System.Windows.Forms.Label labelMibDefinition;
+    private System.Windows.Forms.TextBox textBoxMibDefinition;
 
     #region Windows Form Designer generated code
     /// <summary>
@@ -22,17 +22,17 @@ namespace Lanneria
       this.label6 = new System.Windows.Forms.Label();
       this.textBoxInstance = new System.Windows.Forms.TextBox();
       this.label8 = new System.Windows.Forms.Label();
-      this.textBoxMin = new System.Windows.Forms.TextBox();
+      this.textBoxName = new System.Windows.Forms.TextBox();
       this.label1 = new System.Windows.Forms.Label();
-      this.textBoxAccess = new System.Windows.Forms.TextBox();
+      this.textBoxSyntax = new System.Windows.Forms.TextBox();
       this.label2 = new System.Windows.Forms.Label();
-      this.textBoxStatus = new System.Windows.Forms.TextBox();
+      this.textBoxAccess = new System.Windows.Forms.TextBox();
       this.label5 = new System.Windows.Forms.Label();
-      this.textBoxMax = new System.Windows.Forms.TextBox();
+      this.textBoxIndexes = new System.Windows.Forms.TextBox();
       this.label3 = new System.Windows.Forms.Label();
-      this.textBoxDefVal = new System.Windows.Forms.TextBox();
-      this.labelChild = new System.Windows.Forms.Label();
-      this.textBoxChild = new System.Windows.Forms.TextBox();
+      this.textBoxObjectInstance = new System.Windows.Forms.TextBox();
+      this.labelMibDefinition = new System.Windows.Forms.Label();
+      this.textBoxMibDefinition = new System.Windows.Forms.TextBox();
       this.labelDescription = new System.Windows.Forms.Label();
       this.textBoxDescription = new System.Windows.Forms.TextBox();
       this.butMibGetNext = new System.Windows.Forms.Button();
@@ -96,17 +96,17 @@ namespace Lanneria
       this.groupBox1.Controls.Add(this.label6);
       this.groupBox1.Controls.Add(this.textBoxInstance);
       this.groupBox1.Controls.Add(this.label8);
-      this.groupBox1.Controls.Add(this.textBoxMin);
+      this.groupBox1.Controls.Add(this.textBoxName);
       this.groupBox1.Controls.Add(this.label1);
-      this.groupBox1.Controls.Add(this.textBoxAccess);
+      this.groupBox1.Controls.Add(this.textBoxSyntax);
       this.groupBox1.Controls.Add(this.label2);
-      this.groupBox1.Controls.Add(this.textBoxStatus);
+      this.groupBox1.Controls.Add(this.textBoxAccess);
       this.groupBox1.Controls.Add(this.label5);
-      this.groupBox1.Controls.Add(this.textBoxMax);
+      this.groupBox1.Controls.Add(this.textBoxIndexes);
       this.groupBox1.Controls.Add(this.label3);
-      this.groupBox1.Controls.Add(this.textBoxDefVal);
-      this.groupBox1.Controls.Add(this.labelChild);
-      this.groupBox1.Controls.Add(this.textBoxChild);
+      this.groupBox1.Controls.Add(this.textBoxObjectInstance);
+      this.groupBox1.Controls.Add(this.labelMibDefinition);
+      this.groupBox1.Controls.Add(this.textBoxMibDefinition);
       this.groupBox1.Controls.Add(this.labelDescription);
       this.groupBox1.Controls.Add(this.textBoxDescription);
       this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
@@ -160,16 +160,16 @@ namespace Lanneria
       this.label8.TabIndex = 4;
       this.label8.Text = "Name :";
       // 
-      // textBoxMin
+      // textBoxName
       // 
-      this.textBoxMin.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxMin.Location = new System.Drawing.Point(112, 68);
-      this.textBoxMin.Name = "textBoxMin";
-      this.textBoxMin.ReadOnly = true;
-      this.textBoxMin.Size = new System.Drawing.Size(249, 20);
-      this.textBoxMin.TabIndex = 5;
-      this.textBoxMin.Text = "";
-      this.textBoxMin.GotFocus += new System.EventHandler(this.textBoxMin_GotFocus);
+      this.textBoxName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxName.Location = new System.Drawing.Point(112, 68);
+      this.textBoxName.Name = "textBoxName";
+      this.textBoxName.ReadOnly = true;
+      this.textBoxName.Size = new System.Drawing.Size(249, 20);
+      this.textBoxName.TabIndex = 5;
+      this.textBoxName.Text = "";
+      this.textBoxName.GotFocus += new System.EventHandler(this.textBoxName_GotFocus);
       // 
       // label1
       // 
@@ -179,16 +179,16 @@ namespace Lanneria
       this.label1.TabIndex = 6;
       this.label1.Text = "Syntax :";
       // 
-      // textBoxAccess
+      // textBoxSyntax
       // 
-      this.textBoxAccess.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxAccess.Location = new System.Drawing.Point(112, 92);
-      this.textBoxAccess.Name = "textBoxAccess";
-      this.textBoxAccess.ReadOnly = true;
-      this.textBoxAccess.Size = new System.Drawing.Size(249, 20);
-      this.textBoxAccess.TabIndex = 7;
-      this.textBoxAccess.Text = "";
-      this.textBoxAccess.GotFocus += new System.EventHandler(this.textBoxAccess_GotFocus);
+      this.textBoxSyntax.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxSyntax.Location = new System.Drawing.Point(112, 92);
+      this.textBoxSyntax.Name = "textBoxSyntax";
+      this.textBoxSyntax.ReadOnly = true;
+      this.textBoxSyntax.Size = new System.Drawing.Size(249, 20);
+      this.textBoxSyntax.TabIndex = 7;
+      this.textBoxSyntax.Text = "";
+      this.textBoxSyntax.GotFocus += new System.EventHandler(this.textBoxSyntax_GotFocus);
       // 
       // label2
       // 
@@ -198,16 +198,16 @@ namespace Lanneria
       this.label2.TabIndex = 8;
       this.label2.Text = "Access :";
       // 
-      // textBoxStatus
+      // textBoxAccess
       // 
-      this.textBoxStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxStatus.Location = new System.Drawing.Point(112, 116);
-      this.textBoxStatus.Name = "textBoxStatus";
-      this.textBoxStatus.ReadOnly = true;
-      this.textBoxStatus.Size = new System.Drawing.Size(249, 20);
-      this.textBoxStatus.TabIndex = 9;
-      this.textBoxStatus.Text = "";
-      this.textBoxStatus.GotFocus += new System.EventHandler(this.textBoxStatus_GotFocus);
+      this.textBoxAccess.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxAccess.Location = new System.Drawing.Point(112, 116);
+      this.textBoxAccess.Name = "textBoxAccess";
+      this.textBoxAccess.ReadOnly = true;
+      this.textBoxAccess.Size = new System.Drawing.Size(249, 20);
+      this.textBoxAccess.TabIndex = 9;
+      this.textBoxAccess.Text = "";
+      this.textBoxAccess.GotFocus += new System.EventHandler(this.textBoxAccess_GotFocus);
       // 
       // label5
       // 
@@ -217,16 +217,16 @@ namespace Lanneria
       this.label5.TabIndex = 10;
       this.label5.Text = "Indexes :";
       // 
-      // textBoxMax
+      // textBoxIndexes
       // 
-      this.textBoxMax.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxMax.Location = new System.Drawing.Point(112, 140);
-      this.textBoxMax.Name = "textBoxMax";
-      this.textBoxMax.ReadOnly = true;
-      this.textBoxMax.Size = new System.Drawing.Size(249, 20);
-      this.textBoxMax.TabIndex = 11;
-      this.textBoxMax.Text = "";
-      this.textBoxMax.GotFocus += new System.EventHandler(this.textBoxMax_GotFocus);
+      this.textBoxIndexes.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxIndexes.Location = new System.Drawing.Point(112, 140);
+      this.textBoxIndexes.Name = "textBoxIndexes";
+      this.textBoxIndexes.ReadOnly = true;
+      this.textBoxIndexes.Size = new System.Drawing.Size(249, 20);
+      this.textBoxIndexes.TabIndex = 11;
+      this.textBoxIndexes.Text = "";
+      this.textBoxIndexes.GotFocus += new System.EventHandler(this.textBoxIndexes_GotFocus);
       // 
       // label3
       // 
@@ -236,36 +236,36 @@ namespace Lanneria
       this.label3.TabIndex = 12;
       this.label3.Text = "Object instance :";
       // 
-      // textBoxDefVal
+      // textBoxObjectInstance
       // 
-      this.textBoxDefVal.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxDefVal.Location = new System.Drawing.Point(112, 164);
-      this.textBoxDefVal.Name = "textBoxDefVal";
-      this.textBoxDefVal.ReadOnly = true;
-      this.textBoxDefVal.Size = new System.Drawing.Size(249, 20);
-      this.textBoxDefVal.TabIndex = 13;
-      this.textBoxDefVal.Text = "";
-      this.textBoxDefVal.GotFocus += new System.EventHandler(this.textBoxDefVal_GotFocus);
+      this.textBoxObjectInstance.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxObjectInstance.Location = new System.Drawing.Point(112, 164);
+      this.textBoxObjectInstance.Name = "textBoxObjectInstance";
+      this.textBoxObjectInstance.ReadOnly = true;
+      this.textBoxObjectInstance.Size = new System.Drawing.Size(249, 20);
+      this.textBoxObjectInstance.TabIndex = 13;
+      this.textBoxObjectInstance.Text = "";
+      this.textBoxObjectInstance.GotFocus += new System.EventHandler(this.textBoxObjectInstance_GotFocus);
       // 
-      // labelChild
+      // labelMibDefinition
       // 
-      this.labelChild.Location = new System.Drawing.Point(8, 188);
-      this.labelChild.Name = "labelChild";
-      this.labelChild.Size = new System.Drawing.Size(100, 20);
-      this.labelChild.TabIndex = 14;
-      this.labelChild.Text = "Mib definition :";
+      this.labelMibDefinition.Location = new System.Drawing.Point(8, 188);
+      this.labelMibDefinition.Name = "labelMibDefinition";
+      this.labelMibDefinition.Size = new System.Drawing.Size(100, 20);
+      this.labelMibDefinition.TabIndex = 14;
+      this.labelMibDefinition.Text = "Mib definition :";
       // 
-      // textBoxChild
+      // textBoxMibDefinition
       // 
-      this.textBoxChild.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.textBoxChild.Location = new System.Drawing.Point(112, 188);
-      this.textBoxChild.Name = "textBoxChild";
-      this.textBoxChild.ReadOnly = true;
-      this.textBoxChild.Size = new System.Drawing.Size(249, 20);
-      this.textBoxChild.TabIndex = 15;
-      this.textBoxChild.Text = "";
-      this.textBoxChild.GotFocus += new System.EventHandler(this.textBoxChild_GotFocus);
-      this.textBoxChild.TextChanged += new System.EventHandler(this.textBoxChild_TextChanged);
+      this.textBoxMibDefinition.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.textBoxMibDefinition.Location = new System.Drawing.Point(112, 188);
+      this.textBoxMibDefinition.Name = "textBoxMibDefinition";
+      this.textBoxMibDefinition.ReadOnly = true;
+      this.textBoxMibDefinition.Size = new System.Drawing.Size(249, 20);
+      this.textBoxMibDefinition.TabIndex = 15;
+      this.textBoxMibDefinition.Text = "";
+      this.textBoxMibDefinition.GotFocus += new System.EventHandler(this.textBoxMibDefinition_GotFocus);
+      this.textBoxMibDefinition.TextChanged += new System.EventHandler(this.textBoxMibDefinition_TextChanged);
       // 
       // labelDescription
       // 

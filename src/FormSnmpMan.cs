@@ -15,17 +15,17 @@ namespace Lanneria
     private System.Windows.Forms.GroupBox groupBox1;
     private System.Windows.Forms.TextBox textBoxObj;
     private System.Windows.Forms.Label label4;
-    private System.Windows.Forms.TextBox textBoxAccess;
+    private System.Windows.Forms.TextBox textBoxSyntax;
     private System.Windows.Forms.Label label1;
-    private System.Windows.Forms.TextBox textBoxStatus;
+    private System.Windows.Forms.TextBox textBoxAccess;
     private System.Windows.Forms.Label label2;
-    private System.Windows.Forms.TextBox textBoxDefVal;
+    private System.Windows.Forms.TextBox textBoxObjectInstance;
     private System.Windows.Forms.Label label3;
-    private System.Windows.Forms.TextBox textBoxMax;
+    private System.Windows.Forms.TextBox textBoxIndexes;
     private System.Windows.Forms.Label label5;
     private System.Windows.Forms.TextBox textBoxInstance;
     private System.Windows.Forms.Label label6;
-    private System.Windows.Forms.TextBox textBoxMin;
+    private System.Windows.Forms.TextBox textBoxName;
     private System.Windows.Forms.Label label8;
     private System.Windows.Forms.Splitter splitter2;
     public System.Windows.Forms.GroupBox GroupMibTree;
@@ -316,19 +316,19 @@ namespace Lanneria
     {
       MibTreeNode node = (MibTreeNode)e.Node;
       textBoxObj.Text = node.OidPath;
-      textBoxMin.Text = node.Text;
-      textBoxAccess.Text = node.Syntax;
-      textBoxStatus.Text = node.Access;
-      textBoxMax.Text = node.Indexed;
-      textBoxDefVal.Text = node.OidPath + "." + textBoxInstance.Text;
-      textBoxChild.Text = node.MibDefinitions.Count > 0 ? (string)node.MibDefinitions[0] : "";
+      textBoxName.Text = node.Text;
+      textBoxSyntax.Text = node.Syntax;
+      textBoxAccess.Text = node.Access;
+      textBoxIndexes.Text = node.Indexed;
+      textBoxObjectInstance.Text = node.OidPath + "." + textBoxInstance.Text;
+      textBoxMibDefinition.Text = node.MibDefinitions.Count > 0 ? (string)node.MibDefinitions[0] : "";
       textBoxDescription.Text = node.Description;
     }
 
-    private void textBoxChild_TextChanged(object sender, System.EventArgs e)
+    private void textBoxMibDefinition_TextChanged(object sender, System.EventArgs e)
     { }
 
-    private void textBoxChild_GotFocus(object sender, System.EventArgs e)
+    private void textBoxMibDefinition_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The Mib definition that defines this object.");
     }
@@ -349,27 +349,27 @@ namespace Lanneria
       ShowExplanation("The Id of the selected object.");
     }
 
-    private void textBoxAccess_GotFocus(object sender, System.EventArgs e)
+    private void textBoxSyntax_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The syntax of this object.");
     }
 
-    private void textBoxStatus_GotFocus(object sender, System.EventArgs e)
+    private void textBoxAccess_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The access attribute of the selected object.");
     }
 
-    private void textBoxMax_GotFocus(object sender, System.EventArgs e)
+    private void textBoxIndexes_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The indexes of the selected object.");
     }
 
-    private void textBoxMin_GotFocus(object sender, System.EventArgs e)
+    private void textBoxName_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The name of the selected object.");
     }
 
-    private void textBoxDefVal_GotFocus(object sender, System.EventArgs e)
+    private void textBoxObjectInstance_GotFocus(object sender, System.EventArgs e)
     {
       ShowExplanation("The instance of the selected object.");
     }

@@ -31,10 +31,10 @@ namespace Lanneria.Tests
 				Assert.Equal("1.3.6.1.2.1.2.2.1.10", app.Ui(() => monitor.ObjectIdTextBox.Text));
 				Assert.Equal("ifInOctets", app.Ui(() => browser.MibTree.SelectedNode.Text));
 				Assert.Equal("1.3.6.1.2.1.2.2.1.10", Box(browser, "textBoxObj"));
-				Assert.Equal("ifInOctets", Box(browser, "textBoxMin"));
-				Assert.Equal("Counter", Box(browser, "textBoxAccess"));
-				Assert.Equal("read-only", Box(browser, "textBoxStatus"));
-				Assert.Equal("RFC1213-MIB", Box(browser, "textBoxChild"));
+				Assert.Equal("ifInOctets", Box(browser, "textBoxName"));
+				Assert.Equal("Counter", Box(browser, "textBoxSyntax"));
+				Assert.Equal("read-only", Box(browser, "textBoxAccess"));
+				Assert.Equal("RFC1213-MIB", Box(browser, "textBoxMibDefinition"));
 
 				MibTreeNode entry = app.Ui(() => (MibTreeNode)browser.FindNodeByOid("1.3.6.1.2.1.2.2.1"));
 				Assert.Equal("ifEntry", entry.Text);
