@@ -338,23 +338,19 @@ namespace Lanneria
         /// </summary>
         public string ReadSubIdentifier()
         {
-            int b = 0;
+            int value = 0;
 
             while (true)
             {
-                byte e;
-                int f = b << 7;
-                b = f;
-                e = (byte)GetByte();
-                int g = b;
-                int m = e;
-                int p = 127;
-                b = g + (m & p);
+                byte octet;
+                value = value << 7;
+                octet = (byte)GetByte();
+                value = value + (octet & 127);
 
-                if (e < 128) break;
+                if (octet < 128) break;
             }
 
-            return b.ToString();
+            return value.ToString();
         }
 
         public long ReadInt64()
