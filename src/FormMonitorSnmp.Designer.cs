@@ -98,7 +98,7 @@ namespace Lanneria
 			this.radioButtonAbsolute.TabIndex = 0;
 			this.radioButtonAbsolute.TabStop = true;
 			this.radioButtonAbsolute.Text = "Absolute";
-			this.radioButtonAbsolute.MouseEnter += new System.EventHandler(this.comboBoxRadioButtonSingle_MouseEnter);
+			this.radioButtonAbsolute.MouseEnter += new System.EventHandler(this.radioButtonAbsolute_MouseEnter);
 			this.radioButtonAbsolute.MouseLeave += new System.EventHandler(this.textBox_MouseLeave);
 			// 
 			// radioButtonPerSec
@@ -108,7 +108,7 @@ namespace Lanneria
 			this.radioButtonPerSec.Size = new System.Drawing.Size(120, 20);
 			this.radioButtonPerSec.TabIndex = 1;
 			this.radioButtonPerSec.Text = "Per second";
-			this.radioButtonPerSec.MouseEnter += new System.EventHandler(this.comboBoxRadioButtonDual_MouseEnter);
+			this.radioButtonPerSec.MouseEnter += new System.EventHandler(this.radioButtonPerSec_MouseEnter);
 			this.radioButtonPerSec.MouseLeave += new System.EventHandler(this.textBox_MouseLeave);
 			// 
 			// buttonBrowse

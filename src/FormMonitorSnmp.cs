@@ -208,24 +208,24 @@ namespace Lanneria
 		/// <summary>
 		///	Comment for Graph option input field
 		///	</summary>
-		private void comboBoxRadioButtonSingle_MouseEnter( object myObject, System.EventArgs myEventArgs)
+		private void radioButtonAbsolute_MouseEnter( object myObject, System.EventArgs myEventArgs)
 		{		
 			string s = "Type of graph in Graph panel." + Constants.CrLf;
 			s += "Absolute: the value as retrieved from the SNMP object";
 
 			this.ShowExplanation( s );
-		} // comboBoxRadioButtonSingle_MouseEnter end
+		} // radioButtonAbsolute_MouseEnter end
 
 		/// <summary>
 		///	Comment for Graph option input field
 		///	</summary>
-		private void comboBoxRadioButtonDual_MouseEnter( object myObject, System.EventArgs myEventArgs)
+		private void radioButtonPerSec_MouseEnter( object myObject, System.EventArgs myEventArgs)
 		{		
 			string s = "Type of graph in Graph panel." + Constants.CrLf;
 			s += "Per second: value per seconds as defined by Syntax";
 
 			this.ShowExplanation( s );
-		} // comboBoxRadioButtonDual_MouseEnter end
+		} // radioButtonPerSec_MouseEnter end
 
 		/// <summary>
 		///	validation at key up
