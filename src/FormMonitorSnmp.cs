@@ -99,14 +99,14 @@ namespace Lanneria
 		{
 			// The object id is checked with the host-name validator and the instance with the host
 			// validator. All three checks must pass for the service tab to be valid.
-			bool TextBoxId = HostNameValidator.ValidateHostNameBox(
+			bool objectIdValid = HostNameValidator.ValidateHostNameBox(
 				this.ObjectIdTextBox);
-			bool TextBoxDescription = NameValidator.ValidateNameBox(
+			bool descriptionValid = NameValidator.ValidateNameBox(
 				this.textBoxName);
-			bool TextBoxInstance = HostValidator.ValidateHostBox(
+			bool instanceValid = HostValidator.ValidateHostBox(
 				this.InstanceTextBox);
-			return ( TextBoxId == true &&
-				TextBoxDescription == true & TextBoxInstance == true );
+			return ( objectIdValid == true &&
+				descriptionValid == true & instanceValid == true );
 
 		} // ValidateFieldsAtServiceTab end
 
