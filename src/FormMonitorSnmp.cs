@@ -129,13 +129,13 @@ namespace Lanneria
 						BerEncoder.ContextSpecific0 );
 				}
 
-				SnmpClient myCb = (SnmpClient)this.EditedObject;
-				myCb.SetDescription( this.textBoxName.Text );
-				myCb.ObjectId = this.ObjectIdTextBox.Text;
-				myCb.Instance = this.InstanceTextBox.Text;
+				SnmpClient snmpClient = (SnmpClient)this.EditedObject;
+				snmpClient.SetDescription( this.textBoxName.Text );
+				snmpClient.ObjectId = this.ObjectIdTextBox.Text;
+				snmpClient.Instance = this.InstanceTextBox.Text;
 				// A checked Per second button becomes 1 and Absolute becomes 0, the encoding
 				// ShowFields reads back.
-				myCb.priority = Convert.ToInt32(this.radioButtonPerSec.Checked);
+				snmpClient.priority = Convert.ToInt32(this.radioButtonPerSec.Checked);
 			
 				// The base handler runs only after the SNMP fields are copied, so it sees the
 				// updated monitor.
