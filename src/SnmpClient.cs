@@ -56,13 +56,13 @@ namespace Lanneria
 			}
 		}
 
-		public void OnRequestSent(IAsyncResult b) // data has been sent
+		public void OnRequestSent(IAsyncResult result) // data has been sent
 		{  
 			
 			try // do nothing except wait for data received
 			{
 				
-				int p = socket.EndSend(b);
+				socket.EndSend(result);
 				socket.BeginReceiveFrom ( receiveBuffer, 0, 1024, SocketFlags.None,ref RemoteEndPoint, new AsyncCallback(OnResponseReceived), socket ) ;
 				
 				// now successfully sent management information to agent so wait for 
@@ -74,11 +74,11 @@ namespace Lanneria
 			
 		}
 
-		public void OnResponseReceived(IAsyncResult b) // when receive info
+		public void OnResponseReceived(IAsyncResult result) // when receive info
 		{
 			try
 			{
-				int i1 = socket.EndReceiveFrom(b, ref RemoteEndPoint );
+				socket.EndReceiveFrom(result, ref RemoteEndPoint );
 
 				Pdu = new SnmpPacket(receiveBuffer); // new packet from the received data
 			
