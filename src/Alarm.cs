@@ -42,7 +42,7 @@ namespace Lanneria
         /// <summary>
         /// Contains mail server and message settings of the alarm.
         /// </summary>
-        public MailSettings ServiceState = new MailSettings();
+        public MailSettings MailSettings = new MailSettings();
         /// <summary>
         /// Contains filename of program to run when alarm is in alarm mode.
         /// </summary>
@@ -88,13 +88,13 @@ namespace Lanneria
             {
                 // Create subject and message
                 MailMessage message = new MailMessage();
-                message.CopyFrom(ServiceState);
+                message.CopyFrom(MailSettings);
                 message.Subject = service.mailSubject;
                 // The service text is appended to the body copied from the mail settings, after a
                 // line break.
                 message.Body += Constants.CrLf + service.mailContents;
                 // Mail is sent to the configured server on the port of the Mail tab.
-                SmtpClient client = new SmtpClient(ServiceState.ServerAddress, ServiceState.SmtpPort, message);
+                SmtpClient client = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
                 // The same empty handler is passed for every outcome, so delivery results are
                 // ignored.
                 client.Fire(new VoidCallback(HandleFired), new VoidCallback(HandleFired), new VoidCallback(HandleFired), new VoidCallback(HandleFired));
@@ -122,7 +122,7 @@ namespace Lanneria
             // side breaks loading.
             ReadAlarmProperties(node);
             node = node.NextSibling;
-            ServiceState.LoadFromXml(node);
+            MailSettings.LoadFromXml(node);
             node = node.NextSibling;
             ProgramSettings.ReadXml(node);
         } // ReadState
@@ -166,7 +166,7 @@ namespace Lanneria
         /// </summary>
         public void Initialize()
         {
-            ServiceState.Init();
+            MailSettings.Init();
             ProgramSettings.Reset();
             // PopupWindow is not reset here and keeps whatever value it had, true by default on a
             // new alarm.
@@ -184,7 +184,7 @@ namespace Lanneria
         {
             XmlNode xmlAlarm = XmlNodeFactory.CreateElement("alarmProperties", "");
             xmlAlarm.AppendChild(BuildAlarmNode());
-            xmlAlarm.AppendChild(ServiceState.SaveToXml());
+            xmlAlarm.AppendChild(MailSettings.SaveToXml());
             xmlAlarm.AppendChild(ProgramSettings.WriteXml());
             return xmlAlarm;
         } // SaveAlarm

@@ -81,10 +81,10 @@ namespace Lanneria
 				object selection = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
 				// The match is by reference, so only the same list object counts as a use, not an
 				// equal copy.
-				if (Program.AlarmSettings.Targets.ServiceState.SelectedList == selection)
+				if (Program.AlarmSettings.Targets.MailSettings.SelectedList == selection)
 					textBoxNodes.AppendText("Default Service properties (Main menu, Options)" + Constants.CrLf);
 				foreach (Segment segment in Segment.allSegments)
-					if (segment.Monitor.ServiceState.SelectedList == selection)
+					if (segment.Monitor.MailSettings.SelectedList == selection)
 						textBoxNodes.AppendText("Segment " + segment.View.Text + " on page " + segment.OwnerPage.Title + Constants.CrLf);
 
 				for (int j=0; j<NetworkService.Instances.Count; j++)
@@ -96,7 +96,7 @@ namespace Lanneria
 					NetworkService networkServiceTmp = (NetworkService)NetworkService.Instances[j];
 					Alarm alarm = networkServiceTmp.context.Targets;
 
-					if (alarm.ServiceState.SelectedList == selection)
+					if (alarm.MailSettings.SelectedList == selection)
 					{
 						string temp;
 						// The cast with as yields null when the owner is not an Annotation.

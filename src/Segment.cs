@@ -44,7 +44,7 @@ namespace Lanneria
 
 		public Segment(Point p, Size s, Page Form1, string SegmentName) : base(Form1, p, s)
 		{
-			Monitor.ServiceState.Init();
+			Monitor.MailSettings.Init();
 
 			View = new DiagramElement(this);
 			View.gOffset = new Point(0,10);

@@ -34,7 +34,7 @@ namespace Lanneria
 				node = node.NextSibling;
 				Targets.ReadSettings(node, this);
 				node = node.NextSibling;
-				Targets.ServiceState.LoadFromXml(node);
+				Targets.MailSettings.LoadFromXml(node);
 				node = node.NextSibling;
 				Targets.ProgramSettings.ReadXml(node);
 			} else

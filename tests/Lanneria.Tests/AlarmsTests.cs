@@ -261,7 +261,7 @@ namespace Lanneria.Tests
 			AddRecipientList("segment" + name, "s@s.test");
 			RecipientList2 spare = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == name));
 			RecipientList2 segmentList = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == "segment" + name));
-			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SelectedList);
+			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Targets.MailSettings.SelectedList);
 			string usedBy = null, usedBySegment = null, segmentLine = null;
 			app.Ui(() =>
 			{
@@ -424,7 +424,7 @@ namespace Lanneria.Tests
 				Assert.StartsWith("Connected", replies);
 				Assert.Contains("503", replies);
 				Assert.Contains("QUIT", replies);
-				Assert.Equal(port, app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SmtpPort));
+				Assert.Equal(port, app.Ui(() => Program.AlarmSettings.Targets.MailSettings.SmtpPort));
 			}
 			finally
 			{

@@ -122,7 +122,7 @@ namespace Lanneria.Tests
 			segment.AutoDiscover = false;
 			segment.AddNodeItem("127.0.0.9", "nine.j2", "first J2", "last J2");
 			segment.Monitor.BeepSpeaker = false;
-			segment.Monitor.ServiceState.Subject = "new node J2";
+			segment.Monitor.MailSettings.Subject = "new node J2";
 
 			IconPictureBox icon = IconLoader.SelectedItem;
 			Annotation node = new Annotation(icon.Image, icon.FileName, new Point(200, 320), new Size(32, 32), "Node J2", page, 2, "community J2");
@@ -180,9 +180,9 @@ namespace Lanneria.Tests
 			new ClientProgram("Ssh J2", "ssh");
 			Program.AlarmSettings.Retries = 6;
 			Program.AlarmSettings.Timeouts.Interval = 7;
-			Program.AlarmSettings.Targets.ServiceState.ServerAddress = "127.0.0.1";
-			Program.AlarmSettings.Targets.ServiceState.SmtpPort = 2526;
-			Program.AlarmSettings.Targets.ServiceState.SelectedList = list;
+			Program.AlarmSettings.Targets.MailSettings.ServerAddress = "127.0.0.1";
+			Program.AlarmSettings.Targets.MailSettings.SmtpPort = 2526;
+			Program.AlarmSettings.Targets.MailSettings.SelectedList = list;
 			Program.AlarmSettings.Targets.ProgramSettings.ProgramName = "/bin/true";
 			Program.WebServer.PortNumber = 18086;
 			Program.WebServer.IsEnabled = true;
@@ -266,7 +266,7 @@ namespace Lanneria.Tests
 					Segment segment = (Segment)page.Lines.Cast<object>().Single();
 					Assert.Equal("Segment J2 127.0.0.0 255.255.255.0 False", segment.View.Text + " " + segment.NetworkAddress + " " + segment.NetMask + " " + segment.AutoDiscover);
 					Assert.Equal("127.0.0.9", ((ListViewItem)segment.discoveredNodes.Cast<object>().Single()).Text);
-					Assert.Equal("new node J2", segment.Monitor.ServiceState.Subject);
+					Assert.Equal("new node J2", segment.Monitor.MailSettings.Subject);
 
 					Annotation node = (Annotation)page.Blocks.Cast<object>().Single();
 					Assert.Equal("Node J2|2|community J2|comment J2", node.Caption + "|" + node.SnmpVersion + "|" + node.CommunityString + "|" + node.Comment);
@@ -293,7 +293,7 @@ namespace Lanneria.Tests
 					Assert.Equal(new[] { "DefaultList", "Ops J2" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));
 					Assert.Equal(new[] { "Telnet", "Ssh J2" }, Program.Clients.Cast<ClientProgram>().Select(c => c.Description));
 					Assert.Equal(6, Program.AlarmSettings.Retries);
-					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Targets.ServiceState.ServerAddress + " " + Program.AlarmSettings.Targets.ServiceState.SmtpPort + " " + Program.AlarmSettings.Targets.ServiceState.SelectedList.Name);
+					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Targets.MailSettings.ServerAddress + " " + Program.AlarmSettings.Targets.MailSettings.SmtpPort + " " + Program.AlarmSettings.Targets.MailSettings.SelectedList.Name);
 					Assert.Equal("18086 True", Program.WebServer.PortNumber + " " + Program.WebServer.IsEnabled);
 
 					NamedTreeNode vendor = (NamedTreeNode)Program.Model.ReferenceClasses.Nodes.Cast<TreeNode>().Single();
