@@ -34,7 +34,7 @@ namespace Lanneria
 		protected System.Windows.Forms.Label SmtpServerLabel;
 		private System.Windows.Forms.CheckBox checkBoxPopup;
 		private System.Windows.Forms.RichTextBox richTextBoxMailReply;
-		protected NetworkService AlarmContext;
+		protected NetworkService MailTestClient;
 		private System.ComponentModel.IContainer components = null;
 		public MailSettings MailSettings = new MailSettings();
 		/// <summary>
@@ -78,11 +78,11 @@ namespace Lanneria
 		{
 			// Appends the send result on a new line. Calls before ShowConnected add to whatever
 			// text was shown before.
-			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.extraInfo;
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+MailTestClient.extraInfo;
 		}
 		public void AppendSendError()
 		{
-			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.lastReply;
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+MailTestClient.lastReply;
 		}
 		public void Reset()
 		{
@@ -267,8 +267,8 @@ namespace Lanneria
 				SaveMailFields();
 				MailMessage message = new MailMessage();
 				message.CopyFrom(MailSettings);
-				AlarmContext = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
-				AlarmContext.Fire(OnDialogThread(ShowConnected), OnDialogThread(AppendSendResult), OnDialogThread(AppendSendError), new VoidCallback(Reset));
+				MailTestClient = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
+				MailTestClient.Fire(OnDialogThread(ShowConnected), OnDialogThread(AppendSendResult), OnDialogThread(AppendSendError), new VoidCallback(Reset));
 			}
 			catch (Exception exception)
 			{
