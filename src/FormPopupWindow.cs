@@ -36,8 +36,7 @@ namespace Lanneria
 			// The main window is shown, maximized and brought forward before the alarm text is
 			// added, so the alert is visible.
 			Program.MainForm.Show();
-			MainForm mainForm = Program.MainForm;
-			mainForm.WindowState = FormWindowState.Maximized;
+			Program.MainForm.WindowState = FormWindowState.Maximized;
 			Program.MainForm.BringToFront();
 
 			// Messages accumulate, separated by paragraph breaks, until Done is pressed.

@@ -46,9 +46,7 @@ namespace Lanneria {
 
                     ServerAddress = node.InnerText;
 
-		    XmlNode next = node.NextSibling;
-
-                    node = next;
+                    node = node.NextSibling;
 
                     SmtpPort = Convert.ToInt32(node.InnerText);
 
@@ -112,9 +110,7 @@ namespace Lanneria {
 
                   r.Name = node.InnerText;
 
-                  XmlNode next = node.NextSibling;
-
-                  node = next;
+                  node = node.NextSibling;
 
                   r.Recipients.Text = node.InnerText;
                 }
@@ -179,9 +175,7 @@ namespace Lanneria {
              }
 
 	    public void LoadFromXml(XmlNode node) {
-		  XmlNode first = node.FirstChild;
-
-		  node = first;
+		  node = node.FirstChild;
 
 		  Recipients.Text = node.InnerText;
 
@@ -441,8 +435,7 @@ namespace Lanneria {
 
 			if (header.QuestionCount != 0) question.ReadQuestion();
 
-			ushort c = header.AnswerCount;
-			if (c != 0) answer.ReadRecord();
+			if (header.AnswerCount != 0) answer.ReadRecord();
 		}
 
 		public DnsMessage() {
