@@ -215,8 +215,7 @@ namespace Lanneria
 			RecipientListsBox.Items.Clear();
 			for (int i=0;i<Program.MibLoader.ObjectTree.Count;i++)
 			{
-				RecipientList2 recipientList = (RecipientList2)Program.MibLoader.ObjectTree[i];
-				RecipientListsBox.Items.Add(recipientList);
+				RecipientListsBox.Items.Add(Program.MibLoader.ObjectTree[i]);
 			}
 			// If the saved list is no longer in the config, IndexOf gives -1 and nothing is
 			// selected; saving then stores no list.

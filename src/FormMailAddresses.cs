@@ -78,7 +78,7 @@ namespace Lanneria
 			if (FormMode == FormExplainOkCancel.ModeAdd) 
 			{
 				EditedObject = new RecipientList2();
-				Program.MibLoader.ObjectTree.Add(EditedObject as RecipientList2);
+				Program.MibLoader.ObjectTree.Add(EditedObject);
 			}
 
 			RecipientList2 n = (RecipientList2) EditedObject;

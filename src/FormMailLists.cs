@@ -51,8 +51,7 @@ namespace Lanneria
 				
 			for (int i = 0; i <= Program.MibLoader.ObjectTree.Count - 1; i++)
 			{
-				RecipientList2 mailListTmp = (RecipientList2)Program.MibLoader.ObjectTree[i];
-				listBoxMailLists.Items.Add(mailListTmp);
+				listBoxMailLists.Items.Add(Program.MibLoader.ObjectTree[i]);
 			}
 			// Selecting index 0 raises SelectedIndexChanged on a non-empty list. With zero mail
 			// lists nothing is selected (-1), since the box is empty.
@@ -148,8 +147,7 @@ namespace Lanneria
 				if (listBoxMailLists.SelectedIndex == -1)
 					return;
 
-				System.Object							mailListSystemObject = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
-				RecipientList2							mailList	= mailListSystemObject as RecipientList2;
+				RecipientList2							mailList	= listBoxMailLists.Items[listBoxMailLists.SelectedIndex] as RecipientList2;
 
 				FormMailAddresses						formDialog = new FormMailAddresses();
 				// A null mailList reaches Open if the item is not a RecipientList2.
