@@ -34,7 +34,7 @@ namespace Lanneria
 		protected System.Windows.Forms.Label SmtpServerLabel;
 		private System.Windows.Forms.CheckBox checkBoxPopup;
 		private System.Windows.Forms.RichTextBox richTextBoxMailReply;
-		protected NetworkService AlarmContext;
+		protected NetworkService MailTestClient;
 		private System.ComponentModel.IContainer components = null;
 		public MailSettings MailSettings = new MailSettings();
 		/// <summary>
@@ -78,11 +78,11 @@ namespace Lanneria
 		{
 			// Appends the send result on a new line. Calls before ShowConnected add to whatever
 			// text was shown before.
-			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.extraInfo;
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+MailTestClient.extraInfo;
 		}
 		public void AppendSendError()
 		{
-			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+AlarmContext.lastReply;
+			richTextBoxMailReply.Text = richTextBoxMailReply.Text+Constants.CrLf+MailTestClient.lastReply;
 		}
 		public void Reset()
 		{
@@ -137,7 +137,7 @@ namespace Lanneria
 
 		/// <summary>
 		/// The check order means an Alarm takes precedence over a NetworkService, and null falls
-		/// back to the global targets. Any other EditedObject type leaves alarmsSegment null. The
+		/// back to the global targets. Any other EditedObject type leaves alarm null. The
 		/// throw from that is caught below, and the dialog stays open without saving.
 		/// </summary>
 		public override void buttonOk_Click(object sender, System.EventArgs e)
@@ -150,30 +150,30 @@ namespace Lanneria
 				{
 					return;
 				}
-				Alarm alarmsSegment = null;
+				Alarm alarm = null;
 				if (EditedObject==null)
 				{
-					alarmsSegment=Program.AlarmSettings.Targets;
+					alarm=Program.AlarmSettings.Targets;
 				}
 				if (EditedObject is NetworkService)
 				{
-					alarmsSegment=((NetworkService)EditedObject).context.Targets;
+					alarm=((NetworkService)EditedObject).context.Targets;
 				}
 				if (EditedObject is Alarm)
 				{
-					alarmsSegment=(Alarm)EditedObject;
+					alarm=(Alarm)EditedObject;
 				}
-				alarmsSegment.BeepSpeaker=BeepSpeakerCheck.Checked;
-				alarmsSegment.RestoreWindow=RestoreWindowCheck.Checked;
-				alarmsSegment.AddToWindow=AlarmsPanelCheck.Checked;
-				alarmsSegment.SendMail=SendMailCheck.Checked;
-				alarmsSegment.RunProgram=RunProgramCheck.Checked;
-				alarmsSegment.PopupWindow=checkBoxPopup.Checked;
-				alarmsSegment.ProgramSettings.ProgramName=ProgramNameBox.Text;
+				alarm.BeepSpeaker=BeepSpeakerCheck.Checked;
+				alarm.RestoreWindow=RestoreWindowCheck.Checked;
+				alarm.AddToWindow=AlarmsPanelCheck.Checked;
+				alarm.SendMail=SendMailCheck.Checked;
+				alarm.RunProgram=RunProgramCheck.Checked;
+				alarm.PopupWindow=checkBoxPopup.Checked;
+				alarm.ProgramSettings.ProgramName=ProgramNameBox.Text;
 				// SaveMailFields must run before CopyFrom, or stale MailSettings would be copied.
 				// If it throws, the check boxes above are already set on the target.
 				SaveMailFields();
-				alarmsSegment.ServiceState.CopyFrom(MailSettings);
+				alarm.MailSettings.CopyFrom(MailSettings);
 				// Only reached when every step succeeds. Any exception is logged and shown on the
 				// explanation line, and the base OK handling is skipped.
 				base.buttonOk_Click(sender, e);
@@ -190,42 +190,41 @@ namespace Lanneria
 		/// </summary>
 		public override void ShowFields()
 		{
-			Alarm alarmsSegment = null;
+			Alarm alarm = null;
 			if (EditedObject==null) 
 			{
-				alarmsSegment=Program.AlarmSettings.Targets;
+				alarm=Program.AlarmSettings.Targets;
 			}
 			if (EditedObject is NetworkService)
 			{
-				alarmsSegment=((NetworkService)EditedObject).context.Targets;
+				alarm=((NetworkService)EditedObject).context.Targets;
 			}
 			if (EditedObject is Alarm)
 			{
-				alarmsSegment=(Alarm)EditedObject;
+				alarm=(Alarm)EditedObject;
 			}
-			BeepSpeakerCheck.Checked=alarmsSegment.BeepSpeaker;
-			RestoreWindowCheck.Checked=alarmsSegment.RestoreWindow;
-			AlarmsPanelCheck.Checked=alarmsSegment.AddToWindow;
-			SendMailCheck.Checked=alarmsSegment.SendMail;
-			RunProgramCheck.Checked=alarmsSegment.RunProgram;
-			checkBoxPopup.Checked=alarmsSegment.PopupWindow;
-			ProgramNameBox.Text=alarmsSegment.ProgramSettings.ProgramName;
+			BeepSpeakerCheck.Checked=alarm.BeepSpeaker;
+			RestoreWindowCheck.Checked=alarm.RestoreWindow;
+			AlarmsPanelCheck.Checked=alarm.AddToWindow;
+			SendMailCheck.Checked=alarm.SendMail;
+			RunProgramCheck.Checked=alarm.RunProgram;
+			checkBoxPopup.Checked=alarm.PopupWindow;
+			ProgramNameBox.Text=alarm.ProgramSettings.ProgramName;
 			// The combo is rebuilt each time from Program.MibLoader.ObjectTree, so SaveMailFields
 			// stores one of its lists.
 			RecipientListsBox.Items.Clear();
 			for (int i=0;i<Program.MibLoader.ObjectTree.Count;i++)
 			{
-				RecipientList2 recipientList = (RecipientList2)Program.MibLoader.ObjectTree[i];
-				RecipientListsBox.Items.Add(recipientList);
+				RecipientListsBox.Items.Add(Program.MibLoader.ObjectTree[i]);
 			}
 			// If the saved list is no longer in the config, IndexOf gives -1 and nothing is
 			// selected; saving then stores no list.
-			RecipientListsBox.SelectedIndex = Program.MibLoader.ObjectTree.IndexOf(alarmsSegment.ServiceState.SelectedList);
-			MailFromBox.Text=alarmsSegment.ServiceState.Address;
-			SmtpClientBox.Text=alarmsSegment.ServiceState.Greeting;
-			MailMessageBox.Text=alarmsSegment.ServiceState.Body;
-			SmtpServerBox.Text=alarmsSegment.ServiceState.ServerAddress;
-			SmtpPortBox.Text=alarmsSegment.ServiceState.SmtpPort.ToString();
+			RecipientListsBox.SelectedIndex = Program.MibLoader.ObjectTree.IndexOf(alarm.MailSettings.SelectedList);
+			MailFromBox.Text=alarm.MailSettings.Address;
+			SmtpClientBox.Text=alarm.MailSettings.Greeting;
+			MailMessageBox.Text=alarm.MailSettings.Body;
+			SmtpServerBox.Text=alarm.MailSettings.ServerAddress;
+			SmtpPortBox.Text=alarm.MailSettings.SmtpPort.ToString();
 			// Whatever subject is stored is replaced with fixed text. Saving then writes this text
 			// into MailSettings.Subject.
 			MailSubjectBox.Text="will be generated by Lanneria";
@@ -267,8 +266,8 @@ namespace Lanneria
 				SaveMailFields();
 				MailMessage message = new MailMessage();
 				message.CopyFrom(MailSettings);
-				AlarmContext = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
-				AlarmContext.Fire(OnDialogThread(ShowConnected), OnDialogThread(AppendSendResult), OnDialogThread(AppendSendError), new VoidCallback(Reset));
+				MailTestClient = new SmtpClient(MailSettings.ServerAddress, MailSettings.SmtpPort, message);
+				MailTestClient.Fire(OnDialogThread(ShowConnected), OnDialogThread(AppendSendResult), OnDialogThread(AppendSendError), new VoidCallback(Reset));
 			}
 			catch (Exception exception)
 			{

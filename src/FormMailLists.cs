@@ -51,8 +51,7 @@ namespace Lanneria
 				
 			for (int i = 0; i <= Program.MibLoader.ObjectTree.Count - 1; i++)
 			{
-				RecipientList2 mailListTmp = (RecipientList2)Program.MibLoader.ObjectTree[i];
-				listBoxMailLists.Items.Add(mailListTmp);
+				listBoxMailLists.Items.Add(Program.MibLoader.ObjectTree[i]);
 			}
 			// Selecting index 0 raises SelectedIndexChanged on a non-empty list. With zero mail
 			// lists nothing is selected (-1), since the box is empty.
@@ -81,10 +80,10 @@ namespace Lanneria
 				object selection = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
 				// The match is by reference, so only the same list object counts as a use, not an
 				// equal copy.
-				if (Program.AlarmSettings.Targets.ServiceState.SelectedList == selection)
+				if (Program.AlarmSettings.Targets.MailSettings.SelectedList == selection)
 					textBoxNodes.AppendText("Default Service properties (Main menu, Options)" + Constants.CrLf);
 				foreach (Segment segment in Segment.allSegments)
-					if (segment.Monitor.ServiceState.SelectedList == selection)
+					if (segment.Monitor.MailSettings.SelectedList == selection)
 						textBoxNodes.AppendText("Segment " + segment.View.Text + " on page " + segment.OwnerPage.Title + Constants.CrLf);
 
 				for (int j=0; j<NetworkService.Instances.Count; j++)
@@ -96,7 +95,7 @@ namespace Lanneria
 					NetworkService networkServiceTmp = (NetworkService)NetworkService.Instances[j];
 					Alarm alarm = networkServiceTmp.context.Targets;
 
-					if (alarm.ServiceState.SelectedList == selection)
+					if (alarm.MailSettings.SelectedList == selection)
 					{
 						string temp;
 						// The cast with as yields null when the owner is not an Annotation.
@@ -148,8 +147,7 @@ namespace Lanneria
 				if (listBoxMailLists.SelectedIndex == -1)
 					return;
 
-				System.Object							mailListSystemObject = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
-				RecipientList2							mailList	= mailListSystemObject as RecipientList2;
+				RecipientList2							mailList	= listBoxMailLists.Items[listBoxMailLists.SelectedIndex] as RecipientList2;
 
 				FormMailAddresses						formDialog = new FormMailAddresses();
 				// A null mailList reaches Open if the item is not a RecipientList2.
