@@ -9,103 +9,103 @@ namespace Lanneria
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.ServiceTab = new System.Windows.Forms.TabPage();
-			this.checkBoxShowHistory = new System.Windows.Forms.CheckBox();
-			this.labelMaximumRecordsInHistory = new System.Windows.Forms.Label();
-			this.textBoxMaximumRecordsInHistory = new System.Windows.Forms.TextBox();
-			this.labelDaysBetweenMessages = new System.Windows.Forms.Label();
-			this.textBoxDaysBetweenMessages = new System.Windows.Forms.TextBox();
-			this.tabPageHistory = new System.Windows.Forms.TabPage();
-			this.checkBoxEnabled = new System.Windows.Forms.CheckBox();
+			this.MonitorTab = new System.Windows.Forms.TabPage();
+			this.checkBoxMonitor = new System.Windows.Forms.CheckBox();
+			this.labelInterval = new System.Windows.Forms.Label();
+			this.textBoxInterval = new System.Windows.Forms.TextBox();
+			this.labelRetries = new System.Windows.Forms.Label();
+			this.textBoxRetries = new System.Windows.Forms.TextBox();
+			this.tabPageReport = new System.Windows.Forms.TabPage();
+			this.checkBoxIncludeInReport = new System.Windows.Forms.CheckBox();
 			this.label5 = new System.Windows.Forms.Label();
 			this.MainTabs.SuspendLayout();
-			this.ServiceTab.SuspendLayout();
-			this.tabPageHistory.SuspendLayout();
+			this.MonitorTab.SuspendLayout();
+			this.tabPageReport.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// MainTabs
 			// 
-			this.MainTabs.Controls.Add(this.ServiceTab);
-			this.MainTabs.Controls.Add(this.tabPageHistory);
+			this.MainTabs.Controls.Add(this.MonitorTab);
+			this.MainTabs.Controls.Add(this.tabPageReport);
 			// 
-			// ServiceTab
+			// MonitorTab
 			// 
-			this.ServiceTab.Controls.Add(this.checkBoxShowHistory);
-			this.ServiceTab.Controls.Add(this.labelMaximumRecordsInHistory);
-			this.ServiceTab.Controls.Add(this.textBoxMaximumRecordsInHistory);
-			this.ServiceTab.Controls.Add(this.labelDaysBetweenMessages);
-			this.ServiceTab.Controls.Add(this.textBoxDaysBetweenMessages);
-			this.ServiceTab.Location = new System.Drawing.Point(4, 22);
-			this.ServiceTab.Name = "ServiceTab";
-			this.ServiceTab.Size = new System.Drawing.Size(284, 327);
-			this.ServiceTab.TabIndex = 2;
-			this.ServiceTab.Text = "Monitor";
+			this.MonitorTab.Controls.Add(this.checkBoxMonitor);
+			this.MonitorTab.Controls.Add(this.labelInterval);
+			this.MonitorTab.Controls.Add(this.textBoxInterval);
+			this.MonitorTab.Controls.Add(this.labelRetries);
+			this.MonitorTab.Controls.Add(this.textBoxRetries);
+			this.MonitorTab.Location = new System.Drawing.Point(4, 22);
+			this.MonitorTab.Name = "MonitorTab";
+			this.MonitorTab.Size = new System.Drawing.Size(284, 327);
+			this.MonitorTab.TabIndex = 2;
+			this.MonitorTab.Text = "Monitor";
 			// 
-			// checkBoxShowHistory
+			// checkBoxMonitor
 			// 
-			this.checkBoxShowHistory.Location = new System.Drawing.Point(8, 12);
-			this.checkBoxShowHistory.Name = "checkBoxShowHistory";
-			this.checkBoxShowHistory.Size = new System.Drawing.Size(264, 24);
-			this.checkBoxShowHistory.TabIndex = 0;
-			this.checkBoxShowHistory.Text = "Monitor";
-			this.checkBoxShowHistory.CheckedChanged += new System.EventHandler(this.checkBoxShowHistory_CheckedChanged);
-			this.checkBoxShowHistory.MouseEnter += new System.EventHandler(this.checkBoxMonitor_MouseEnter);
+			this.checkBoxMonitor.Location = new System.Drawing.Point(8, 12);
+			this.checkBoxMonitor.Name = "checkBoxMonitor";
+			this.checkBoxMonitor.Size = new System.Drawing.Size(264, 24);
+			this.checkBoxMonitor.TabIndex = 0;
+			this.checkBoxMonitor.Text = "Monitor";
+			this.checkBoxMonitor.CheckedChanged += new System.EventHandler(this.checkBoxMonitor_CheckedChanged);
+			this.checkBoxMonitor.MouseEnter += new System.EventHandler(this.checkBoxMonitor_MouseEnter);
 			// 
-			// labelMaximumRecordsInHistory
+			// labelInterval
 			// 
-			this.labelMaximumRecordsInHistory.Location = new System.Drawing.Point(8, 44);
-			this.labelMaximumRecordsInHistory.Name = "labelMaximumRecordsInHistory";
-			this.labelMaximumRecordsInHistory.Size = new System.Drawing.Size(140, 20);
-			this.labelMaximumRecordsInHistory.TabIndex = 1;
-			this.labelMaximumRecordsInHistory.Text = "Interval (minutes) :";
-			this.labelMaximumRecordsInHistory.MouseEnter += new System.EventHandler(this.comboBoxHistory_MouseEnter);
+			this.labelInterval.Location = new System.Drawing.Point(8, 44);
+			this.labelInterval.Name = "labelInterval";
+			this.labelInterval.Size = new System.Drawing.Size(140, 20);
+			this.labelInterval.TabIndex = 1;
+			this.labelInterval.Text = "Interval (minutes) :";
+			this.labelInterval.MouseEnter += new System.EventHandler(this.labelInterval_MouseEnter);
 			// 
-			// textBoxMaximumRecordsInHistory
+			// textBoxInterval
 			// 
-			this.textBoxMaximumRecordsInHistory.Location = new System.Drawing.Point(152, 44);
-			this.textBoxMaximumRecordsInHistory.Name = "textBoxMaximumRecordsInHistory";
-			this.textBoxMaximumRecordsInHistory.Size = new System.Drawing.Size(64, 20);
-			this.textBoxMaximumRecordsInHistory.TabIndex = 2;
-			this.textBoxMaximumRecordsInHistory.Text = "";
-			this.textBoxMaximumRecordsInHistory.MouseEnter += new System.EventHandler(this.comboBoxHistory_MouseEnter);
+			this.textBoxInterval.Location = new System.Drawing.Point(152, 44);
+			this.textBoxInterval.Name = "textBoxInterval";
+			this.textBoxInterval.Size = new System.Drawing.Size(64, 20);
+			this.textBoxInterval.TabIndex = 2;
+			this.textBoxInterval.Text = "";
+			this.textBoxInterval.MouseEnter += new System.EventHandler(this.labelInterval_MouseEnter);
 			// 
-			// labelDaysBetweenMessages
+			// labelRetries
 			// 
-			this.labelDaysBetweenMessages.Location = new System.Drawing.Point(8, 72);
-			this.labelDaysBetweenMessages.Name = "labelDaysBetweenMessages";
-			this.labelDaysBetweenMessages.Size = new System.Drawing.Size(140, 20);
-			this.labelDaysBetweenMessages.TabIndex = 3;
-			this.labelDaysBetweenMessages.Text = "Retries :";
-			this.labelDaysBetweenMessages.MouseEnter += new System.EventHandler(this.labelDaysBetweenMessages_MouseEnter);
+			this.labelRetries.Location = new System.Drawing.Point(8, 72);
+			this.labelRetries.Name = "labelRetries";
+			this.labelRetries.Size = new System.Drawing.Size(140, 20);
+			this.labelRetries.TabIndex = 3;
+			this.labelRetries.Text = "Retries :";
+			this.labelRetries.MouseEnter += new System.EventHandler(this.labelRetries_MouseEnter);
 			// 
-			// textBoxDaysBetweenMessages
+			// textBoxRetries
 			// 
-			this.textBoxDaysBetweenMessages.Location = new System.Drawing.Point(152, 72);
-			this.textBoxDaysBetweenMessages.Name = "textBoxDaysBetweenMessages";
-			this.textBoxDaysBetweenMessages.Size = new System.Drawing.Size(64, 20);
-			this.textBoxDaysBetweenMessages.TabIndex = 4;
-			this.textBoxDaysBetweenMessages.Text = "";
-			this.textBoxDaysBetweenMessages.MouseEnter += new System.EventHandler(this.labelDaysBetweenMessages_MouseEnter);
+			this.textBoxRetries.Location = new System.Drawing.Point(152, 72);
+			this.textBoxRetries.Name = "textBoxRetries";
+			this.textBoxRetries.Size = new System.Drawing.Size(64, 20);
+			this.textBoxRetries.TabIndex = 4;
+			this.textBoxRetries.Text = "";
+			this.textBoxRetries.MouseEnter += new System.EventHandler(this.labelRetries_MouseEnter);
 			// 
-			// tabPageHistory
+			// tabPageReport
 			// 
-			this.tabPageHistory.Controls.Add(this.checkBoxEnabled);
-			this.tabPageHistory.Controls.Add(this.label5);
-			this.tabPageHistory.Location = new System.Drawing.Point(4, 22);
-			this.tabPageHistory.Name = "tabPageHistory";
-			this.tabPageHistory.Size = new System.Drawing.Size(284, 327);
-			this.tabPageHistory.TabIndex = 3;
-			this.tabPageHistory.Text = "Report";
+			this.tabPageReport.Controls.Add(this.checkBoxIncludeInReport);
+			this.tabPageReport.Controls.Add(this.label5);
+			this.tabPageReport.Location = new System.Drawing.Point(4, 22);
+			this.tabPageReport.Name = "tabPageReport";
+			this.tabPageReport.Size = new System.Drawing.Size(284, 327);
+			this.tabPageReport.TabIndex = 3;
+			this.tabPageReport.Text = "Report";
 			// 
-			// checkBoxEnabled
+			// checkBoxIncludeInReport
 			// 
-			this.checkBoxEnabled.Location = new System.Drawing.Point(8, 12);
-			this.checkBoxEnabled.Name = "checkBoxEnabled";
-			this.checkBoxEnabled.Size = new System.Drawing.Size(264, 24);
-			this.checkBoxEnabled.TabIndex = 0;
-			this.checkBoxEnabled.Text = "Include in reports";
-			this.checkBoxEnabled.CheckedChanged += new System.EventHandler(this.checkBoxEnabled_CheckedChanged);
-			this.checkBoxEnabled.MouseEnter += new System.EventHandler(this.checkBoxIncludeInReport_MouseEnter);
+			this.checkBoxIncludeInReport.Location = new System.Drawing.Point(8, 12);
+			this.checkBoxIncludeInReport.Name = "checkBoxIncludeInReport";
+			this.checkBoxIncludeInReport.Size = new System.Drawing.Size(264, 24);
+			this.checkBoxIncludeInReport.TabIndex = 0;
+			this.checkBoxIncludeInReport.Text = "Include in reports";
+			this.checkBoxIncludeInReport.CheckedChanged += new System.EventHandler(this.checkBoxIncludeInReport_CheckedChanged);
+			this.checkBoxIncludeInReport.MouseEnter += new System.EventHandler(this.checkBoxIncludeInReport_MouseEnter);
 			// 
 			// label5
 			// 
@@ -122,8 +122,8 @@ namespace Lanneria
 			this.Name = "FormDefaultServiceProperties";
 			this.Text = "Default service properties";
 			this.MainTabs.ResumeLayout(false);
-			this.ServiceTab.ResumeLayout(false);
-			this.tabPageHistory.ResumeLayout(false);
+			this.MonitorTab.ResumeLayout(false);
+			this.tabPageReport.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}

@@ -6,14 +6,14 @@ namespace Lanneria
 {
 	public partial class FormDefaultServiceProperties : FormAlarms
 	{
-		public TabPage ServiceTab;
-		private TabPage tabPageHistory;
-		private CheckBox checkBoxShowHistory;
-		private TextBox textBoxMaximumRecordsInHistory;
-		private Label labelMaximumRecordsInHistory;
-		private CheckBox checkBoxEnabled;
-		private Label labelDaysBetweenMessages;
-		private TextBox textBoxDaysBetweenMessages;
+		public TabPage MonitorTab;
+		private TabPage tabPageReport;
+		private CheckBox checkBoxMonitor;
+		private TextBox textBoxInterval;
+		private Label labelInterval;
+		private CheckBox checkBoxIncludeInReport;
+		private Label labelRetries;
+		private TextBox textBoxRetries;
 		private Label label5;
 
 		private System.ComponentModel.IContainer components = null;
@@ -48,10 +48,10 @@ namespace Lanneria
 			{
 				p = Program.AlarmSettings;
 			}
-			checkBoxEnabled.Checked = p.Filters.IncludeInReport;
-			textBoxMaximumRecordsInHistory.Text = p.Timeouts.Interval.ToString();
-			textBoxDaysBetweenMessages.Text = p.Retries.ToString();
-			checkBoxShowHistory.Checked = p.Timeouts.Enabled;
+			checkBoxIncludeInReport.Checked = p.Filters.IncludeInReport;
+			textBoxInterval.Text = p.Timeouts.Interval.ToString();
+			textBoxRetries.Text = p.Retries.ToString();
+			checkBoxMonitor.Checked = p.Timeouts.Enabled;
 		}
 
 		public override void buttonOk_Click(object sender, EventArgs e)
@@ -71,10 +71,10 @@ namespace Lanneria
 					p = Program.AlarmSettings;
 				}
 
-				p.Timeouts.Enabled = checkBoxShowHistory.Checked;
-				p.Timeouts.Interval = Convert.ToInt32(textBoxMaximumRecordsInHistory.Text);
-				p.Retries = Convert.ToInt32(textBoxDaysBetweenMessages.Text);
-				p.Filters.IncludeInReport = checkBoxEnabled.Checked;
+				p.Timeouts.Enabled = checkBoxMonitor.Checked;
+				p.Timeouts.Interval = Convert.ToInt32(textBoxInterval.Text);
+				p.Retries = Convert.ToInt32(textBoxRetries.Text);
+				p.Filters.IncludeInReport = checkBoxIncludeInReport.Checked;
 				base.buttonOk_Click (sender, e);
 			}
 			catch (Exception eException)
@@ -86,23 +86,23 @@ namespace Lanneria
 		public override bool ValidateFields()
 		{
 			bool b = base.ValidateFields();
-			bool c = ProgressValidator.IsValidProgress(textBoxDaysBetweenMessages);
-			bool d = MinuteValidator.IsValidMinute(textBoxMaximumRecordsInHistory);
+			bool c = ProgressValidator.IsValidProgress(textBoxRetries);
+			bool d = MinuteValidator.IsValidMinute(textBoxInterval);
 
 			return b && c && d;
 		}
 
-		private void checkBoxEnabled_CheckedChanged(object sender, System.EventArgs e)
+		private void checkBoxIncludeInReport_CheckedChanged(object sender, System.EventArgs e)
 		{
 			ValidateFields();
 		}
 
-		private void checkBoxShowHistory_CheckedChanged(object sender, EventArgs e)
+		private void checkBoxMonitor_CheckedChanged(object sender, EventArgs e)
 		{
 			ValidateFields();
 		}
 
-		private void labelDaysBetweenMessages_MouseEnter(object sender, System.EventArgs e)
+		private void labelRetries_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation ("Integer >=0 and <= 100.");
 		}
@@ -117,7 +117,7 @@ namespace Lanneria
 			ShowExplanation ("Check this box to include this interface in the Reports (Main menu, Reports)");
 		}
 
-		private void comboBoxHistory_MouseEnter(object sender, System.EventArgs e)
+		private void labelInterval_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation (Help.HistoryIntervalsExplain);
 		}

@@ -57,8 +57,8 @@ namespace Lanneria
 			this.textBoxName.Name = "textBoxDescription";
 			this.richTextBoxOutput.Name = "richTextBoxReply";
 			this.richTextBoxOutput.Size = new System.Drawing.Size(276, 68);
-			this.ServiceTab.Name = "tabPageMonitor";
-			this.ServiceTab.Size = new System.Drawing.Size(284, 326);
+			this.MonitorTab.Name = "tabPageMonitor";
+			this.MonitorTab.Size = new System.Drawing.Size(284, 326);
 			this.MainTabs.Name = "tabControl1";
 			this.AlarmsTab.Name = "tabPageAlarms";
 			this.AlarmsTab.Size = new System.Drawing.Size(284, 326);

@@ -167,8 +167,8 @@ namespace Lanneria.Tests
 					{
 						Get<TextBox>(f, "textBoxName").Text = "alarmtcp";
 						Get<TextBox>(f, "textBoxPort").Text = tcpPort.ToString();
-						Get<TextBox>(f, "textBoxDaysBetweenMessages").Text = "1";
-						Get<TextBox>(f, "textBoxMaximumRecordsInHistory").Text = "1";
+						Get<TextBox>(f, "textBoxRetries").Text = "1";
+						Get<TextBox>(f, "textBoxInterval").Text = "1";
 						Get<CheckBox>(f, "AlarmsPanelCheck").Checked = true;
 						Get<CheckBox>(f, "BeepSpeakerCheck").Checked = true;
 						Get<CheckBox>(f, "RestoreWindowCheck").Checked = true;

@@ -270,7 +270,7 @@ namespace Lanneria.Tests
 				Edit<FormMonitorTcp>(service, f =>
 				{
 					SetText(f, "textBoxPort", closed.ToString());
-					SetText(f, "textBoxMaximumRecordsInHistory", "2");
+					SetText(f, "textBoxInterval", "2");
 				});
 				Assert.Equal(closed, service.Port);
 				Assert.Equal(2, service.context.Timeouts.Interval);
