@@ -114,7 +114,7 @@ namespace Lanneria
 		{
             socket.EndSend(b);
             // Reads at most 1024 bytes per receive into receiveBuffer.
-            socket.BeginReceive(receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnDataReceived), null);
+            socket.BeginReceive(receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnDataReceived), null);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace Lanneria
                 // A count of zero means the server closed the connection, which ends any answer.
                 if (count > 0 && !IsAnswerComplete())
                 {
-                    socket.BeginReceive(receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnDataReceived), null);
+                    socket.BeginReceive(receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnDataReceived), null);
                     return;
                 }
                 fired = false;

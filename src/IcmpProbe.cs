@@ -182,9 +182,7 @@ namespace Lanneria
 		{
 			//The Icmp packet
 			//The Data Field consists of filler to fill IcmpDataSize.
-			byte[] type = new byte[1];
-			type[0] = 8;
-			SendBuffer[0] = type[0];
+			SendBuffer[0] = EchoRequestType;
 			SendBuffer[1] = 0;
 			SendBuffer[2] = 0;
 			SendBuffer[3] = 0;
@@ -255,7 +253,7 @@ namespace Lanneria
 			// 8 header bytes plus up to 2000 data bytes.
 			SendBuffer = new byte[2008];
 
-			ReceiveBuffer = new byte[2048];
+			ReceiveBuffer = new byte[BufferSize];
 			TypeDescriptions = new string[19];
 			TypeDescriptions[0] = "Icmp echo reply";
 			TypeDescriptions[1] = "Icmp type not defined";

@@ -70,7 +70,7 @@ namespace Lanneria
 				
 					ConnectCallback();
 		
-					socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+					socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 				}
 				else
 				{
@@ -122,7 +122,7 @@ namespace Lanneria
 			{
 			
 				int s = socket.EndSend(b);
-				socket.BeginReceive ( receiveBuffer, 0, 1024, 0, new AsyncCallback(OnReceive), null ) ; 	
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ; 	
 				
 			}
 			catch (Exception e)

@@ -89,7 +89,7 @@ namespace Lanneria
 				
 				ConnectCallback();
 		
-				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 			}
 			else
 			{
@@ -138,7 +138,7 @@ namespace Lanneria
 			try
 			{
 				int p = socket.EndSend(b);
-				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 			}
 			catch (Exception e)
 			{
