@@ -33,7 +33,7 @@ namespace Lanneria
 			XmlNode xmlNode = base.ToXml();
 			{
 				xmlNode.AppendChild(XmlNodeFactory.CreateElement("lookUp", Lookup));
-				XmlNode xmlNode1 = xmlNode.AppendChild(XmlNodeFactory.CreateElement("recursionDesired", RecursionDesired));
+				xmlNode.AppendChild(XmlNodeFactory.CreateElement("recursionDesired", RecursionDesired));
 			}
 			return xmlNode;
 		}
@@ -81,7 +81,7 @@ namespace Lanneria
 			try {
 				// If the send fails here no callback runs; the next tick then reports the poll as
 				// timed out.
-				socket.BeginSendTo(message.GetBuffer(), 0, message.GetPosition(), SocketFlags.None, (EndPoint)GetEndPoint(), new AsyncCallback(OnSendCompleted), null);
+				socket.BeginSendTo(message.GetBuffer(), 0, message.GetPosition(), SocketFlags.None, GetEndPoint(), new AsyncCallback(OnSendCompleted), null);
 			}
 			catch (SocketException) {
 			}
@@ -91,7 +91,7 @@ namespace Lanneria
 		public void OnSendCompleted(IAsyncResult b)
 		{
 			try {
-				int num = socket.EndSend(b);
+				socket.EndSend(b);
 				// The reply is read into the fixed 1024-byte buffer; anything longer is cut off.
 				socket.BeginReceive(receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceiveCompleted), null);
 			}
@@ -102,13 +102,12 @@ namespace Lanneria
 		public void OnReceiveCompleted(IAsyncResult b)
 		{
 			try {
-				int num = socket.EndReceive(b);
+				socket.EndReceive(b);
 				DnsMessage message = new DnsMessage(receiveBuffer);
 				// A response code with no answer records still counts as a failure, so the service
 				// goes to Error and not Up.
 				lastError = message.GetResponseCodeText();
-				bool equals = lastError == "";
-				if (equals && message.GetAnswerCount() == 0) lastError = "no answer records";
+				if (lastError == "" && message.GetAnswerCount() == 0) lastError = "no answer records";
 				lastReply = message.Describe();
 
 				DataReceivedCallback();

@@ -30,10 +30,7 @@ namespace Lanneria
 
         public void Parse(byte[] b)
         {
-            System.Text.Encoding p = System.Text.Encoding.ASCII;
-            byte[] s = b;
-
-            string e = p.GetString(s);
+            string e = System.Text.Encoding.ASCII.GetString(b);
             string f = e.ToLower();
 
             // This is -1 when no header terminator is present.

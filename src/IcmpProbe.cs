@@ -63,7 +63,7 @@ namespace Lanneria
 			{
 				// If the send fails here no callback runs; the next tick then reports the poll as
 				// timed out.
-				IcmpSocket.BeginSendTo(packet, 0, packet.Length, SocketFlags.None, (EndPoint)GetEndPoint(), new AsyncCallback(OnSendComplete), null);
+				IcmpSocket.BeginSendTo(packet, 0, packet.Length, SocketFlags.None, GetEndPoint(), new AsyncCallback(OnSendComplete), null);
 			}
 			catch (SocketException)
 			{
@@ -77,7 +77,7 @@ namespace Lanneria
 			try
 			{
 				//The sending was complete
-				int sent_bytes = IcmpSocket.EndSendTo(ar);
+				IcmpSocket.EndSendTo(ar);
 
 				//Ready for more Monitoring => start listening again
 				lock (ReceiveBuffer)
@@ -160,8 +160,7 @@ namespace Lanneria
 				}
 				else if (messageId == 3 & icmpType <= 18)
 				{
-					FormMonitorIcmp p = Program.IcmpMonitorForm;
-					p.SetReplyText(TypeDescriptions[icmpType] + ", from " + HostIP);
+					Program.IcmpMonitorForm.SetReplyText(TypeDescriptions[icmpType] + ", from " + HostIP);
 				}
 
 			}

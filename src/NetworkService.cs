@@ -120,8 +120,7 @@ namespace Lanneria
 			// Any socket left from the previous poll is closed first, so at most one query per
 			// service is outstanding.
 			if (socket != null) {
-				var openSocket = socket;
-				if (openSocket.Connected) socket.Shutdown(SocketShutdown.Both);
+				if (socket.Connected) socket.Shutdown(SocketShutdown.Both);
 				socket.Close();
 				socket = null;
 			}
@@ -155,10 +154,8 @@ namespace Lanneria
 			lastError = "";
 
 			// start query
-			bool enabled = context.Timeouts.Enabled;
-			HostItem host = Parent;
 			// The non-short-circuit & evaluates the address check even when polling is disabled.
-			if (!(enabled & IpAddressValidator.IsValidIpAddress(host.LabelText()))) return;
+			if (!(context.Timeouts.Enabled & IpAddressValidator.IsValidIpAddress(Parent.LabelText()))) return;
 			isConnecting = true;
 			ResponseTime = -1;
 			startTime = DateTime.Now;
@@ -338,13 +335,10 @@ namespace Lanneria
 
 		public virtual XmlNode ToXml()
 		{
-			string ns = "service", attributeValue = "";
-
-			XmlNode xmlNode = XmlNodeFactory.CreateElement(ns, attributeValue);
+			XmlNode xmlNode = XmlNodeFactory.CreateElement("service", "");
 			xmlNode.AppendChild(XmlNodeFactory.CreateElement("uniqueId", UniqueId));
 			xmlNode.AppendChild(XmlNodeFactory.CreateElement("description", description));
-			XmlNode xmlNode1 = xmlNode;
-			xmlNode1.AppendChild(context.SaveXml());
+			xmlNode.AppendChild(context.SaveXml());
 			return xmlNode;
 		}
 
@@ -369,8 +363,7 @@ namespace Lanneria
 		{
 			// Parent refresh and redraw happen only on a real change, but ShowStatus runs on every
 			// call so that retry counting is evaluated for each poll.
-			StatusIndicator statusCol = status;
-			if (statusCol != value) {
+			if (status != value) {
 				status = value;
 				Parent.UpdateStatus();
 				DrawingPanel.DrawGrid();

@@ -121,7 +121,7 @@ namespace Lanneria
 			try
 			{
 			
-				int s = socket.EndSend(b);
+				socket.EndSend(b);
 				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ; 	
 				
 			}

@@ -137,7 +137,7 @@ namespace Lanneria
 			// thread; it is logged, and the next tick reports the poll as timed out.
 			try
 			{
-				int p = socket.EndSend(b);
+				socket.EndSend(b);
 				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 			}
 			catch (Exception e)
