@@ -155,11 +155,10 @@ namespace Lanneria
 			if ( this.CanRunTest() != true )
 				return;
 
-			string s = HostItem.Current.LabelText();
 			// The test uses its own connection in testService, kept apart from EditedObject, so
 			// running a test never changes the saved monitor.
 			this.testService = new HttpConnection( 
-				s, 
+				HostItem.Current.LabelText(), 
 				Convert.ToInt32(this.textBoxPort.Text) );
 
 			this.testService.Fire(
@@ -198,11 +197,11 @@ namespace Lanneria
 						this.textBoxName.Text );
 				}
 
-				HttpConnection cCe = (HttpConnection)this.EditedObject;
-				cCe.SetDescription( 
+				HttpConnection connection = (HttpConnection)this.EditedObject;
+				connection.SetDescription( 
 					this.textBoxName.Text );
 				// The port is parsed only after validation has accepted the text.
-				cCe.Port = Convert.ToInt32(this.textBoxPort.Text);
+				connection.Port = Convert.ToInt32(this.textBoxPort.Text);
 			
 				base.buttonOk_Click( sender, e );
 			}

@@ -92,8 +92,7 @@ namespace Lanneria
 			try
 			{
 				// When CanRunTest fails, no client is built and nothing is sent.
-				bool result = this.CanRunTest();
-				if ( result != true )
+				if ( this.CanRunTest() != true )
 					return;
 
 				// The test client takes its host from the selected host item, not from the server
