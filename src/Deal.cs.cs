@@ -65,7 +65,7 @@ namespace Lanneria
     public int GetElapsedMinutes()
     {
       // Interval must be non-zero or the divisions below throw.
-      MonitorSettings settings = Service.context.Timeouts;
+      MonitorSettings settings = Service.context.Monitor;
       int interval = settings.Interval;
 
       // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
@@ -226,7 +226,7 @@ namespace Lanneria
     {
       // A delta is taken only when both samples are valid and exactly one interval apart, so gaps
       // never yield one large jump.
-      if (aResponse < 0 || LastValue < 0 || aTimestamp - LastTimestamp != Service.context.Timeouts.Interval)
+      if (aResponse < 0 || LastValue < 0 || aTimestamp - LastTimestamp != Service.context.Monitor.Interval)
         return;
 
       // Unsigned subtraction wraps around, so a counter that rolled over still gives its forward
@@ -250,7 +250,7 @@ namespace Lanneria
 
       // Turns the per-interval delta into a per-second rate using integer division, e.g. 600 over
       // 60 seconds times 1 interval gives 10.
-      return (MinResponse / (MonitorTimers.GetPeriodSeconds() * Service.context.Timeouts.Interval)).ToString();
+      return (MinResponse / (MonitorTimers.GetPeriodSeconds() * Service.context.Monitor.Interval)).ToString();
     }
 
     public override string GetMax()
@@ -258,7 +258,7 @@ namespace Lanneria
       if (MaxResponse == Int64.MinValue)
         return "---";
 
-      return (MaxResponse / (MonitorTimers.GetPeriodSeconds() * Service.context.Timeouts.Interval)).ToString();
+      return (MaxResponse / (MonitorTimers.GetPeriodSeconds() * Service.context.Monitor.Interval)).ToString();
     }
 
     public override string GetAvg()
@@ -267,7 +267,7 @@ namespace Lanneria
         return "---";
 
       long average = Convert.ToInt64(System.Math.Round(TotalResponse / ResponseCount));
-      return (average / (MonitorTimers.GetPeriodSeconds() * Service.context.Timeouts.Interval)).ToString();
+      return (average / (MonitorTimers.GetPeriodSeconds() * Service.context.Monitor.Interval)).ToString();
     }
   }
 }

@@ -49,9 +49,9 @@ namespace Lanneria
 				p = Program.AlarmSettings;
 			}
 			checkBoxIncludeInReport.Checked = p.Filters.IncludeInReport;
-			textBoxInterval.Text = p.Timeouts.Interval.ToString();
+			textBoxInterval.Text = p.Monitor.Interval.ToString();
 			textBoxRetries.Text = p.Retries.ToString();
-			checkBoxMonitor.Checked = p.Timeouts.Enabled;
+			checkBoxMonitor.Checked = p.Monitor.Enabled;
 		}
 
 		public override void buttonOk_Click(object sender, EventArgs e)
@@ -71,8 +71,8 @@ namespace Lanneria
 					p = Program.AlarmSettings;
 				}
 
-				p.Timeouts.Enabled = checkBoxMonitor.Checked;
-				p.Timeouts.Interval = Convert.ToInt32(textBoxInterval.Text);
+				p.Monitor.Enabled = checkBoxMonitor.Checked;
+				p.Monitor.Interval = Convert.ToInt32(textBoxInterval.Text);
 				p.Retries = Convert.ToInt32(textBoxRetries.Text);
 				p.Filters.IncludeInReport = checkBoxIncludeInReport.Checked;
 				base.buttonOk_Click (sender, e);

@@ -133,7 +133,7 @@ namespace Lanneria
 					ResponseTime = -1;
 					// FailureCount grows only on ticks where a new poll is due, so one missed
 					// reply is counted once per interval and not once per minute.
-					if (MonitorClock.GetMinuteCounter() % context.Timeouts.Interval == 0) FailureCount++;
+					if (MonitorClock.GetMinuteCounter() % context.Monitor.Interval == 0) FailureCount++;
 					SetStatus(StatusIndicator.Down);
 				}
 			}
@@ -145,7 +145,7 @@ namespace Lanneria
 			// Polls start only on minutes divisible by the interval; with an interval of 5,
 			// minutes 0, 5, 10 start a query and the others only check for timeouts. An interval
 			// of zero throws here.
-			if (MonitorClock.GetMinuteCounter() % context.Timeouts.Interval != 0) return;
+			if (MonitorClock.GetMinuteCounter() % context.Monitor.Interval != 0) return;
 			isClosed = false;
 			isConnecting = false;
 			// -2 marks a poll that was skipped because it is disabled or the address is not valid;
@@ -155,7 +155,7 @@ namespace Lanneria
 
 			// start query
 			// The non-short-circuit & evaluates the address check even when polling is disabled.
-			if (!(context.Timeouts.Enabled & IpAddressValidator.IsValidIpAddress(Parent.LabelText()))) return;
+			if (!(context.Monitor.Enabled & IpAddressValidator.IsValidIpAddress(Parent.LabelText()))) return;
 			isConnecting = true;
 			ResponseTime = -1;
 			startTime = DateTime.Now;

@@ -218,7 +218,7 @@ namespace Lanneria
 			}
 
 			GetDataRate(stats);
-			int interval = stats.context.Timeouts.Interval;
+			int interval = stats.context.Monitor.Interval;
 			int last = GetDay();
 
 			// The lowest, highest and the average of what is drawn: the values themselves for
@@ -293,7 +293,7 @@ namespace Lanneria
 			if (value < 0)
 				return "---";
 			if (stats != null && stats.priority == 1)
-				value = value / (MonitorTimers.GetPeriodSeconds() * stats.context.Timeouts.Interval);
+				value = value / (MonitorTimers.GetPeriodSeconds() * stats.context.Monitor.Interval);
 			return value.ToString();
 		}
 
@@ -412,8 +412,8 @@ namespace Lanneria
 
 		private static void DrawSegment(int index)
 		{
-			int previous = index - stats.context.Timeouts.Interval;
-			int beforePrevious = index - 2 * stats.context.Timeouts.Interval;
+			int previous = index - stats.context.Monitor.Interval;
+			int beforePrevious = index - 2 * stats.context.Monitor.Interval;
 
 			if (stats.priority == 0)
 			{
@@ -449,7 +449,7 @@ namespace Lanneria
 				{
 					// Changes the total into a per-second rate: the seconds per period times the
 					// number of periods in the interval.
-					allTimeMaxDown = allTimeMaxDown / (MonitorTimers.GetPeriodSeconds() * stats.context.Timeouts.Interval);
+					allTimeMaxDown = allTimeMaxDown / (MonitorTimers.GetPeriodSeconds() * stats.context.Monitor.Interval);
 				}
 				
 				Program.MainForm.avgDown.Text = "Avg: " + allTimeMaxDown.ToString();
@@ -458,7 +458,7 @@ namespace Lanneria
 
 		private static int GetDay()
 		{
-			int actSec = stats.context.Timeouts.Interval;
+			int actSec = stats.context.Monitor.Interval;
 			int actDay;
 			if (date == DateTime.Today)
 			{
@@ -476,7 +476,7 @@ namespace Lanneria
 		private static long GetCurrentValue()
 		{
 			int actDay = GetDay();
-			int previous = actDay - stats.context.Timeouts.Interval;
+			int previous = actDay - stats.context.Monitor.Interval;
 			if (stats.priority == 0 & actDay >= 0)
 			{
 				return (long)outStatus.GetValue(actDay);

@@ -118,7 +118,7 @@ namespace Lanneria {
                downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
 
                // Only samples that fall on a multiple of the service's interval are counted.
-               if (downTime % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
+               if (downTime % serviceProperties.Service.context.Monitor.Interval != 0) continue;
 
                // Only samples inside the window feed the up/down and min/max figures. The last
                // value and timestamp are updated for every aligned row.
@@ -140,7 +140,7 @@ namespace Lanneria {
       public void SetEndBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.Timeouts.Interval;
+            int interval = hashData.Service.context.Monitor.Interval;
             // Integer division rounds the time down to the interval grid. For example, 605 with an
             // interval of 15 gives 600.
             hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
@@ -151,7 +151,7 @@ namespace Lanneria {
       public void SetStartBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.Timeouts.Interval;
+            int interval = hashData.Service.context.Monitor.Interval;
             hashData.ResponseUnits = 0;
             hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
          }
@@ -166,7 +166,7 @@ namespace Lanneria {
       public void SetIntervalRanges () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            int interval = hashData.Service.context.Timeouts.Interval;
+            int interval = hashData.Service.context.Monitor.Interval;
             hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
             hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
          }

@@ -9,7 +9,7 @@ namespace Lanneria
 
 		public Alarm Targets=new Alarm();
 
-		public MonitorSettings Timeouts=new MonitorSettings();
+		public MonitorSettings Monitor=new MonitorSettings();
 		public ReportSettings Filters=new ReportSettings();
 
 		public SyncSettings()
@@ -27,7 +27,7 @@ namespace Lanneria
 				node = node.NextSibling;
 			}
 
-			Timeouts.ReadSettings(node);
+			Monitor.ReadSettings(node);
 
 			if (Program.ConfigStore.GetVersion() == 220)
 			{
@@ -50,7 +50,7 @@ namespace Lanneria
 		public void Reset()
 		{
 			Retries = 3;
-			Timeouts.ResetDefaults();
+			Monitor.ResetDefaults();
 			Targets.Initialize();
 			Filters.Reset();
 		}
@@ -61,7 +61,7 @@ namespace Lanneria
 			
 			x1.AppendChild(XmlNodeFactory.CreateElement("retries",Retries));
 
-			x1.AppendChild(Timeouts.CreateMonitorNode());
+			x1.AppendChild(Monitor.CreateMonitorNode());
 			x1.AppendChild(Targets.SaveAlarm());
 			x1.AppendChild(Filters.WriteXml());
 			return x1;

@@ -244,8 +244,8 @@ namespace Lanneria.Tests
 					do id = NetworkService.NextUniqueId();
 					while (new[] { DateTime.Today, DateTime.Today.AddDays(-1) }.Any(d => RowsOf(d, id).Count > 0));
 					var service = new HttpConnection(Host, id, port, name);
-					service.context.Timeouts.Enabled = true;
-					service.context.Timeouts.Interval = interval;
+					service.context.Monitor.Enabled = true;
+					service.context.Monitor.Interval = interval;
 					service.context.Filters.IncludeInReport = true;
 					service.context.Targets.PopupWindow = false;
 					return (NetworkService)service;

@@ -158,8 +158,8 @@ namespace Lanneria.Tests
 			{
 				// What the monitor dialogs' OK copies from the default service properties, quiet.
 				service.context.Retries = 4;
-				service.context.Timeouts.Enabled = true;
-				service.context.Timeouts.Interval = 5;
+				service.context.Monitor.Enabled = true;
+				service.context.Monitor.Interval = 5;
 				service.context.Targets.Initialize();
 				service.context.Targets.BeepSpeaker = false;
 				service.context.Targets.SendMail = false;
@@ -179,7 +179,7 @@ namespace Lanneria.Tests
 			Program.MibLoader.ObjectTree.Add(list);
 			new ClientProgram("Ssh J2", "ssh");
 			Program.AlarmSettings.Retries = 6;
-			Program.AlarmSettings.Timeouts.Interval = 7;
+			Program.AlarmSettings.Monitor.Interval = 7;
 			Program.AlarmSettings.Targets.ServiceState.ServerAddress = "127.0.0.1";
 			Program.AlarmSettings.Targets.ServiceState.SmtpPort = 2526;
 			Program.AlarmSettings.Targets.ServiceState.SelectedList = list;
@@ -284,7 +284,7 @@ namespace Lanneria.Tests
 					Assert.Equal("2525 to@j2.test subject J2", smtp.Port + " " + smtp.Message.Recipients.Text + " " + smtp.Message.Subject);
 					Assert.Equal("8080 /j2.html", host.Services.OfType<HttpFileClient>().Single().Port + " " + host.Services.OfType<HttpFileClient>().Single().FileName);
 					Assert.Equal("localhost True", host.Services.OfType<DnsService>().Single().Lookup + " " + host.Services.OfType<DnsService>().Single().RecursionDesired);
-					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Timeouts.Interval));
+					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Monitor.Interval));
 
 					Assert.Equal("memo J2 saved", ((TextElement)page.Figures[0]).Text);
 					ReferenceBalloon reference = (ReferenceBalloon)page.Sections.Cast<object>().Single();

@@ -58,8 +58,8 @@ namespace Lanneria.Tests
 			// default service properties (other tests may change them): polled every minute,
 			// an alarm only after three failures, no program to run
 			SyncSettings defaults = Program.AlarmSettings;
-			defaults.Timeouts.Enabled = true;
-			defaults.Timeouts.Interval = 1;
+			defaults.Monitor.Enabled = true;
+			defaults.Monitor.Interval = 1;
 			defaults.Retries = 3;
 			defaults.Targets.ProgramSettings.ProgramName = "";
 			App.PageMenu("Add node");
@@ -121,7 +121,7 @@ namespace Lanneria.Tests
 			Assert.Equal(before + 1, app.Ui(() => host.ServiceCount()));
 			NetworkService service = app.Ui(() => (NetworkService)host.GetService(host.ServiceCount() - 1));
 			// a new service starts from the default service properties
-			Assert.Equal(Program.AlarmSettings.Timeouts.Interval, service.context.Timeouts.Interval);
+			Assert.Equal(Program.AlarmSettings.Monitor.Interval, service.context.Monitor.Interval);
 			Assert.Equal(Program.AlarmSettings.Retries, service.context.Retries);
 			Assert.Contains(service, app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").Items.Cast<object>().ToArray()));
 			return service;
@@ -266,15 +266,15 @@ namespace Lanneria.Tests
 
 				// the service tab and the interval of the service's own settings, not the defaults
 				int closed = FreePort();
-				int interval = app.Ui(() => Program.AlarmSettings.Timeouts.Interval);
+				int interval = app.Ui(() => Program.AlarmSettings.Monitor.Interval);
 				Edit<FormMonitorTcp>(service, f =>
 				{
 					SetText(f, "textBoxPort", closed.ToString());
 					SetText(f, "textBoxInterval", "2");
 				});
 				Assert.Equal(closed, service.Port);
-				Assert.Equal(2, service.context.Timeouts.Interval);
-				Assert.Equal(interval, app.Ui(() => Program.AlarmSettings.Timeouts.Interval));
+				Assert.Equal(2, service.context.Monitor.Interval);
+				Assert.Equal(interval, app.Ui(() => Program.AlarmSettings.Monitor.Interval));
 				PollUntil(service, StatusIndicator.Down);
 				AssertShownDown(host);
 				Delete(host, service);
