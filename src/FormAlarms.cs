@@ -153,11 +153,11 @@ namespace Lanneria
 				Alarm alarmsSegment = null;
 				if (EditedObject==null)
 				{
-					alarmsSegment=Program.AlarmSettings.Targets;
+					alarmsSegment=Program.AlarmSettings.Alarm;
 				}
 				if (EditedObject is NetworkService)
 				{
-					alarmsSegment=((NetworkService)EditedObject).context.Targets;
+					alarmsSegment=((NetworkService)EditedObject).context.Alarm;
 				}
 				if (EditedObject is Alarm)
 				{
@@ -193,11 +193,11 @@ namespace Lanneria
 			Alarm alarmsSegment = null;
 			if (EditedObject==null) 
 			{
-				alarmsSegment=Program.AlarmSettings.Targets;
+				alarmsSegment=Program.AlarmSettings.Alarm;
 			}
 			if (EditedObject is NetworkService)
 			{
-				alarmsSegment=((NetworkService)EditedObject).context.Targets;
+				alarmsSegment=((NetworkService)EditedObject).context.Alarm;
 			}
 			if (EditedObject is Alarm)
 			{

@@ -81,7 +81,7 @@ namespace Lanneria
 				object selection = listBoxMailLists.Items[listBoxMailLists.SelectedIndex];
 				// The match is by reference, so only the same list object counts as a use, not an
 				// equal copy.
-				if (Program.AlarmSettings.Targets.ServiceState.SelectedList == selection)
+				if (Program.AlarmSettings.Alarm.ServiceState.SelectedList == selection)
 					textBoxNodes.AppendText("Default Service properties (Main menu, Options)" + Constants.CrLf);
 				foreach (Segment segment in Segment.allSegments)
 					if (segment.Monitor.ServiceState.SelectedList == selection)
@@ -94,7 +94,7 @@ namespace Lanneria
 					// the loop.
 					System.Windows.Forms.Application.DoEvents();
 					NetworkService networkServiceTmp = (NetworkService)NetworkService.Instances[j];
-					Alarm alarm = networkServiceTmp.context.Targets;
+					Alarm alarm = networkServiceTmp.context.Alarm;
 
 					if (alarm.ServiceState.SelectedList == selection)
 					{

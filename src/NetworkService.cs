@@ -213,7 +213,7 @@ namespace Lanneria
 				else if (status == StatusIndicator.Unknown) { flag = false; pchcol = StatusIndicator.Unknown; }
 			}
 
-			if (flag) context.Targets.Notify(this);
+			if (flag) context.Alarm.Notify(this);
 			previousStatus = pchcol;
 			// Only reached if status holds a value that none of the branches above handle.
 			if (previousStatus == null) ErrorLogger.LogError("nil Alarm in Status.Show");

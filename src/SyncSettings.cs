@@ -7,7 +7,7 @@ namespace Lanneria
 	{
 		public int Retries;
 
-		public Alarm Targets=new Alarm();
+		public Alarm Alarm=new Alarm();
 
 		public MonitorSettings Monitor=new MonitorSettings();
 		public ReportSettings Filters=new ReportSettings();
@@ -32,15 +32,15 @@ namespace Lanneria
 			if (Program.ConfigStore.GetVersion() == 220)
 			{
 				node = node.NextSibling;
-				Targets.ReadSettings(node, this);
+				Alarm.ReadSettings(node, this);
 				node = node.NextSibling;
-				Targets.ServiceState.LoadFromXml(node);
+				Alarm.ServiceState.LoadFromXml(node);
 				node = node.NextSibling;
-				Targets.ProgramSettings.ReadXml(node);
+				Alarm.ProgramSettings.ReadXml(node);
 			} else
 			{
 				node = node.NextSibling;
-				Targets.ReadState(node);
+				Alarm.ReadState(node);
 			}
 
 			node = node.NextSibling;
@@ -51,7 +51,7 @@ namespace Lanneria
 		{
 			Retries = 3;
 			Monitor.ResetDefaults();
-			Targets.Initialize();
+			Alarm.Initialize();
 			Filters.Reset();
 		}
 
@@ -62,7 +62,7 @@ namespace Lanneria
 			x1.AppendChild(XmlNodeFactory.CreateElement("retries",Retries));
 
 			x1.AppendChild(Monitor.CreateMonitorNode());
-			x1.AppendChild(Targets.SaveAlarm());
+			x1.AppendChild(Alarm.SaveAlarm());
 			x1.AppendChild(Filters.WriteXml());
 			return x1;
 		}

@@ -236,7 +236,7 @@ namespace Lanneria.Tests
 				// shows the main window too, so here it is off; the window is hidden, as minimizing
 				// hides it, and Restore window shows it. Mail is off too, so that no mail is still
 				// being sent when the mail server is stopped below.
-				app.Ui(() => { service.context.Targets.PopupWindow = false; service.context.Targets.SendMail = false; Program.MainForm.Hide(); });
+				app.Ui(() => { service.context.Alarm.PopupWindow = false; service.context.Alarm.SendMail = false; Program.MainForm.Hide(); });
 				tcp = new TcpListener(IPAddress.Loopback, tcpPort);
 				tcp.Start();
 				app.Ui(() => service.Connect());
@@ -261,7 +261,7 @@ namespace Lanneria.Tests
 			AddRecipientList("segment" + name, "s@s.test");
 			RecipientList2 spare = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == name));
 			RecipientList2 segmentList = app.Ui(() => Program.MibLoader.ObjectTree.Cast<RecipientList2>().Single(l => l.Name == "segment" + name));
-			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SelectedList);
+			RecipientList2 used = app.Ui(() => Program.AlarmSettings.Alarm.ServiceState.SelectedList);
 			string usedBy = null, usedBySegment = null, segmentLine = null;
 			app.Ui(() =>
 			{
@@ -424,7 +424,7 @@ namespace Lanneria.Tests
 				Assert.StartsWith("Connected", replies);
 				Assert.Contains("503", replies);
 				Assert.Contains("QUIT", replies);
-				Assert.Equal(port, app.Ui(() => Program.AlarmSettings.Targets.ServiceState.SmtpPort));
+				Assert.Equal(port, app.Ui(() => Program.AlarmSettings.Alarm.ServiceState.SmtpPort));
 			}
 			finally
 			{

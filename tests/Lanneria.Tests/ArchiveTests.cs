@@ -247,7 +247,7 @@ namespace Lanneria.Tests
 					service.context.Monitor.Enabled = true;
 					service.context.Monitor.Interval = interval;
 					service.context.Filters.IncludeInReport = true;
-					service.context.Targets.PopupWindow = false;
+					service.context.Alarm.PopupWindow = false;
 					return (NetworkService)service;
 				});
 			}

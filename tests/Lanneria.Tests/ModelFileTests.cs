@@ -160,11 +160,11 @@ namespace Lanneria.Tests
 				service.context.Retries = 4;
 				service.context.Monitor.Enabled = true;
 				service.context.Monitor.Interval = 5;
-				service.context.Targets.Initialize();
-				service.context.Targets.BeepSpeaker = false;
-				service.context.Targets.SendMail = false;
-				service.context.Targets.PopupWindow = false;
-				service.context.Targets.RestoreWindow = false;
+				service.context.Alarm.Initialize();
+				service.context.Alarm.BeepSpeaker = false;
+				service.context.Alarm.SendMail = false;
+				service.context.Alarm.PopupWindow = false;
+				service.context.Alarm.RestoreWindow = false;
 				service.context.Filters.IncludeInReport = true;
 			}
 
@@ -180,10 +180,10 @@ namespace Lanneria.Tests
 			new ClientProgram("Ssh J2", "ssh");
 			Program.AlarmSettings.Retries = 6;
 			Program.AlarmSettings.Monitor.Interval = 7;
-			Program.AlarmSettings.Targets.ServiceState.ServerAddress = "127.0.0.1";
-			Program.AlarmSettings.Targets.ServiceState.SmtpPort = 2526;
-			Program.AlarmSettings.Targets.ServiceState.SelectedList = list;
-			Program.AlarmSettings.Targets.ProgramSettings.ProgramName = "/bin/true";
+			Program.AlarmSettings.Alarm.ServiceState.ServerAddress = "127.0.0.1";
+			Program.AlarmSettings.Alarm.ServiceState.SmtpPort = 2526;
+			Program.AlarmSettings.Alarm.ServiceState.SelectedList = list;
+			Program.AlarmSettings.Alarm.ProgramSettings.ProgramName = "/bin/true";
 			Program.WebServer.PortNumber = 18086;
 			Program.WebServer.IsEnabled = true;
 
@@ -293,7 +293,7 @@ namespace Lanneria.Tests
 					Assert.Equal(new[] { "DefaultList", "Ops J2" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));
 					Assert.Equal(new[] { "Telnet", "Ssh J2" }, Program.Clients.Cast<ClientProgram>().Select(c => c.Description));
 					Assert.Equal(6, Program.AlarmSettings.Retries);
-					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Targets.ServiceState.ServerAddress + " " + Program.AlarmSettings.Targets.ServiceState.SmtpPort + " " + Program.AlarmSettings.Targets.ServiceState.SelectedList.Name);
+					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Alarm.ServiceState.ServerAddress + " " + Program.AlarmSettings.Alarm.ServiceState.SmtpPort + " " + Program.AlarmSettings.Alarm.ServiceState.SelectedList.Name);
 					Assert.Equal("18086 True", Program.WebServer.PortNumber + " " + Program.WebServer.IsEnabled);
 
 					NamedTreeNode vendor = (NamedTreeNode)Program.Model.ReferenceClasses.Nodes.Cast<TreeNode>().Single();

@@ -61,7 +61,7 @@ namespace Lanneria.Tests
 			defaults.Monitor.Enabled = true;
 			defaults.Monitor.Interval = 1;
 			defaults.Retries = 3;
-			defaults.Targets.ProgramSettings.ProgramName = "";
+			defaults.Alarm.ProgramSettings.ProgramName = "";
 			App.PageMenu("Add node");
 			Annotation node = Annotation.GetCurrent();
 			App.PageMenu("Add node");
