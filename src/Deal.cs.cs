@@ -114,7 +114,7 @@ namespace Lanneria
       // A service is reported when All is chosen, when With Reports is chosen and reporting is
       // enabled for it, or when Selected Node is chosen and it belongs to the current node.
       bool allServices = Program.ReportsForm.AllServicesRadio.Checked ||
-        (Program.ReportsForm.ServicesWithReportsRadio.Checked && Service.context.Filters.IncludeInReport);
+        (Program.ReportsForm.ServicesWithReportsRadio.Checked && Service.context.Report.IncludeInReport);
 
       if (allServices ||
         (Program.ReportsForm.SelectedNodeRadio.Checked && Service.Parent.Owner == Annotation.GetCurrent()))

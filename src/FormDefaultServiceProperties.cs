@@ -48,7 +48,7 @@ namespace Lanneria
 			{
 				p = Program.AlarmSettings;
 			}
-			checkBoxIncludeInReport.Checked = p.Filters.IncludeInReport;
+			checkBoxIncludeInReport.Checked = p.Report.IncludeInReport;
 			textBoxInterval.Text = p.Monitor.Interval.ToString();
 			textBoxRetries.Text = p.Retries.ToString();
 			checkBoxMonitor.Checked = p.Monitor.Enabled;
@@ -74,7 +74,7 @@ namespace Lanneria
 				p.Monitor.Enabled = checkBoxMonitor.Checked;
 				p.Monitor.Interval = Convert.ToInt32(textBoxInterval.Text);
 				p.Retries = Convert.ToInt32(textBoxRetries.Text);
-				p.Filters.IncludeInReport = checkBoxIncludeInReport.Checked;
+				p.Report.IncludeInReport = checkBoxIncludeInReport.Checked;
 				base.buttonOk_Click (sender, e);
 			}
 			catch (Exception eException)

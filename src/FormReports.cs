@@ -71,7 +71,7 @@ public partial class FormReports
 
       if (ServicesWithReportsRadio.Checked) {
          foreach (NetworkService move in NetworkService.Instances) {
-            if (move.context.Filters.IncludeInReport) {
+            if (move.context.Report.IncludeInReport) {
                i++;
             }
          }

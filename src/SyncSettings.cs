@@ -10,7 +10,7 @@ namespace Lanneria
 		public Alarm Alarm=new Alarm();
 
 		public MonitorSettings Monitor=new MonitorSettings();
-		public ReportSettings Filters=new ReportSettings();
+		public ReportSettings Report=new ReportSettings();
 
 		public SyncSettings()
 		{
@@ -44,7 +44,7 @@ namespace Lanneria
 			}
 
 			node = node.NextSibling;
-			Filters.ReadXml(node);
+			Report.ReadXml(node);
 		}
 		
 		public void Reset()
@@ -52,7 +52,7 @@ namespace Lanneria
 			Retries = 3;
 			Monitor.ResetDefaults();
 			Alarm.Initialize();
-			Filters.Reset();
+			Report.Reset();
 		}
 
 		public XmlNode SaveXml()
@@ -63,7 +63,7 @@ namespace Lanneria
 
 			x1.AppendChild(Monitor.CreateMonitorNode());
 			x1.AppendChild(Alarm.SaveAlarm());
-			x1.AppendChild(Filters.WriteXml());
+			x1.AppendChild(Report.WriteXml());
 			return x1;
 		}
 

@@ -246,7 +246,7 @@ namespace Lanneria.Tests
 					var service = new HttpConnection(Host, id, port, name);
 					service.context.Monitor.Enabled = true;
 					service.context.Monitor.Interval = interval;
-					service.context.Filters.IncludeInReport = true;
+					service.context.Report.IncludeInReport = true;
 					service.context.Alarm.PopupWindow = false;
 					return (NetworkService)service;
 				});

@@ -165,7 +165,7 @@ namespace Lanneria.Tests
 				service.context.Alarm.SendMail = false;
 				service.context.Alarm.PopupWindow = false;
 				service.context.Alarm.RestoreWindow = false;
-				service.context.Filters.IncludeInReport = true;
+				service.context.Report.IncludeInReport = true;
 			}
 
 			TextElement memo = new TextElement(new Point(50, 60), new Size(300, 80), page);
