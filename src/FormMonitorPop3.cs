@@ -63,7 +63,7 @@ namespace Lanneria
             this.labelPort.Size = new System.Drawing.Size(60, 23);
             this.labelPort.TabIndex = 4;
             this.labelPort.Text = "Port :";
-            this.textBoxPort.Anchor = (System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right); ;
+            this.textBoxPort.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxPort.Location = new System.Drawing.Point(88, 36);
             this.textBoxPort.Name = "textBoxPort";
             this.textBoxPort.Size = new System.Drawing.Size(192, 20);
@@ -78,7 +78,7 @@ namespace Lanneria
             this.labelUserId.Size = new System.Drawing.Size(48, 23);
             this.labelUserId.TabIndex = 6;
             this.labelUserId.Text = "User id :";
-            this.textBoxUserId.Anchor = (System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right); ;
+            this.textBoxUserId.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxUserId.Location = new System.Drawing.Point(88, 60);
             this.textBoxUserId.Name = "textBoxUserId";
             this.textBoxUserId.Size = new System.Drawing.Size(192, 20);
@@ -91,7 +91,7 @@ namespace Lanneria
             this.labelPassword.Size = new System.Drawing.Size(60, 23);
             this.labelPassword.TabIndex = 8;
             this.labelPassword.Text = "Password :";
-            this.textBoxPassword.Anchor = (System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right); ;
+            this.textBoxPassword.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxPassword.Location = new System.Drawing.Point(88, 84);
             this.textBoxPassword.Name = "textBoxPassword";
             this.textBoxPassword.Size = new System.Drawing.Size(192, 20);
