@@ -153,11 +153,11 @@ namespace Lanneria
 				Alarm alarm = null;
 				if (EditedObject==null)
 				{
-					alarm=Program.AlarmSettings.Targets;
+					alarm=Program.AlarmSettings.Alarm;
 				}
 				if (EditedObject is NetworkService)
 				{
-					alarm=((NetworkService)EditedObject).context.Targets;
+					alarm=((NetworkService)EditedObject).context.Alarm;
 				}
 				if (EditedObject is Alarm)
 				{
@@ -193,11 +193,11 @@ namespace Lanneria
 			Alarm alarm = null;
 			if (EditedObject==null) 
 			{
-				alarm=Program.AlarmSettings.Targets;
+				alarm=Program.AlarmSettings.Alarm;
 			}
 			if (EditedObject is NetworkService)
 			{
-				alarm=((NetworkService)EditedObject).context.Targets;
+				alarm=((NetworkService)EditedObject).context.Alarm;
 			}
 			if (EditedObject is Alarm)
 			{

@@ -57,8 +57,8 @@ namespace Lanneria
 			this.textBoxName.Name = "textBoxDescription";
 			this.richTextBoxOutput.Name = "richTextBoxReply";
 			this.richTextBoxOutput.Size = new System.Drawing.Size(276, 68);
-			this.ServiceTab.Name = "tabPageMonitor";
-			this.ServiceTab.Size = new System.Drawing.Size(284, 326);
+			this.MonitorTab.Name = "tabPageMonitor";
+			this.MonitorTab.Size = new System.Drawing.Size(284, 326);
 			this.MainTabs.Name = "tabControl1";
 			this.AlarmsTab.Name = "tabPageAlarms";
 			this.AlarmsTab.Size = new System.Drawing.Size(284, 326);
@@ -155,11 +155,10 @@ namespace Lanneria
 			if ( this.CanRunTest() != true )
 				return;
 
-			string s = HostItem.Current.LabelText();
 			// The test uses its own connection in testService, kept apart from EditedObject, so
 			// running a test never changes the saved monitor.
 			this.testService = new HttpConnection( 
-				s, 
+				HostItem.Current.LabelText(), 
 				Convert.ToInt32(this.textBoxPort.Text) );
 
 			this.testService.Fire(
@@ -198,11 +197,11 @@ namespace Lanneria
 						this.textBoxName.Text );
 				}
 
-				HttpConnection cCe = (HttpConnection)this.EditedObject;
-				cCe.SetDescription( 
+				HttpConnection connection = (HttpConnection)this.EditedObject;
+				connection.SetDescription( 
 					this.textBoxName.Text );
 				// The port is parsed only after validation has accepted the text.
-				cCe.Port = Convert.ToInt32(this.textBoxPort.Text);
+				connection.Port = Convert.ToInt32(this.textBoxPort.Text);
 			
 				base.buttonOk_Click( sender, e );
 			}

@@ -63,7 +63,7 @@ namespace Lanneria
 			{
 				// If the send fails here no callback runs; the next tick then reports the poll as
 				// timed out.
-				IcmpSocket.BeginSendTo(packet, 0, packet.Length, SocketFlags.None, (EndPoint)GetEndPoint(), new AsyncCallback(OnSendComplete), null);
+				IcmpSocket.BeginSendTo(packet, 0, packet.Length, SocketFlags.None, GetEndPoint(), new AsyncCallback(OnSendComplete), null);
 			}
 			catch (SocketException)
 			{
@@ -77,7 +77,7 @@ namespace Lanneria
 			try
 			{
 				//The sending was complete
-				int sent_bytes = IcmpSocket.EndSendTo(ar);
+				IcmpSocket.EndSendTo(ar);
 
 				//Ready for more Monitoring => start listening again
 				lock (ReceiveBuffer)
@@ -160,8 +160,7 @@ namespace Lanneria
 				}
 				else if (messageId == 3 & icmpType <= 18)
 				{
-					FormMonitorIcmp p = Program.IcmpMonitorForm;
-					p.SetReplyText(TypeDescriptions[icmpType] + ", from " + HostIP);
+					Program.IcmpMonitorForm.SetReplyText(TypeDescriptions[icmpType] + ", from " + HostIP);
 				}
 
 			}
@@ -182,9 +181,7 @@ namespace Lanneria
 		{
 			//The Icmp packet
 			//The Data Field consists of filler to fill IcmpDataSize.
-			byte[] type = new byte[1];
-			type[0] = 8;
-			SendBuffer[0] = type[0];
+			SendBuffer[0] = EchoRequestType;
 			SendBuffer[1] = 0;
 			SendBuffer[2] = 0;
 			SendBuffer[3] = 0;
@@ -255,7 +252,7 @@ namespace Lanneria
 			// 8 header bytes plus up to 2000 data bytes.
 			SendBuffer = new byte[2008];
 
-			ReceiveBuffer = new byte[2048];
+			ReceiveBuffer = new byte[BufferSize];
 			TypeDescriptions = new string[19];
 			TypeDescriptions[0] = "Icmp echo reply";
 			TypeDescriptions[1] = "Icmp type not defined";

@@ -120,8 +120,7 @@ namespace Lanneria
 			// Any socket left from the previous poll is closed first, so at most one query per
 			// service is outstanding.
 			if (socket != null) {
-				var openSocket = socket;
-				if (openSocket.Connected) socket.Shutdown(SocketShutdown.Both);
+				if (socket.Connected) socket.Shutdown(SocketShutdown.Both);
 				socket.Close();
 				socket = null;
 			}
@@ -134,7 +133,7 @@ namespace Lanneria
 					ResponseTime = -1;
 					// FailureCount grows only on ticks where a new poll is due, so one missed
 					// reply is counted once per interval and not once per minute.
-					if (MonitorClock.GetMinuteCounter() % context.Timeouts.Interval == 0) FailureCount++;
+					if (MonitorClock.GetMinuteCounter() % context.Monitor.Interval == 0) FailureCount++;
 					SetStatus(StatusIndicator.Down);
 				}
 			}
@@ -146,7 +145,7 @@ namespace Lanneria
 			// Polls start only on minutes divisible by the interval; with an interval of 5,
 			// minutes 0, 5, 10 start a query and the others only check for timeouts. An interval
 			// of zero throws here.
-			if (MonitorClock.GetMinuteCounter() % context.Timeouts.Interval != 0) return;
+			if (MonitorClock.GetMinuteCounter() % context.Monitor.Interval != 0) return;
 			isClosed = false;
 			isConnecting = false;
 			// -2 marks a poll that was skipped because it is disabled or the address is not valid;
@@ -155,10 +154,8 @@ namespace Lanneria
 			lastError = "";
 
 			// start query
-			bool enabled = context.Timeouts.Enabled;
-			HostItem host = Parent;
 			// The non-short-circuit & evaluates the address check even when polling is disabled.
-			if (!(enabled & IpAddressValidator.IsValidIpAddress(host.LabelText()))) return;
+			if (!(context.Monitor.Enabled & IpAddressValidator.IsValidIpAddress(Parent.LabelText()))) return;
 			isConnecting = true;
 			ResponseTime = -1;
 			startTime = DateTime.Now;
@@ -216,7 +213,7 @@ namespace Lanneria
 				else if (status == StatusIndicator.Unknown) { flag = false; pchcol = StatusIndicator.Unknown; }
 			}
 
-			if (flag) context.Targets.Notify(this);
+			if (flag) context.Alarm.Notify(this);
 			previousStatus = pchcol;
 			// Only reached if status holds a value that none of the branches above handle.
 			if (previousStatus == null) ErrorLogger.LogError("nil Alarm in Status.Show");
@@ -338,13 +335,10 @@ namespace Lanneria
 
 		public virtual XmlNode ToXml()
 		{
-			string ns = "service", attributeValue = "";
-
-			XmlNode xmlNode = XmlNodeFactory.CreateElement(ns, attributeValue);
+			XmlNode xmlNode = XmlNodeFactory.CreateElement("service", "");
 			xmlNode.AppendChild(XmlNodeFactory.CreateElement("uniqueId", UniqueId));
 			xmlNode.AppendChild(XmlNodeFactory.CreateElement("description", description));
-			XmlNode xmlNode1 = xmlNode;
-			xmlNode1.AppendChild(context.SaveXml());
+			xmlNode.AppendChild(context.SaveXml());
 			return xmlNode;
 		}
 
@@ -369,8 +363,7 @@ namespace Lanneria
 		{
 			// Parent refresh and redraw happen only on a real change, but ShowStatus runs on every
 			// call so that retry counting is evaluated for each poll.
-			StatusIndicator statusCol = status;
-			if (statusCol != value) {
+			if (status != value) {
 				status = value;
 				Parent.UpdateStatus();
 				DrawingPanel.DrawGrid();

@@ -70,7 +70,7 @@ namespace Lanneria
 				
 					ConnectCallback();
 		
-					socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+					socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 				}
 				else
 				{
@@ -121,8 +121,8 @@ namespace Lanneria
 			try
 			{
 			
-				int s = socket.EndSend(b);
-				socket.BeginReceive ( receiveBuffer, 0, 1024, 0, new AsyncCallback(OnReceive), null ) ; 	
+				socket.EndSend(b);
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ; 	
 				
 			}
 			catch (Exception e)

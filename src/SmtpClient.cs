@@ -89,7 +89,7 @@ namespace Lanneria
 				
 				ConnectCallback();
 		
-				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 			}
 			else
 			{
@@ -137,8 +137,8 @@ namespace Lanneria
 			// thread; it is logged, and the next tick reports the poll as timed out.
 			try
 			{
-				int p = socket.EndSend(b);
-				socket.BeginReceive ( receiveBuffer, 0, 1024, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
+				socket.EndSend(b);
+				socket.BeginReceive ( receiveBuffer, 0, ReceiveBufferSize, SocketFlags.None, new AsyncCallback(OnReceive), null ) ;
 			}
 			catch (Exception e)
 			{

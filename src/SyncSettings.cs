@@ -7,10 +7,10 @@ namespace Lanneria
 	{
 		public int Retries;
 
-		public Alarm Targets=new Alarm();
+		public Alarm Alarm=new Alarm();
 
-		public MonitorSettings Timeouts=new MonitorSettings();
-		public ReportSettings Filters=new ReportSettings();
+		public MonitorSettings Monitor=new MonitorSettings();
+		public ReportSettings Report=new ReportSettings();
 
 		public SyncSettings()
 		{
@@ -27,32 +27,32 @@ namespace Lanneria
 				node = node.NextSibling;
 			}
 
-			Timeouts.ReadSettings(node);
+			Monitor.ReadSettings(node);
 
 			if (Program.ConfigStore.GetVersion() == 220)
 			{
 				node = node.NextSibling;
-				Targets.ReadSettings(node, this);
+				Alarm.ReadSettings(node, this);
 				node = node.NextSibling;
-				Targets.MailSettings.LoadFromXml(node);
+				Alarm.MailSettings.LoadFromXml(node);
 				node = node.NextSibling;
-				Targets.ProgramSettings.ReadXml(node);
+				Alarm.ProgramSettings.ReadXml(node);
 			} else
 			{
 				node = node.NextSibling;
-				Targets.ReadState(node);
+				Alarm.ReadState(node);
 			}
 
 			node = node.NextSibling;
-			Filters.ReadXml(node);
+			Report.ReadXml(node);
 		}
 		
 		public void Reset()
 		{
 			Retries = 3;
-			Timeouts.ResetDefaults();
-			Targets.Initialize();
-			Filters.Reset();
+			Monitor.ResetDefaults();
+			Alarm.Initialize();
+			Report.Reset();
 		}
 
 		public XmlNode SaveXml()
@@ -61,9 +61,9 @@ namespace Lanneria
 			
 			x1.AppendChild(XmlNodeFactory.CreateElement("retries",Retries));
 
-			x1.AppendChild(Timeouts.CreateMonitorNode());
-			x1.AppendChild(Targets.SaveAlarm());
-			x1.AppendChild(Filters.WriteXml());
+			x1.AppendChild(Monitor.CreateMonitorNode());
+			x1.AppendChild(Alarm.SaveAlarm());
+			x1.AppendChild(Report.WriteXml());
 			return x1;
 		}
 

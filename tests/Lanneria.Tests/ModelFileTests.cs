@@ -158,14 +158,14 @@ namespace Lanneria.Tests
 			{
 				// What the monitor dialogs' OK copies from the default service properties, quiet.
 				service.context.Retries = 4;
-				service.context.Timeouts.Enabled = true;
-				service.context.Timeouts.Interval = 5;
-				service.context.Targets.Initialize();
-				service.context.Targets.BeepSpeaker = false;
-				service.context.Targets.SendMail = false;
-				service.context.Targets.PopupWindow = false;
-				service.context.Targets.RestoreWindow = false;
-				service.context.Filters.IncludeInReport = true;
+				service.context.Monitor.Enabled = true;
+				service.context.Monitor.Interval = 5;
+				service.context.Alarm.Initialize();
+				service.context.Alarm.BeepSpeaker = false;
+				service.context.Alarm.SendMail = false;
+				service.context.Alarm.PopupWindow = false;
+				service.context.Alarm.RestoreWindow = false;
+				service.context.Report.IncludeInReport = true;
 			}
 
 			TextElement memo = new TextElement(new Point(50, 60), new Size(300, 80), page);
@@ -179,11 +179,11 @@ namespace Lanneria.Tests
 			Program.MibLoader.ObjectTree.Add(list);
 			new ClientProgram("Ssh J2", "ssh");
 			Program.AlarmSettings.Retries = 6;
-			Program.AlarmSettings.Timeouts.Interval = 7;
-			Program.AlarmSettings.Targets.MailSettings.ServerAddress = "127.0.0.1";
-			Program.AlarmSettings.Targets.MailSettings.SmtpPort = 2526;
-			Program.AlarmSettings.Targets.MailSettings.SelectedList = list;
-			Program.AlarmSettings.Targets.ProgramSettings.ProgramName = "/bin/true";
+			Program.AlarmSettings.Monitor.Interval = 7;
+			Program.AlarmSettings.Alarm.MailSettings.ServerAddress = "127.0.0.1";
+			Program.AlarmSettings.Alarm.MailSettings.SmtpPort = 2526;
+			Program.AlarmSettings.Alarm.MailSettings.SelectedList = list;
+			Program.AlarmSettings.Alarm.ProgramSettings.ProgramName = "/bin/true";
 			Program.WebServer.PortNumber = 18086;
 			Program.WebServer.IsEnabled = true;
 
@@ -284,7 +284,7 @@ namespace Lanneria.Tests
 					Assert.Equal("2525 to@j2.test subject J2", smtp.Port + " " + smtp.Message.Recipients.Text + " " + smtp.Message.Subject);
 					Assert.Equal("8080 /j2.html", host.Services.OfType<HttpFileClient>().Single().Port + " " + host.Services.OfType<HttpFileClient>().Single().FileName);
 					Assert.Equal("localhost True", host.Services.OfType<DnsService>().Single().Lookup + " " + host.Services.OfType<DnsService>().Single().RecursionDesired);
-					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Timeouts.Interval));
+					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Monitor.Interval));
 
 					Assert.Equal("memo J2 saved", ((TextElement)page.Figures[0]).Text);
 					ReferenceBalloon reference = (ReferenceBalloon)page.Sections.Cast<object>().Single();
@@ -293,7 +293,7 @@ namespace Lanneria.Tests
 					Assert.Equal(new[] { "DefaultList", "Ops J2" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));
 					Assert.Equal(new[] { "Telnet", "Ssh J2" }, Program.Clients.Cast<ClientProgram>().Select(c => c.Description));
 					Assert.Equal(6, Program.AlarmSettings.Retries);
-					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Targets.MailSettings.ServerAddress + " " + Program.AlarmSettings.Targets.MailSettings.SmtpPort + " " + Program.AlarmSettings.Targets.MailSettings.SelectedList.Name);
+					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Alarm.MailSettings.ServerAddress + " " + Program.AlarmSettings.Alarm.MailSettings.SmtpPort + " " + Program.AlarmSettings.Alarm.MailSettings.SelectedList.Name);
 					Assert.Equal("18086 True", Program.WebServer.PortNumber + " " + Program.WebServer.IsEnabled);
 
 					NamedTreeNode vendor = (NamedTreeNode)Program.Model.ReferenceClasses.Nodes.Cast<TreeNode>().Single();
