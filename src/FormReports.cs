@@ -25,8 +25,8 @@ public partial class FormReports
    private Label labelDates;
    private Label labelTimes;
 
-   public int EndMinutes;
    public int StartMinutes;
+   public int EndMinutes;
    public int ReportInterval;
    public int ReportCount;
 
@@ -199,13 +199,13 @@ public partial class FormReports
          ReportStartDate   = ReportStartDate.AddTicks(time.TimeOfDay.Ticks);
          // This converts to minutes after midnight, so 08:30 becomes 8 * 60 + 30 = 510. Log rows
          // are compared against values in this unit.
-         EndMinutes        = time.Hour * 60 + time.Minute;
+         StartMinutes      = time.Hour * 60 + time.Minute;
 
          SelectedEndDate   = System.Convert.ToDateTime(Program.ReportsForm.EndDateCombo.Text);
          time              = System.Convert.ToDateTime(Program.ReportsForm.EndTimeBox.Text);
          ReportEndDate     = SelectedEndDate;
          ReportEndDate     = ReportEndDate.AddTicks(time.TimeOfDay.Ticks);
-         StartMinutes      = time.Hour * 60 + time.Minute;
+         EndMinutes        = time.Hour * 60 + time.Minute;
 
          // The button stays disabled while the report is built, because the build pumps messages
          // and a second click could start it again. If an exception occurs, the handler logs it

@@ -143,7 +143,7 @@ namespace Lanneria {
             int interval = hashData.Service.context.Timeouts.Interval;
             // Integer division rounds the time down to the interval grid. For example, 605 with an
             // interval of 15 gives 600.
-            hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
+            hashData.ResponseUnits = Program.ReportsForm.StartMinutes / interval * interval;
             // 23 * 60 + 59 = 1439, the last minute of the day.
             hashData.RequestUnits  = 23 * 60 + 59;
          }
@@ -153,7 +153,7 @@ namespace Lanneria {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
             hashData.ResponseUnits = 0;
-            hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.RequestUnits  = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       public void ResetBounds () {
@@ -167,8 +167,8 @@ namespace Lanneria {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
-            hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
-            hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.ResponseUnits = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.RequestUnits  = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       /// <summary>

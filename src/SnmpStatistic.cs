@@ -69,9 +69,9 @@ namespace Lanneria
       int interval = settings.Interval;
 
       // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
-      // The start is the form's start time (its EndMinutes): over several days ResponseUnits holds
+      // The start is the form's start time (its StartMinutes): over several days ResponseUnits holds
       // the last day's window, which starts at 0.
-      int startMinutes = (Program.ReportsForm.EndMinutes / interval) * interval;
+      int startMinutes = (Program.ReportsForm.StartMinutes / interval) * interval;
       int endMinutes = (RequestUnits / interval) * interval;
 
       DateTime endDate = Program.ReportsForm.SelectedEndDate;
