@@ -123,8 +123,8 @@ namespace Lanneria {
                // Only samples inside the window feed the up/down and min/max figures. The last
                // value and timestamp are updated for every aligned row.
                if (
-                     downTime >= serviceProperties.ResponseUnits &&
-                     downTime <= serviceProperties.RequestUnits
+                     downTime >= serviceProperties.WindowStart &&
+                     downTime <= serviceProperties.WindowEnd
                   ) {
                   serviceProperties.SetUpDown(value);
                   serviceProperties.SetMinMax(value, downTime);
@@ -143,32 +143,32 @@ namespace Lanneria {
             int interval = hashData.Service.context.Timeouts.Interval;
             // Integer division rounds the time down to the interval grid. For example, 605 with an
             // interval of 15 gives 600.
-            hashData.ResponseUnits = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.WindowStart = Program.ReportsForm.StartMinutes / interval * interval;
             // 23 * 60 + 59 = 1439, the last minute of the day.
-            hashData.RequestUnits  = 23 * 60 + 59;
+            hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
       public void SetStartBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
-            hashData.ResponseUnits = 0;
-            hashData.RequestUnits  = Program.ReportsForm.EndMinutes / interval * interval;
+            hashData.WindowStart = 0;
+            hashData.WindowEnd   = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       public void ResetBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            hashData.ResponseUnits = 0;
-            hashData.RequestUnits  = 23 * 60 + 59;
+            hashData.WindowStart = 0;
+            hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
       public void SetIntervalRanges () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
-            hashData.ResponseUnits = Program.ReportsForm.StartMinutes / interval * interval;
-            hashData.RequestUnits  = Program.ReportsForm.EndMinutes / interval * interval;
+            hashData.WindowStart = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.WindowEnd   = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       /// <summary>

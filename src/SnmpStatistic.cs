@@ -11,8 +11,8 @@ namespace Lanneria
   /// </summary>
   public class SnmpStatistic
   {
-    public int ResponseUnits;
-    public int RequestUnits;
+    public int WindowStart;
+    public int WindowEnd;
     public int LastTimestamp;
 
     public NetworkService Service;
@@ -69,10 +69,10 @@ namespace Lanneria
       int interval = settings.Interval;
 
       // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
-      // The start is the form's start time (its StartMinutes): over several days ResponseUnits holds
+      // The start is the form's start time (its StartMinutes): over several days WindowStart holds
       // the last day's window, which starts at 0.
       int startMinutes = (Program.ReportsForm.StartMinutes / interval) * interval;
-      int endMinutes = (RequestUnits / interval) * interval;
+      int endMinutes = (WindowEnd / interval) * interval;
 
       DateTime endDate = Program.ReportsForm.SelectedEndDate;
       DateTime startDate = Program.ReportsForm.SelectedStartDate;
