@@ -65,13 +65,13 @@ namespace Lanneria {
             Program.ReportsForm.ReportOutput.Text = "Creating report, please wait. Reading " + nString;
 
             if (j == first && first == last) {
-               SetIntervalRanges();
+               SetOneDayBounds();
             }
             if (j == first && first < last) {
-               SetEndBounds();
+               SetFirstDayBounds();
             }
             if (j == last && first < last) {
-               SetStartBounds();
+               SetLastDayBounds();
             }
             if (j > first && j < last) {
                ResetBounds();
@@ -137,7 +137,7 @@ namespace Lanneria {
             tr.reader.Close();
          }
       }
-      public void SetEndBounds () {
+      public void SetFirstDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
@@ -148,7 +148,7 @@ namespace Lanneria {
             hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
-      public void SetStartBounds () {
+      public void SetLastDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
@@ -163,7 +163,7 @@ namespace Lanneria {
             hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
-      public void SetIntervalRanges () {
+      public void SetOneDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Timeouts.Interval;
