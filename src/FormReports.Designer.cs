@@ -24,7 +24,7 @@ namespace Lanneria
 			this.IncludeHeaderCheck = new System.Windows.Forms.CheckBox();
 			this.buttonCreate = new System.Windows.Forms.Button();
 			this.buttonSave = new System.Windows.Forms.Button();
-			this.textBoxDates = new System.Windows.Forms.TextBox();
+			this.textBoxColumnHeader = new System.Windows.Forms.TextBox();
 			this.ReportOutput = new System.Windows.Forms.TextBox();
 			this.timerDelay = new System.Windows.Forms.Timer(this.components);
 			this.groupBoxServices.SuspendLayout();
@@ -48,7 +48,7 @@ namespace Lanneria
 			this.StartDateCombo.Size = new System.Drawing.Size(100, 21);
 			this.StartDateCombo.TabIndex = 1;
 			this.StartDateCombo.SelectedIndexChanged += new System.EventHandler(this.onComboBoxStartDateChanged);
-			this.StartDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxEndDateMouseEnter);
+			this.StartDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxStartDateMouseEnter);
 			this.StartDateCombo.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
 			// EndDateCombo
@@ -59,7 +59,7 @@ namespace Lanneria
 			this.EndDateCombo.Size = new System.Drawing.Size(100, 21);
 			this.EndDateCombo.TabIndex = 2;
 			this.EndDateCombo.SelectedIndexChanged += new System.EventHandler(this.onComboBoxEndDateChanged);
-			this.EndDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxStartDateMouseEnter);
+			this.EndDateCombo.MouseEnter += new System.EventHandler(this.onComboBoxEndDateMouseEnter);
 			this.EndDateCombo.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
 			// labelTimes
@@ -77,8 +77,8 @@ namespace Lanneria
 			this.StartTimeBox.Size = new System.Drawing.Size(100, 20);
 			this.StartTimeBox.TabIndex = 4;
 			this.StartTimeBox.Text = "00:00";
-			this.StartTimeBox.TextChanged += new System.EventHandler(this.onTextBoxDatesChanged);
-			this.StartTimeBox.MouseEnter += new System.EventHandler(this.onComboBoxStartTimeMouseEnter);
+			this.StartTimeBox.TextChanged += new System.EventHandler(this.onTextBoxTimeChanged);
+			this.StartTimeBox.MouseEnter += new System.EventHandler(this.onTextBoxStartTimeMouseEnter);
 			this.StartTimeBox.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
 			// EndTimeBox
@@ -88,7 +88,7 @@ namespace Lanneria
 			this.EndTimeBox.Size = new System.Drawing.Size(100, 20);
 			this.EndTimeBox.TabIndex = 5;
 			this.EndTimeBox.Text = "23:59";
-			this.EndTimeBox.TextChanged += new System.EventHandler(this.onTextBoxDatesChanged);
+			this.EndTimeBox.TextChanged += new System.EventHandler(this.onTextBoxTimeChanged);
 			this.EndTimeBox.MouseEnter += new System.EventHandler(this.onTextBoxEndTimeMouseEnter);
 			this.EndTimeBox.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
@@ -182,20 +182,20 @@ namespace Lanneria
 			this.buttonSave.MouseEnter += new System.EventHandler(this.onButtonSaveMouseEnter);
 			this.buttonSave.MouseLeave += new System.EventHandler(this.onDateTimeLeave);
 			// 
-			// textBoxDates
+			// textBoxColumnHeader
 			// 
-			this.textBoxDates.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.textBoxColumnHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.textBoxDates.Font = new System.Drawing.Font("Courier New", 8.25F);
-			this.textBoxDates.Location = new System.Drawing.Point(0, 116);
-			this.textBoxDates.Multiline = true;
-			this.textBoxDates.Name = "textBoxDates";
-			this.textBoxDates.ReadOnly = true;
-			this.textBoxDates.Size = new System.Drawing.Size(592, 20);
-			this.textBoxDates.TabIndex = 11;
-			this.textBoxDates.TabStop = false;
-			this.textBoxDates.Text = "";
-			this.textBoxDates.WordWrap = false;
+			this.textBoxColumnHeader.Font = new System.Drawing.Font("Courier New", 8.25F);
+			this.textBoxColumnHeader.Location = new System.Drawing.Point(0, 116);
+			this.textBoxColumnHeader.Multiline = true;
+			this.textBoxColumnHeader.Name = "textBoxColumnHeader";
+			this.textBoxColumnHeader.ReadOnly = true;
+			this.textBoxColumnHeader.Size = new System.Drawing.Size(592, 20);
+			this.textBoxColumnHeader.TabIndex = 11;
+			this.textBoxColumnHeader.TabStop = false;
+			this.textBoxColumnHeader.Text = "";
+			this.textBoxColumnHeader.WordWrap = false;
 			// 
 			// ReportOutput
 			// 
@@ -225,7 +225,7 @@ namespace Lanneria
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(592, 464);
 			this.Controls.Add(this.ReportOutput);
-			this.Controls.Add(this.textBoxDates);
+			this.Controls.Add(this.textBoxColumnHeader);
 			this.Controls.Add(this.buttonSave);
 			this.Controls.Add(this.buttonCreate);
 			this.Controls.Add(this.IncludeHeaderCheck);

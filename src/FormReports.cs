@@ -8,7 +8,7 @@ namespace Lanneria {
 public partial class FormReports
    : FormExplainClose {
 
-   private TextBox textBoxDates;
+   private TextBox textBoxColumnHeader;
    public  TextBox ReportOutput;
    public  TextBox EndTimeBox;
    public  TextBox StartTimeBox;
@@ -90,7 +90,7 @@ public partial class FormReports
    /// the service lines.
    /// </summary>
    public void WriteReport () {
-      textBoxDates.Text  = "Service".PadRight(hashtableReport.NameColumnWidth) + Constants.Tab
+      textBoxColumnHeader.Text  = "Service".PadRight(hashtableReport.NameColumnWidth) + Constants.Tab
                          + "Min"      + Constants.Tab
                          + "Max"      + Constants.Tab
                          + "Avg"      + Constants.Tab
@@ -128,7 +128,7 @@ public partial class FormReports
       ReportOutput.AppendText("Report Creation Date : " + Constants.Tab + DateTime.Now.ToString() + Constants.CrLf);
       ReportOutput.AppendText("Report Start Date : "    + Constants.Tab + StartDateCombo.Text    + Constants.CrLf);
       ReportOutput.AppendText(StringDecoder.Decode("ﺋ֛ಣ\u139F\u1A9F↞⡇⽩㚏㶂䐻䭜剶妆恴本湃甦", 1606811193) + Constants.Tab + EndDateCombo.Text + Constants.ParagraphBreak);
-      ReportOutput.AppendText(textBoxDates.Text + Constants.ParagraphBreak);
+      ReportOutput.AppendText(textBoxColumnHeader.Text + Constants.ParagraphBreak);
    }
 
    /// <summary>
@@ -162,7 +162,7 @@ public partial class FormReports
       ValidateInput();
    }
 
-   private void onTextBoxDatesChanged (object sender, EventArgs e) {
+   private void onTextBoxTimeChanged (object sender, EventArgs e) {
       ValidateInput();
    }
 
@@ -259,13 +259,13 @@ public partial class FormReports
    private void onRadioButtonCheckedForReportsMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Include only the services which have its Include In Reports property checked.");
    }
-   private void onComboBoxEndDateMouseEnter (object sender, EventArgs e) {
+   private void onComboBoxStartDateMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Start date of the report.");
    }
-   private void onComboBoxStartDateMouseEnter (object sender, EventArgs e) {
+   private void onComboBoxEndDateMouseEnter (object sender, EventArgs e) {
       ShowExplanation("End date of the report.");
    }
-   private void onComboBoxStartTimeMouseEnter (object sender, EventArgs e) {
+   private void onTextBoxStartTimeMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Start time of the report.");
    }
    private void onTextBoxEndTimeMouseEnter (object sender, EventArgs e) {
