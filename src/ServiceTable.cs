@@ -84,9 +84,9 @@ namespace Lanneria {
       /// </summary>
       public void ReadDataFile (DateTime oneDay) {
          string s;
-         ushort IDHashed;
+         ushort serviceId;
          long value;
-         int downTime;
+         int minute;
 
          ResponseDirectory tr = new ResponseDirectory();
          tr.BuildResponseFileName(oneDay);
@@ -106,31 +106,31 @@ namespace Lanneria {
                System.Windows.Forms.Application.DoEvents();
 
                // Locate the correct service
-               IDHashed = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
+               serviceId = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
                // Convert.ToUInt16 gives a ushort key, so this lookup finds an entry only if the
                // keys were stored as the same type. Otherwise the indexer returns null and the row
                // is skipped.
-               SnmpStatistic serviceProperties = (SnmpStatistic) this[IDHashed];
+               SnmpStatistic serviceProperties = (SnmpStatistic) this[serviceId];
 
                if (serviceProperties == null) continue;
 
                value    = TextUtils.ReadInt64(s, 3, Constants.Tab);
-               downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
+               minute   = TextUtils.ReadInt32(s, 2, Constants.Tab);
 
                // Only samples that fall on a multiple of the service's interval are counted.
-               if (downTime % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
+               if (minute % serviceProperties.Service.context.Timeouts.Interval != 0) continue;
 
                // Only samples inside the window feed the up/down and min/max figures. The last
                // value and timestamp are updated for every aligned row.
                if (
-                     downTime >= serviceProperties.WindowStart &&
-                     downTime <= serviceProperties.WindowEnd
+                     minute >= serviceProperties.WindowStart &&
+                     minute <= serviceProperties.WindowEnd
                   ) {
                   serviceProperties.SetUpDown(value);
-                  serviceProperties.SetMinMax(value, downTime);
+                  serviceProperties.SetMinMax(value, minute);
                }
                serviceProperties.LastValue     = value;
-               serviceProperties.LastTimestamp = downTime;
+               serviceProperties.LastTimestamp = minute;
             }
          }
          finally {
