@@ -217,9 +217,9 @@ namespace Lanneria
 				return;
 			}
 
-			GetDataRate(stats);
+			ReadDayFile(stats);
 			int interval = stats.context.Timeouts.Interval;
-			int last = GetDay();
+			int last = GetLastMinute();
 
 			// The lowest, highest and the average of what is drawn: the values themselves for
 			// priority 0, the difference between two samples one interval apart for priority 1.
@@ -349,15 +349,15 @@ namespace Lanneria
 			entries.RemoveAt(i);
 		}
 
-		private static void GetDataRate(NetworkService b)
+		private static void ReadDayFile(NetworkService b)
 		{
-			int yah = -1440;
-			while (yah <= 1440)
+			int minute = -1440;
+			while (minute <= 1440)
 			{
 				// -2 marks a minute with no sample; the drawing code treats negative values as
 				// gaps.
-				outStatus.SetValue((long)(-2), yah);
-				yah = yah + 1;
+				outStatus.SetValue((long)(-2), minute);
+				minute = minute + 1;
 			}
 
 			for (int j = 0; j <= 1440; j++)
@@ -456,36 +456,36 @@ namespace Lanneria
 			}
 		}
 
-		private static int GetDay()
+		private static int GetLastMinute()
 		{
-			int actSec = stats.context.Timeouts.Interval;
-			int actDay;
+			int interval = stats.context.Timeouts.Interval;
+			int lastMinute;
 			if (date == DateTime.Today)
 			{
 				// Rounds down to a multiple of the interval; for example minute 727 with an
 				// interval of 5 gives 725.
-				actDay = MonitorClock.GetPreviousMinute()/actSec * actSec;
+				lastMinute = MonitorClock.GetPreviousMinute()/interval * interval;
 			}
 			else //1440 minutes pr day
 			{
-				actDay = 1440/actSec * actSec;
+				lastMinute = 1440/interval * interval;
 			}
-			return actDay;
+			return lastMinute;
 		}
 
 		private static long GetCurrentValue()
 		{
-			int actDay = GetDay();
-			int previous = actDay - stats.context.Timeouts.Interval;
-			if (stats.priority == 0 & actDay >= 0)
+			int lastMinute = GetLastMinute();
+			int previous = lastMinute - stats.context.Timeouts.Interval;
+			if (stats.priority == 0 & lastMinute >= 0)
 			{
-				return (long)outStatus.GetValue(actDay);
+				return (long)outStatus.GetValue(lastMinute);
 			}
 
 			// A counter delta needs two positive samples, one interval apart.
-			if (stats.priority == 1 & !(previous < 0) & (long)outStatus.GetValue(actDay) > 0 & (long)outStatus.GetValue(previous) > 0)
+			if (stats.priority == 1 & !(previous < 0) & (long)outStatus.GetValue(lastMinute) > 0 & (long)outStatus.GetValue(previous) > 0)
 			{
-				return (long)((uint)(long)outStatus.GetValue(actDay) - (uint)(long)outStatus.GetValue(previous));
+				return (long)((uint)(long)outStatus.GetValue(lastMinute) - (uint)(long)outStatus.GetValue(previous));
 			}
 
 			// -1 means no current value is available.
