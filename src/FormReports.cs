@@ -70,8 +70,8 @@ public partial class FormReports
       }
 
       if (ServicesWithReportsRadio.Checked) {
-         foreach (NetworkService move in NetworkService.Instances) {
-            if (move.context.Filters.IncludeInReport) {
+         foreach (NetworkService service in NetworkService.Instances) {
+            if (service.context.Filters.IncludeInReport) {
                i++;
             }
          }

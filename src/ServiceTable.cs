@@ -27,22 +27,22 @@ namespace Lanneria {
          Clear();
          NameColumnWidth = 0;
 
-         foreach (NetworkService move in NetworkService.Instances) {
+         foreach (NetworkService service in NetworkService.Instances) {
             SnmpStatistic serviceProperties;
 
             Application.DoEvents();
             // Priority zero selects the counter kind of statistic, and every other priority
             // selects the detailed kind.
-            if (move.priority == 0) {
-               serviceProperties = new CounterStatistic(move);
+            if (service.priority == 0) {
+               serviceProperties = new CounterStatistic(service);
             }
             else {
-               serviceProperties = new DetailedStatistic(move);
+               serviceProperties = new DetailedStatistic(service);
             }
             // Add throws if two services share a UniqueId.
-            Add(move.UniqueId, serviceProperties);
+            Add(service.UniqueId, serviceProperties);
             // The service lines indent the name by two spaces, so the column is two wider.
-            NameColumnWidth = Math.Max(NameColumnWidth, move.GetDescription().Length + 2);
+            NameColumnWidth = Math.Max(NameColumnWidth, service.GetDescription().Length + 2);
          }
       }
       /// <summary>
@@ -190,12 +190,12 @@ namespace Lanneria {
             foreach (HostItem node in page.Children) {
                bool first = true;
 
-               foreach (NetworkService move in node.Services) {
+               foreach (NetworkService service in node.Services) {
                   System.Windows.Forms.Application.DoEvents();
 
                   // Every service on a page must be in NetworkService.Instances, or this cast
                   // yields null and the next line throws.
-                  SnmpStatistic serviceProperties = (SnmpStatistic) this[move.UniqueId];
+                  SnmpStatistic serviceProperties = (SnmpStatistic) this[service.UniqueId];
 
                   string s = serviceProperties.GetSummary();
 
@@ -208,7 +208,7 @@ namespace Lanneria {
                      Program.ReportsForm.ReportOutput.AppendText(((Annotation) node.Owner).Bubble.Text + " " + node.LabelText() + Constants.CrLf);
                   }
 
-                  Program.ReportsForm.ReportOutput.AppendText(("  " + move.GetDescription()).PadRight(NameColumnWidth) + s + Constants.CrLf);
+                  Program.ReportsForm.ReportOutput.AppendText(("  " + service.GetDescription()).PadRight(NameColumnWidth) + s + Constants.CrLf);
                   first = false;
                }
             }
