@@ -142,7 +142,7 @@ namespace Lanneria
 				base.buttonOk_Click( sender, e );
 				// Graph settings are saved after the base handler, once the new graph type is
 				// stored on the monitor.
-				PingGraph.SaveCurrent();
+				PingGraph.RedrawCurrent();
 			}
 			catch(Exception ex)
 			{

@@ -464,7 +464,7 @@ namespace Lanneria
 		{
 			try
 			{
-				PingGraph.SaveCurrent ();
+				PingGraph.RedrawCurrent ();
 			}
 			catch(Exception ex)
 			{

@@ -106,7 +106,7 @@ namespace Lanneria
 		}
 
 
-		public static void SaveCurrent()
+		public static void RedrawCurrent()
 		{
 			// A pending request redraws the whole panel anyway; queueing the shown graph after it
 			// would draw the old service or day again instead of the newly chosen one.
