@@ -108,7 +108,6 @@ namespace Lanneria
 
     public string GetSummary()
     {
-      bool isChecked = true;
       string retValue = "";
 
       // A service is reported when All is chosen, when With Reports is chosen and reporting is
@@ -119,9 +118,8 @@ namespace Lanneria
       if (allServices ||
         (Program.ReportsForm.SelectedNodeRadio.Checked && Service.Parent.Owner == Annotation.GetCurrent()))
       {
-        FormReports reports = Program.ReportsForm;
-        bool notDownOnly = !reports.DownServicesOnlyCheck.Checked;
-        bool downOnly = Program.ReportsForm.DownServicesOnlyCheck.Checked == isChecked;
+        bool notDownOnly = !Program.ReportsForm.DownServicesOnlyCheck.Checked;
+        bool downOnly = Program.ReportsForm.DownServicesOnlyCheck.Checked;
 
         // With the down-only box checked, only services with at least one failure produce a row.
         if (notDownOnly || (downOnly && FailureCount != 0))
