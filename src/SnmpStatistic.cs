@@ -62,7 +62,7 @@ namespace Lanneria
       return "";
     }
 
-    public int GetElapsedMinutes()
+    public int GetPollCount()
     {
       // Interval must be non-zero or the divisions below throw.
       MonitorSettings settings = Service.context.Timeouts;
@@ -91,12 +91,12 @@ namespace Lanneria
 
     public string GetPercentageText()
     {
-      int interval = GetElapsedMinutes();
+      int polls = GetPollCount();
 
       // Up and down are shares of the polls in the period, e.g. 30 samples over 60 gives 50.00;
       // the unknown share takes whatever is left and can go negative.
-      double percentUp = (double) SampleCount / interval * 100;
-      double percentDown = (double) FailureCount / interval * 100;
+      double percentUp = (double) SampleCount / polls * 100;
+      double percentDown = (double) FailureCount / polls * 100;
       double percentUnknown = 100 - (percentUp + percentDown);
 
       string percentage = percentUp.ToString("F2");
