@@ -8,7 +8,7 @@ namespace Lanneria {
 public partial class FormReports
    : FormExplainClose {
 
-   private TextBox textBoxDates;
+   private TextBox textBoxColumnHeader;
    public  TextBox ReportOutput;
    public  TextBox EndTimeBox;
    public  TextBox StartTimeBox;
@@ -25,8 +25,8 @@ public partial class FormReports
    private Label labelDates;
    private Label labelTimes;
 
-   public int EndMinutes;
    public int StartMinutes;
+   public int EndMinutes;
    public int ReportInterval;
    public int ReportCount;
 
@@ -70,8 +70,8 @@ public partial class FormReports
       }
 
       if (ServicesWithReportsRadio.Checked) {
-         foreach (NetworkService move in NetworkService.Instances) {
-            if (move.context.Report.IncludeInReport) {
+         foreach (NetworkService service in NetworkService.Instances) {
+            if (service.context.Report.IncludeInReport) {
                i++;
             }
          }
@@ -90,7 +90,7 @@ public partial class FormReports
    /// the service lines.
    /// </summary>
    public void WriteReport () {
-      textBoxDates.Text  = "Service".PadRight(hashtableReport.NameColumnWidth) + Constants.Tab
+      textBoxColumnHeader.Text  = "Service".PadRight(hashtableReport.NameColumnWidth) + Constants.Tab
                          + "Min"      + Constants.Tab
                          + "Max"      + Constants.Tab
                          + "Avg"      + Constants.Tab
@@ -128,7 +128,7 @@ public partial class FormReports
       ReportOutput.AppendText("Report Creation Date : " + Constants.Tab + DateTime.Now.ToString() + Constants.CrLf);
       ReportOutput.AppendText("Report Start Date : "    + Constants.Tab + StartDateCombo.Text    + Constants.CrLf);
       ReportOutput.AppendText(StringDecoder.Decode("ﺋ֛ಣ\u139F\u1A9F↞⡇⽩㚏㶂䐻䭜剶妆恴本湃甦", 1606811193) + Constants.Tab + EndDateCombo.Text + Constants.ParagraphBreak);
-      ReportOutput.AppendText(textBoxDates.Text + Constants.ParagraphBreak);
+      ReportOutput.AppendText(textBoxColumnHeader.Text + Constants.ParagraphBreak);
    }
 
    /// <summary>
@@ -162,7 +162,7 @@ public partial class FormReports
       ValidateInput();
    }
 
-   private void onTextBoxDatesChanged (object sender, EventArgs e) {
+   private void onTextBoxTimeChanged (object sender, EventArgs e) {
       ValidateInput();
    }
 
@@ -199,13 +199,13 @@ public partial class FormReports
          ReportStartDate   = ReportStartDate.AddTicks(time.TimeOfDay.Ticks);
          // This converts to minutes after midnight, so 08:30 becomes 8 * 60 + 30 = 510. Log rows
          // are compared against values in this unit.
-         EndMinutes        = time.Hour * 60 + time.Minute;
+         StartMinutes      = time.Hour * 60 + time.Minute;
 
          SelectedEndDate   = System.Convert.ToDateTime(Program.ReportsForm.EndDateCombo.Text);
          time              = System.Convert.ToDateTime(Program.ReportsForm.EndTimeBox.Text);
          ReportEndDate     = SelectedEndDate;
          ReportEndDate     = ReportEndDate.AddTicks(time.TimeOfDay.Ticks);
-         StartMinutes      = time.Hour * 60 + time.Minute;
+         EndMinutes        = time.Hour * 60 + time.Minute;
 
          // The button stays disabled while the report is built, because the build pumps messages
          // and a second click could start it again. If an exception occurs, the handler logs it
@@ -259,13 +259,13 @@ public partial class FormReports
    private void onRadioButtonCheckedForReportsMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Include only the services which have its Include In Reports property checked.");
    }
-   private void onComboBoxEndDateMouseEnter (object sender, EventArgs e) {
+   private void onComboBoxStartDateMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Start date of the report.");
    }
-   private void onComboBoxStartDateMouseEnter (object sender, EventArgs e) {
+   private void onComboBoxEndDateMouseEnter (object sender, EventArgs e) {
       ShowExplanation("End date of the report.");
    }
-   private void onComboBoxStartTimeMouseEnter (object sender, EventArgs e) {
+   private void onTextBoxStartTimeMouseEnter (object sender, EventArgs e) {
       ShowExplanation("Start time of the report.");
    }
    private void onTextBoxEndTimeMouseEnter (object sender, EventArgs e) {

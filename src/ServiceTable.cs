@@ -27,22 +27,22 @@ namespace Lanneria {
          Clear();
          NameColumnWidth = 0;
 
-         foreach (NetworkService move in NetworkService.Instances) {
+         foreach (NetworkService service in NetworkService.Instances) {
             SnmpStatistic serviceProperties;
 
             Application.DoEvents();
             // Priority zero selects the counter kind of statistic, and every other priority
             // selects the detailed kind.
-            if (move.priority == 0) {
-               serviceProperties = new CounterStatistic(move);
+            if (service.priority == 0) {
+               serviceProperties = new CounterStatistic(service);
             }
             else {
-               serviceProperties = new DetailedStatistic(move);
+               serviceProperties = new DetailedStatistic(service);
             }
             // Add throws if two services share a UniqueId.
-            Add(move.UniqueId, serviceProperties);
+            Add(service.UniqueId, serviceProperties);
             // The service lines indent the name by two spaces, so the column is two wider.
-            NameColumnWidth = Math.Max(NameColumnWidth, move.GetDescription().Length + 2);
+            NameColumnWidth = Math.Max(NameColumnWidth, service.GetDescription().Length + 2);
          }
       }
       /// <summary>
@@ -65,13 +65,13 @@ namespace Lanneria {
             Program.ReportsForm.ReportOutput.Text = "Creating report, please wait. Reading " + nString;
 
             if (j == first && first == last) {
-               SetIntervalRanges();
+               SetOneDayBounds();
             }
             if (j == first && first < last) {
-               SetEndBounds();
+               SetFirstDayBounds();
             }
             if (j == last && first < last) {
-               SetStartBounds();
+               SetLastDayBounds();
             }
             if (j > first && j < last) {
                ResetBounds();
@@ -84,9 +84,9 @@ namespace Lanneria {
       /// </summary>
       public void ReadDataFile (DateTime oneDay) {
          string s;
-         ushort IDHashed;
+         ushort serviceId;
          long value;
-         int downTime;
+         int minute;
 
          ResponseDirectory tr = new ResponseDirectory();
          tr.BuildResponseFileName(oneDay);
@@ -106,69 +106,69 @@ namespace Lanneria {
                System.Windows.Forms.Application.DoEvents();
 
                // Locate the correct service
-               IDHashed = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
+               serviceId = Convert.ToUInt16(s.Substring(0, s.IndexOf(Constants.Tab)));
                // Convert.ToUInt16 gives a ushort key, so this lookup finds an entry only if the
                // keys were stored as the same type. Otherwise the indexer returns null and the row
                // is skipped.
-               SnmpStatistic serviceProperties = (SnmpStatistic) this[IDHashed];
+               SnmpStatistic serviceProperties = (SnmpStatistic) this[serviceId];
 
                if (serviceProperties == null) continue;
 
                value    = TextUtils.ReadInt64(s, 3, Constants.Tab);
-               downTime = TextUtils.ReadInt32(s, 2, Constants.Tab);
+               minute   = TextUtils.ReadInt32(s, 2, Constants.Tab);
 
                // Only samples that fall on a multiple of the service's interval are counted.
-               if (downTime % serviceProperties.Service.context.Monitor.Interval != 0) continue;
+               if (minute % serviceProperties.Service.context.Monitor.Interval != 0) continue;
 
                // Only samples inside the window feed the up/down and min/max figures. The last
                // value and timestamp are updated for every aligned row.
                if (
-                     downTime >= serviceProperties.ResponseUnits &&
-                     downTime <= serviceProperties.RequestUnits
+                     minute >= serviceProperties.WindowStart &&
+                     minute <= serviceProperties.WindowEnd
                   ) {
                   serviceProperties.SetUpDown(value);
-                  serviceProperties.SetMinMax(value, downTime);
+                  serviceProperties.SetMinMax(value, minute);
                }
                serviceProperties.LastValue     = value;
-               serviceProperties.LastTimestamp = downTime;
+               serviceProperties.LastTimestamp = minute;
             }
          }
          finally {
             tr.reader.Close();
          }
       }
-      public void SetEndBounds () {
+      public void SetFirstDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Monitor.Interval;
             // Integer division rounds the time down to the interval grid. For example, 605 with an
             // interval of 15 gives 600.
-            hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
+            hashData.WindowStart = Program.ReportsForm.StartMinutes / interval * interval;
             // 23 * 60 + 59 = 1439, the last minute of the day.
-            hashData.RequestUnits  = 23 * 60 + 59;
+            hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
-      public void SetStartBounds () {
+      public void SetLastDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Monitor.Interval;
-            hashData.ResponseUnits = 0;
-            hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.WindowStart = 0;
+            hashData.WindowEnd   = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       public void ResetBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
-            hashData.ResponseUnits = 0;
-            hashData.RequestUnits  = 23 * 60 + 59;
+            hashData.WindowStart = 0;
+            hashData.WindowEnd   = 23 * 60 + 59;
          }
       }
-      public void SetIntervalRanges () {
+      public void SetOneDayBounds () {
          foreach (DictionaryEntry entry in this) {
             SnmpStatistic hashData = (SnmpStatistic) entry.Value;
             int interval = hashData.Service.context.Monitor.Interval;
-            hashData.ResponseUnits = Program.ReportsForm.EndMinutes / interval * interval;
-            hashData.RequestUnits  = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.WindowStart = Program.ReportsForm.StartMinutes / interval * interval;
+            hashData.WindowEnd   = Program.ReportsForm.EndMinutes / interval * interval;
          }
       }
       /// <summary>
@@ -190,12 +190,12 @@ namespace Lanneria {
             foreach (HostItem node in page.Children) {
                bool first = true;
 
-               foreach (NetworkService move in node.Services) {
+               foreach (NetworkService service in node.Services) {
                   System.Windows.Forms.Application.DoEvents();
 
                   // Every service on a page must be in NetworkService.Instances, or this cast
                   // yields null and the next line throws.
-                  SnmpStatistic serviceProperties = (SnmpStatistic) this[move.UniqueId];
+                  SnmpStatistic serviceProperties = (SnmpStatistic) this[service.UniqueId];
 
                   string s = serviceProperties.GetSummary();
 
@@ -208,7 +208,7 @@ namespace Lanneria {
                      Program.ReportsForm.ReportOutput.AppendText(((Annotation) node.Owner).Bubble.Text + " " + node.LabelText() + Constants.CrLf);
                   }
 
-                  Program.ReportsForm.ReportOutput.AppendText(("  " + move.GetDescription()).PadRight(NameColumnWidth) + s + Constants.CrLf);
+                  Program.ReportsForm.ReportOutput.AppendText(("  " + service.GetDescription()).PadRight(NameColumnWidth) + s + Constants.CrLf);
                   first = false;
                }
             }

@@ -11,8 +11,8 @@ namespace Lanneria
   /// </summary>
   public class SnmpStatistic
   {
-    public int ResponseUnits;
-    public int RequestUnits;
+    public int WindowStart;
+    public int WindowEnd;
     public int LastTimestamp;
 
     public NetworkService Service;
@@ -62,17 +62,17 @@ namespace Lanneria
       return "";
     }
 
-    public int GetElapsedMinutes()
+    public int GetPollCount()
     {
       // Interval must be non-zero or the divisions below throw.
       MonitorSettings settings = Service.context.Monitor;
       int interval = settings.Interval;
 
       // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
-      // The start is the form's start time (its EndMinutes): over several days ResponseUnits holds
+      // The start is the form's start time (its StartMinutes): over several days WindowStart holds
       // the last day's window, which starts at 0.
-      int startMinutes = (Program.ReportsForm.EndMinutes / interval) * interval;
-      int endMinutes = (RequestUnits / interval) * interval;
+      int startMinutes = (Program.ReportsForm.StartMinutes / interval) * interval;
+      int endMinutes = (WindowEnd / interval) * interval;
 
       DateTime endDate = Program.ReportsForm.SelectedEndDate;
       DateTime startDate = Program.ReportsForm.SelectedStartDate;
@@ -91,12 +91,12 @@ namespace Lanneria
 
     public string GetPercentageText()
     {
-      int interval = GetElapsedMinutes();
+      int polls = GetPollCount();
 
       // Up and down are shares of the polls in the period, e.g. 30 samples over 60 gives 50.00;
       // the unknown share takes whatever is left and can go negative.
-      double percentUp = (double) SampleCount / interval * 100;
-      double percentDown = (double) FailureCount / interval * 100;
+      double percentUp = (double) SampleCount / polls * 100;
+      double percentDown = (double) FailureCount / polls * 100;
       double percentUnknown = 100 - (percentUp + percentDown);
 
       string percentage = percentUp.ToString("F2");
@@ -108,7 +108,6 @@ namespace Lanneria
 
     public string GetSummary()
     {
-      bool isChecked = true;
       string retValue = "";
 
       // A service is reported when All is chosen, when With Reports is chosen and reporting is
@@ -119,9 +118,8 @@ namespace Lanneria
       if (allServices ||
         (Program.ReportsForm.SelectedNodeRadio.Checked && Service.Parent.Owner == Annotation.GetCurrent()))
       {
-        FormReports reports = Program.ReportsForm;
-        bool notDownOnly = !reports.DownServicesOnlyCheck.Checked;
-        bool downOnly = Program.ReportsForm.DownServicesOnlyCheck.Checked == isChecked;
+        bool notDownOnly = !Program.ReportsForm.DownServicesOnlyCheck.Checked;
+        bool downOnly = Program.ReportsForm.DownServicesOnlyCheck.Checked;
 
         // With the down-only box checked, only services with at least one failure produce a row.
         if (notDownOnly || (downOnly && FailureCount != 0))
