@@ -69,18 +69,18 @@ namespace Lanneria
   {
    SetCurrent(this, this.FirstHost);
    if (m.Button != MouseButtons.Right) return;
-   while (Program.MainForm.trayMenuItem.MenuItems.Count != 2) Program.MainForm.trayMenuItem.MenuItems.RemoveAt(0);
+   while (Program.MainForm.nodeMenuItem.MenuItems.Count != 2) Program.MainForm.nodeMenuItem.MenuItems.RemoveAt(0);
    for (int i = 0; i <= Program.Clients.Count - 1; i++)
    {
     MenuItem item = new MenuItem();
     item.Text = ((ClientProgram) Program.Clients[i]).Description;
     item.Click += new System.EventHandler(OnMenuClick);
-    Program.MainForm.trayMenuItem.MenuItems.Add(Program.MainForm.trayMenuItem.MenuItems.Count - 2, item);
+    Program.MainForm.nodeMenuItem.MenuItems.Add(Program.MainForm.nodeMenuItem.MenuItems.Count - 2, item);
    }
 
-   Program.MainForm.pageContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
-   Program.MainForm.pageContextMenu.MenuItems.RemoveAt(0);
-   Program.MainForm.pageContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+   Program.MainForm.nodeContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
+   Program.MainForm.nodeContextMenu.MenuItems.RemoveAt(0);
+   Program.MainForm.nodeContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
   }
 
   public static void SetCurrent(Annotation annotation, object host)

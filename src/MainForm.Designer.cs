@@ -74,15 +74,15 @@ namespace Lanneria
 			this.menuItem49 = new System.Windows.Forms.MenuItem();
 			this.menuItem50 = new System.Windows.Forms.MenuItem();
 			this.menuItem51 = new System.Windows.Forms.MenuItem();
-			this.trayMenuItem = new System.Windows.Forms.MenuItem();
-			this.treeViewMenuItem = new System.Windows.Forms.MenuItem();
+			this.nodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.addReferenceMenuItem = new System.Windows.Forms.MenuItem();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
 			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
 			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
 			this.contextMenu5 = new System.Windows.Forms.ContextMenu();
-			this.trayContextMenu = new System.Windows.Forms.ContextMenu();
 			this.pageContextMenu = new System.Windows.Forms.ContextMenu();
+			this.nodeContextMenu = new System.Windows.Forms.ContextMenu();
 			this.addServiceContextMenu = new System.Windows.Forms.ContextMenu();
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.messagePanel = new System.Windows.Forms.StatusBarPanel();
@@ -507,15 +507,15 @@ namespace Lanneria
 			this.menuItem33.Text = "Delete link";
 			this.menuItem33.Click += new System.EventHandler(this.OnDeleteLink);
 			// 
-			// trayContextMenu
+			// pageContextMenu
 			// 
-			this.trayContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.pageContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem34,
 				this.menuItem35,
 				this.menuItem36,
 				this.menuItem37,
 				this.menuItem38,
-				this.treeViewMenuItem,
+				this.addReferenceMenuItem,
 				this.menuItem39,
 				this.menuItem40});
 			// 
@@ -548,11 +548,11 @@ namespace Lanneria
 			this.menuItem38.Text = "Add memo";
 			this.menuItem38.Click += new System.EventHandler(this.OnAddText);
 			// 
-			// treeViewMenuItem
+			// addReferenceMenuItem
 			// 
-			this.treeViewMenuItem.Index = 5;
-			this.treeViewMenuItem.Text = "Add reference";
-			this.treeViewMenuItem.Click += new System.EventHandler(this.OnAddReference);
+			this.addReferenceMenuItem.Index = 5;
+			this.addReferenceMenuItem.Text = "Add reference";
+			this.addReferenceMenuItem.Click += new System.EventHandler(this.OnAddReference);
 			// 
 			// menuItem39
 			// 
@@ -565,18 +565,18 @@ namespace Lanneria
 			this.menuItem40.Text = "Delete page";
 			this.menuItem40.Click += new System.EventHandler(this.OnDeletePage);
 			// 
-			// pageContextMenu
+			// nodeContextMenu
 			// 
-			this.pageContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.trayMenuItem});
+			this.nodeContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.nodeMenuItem});
 			// 
-			// trayMenuItem
+			// nodeMenuItem
 			// 
-			this.trayMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.nodeMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem41,
 				this.menuItem42});
-			this.trayMenuItem.Index = 0;
-			this.trayMenuItem.Text = "Node";
+			this.nodeMenuItem.Index = 0;
+			this.nodeMenuItem.Text = "Node";
 			// 
 			// menuItem41
 			// 

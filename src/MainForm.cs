@@ -26,12 +26,12 @@ namespace Lanneria
 		MenuItem menuItem3;
 		public StatusBar statusBar;
 		MenuItem menuItem4;
-		public ContextMenu pageContextMenu;
+		public ContextMenu nodeContextMenu;
 		MenuItem menuItem5;
 		MenuItem menuItem6;
 		MenuItem menuItem7;
-		public MenuItem trayMenuItem;
-		public ContextMenu trayContextMenu;
+		public MenuItem nodeMenuItem;
+		public ContextMenu pageContextMenu;
 		MenuItem menuItem8;
 		MenuItem menuItem9;
 		MenuItem menuItem10;
@@ -56,7 +56,7 @@ namespace Lanneria
 		MenuItem menuItem26;
 		MenuItem menuItem27;
 		MenuItem menuItem28;
-		public MenuItem treeViewMenuItem;
+		public MenuItem addReferenceMenuItem;
 		MenuItem menuItem29;
 		MenuItem menuItem30;
 		MenuItem menuItem31;

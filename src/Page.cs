@@ -322,8 +322,8 @@ namespace Lanneria
 			{
 				MainForm h=Program.MainForm;
 				// Only enabled when another page exists to act on.
-				h.treeViewMenuItem.Enabled = Pages.Count>1;
-				ContextMenu menu=Program.MainForm.trayContextMenu;
+				h.addReferenceMenuItem.Enabled = Pages.Count>1;
+				ContextMenu menu=Program.MainForm.pageContextMenu;
 				MainForm form = Program.MainForm;
 				menu.Show(form.drawingPanel, m.ClickLocation);
 			}

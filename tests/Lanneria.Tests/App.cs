@@ -115,7 +115,7 @@ namespace Lanneria.Tests
 		public static void Menu(params string[] texts) => Click(Program.MainForm.Menu, texts);
 
 		/// <summary>The page menu's item (the drawing panel's context menu).</summary>
-		public static void PageMenu(string item) => Click(Program.MainForm.trayContextMenu, item);
+		public static void PageMenu(string item) => Click(Program.MainForm.pageContextMenu, item);
 
 		/// <summary>The item of the interface's Add service menu.</summary>
 		public static void ServiceMenu(string item) =>

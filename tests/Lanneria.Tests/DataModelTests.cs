@@ -160,7 +160,7 @@ namespace Lanneria.Tests
 					instances.SelectedItem = instances.Items.Cast<object>().Single(i => i.ToString() == "Acme");
 					Field<Button>(d, "buttonOk").PerformClick();
 				});
-				App.Click(Program.MainForm.pageContextMenu, "Node", "Data entry...");
+				App.Click(Program.MainForm.nodeContextMenu, "Node", "Data entry...");
 
 				App.WhenFileDialog(title + ".xml");
 				App.Menu("File", "Export...");
@@ -198,7 +198,7 @@ namespace Lanneria.Tests
 					Field<Panel>(d, "panelFields").Controls.OfType<Button>().Single(b => b.Text == "Remove" && ((FieldNode)b.Tag).Definition.Node.Text == parent).PerformClick();
 					App.WhenShown<FormDataEntry>(d2 => Field<Button>(d2, "buttonOk").PerformClick());
 				});
-				App.Click(Program.MainForm.pageContextMenu, "Node", "Data entry...");
+				App.Click(Program.MainForm.nodeContextMenu, "Node", "Data entry...");
 
 				App.WhenShown<FormDataModel>(f =>
 				{
@@ -245,9 +245,9 @@ namespace Lanneria.Tests
 				timer.Tick += (s, e) =>
 				{
 					timer.Dispose();
-					MenuItem item = Program.MainForm.trayMenuItem.MenuItems.Cast<MenuItem>().FirstOrDefault(i => i.Text == description);
+					MenuItem item = Program.MainForm.nodeMenuItem.MenuItems.Cast<MenuItem>().FirstOrDefault(i => i.Text == description);
 					listed = item != null;
-					object tracker = Field<object>(Program.MainForm.pageContextMenu, "tracker");
+					object tracker = Field<object>(Program.MainForm.nodeContextMenu, "tracker");
 					tracker.GetType().GetMethod("Deactivate", Any).Invoke(tracker, null);
 					if (listed) item.PerformClick();
 				};

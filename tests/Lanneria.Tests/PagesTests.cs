@@ -245,7 +245,7 @@ namespace Lanneria.Tests
 				foreach (Point node in new[] { new Point(610, 310), new Point(610, 460) })
 				{
 					Click(node);
-					App.Click(Form.pageContextMenu, "Node", "Delete node");
+					App.Click(Form.nodeContextMenu, "Node", "Delete node");
 				}
 				Assert.DoesNotContain(down, page.Texts.Cast<Balloon>());
 
@@ -296,7 +296,7 @@ namespace Lanneria.Tests
 				App.Click(Form.contextMenu2, "Delete reference");
 				Assert.Empty(page.Sections);
 				Click(new Point(210, 310));
-				App.Click(Form.pageContextMenu, "Node", "Delete node");
+				App.Click(Form.nodeContextMenu, "Node", "Delete node");
 				Assert.DoesNotContain(first, page.Blocks.Cast<Annotation>());
 				Assert.Equal(2, page.Blocks.Count);
 				Click(new Point(300, 151));
