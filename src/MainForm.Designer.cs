@@ -76,11 +76,11 @@ namespace Lanneria
 			this.menuItem51 = new System.Windows.Forms.MenuItem();
 			this.nodeMenuItem = new System.Windows.Forms.MenuItem();
 			this.addReferenceMenuItem = new System.Windows.Forms.MenuItem();
-			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu5 = new System.Windows.Forms.ContextMenu();
+			this.segmentContextMenu = new System.Windows.Forms.ContextMenu();
+			this.referenceContextMenu = new System.Windows.Forms.ContextMenu();
+			this.memoContextMenu = new System.Windows.Forms.ContextMenu();
+			this.connectionContextMenu = new System.Windows.Forms.ContextMenu();
+			this.endMarkerContextMenu = new System.Windows.Forms.ContextMenu();
 			this.pageContextMenu = new System.Windows.Forms.ContextMenu();
 			this.nodeContextMenu = new System.Windows.Forms.ContextMenu();
 			this.addServiceContextMenu = new System.Windows.Forms.ContextMenu();
@@ -452,9 +452,9 @@ namespace Lanneria
 			this.menuItem28.Text = "&About...";
 			this.menuItem28.Click += new System.EventHandler(this.OnAbout);
 			// 
-			// contextMenu1
+			// segmentContextMenu
 			// 
-			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.segmentContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem29});
 			// 
 			// menuItem29
@@ -463,9 +463,9 @@ namespace Lanneria
 			this.menuItem29.Text = "Delete segment";
 			this.menuItem29.Click += new System.EventHandler(this.OnDeleteSegment);
 			// 
-			// contextMenu2
+			// referenceContextMenu
 			// 
-			this.contextMenu2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.referenceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem30});
 			// 
 			// menuItem30
@@ -474,9 +474,9 @@ namespace Lanneria
 			this.menuItem30.Text = "Delete reference";
 			this.menuItem30.Click += new System.EventHandler(this.OnDeleteReference);
 			// 
-			// contextMenu3
+			// memoContextMenu
 			// 
-			this.contextMenu3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.memoContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem31});
 			// 
 			// menuItem31
@@ -485,9 +485,9 @@ namespace Lanneria
 			this.menuItem31.Text = "Delete memo";
 			this.menuItem31.Click += new System.EventHandler(this.OnDeleteText);
 			// 
-			// contextMenu4
+			// connectionContextMenu
 			// 
-			this.contextMenu4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.connectionContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem32});
 			// 
 			// menuItem32
@@ -496,9 +496,9 @@ namespace Lanneria
 			this.menuItem32.Text = "Delete connection";
 			this.menuItem32.Click += new System.EventHandler(this.OnDeleteConnection);
 			// 
-			// contextMenu5
+			// endMarkerContextMenu
 			// 
-			this.contextMenu5.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.endMarkerContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItem33});
 			// 
 			// menuItem33

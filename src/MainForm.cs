@@ -36,7 +36,7 @@ namespace Lanneria
 		MenuItem menuItem9;
 		MenuItem menuItem10;
 		MenuItem menuItem11;
-		public ContextMenu contextMenu1;
+		public ContextMenu segmentContextMenu;
 		public NotifyIcon trayIcon;
 		MenuItem menuItem12;
 		MenuItem menuItem13;
@@ -52,7 +52,7 @@ namespace Lanneria
 		MenuItem menuItem23;
 		MenuItem menuItem24;
 		MenuItem menuItem25;
-		public ContextMenu contextMenu2;
+		public ContextMenu referenceContextMenu;
 		MenuItem menuItem26;
 		MenuItem menuItem27;
 		MenuItem menuItem28;
@@ -60,9 +60,9 @@ namespace Lanneria
 		MenuItem menuItem29;
 		MenuItem menuItem30;
 		MenuItem menuItem31;
-		public ContextMenu contextMenu3;
+		public ContextMenu memoContextMenu;
 		MenuItem menuItem32;
-		public ContextMenu contextMenu4;
+		public ContextMenu connectionContextMenu;
 		MenuItem menuItem33;
 		MenuItem menuItem34;
 		MenuItem menuItem35;
@@ -108,7 +108,7 @@ namespace Lanneria
 		private FormWindowState lastWindowState = FormWindowState.Normal;
 
 		public Segment selectedSegment;
-		public ContextMenu contextMenu5;
+		public ContextMenu endMarkerContextMenu;
 		MenuItem menuItem43;
 		public TabPage propertyPage;
 		private TabControl tabControl1;

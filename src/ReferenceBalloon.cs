@@ -65,7 +65,7 @@ namespace Lanneria
 		{
 			Current=this;
 			if((m.Button == MouseButtons.Right))
-				Program.MainForm.contextMenu2.Show(Program.MainForm.drawingPanel,m.ClickLocation);
+				Program.MainForm.referenceContextMenu.Show(Program.MainForm.drawingPanel,m.ClickLocation);
 		}
 
 		public override void EventHandlerMouseMove(MouseContext m)

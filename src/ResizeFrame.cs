@@ -398,7 +398,7 @@ public class ResizeFrame : IDrawableItem
 				if (m.Button == MouseButtons.Right)	 //RIGHT BUTTON PRESSED
 				{
 					DrawingPanel.CurrentMouse.IsHandled=false;
-					Program.MainForm.contextMenu5.Show(Program.MainForm.drawingPanel, new System.Drawing.Point((Size)m.ClickLocation));
+					Program.MainForm.endMarkerContextMenu.Show(Program.MainForm.drawingPanel, new System.Drawing.Point((Size)m.ClickLocation));
 				}
 			}
 			#endregion

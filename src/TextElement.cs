@@ -70,7 +70,7 @@ namespace Lanneria
             if (m.Button != MouseButtons.Right)
                 return;
             DrawingPanel lPanel = Program.MainForm.drawingPanel; 
-            ContextMenu lMenu = Program.MainForm.contextMenu3; 
+            ContextMenu lMenu = Program.MainForm.memoContextMenu; 
             lMenu.Show(lPanel, m.ClickLocation);
         }
         public override void EventHandlerMouseMove(MouseContext m)

@@ -287,20 +287,20 @@ namespace Lanneria.Tests
 
 				// Delete from each menu: end marker (its connection), memo, reference, node, segment.
 				Click(Center(Program.Shapes.SecondaryShape.gDimension));
-				App.Click(Form.contextMenu5, "Delete link");
+				App.Click(Form.endMarkerContextMenu, "Delete link");
 				Assert.DoesNotContain(link, page.Texts.Cast<Balloon>());
 				Click(new Point(150, 620));
-				App.Click(Form.contextMenu3, "Delete memo");
+				App.Click(Form.memoContextMenu, "Delete memo");
 				Assert.DoesNotContain(memo, page.Figures.Cast<TextElement>());
 				Click(new Point(410, 610));
-				App.Click(Form.contextMenu2, "Delete reference");
+				App.Click(Form.referenceContextMenu, "Delete reference");
 				Assert.Empty(page.Sections);
 				Click(new Point(210, 310));
 				App.Click(Form.nodeContextMenu, "Node", "Delete node");
 				Assert.DoesNotContain(first, page.Blocks.Cast<Annotation>());
 				Assert.Equal(2, page.Blocks.Count);
 				Click(new Point(300, 151));
-				App.Click(Form.contextMenu1, "Delete segment");
+				App.Click(Form.segmentContextMenu, "Delete segment");
 				Assert.Empty(page.Lines);
 				Assert.Empty(page.Texts);
 			});
