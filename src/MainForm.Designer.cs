@@ -109,9 +109,9 @@ namespace Lanneria
 			this.tabPage3 = new System.Windows.Forms.TabPage();
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tabPage5 = new System.Windows.Forms.TabPage();
-			this.pageListBox = new System.Windows.Forms.ListBox();
+			this.responseDatesListBox = new System.Windows.Forms.ListBox();
 			this.tabPage6 = new System.Windows.Forms.TabPage();
-			this.discoveredListBox = new System.Windows.Forms.ListBox();
+			this.graphServicesListBox = new System.Windows.Forms.ListBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.label3 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
@@ -859,41 +859,41 @@ namespace Lanneria
 			// 
 			// tabPage5
 			// 
-			this.tabPage5.Controls.Add(this.pageListBox);
+			this.tabPage5.Controls.Add(this.responseDatesListBox);
 			this.tabPage5.Location = new System.Drawing.Point(4, 22);
 			this.tabPage5.Name = "tabPage5";
 			this.tabPage5.Size = new System.Drawing.Size(152, 627);
 			this.tabPage5.TabIndex = 0;
 			this.tabPage5.Text = "Dates";
 			// 
-			// pageListBox
+			// responseDatesListBox
 			// 
-			this.pageListBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pageListBox.Location = new System.Drawing.Point(0, 0);
-			this.pageListBox.Name = "pageListBox";
-			this.pageListBox.Size = new System.Drawing.Size(152, 627);
-			this.pageListBox.TabIndex = 0;
-			this.pageListBox.SelectedIndexChanged += new System.EventHandler(this.OnResponseDateSelected);
-			this.pageListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
-			this.pageListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.responseDatesListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.responseDatesListBox.Location = new System.Drawing.Point(0, 0);
+			this.responseDatesListBox.Name = "responseDatesListBox";
+			this.responseDatesListBox.Size = new System.Drawing.Size(152, 627);
+			this.responseDatesListBox.TabIndex = 0;
+			this.responseDatesListBox.SelectedIndexChanged += new System.EventHandler(this.OnResponseDateSelected);
+			this.responseDatesListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
+			this.responseDatesListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// tabPage6
 			// 
-			this.tabPage6.Controls.Add(this.discoveredListBox);
+			this.tabPage6.Controls.Add(this.graphServicesListBox);
 			this.tabPage6.Location = new System.Drawing.Point(4, 22);
 			this.tabPage6.Name = "tabPage6";
 			this.tabPage6.Size = new System.Drawing.Size(152, 627);
 			this.tabPage6.TabIndex = 1;
 			this.tabPage6.Text = "Services";
 			// 
-			// discoveredListBox
+			// graphServicesListBox
 			// 
-			this.discoveredListBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.discoveredListBox.Location = new System.Drawing.Point(0, 0);
-			this.discoveredListBox.Name = "discoveredListBox";
-			this.discoveredListBox.Size = new System.Drawing.Size(152, 627);
-			this.discoveredListBox.TabIndex = 0;
-			this.discoveredListBox.SelectedIndexChanged += new System.EventHandler(this.OnDiscoveredSelected);
+			this.graphServicesListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.graphServicesListBox.Location = new System.Drawing.Point(0, 0);
+			this.graphServicesListBox.Name = "graphServicesListBox";
+			this.graphServicesListBox.Size = new System.Drawing.Size(152, 627);
+			this.graphServicesListBox.TabIndex = 0;
+			this.graphServicesListBox.SelectedIndexChanged += new System.EventHandler(this.OnGraphServiceSelected);
 			// 
 			// panel1
 			// 

@@ -113,11 +113,11 @@ namespace Lanneria
 		public TabPage propertyPage;
 		private TabControl tabControl1;
 		private TabPage tabPage5;
-		public ListBox pageListBox;
+		public ListBox responseDatesListBox;
 		private TabPage tabPage6;
 		public Panel nodePropertiesPanel;
 		public Panel segmentPanel;
-		public ListBox discoveredListBox;
+		public ListBox graphServicesListBox;
 		private Panel panel2;
 		public Panel pagePropertiesPanel;
 		private TextBox gridSizeTextBox;
@@ -335,7 +335,7 @@ namespace Lanneria
 		{
 			try
 			{
-				string text = (string) pageListBox.SelectedItem;
+				string text = (string) responseDatesListBox.SelectedItem;
 				PingGraph.AddEntry (PingGraph.GetCurrentTarget(), System.Convert.ToDateTime (text));
 			}
 			catch(Exception ex)
@@ -906,11 +906,11 @@ namespace Lanneria
 			}
 		}
 
-		private void OnDiscoveredSelected(object sender, System.EventArgs e)
+		private void OnGraphServiceSelected(object sender, System.EventArgs e)
 		{
 			try
 			{
-				NetworkService.SetSelected((NetworkService) discoveredListBox.SelectedItem);
+				NetworkService.SetSelected((NetworkService) graphServicesListBox.SelectedItem);
 			}
 			catch(Exception ex)
 			{
@@ -954,7 +954,7 @@ namespace Lanneria
 			pageTitleTextBox.Text = "";
 			backgroundFileTextBox.Text = "";
 
-			discoveredListBox.Items.Clear();
+			graphServicesListBox.Items.Clear();
 		}
 
 		public void RefreshNodeProperties()

@@ -113,8 +113,8 @@ namespace Lanneria
 			Program.TomorrowArchive.BuildResponseFileName(DateTime.Today.AddDays(1));
 			Program.YesterdayArchive.BuildResponseFileName(DateTime.Today.AddDays(-1));
 			object[] ss = ResponseArchive.GetResponseFiles();
-			Program.MainForm.pageListBox.Items.Clear();
-			Program.MainForm.pageListBox.Items.AddRange(ss);
+			Program.MainForm.responseDatesListBox.Items.Clear();
+			Program.MainForm.responseDatesListBox.Items.AddRange(ss);
 		}
 		public override void Save()
 		{

@@ -148,12 +148,12 @@ namespace Lanneria
 				return;
 
 			//clear the list
-			Program.MainForm.discoveredListBox.Items.Clear();
+			Program.MainForm.graphServicesListBox.Items.Clear();
 			
 			//fill the new list
 			for(int i = 0 ; i <= b.ServiceCount() - 1 ; i++)
 			{
-				Program.MainForm.discoveredListBox.Items.Add((NetworkService)(b.GetService(i)));
+				Program.MainForm.graphServicesListBox.Items.Add((NetworkService)(b.GetService(i)));
 			}
 		}
 

@@ -40,8 +40,8 @@ namespace Lanneria
             // existing entries.
             if(!Program.TodayArchive.FileExists())
 				Program.TodayArchive.WriteHeader();
-            Program.MainForm.pageListBox.Items.Clear();
-            Program.MainForm.pageListBox.Items.AddRange(ResponseArchive.GetResponseFiles());
+            Program.MainForm.responseDatesListBox.Items.Clear();
+            Program.MainForm.responseDatesListBox.Items.AddRange(ResponseArchive.GetResponseFiles());
             Program.TomorrowArchive.BuildResponseFileName(currentDay.AddDays(1.0));
             Program.YesterdayArchive.BuildResponseFileName(currentDay.AddDays(-1.0));
             PingGraph.AddEntry(PingGraph.GetCurrentTarget(), DateTime.Today);

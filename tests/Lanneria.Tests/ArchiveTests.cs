@@ -43,7 +43,7 @@ namespace Lanneria.Tests
 					TabPage graph = (TabPage)Program.GraphView;
 					((TabControl)graph.Parent).SelectedTab = graph;
 					HostItem.Current = run.Host;
-					ListBox dates = Program.MainForm.pageListBox;
+					ListBox dates = Program.MainForm.responseDatesListBox;
 					int today = dates.Items.IndexOf(DateTime.Today.ToShortDateString());
 					Assert.True(today >= 0, "today is not in the Dates list");
 					if (dates.SelectedIndex == today) dates.SelectedIndex = -1;
@@ -51,7 +51,7 @@ namespace Lanneria.Tests
 				});
 				ArrayList pending = (ArrayList)typeof(PingGraph).GetField("entries", Any).GetValue(null);
 				Assert.True(app.WaitFor(() => PingGraph.GetCurrentDay() == DateTime.Today && pending.Count == 0, 5), "the graph did not take today");
-				app.Ui(() => Program.MainForm.discoveredListBox.SelectedItem = run.Service);
+				app.Ui(() => Program.MainForm.graphServicesListBox.SelectedItem = run.Service);
 				Assert.True(app.WaitFor(() => PingGraph.GetCurrentTarget() == run.Service && pending.Count == 0, 5), "the graph did not draw the service");
 
 				// The graph's reader has written the last minute's row before reading the file.
