@@ -25,13 +25,13 @@ namespace Lanneria
         /// <param name="item"></param>
         public static void LogError(string item)
         {
-            TextUtils.LimitLines(Program.MainForm.textBox1);
+            TextUtils.LimitLines(Program.MainForm.errorsTextBox);
 
             // The timestamp is prefixed once here and shared by the window line and the file line.
             item = System.DateTime.Now.ToString() + " " + item;
 
             // Log window
-            Program.MainForm.textBox1.Text += item + Constants.CrLf;
+            Program.MainForm.errorsTextBox.Text += item + Constants.CrLf;
 
             // The bug file is opened and closed on every call, so each error reaches disk even if
             // the program later ends abruptly.

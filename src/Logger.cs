@@ -23,14 +23,14 @@ namespace Lanneria
         public static void AppendLog(string s)
         {
             // Trimming runs before the counter is bumped so the new line is never the one removed.
-            TextUtils.LimitLines(Program.MainForm.nameTextBox);
+            TextUtils.LimitLines(Program.MainForm.alarmsTextBox);
             SharedCounter = SharedCounter + 1;
-            TextBox textBox = Program.MainForm.nameTextBox;
+            TextBox textBox = Program.MainForm.alarmsTextBox;
             string[] messages;
             
             // Each line is counter, space, timestamp, colon and message, appended after the
             // existing text; for example "12 <time>: DEBUG INFO x".
-            messages = new string[] { Program.MainForm.nameTextBox.Text, SharedCounter.ToString(), " ", DateTime.Now.ToString(), ": ", s, Constants.CrLf };
+            messages = new string[] { Program.MainForm.alarmsTextBox.Text, SharedCounter.ToString(), " ", DateTime.Now.ToString(), ": ", s, Constants.CrLf };
 
             textBox.Text = String.Concat(messages);
         }

@@ -126,7 +126,7 @@ namespace Lanneria
 			this.panelTestDown = new System.Windows.Forms.Label();
 			this.panelData = new System.Windows.Forms.Panel();
 			this.tabPage4 = new System.Windows.Forms.TabPage();
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.errorsTextBox = new System.Windows.Forms.TextBox();
 			this.propertyTabs = new System.Windows.Forms.TabControl();
 			this.propertyPage = new System.Windows.Forms.TabPage();
 			this.pagePropertiesPanel = new System.Windows.Forms.Panel();
@@ -200,7 +200,7 @@ namespace Lanneria
 			this.label12 = new System.Windows.Forms.Label();
 			this.referencePageComboBox = new System.Windows.Forms.ComboBox();
 			this.alarmsTab = new System.Windows.Forms.TabPage();
-			this.nameTextBox = new System.Windows.Forms.TextBox();
+			this.alarmsTextBox = new System.Windows.Forms.TextBox();
 			this.panel3 = new System.Windows.Forms.Panel();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();
@@ -1035,25 +1035,25 @@ namespace Lanneria
 			// 
 			// tabPage4
 			// 
-			this.tabPage4.Controls.Add(this.textBox1);
+			this.tabPage4.Controls.Add(this.errorsTextBox);
 			this.tabPage4.Location = new System.Drawing.Point(4, 22);
 			this.tabPage4.Name = "tabPage4";
 			this.tabPage4.Size = new System.Drawing.Size(542, 653);
 			this.tabPage4.TabIndex = 3;
 			this.tabPage4.Text = "Errors";
 			// 
-			// textBox1
+			// errorsTextBox
 			// 
-			this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.textBox1.Location = new System.Drawing.Point(0, 0);
-			this.textBox1.Multiline = true;
-			this.textBox1.Name = "textBox1";
-			this.textBox1.ReadOnly = true;
-			this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.textBox1.Size = new System.Drawing.Size(542, 653);
-			this.textBox1.TabIndex = 0;
-			this.textBox1.Text = "";
-			this.textBox1.WordWrap = false;
+			this.errorsTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.errorsTextBox.Location = new System.Drawing.Point(0, 0);
+			this.errorsTextBox.Multiline = true;
+			this.errorsTextBox.Name = "errorsTextBox";
+			this.errorsTextBox.ReadOnly = true;
+			this.errorsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.errorsTextBox.Size = new System.Drawing.Size(542, 653);
+			this.errorsTextBox.TabIndex = 0;
+			this.errorsTextBox.Text = "";
+			this.errorsTextBox.WordWrap = false;
 			// 
 			// propertyTabs
 			// 
@@ -1833,25 +1833,25 @@ namespace Lanneria
 			// 
 			// alarmsTab
 			// 
-			this.alarmsTab.Controls.Add(this.nameTextBox);
+			this.alarmsTab.Controls.Add(this.alarmsTextBox);
 			this.alarmsTab.Location = new System.Drawing.Point(4, 22);
 			this.alarmsTab.Name = "alarmsTab";
 			this.alarmsTab.Size = new System.Drawing.Size(252, 653);
 			this.alarmsTab.TabIndex = 1;
 			this.alarmsTab.Text = "Alarms";
 			// 
-			// nameTextBox
+			// alarmsTextBox
 			// 
-			this.nameTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.nameTextBox.Location = new System.Drawing.Point(0, 0);
-			this.nameTextBox.Multiline = true;
-			this.nameTextBox.Name = "nameTextBox";
-			this.nameTextBox.ReadOnly = true;
-			this.nameTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.nameTextBox.Size = new System.Drawing.Size(252, 653);
-			this.nameTextBox.TabIndex = 0;
-			this.nameTextBox.Text = "";
-			this.nameTextBox.WordWrap = false;
+			this.alarmsTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.alarmsTextBox.Location = new System.Drawing.Point(0, 0);
+			this.alarmsTextBox.Multiline = true;
+			this.alarmsTextBox.Name = "alarmsTextBox";
+			this.alarmsTextBox.ReadOnly = true;
+			this.alarmsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.alarmsTextBox.Size = new System.Drawing.Size(252, 653);
+			this.alarmsTextBox.TabIndex = 0;
+			this.alarmsTextBox.Text = "";
+			this.alarmsTextBox.WordWrap = false;
 			// 
 			// panel3
 			// 

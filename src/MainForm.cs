@@ -93,9 +93,9 @@ namespace Lanneria
 		public Label label6;
 		public Label label7;
 		TabPage alarmsTab;
-		public TextBox nameTextBox;
+		public TextBox alarmsTextBox;
 		TabPage tabPage4;
-		public TextBox textBox1;
+		public TextBox errorsTextBox;
 
 		private System.ComponentModel.IContainer components;
 		MenuItem menuItem41;

@@ -32,7 +32,7 @@ namespace Lanneria
 			Program.MainForm.nodeTreeView.Nodes.Clear();
 			Program.MainForm.discoveredNodesListView.Items.Clear();
 			Program.Model.Refresh();
-			Program.MainForm.textBox1.Clear();
+			Program.MainForm.errorsTextBox.Clear();
 		}
 
 		public void LoadStandardMibs()

@@ -219,7 +219,7 @@ namespace Lanneria.Tests
 				});
 				Assert.Contains("Beep 500 Hz 50 ms", File.ReadAllText(beeps));
 
-				Assert.Contains("alarmtcp) on network New Page\tStatus changed from UP to DOWN", app.Ui(() => Program.MainForm.nameTextBox.Text));
+				Assert.Contains("alarmtcp) on network New Page\tStatus changed from UP to DOWN", app.Ui(() => Program.MainForm.alarmsTextBox.Text));
 				Assert.Contains(" alarmtcp 127.0.0.1 ", ReadOrEmpty(argsFile));
 				Assert.EndsWith(" New-Page UP DOWN\n", ReadOrEmpty(argsFile));
 				string popup = app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text);
@@ -240,7 +240,7 @@ namespace Lanneria.Tests
 				tcp = new TcpListener(IPAddress.Loopback, tcpPort);
 				tcp.Start();
 				app.Ui(() => service.Connect());
-				Assert.True(WaitWithoutHanging(() => Program.MainForm.nameTextBox.Text.Contains("alarmtcp) on network New Page\tStatus changed from DOWN to UP"), 10), "no alarm for the way back Up, or the program hangs");
+				Assert.True(WaitWithoutHanging(() => Program.MainForm.alarmsTextBox.Text.Contains("alarmtcp) on network New Page\tStatus changed from DOWN to UP"), 10), "no alarm for the way back Up, or the program hangs");
 				Assert.True(app.Ui(() => Program.MainForm.Visible), "the window was not restored");
 			}
 			finally
@@ -468,7 +468,7 @@ namespace Lanneria.Tests
 			ListViewItem[] shown = app.Ui(() => Program.MainForm.discoveredNodesListView.Items.Cast<ListViewItem>().ToArray());
 			Assert.Equal(new[] { "127.0.0.1", "127.0.0.2", "127.0.0.3", "127.0.0.4", "127.0.0.5", "127.0.0.6" }, shown.Select(i => i.Text).OrderBy(s => s));
 			Assert.True(app.WaitFor(() => shown.First(i => i.Text == "127.0.0.1").SubItems[1].Text == "localhost", 5));
-			string panel = app.Ui(() => Program.MainForm.nameTextBox.Text);
+			string panel = app.Ui(() => Program.MainForm.alarmsTextBox.Text);
 			Assert.Contains("Discovery session at segment " + name, panel);
 			Assert.Contains("127.0.0.6\t", panel);
 			Assert.Contains("Discovery session at segment " + name, app.Ui(() => Get<RichTextBox>(Program.PopupWindowForm, "richTextBoxAlarm").Text));

@@ -54,7 +54,7 @@ namespace Lanneria.Tests
 		public void ErrorsGoToTheLogBoxAndTheBugFileAndHintsToTheStatusBar()
 		{
 			app.Ui(() => ErrorLogger.LogError("test error 4711"));
-			Assert.Contains("test error 4711", app.Ui(() => Program.MainForm.textBox1.Text));
+			Assert.Contains("test error 4711", app.Ui(() => Program.MainForm.errorsTextBox.Text));
 			Assert.Contains("test error 4711", File.ReadAllText("bin/Lanneria.bug"));
 
 			TextBox box = app.Ui(() => (TextBox)typeof(MainForm).GetField("segmentNameTextBox", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Program.MainForm));
