@@ -424,7 +424,7 @@ namespace Lanneria
 				if (lastError != "")
 					result = result + "Errorcode: " + lastError + Constants.CrLf;
 
-				result = result + "Sender: " + Program.FullTitle + " at " + Program.ExecutablePath + "/" + Program.IcmpVersion;
+				result = result + "Sender: " + Program.FullTitle + " at " + Program.LocalHostName + "/" + Program.LocalIpAddress;
 				return result;
 			}
 		}

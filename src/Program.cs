@@ -42,8 +42,8 @@ namespace Lanneria
         public static ShapeGroup Shapes;
         public static HttpServer WebServer;
         public static InlineEditor Editor;
-        public static string ExecutablePath;
-        public static string IcmpVersion;
+        public static string LocalHostName;
+        public static string LocalIpAddress;
         public static string AppName;
         public static string AppVersion;
         public static string FullTitle;
@@ -198,8 +198,8 @@ namespace Lanneria
                 MainForm.Show();
                 MainForm.Refresh();
 
-                IcmpVersion = FormMonitorIcmp.GetLocalIpAddress();
-                ExecutablePath = FormMonitorIcmp.GetLocalHostName();
+                LocalIpAddress = FormMonitorIcmp.GetLocalIpAddress();
+                LocalHostName = FormMonitorIcmp.GetLocalHostName();
                 RecentVersions.Add("2.20");
                 RecentVersions.Add("2.30");
                 Icons.LoadIcons();
