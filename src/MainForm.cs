@@ -247,7 +247,7 @@ namespace Lanneria
 			
 				Program.ConfigStore.OpenModel();
 
-                Program.EnableTree();
+                Program.EnableMonitoring();
 
 				// Set again in edit mode, the current page (the loaded first page, or the same one
 				// when Open was cancelled) is selected in the tree and drawn.
@@ -267,9 +267,9 @@ namespace Lanneria
 				{
 					Program.MibLoader.ClearAll ();
 
-					Program.MibLoader.LoadStandardMibs();
+					Program.MibLoader.LoadNewModel();
 
-                    Program.EnableTree();
+                    Program.EnableMonitoring();
 
 					Page.CurrentPage = (Page) Page.Pages[0];
 				}
@@ -636,7 +636,7 @@ namespace Lanneria
 			{
 				if (Program.ConfigStore.PromptSaveChanges())
 				{
-					Program.DisableTree ();
+					Program.DisableMonitoring ();
 					StatusNotifier.Stop();
 				}
 				else

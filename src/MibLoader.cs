@@ -21,7 +21,7 @@ namespace Lanneria
 			// Resets the UI and the shared state before a new workspace is loaded or the standard
 			// one is rebuilt.
 			Annotation.SetCurrent(null, null);
-			Program.DisableTree();
+			Program.DisableMonitoring();
 			StatusBarHelper.ClearAllPanels();
 			Program.Frame.Attach(null);
 			Program.MainForm.ClearDetails();
@@ -35,7 +35,7 @@ namespace Lanneria
 			Program.MainForm.errorsTextBox.Clear();
 		}
 
-		public void LoadStandardMibs()
+		public void LoadNewModel()
 		{
 			Page.CreateNewPage();
 			Program.ConfigStore.SetDefaultName();

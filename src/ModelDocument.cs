@@ -18,11 +18,11 @@ namespace Lanneria
 			if (HasPendingName)
 			{
 				SetName(PendingName);
-				// An invalid or unreadable file falls back to the standard MIBs so the model is
+				// An invalid or unreadable file falls back to a new model so the model is
 				// never left empty.
-				if (!Load()) Program.MibLoader.LoadStandardMibs();
+				if (!Load()) Program.MibLoader.LoadNewModel();
 			}
-			else Program.MibLoader.LoadStandardMibs();
+			else Program.MibLoader.LoadNewModel();
 		}
 		public override bool Load()
 		{

@@ -115,22 +115,22 @@ namespace Lanneria
         /// <summary>
         /// Enables the drawing panel and starts monitoring.
         /// </summary>
-        public static void EnableTree()
+        public static void EnableMonitoring()
         {
             MainForm.drawingPanel.Enabled = true;
             Mode = ModeEnabled;
             MonitorClock.StartMonitoring();
-        } // EnableTree
+        } // EnableMonitoring
 
         /// <summary>
         /// Disables the drawing panel and stops monitoring.
         /// </summary>
-        public static void DisableTree()
+        public static void DisableMonitoring()
         {
             MainForm.drawingPanel.Enabled = false;
             Mode = ModeDisabled;
             MonitorClock.StopTimers();
-        } // DisableTree
+        } // DisableMonitoring
 
         /// <summary>
         /// Returns application name and version in an XmlNode structure.
@@ -236,7 +236,7 @@ namespace Lanneria
                 }
                 // Monitoring starts only after the model file is open and the licence dialog has
                 // closed.
-                EnableTree();
+                EnableMonitoring();
 
                 if (ConfigStore.fileType == "OriginalSampleFile")
                     LocalNetworkPage.Build();

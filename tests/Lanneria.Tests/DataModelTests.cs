@@ -110,7 +110,7 @@ namespace Lanneria.Tests
 				Program.MibLoader.ClearAll();
 				Program.ConfigStore.SetName(file);
 				Program.ConfigStore.Load();
-				Program.EnableTree();
+				Program.EnableMonitoring();
 			});
 			app.Ui(() =>
 			{
