@@ -95,22 +95,22 @@ namespace Lanneria
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			this.leftPanel = new System.Windows.Forms.Panel();
 			this.leftTabs = new System.Windows.Forms.TabControl();
-			this.tabPage1 = new System.Windows.Forms.TabPage();
+			this.pagesTab = new System.Windows.Forms.TabPage();
 			this.nodeTreeView = new System.Windows.Forms.TreeView();
-			this.tabPage2 = new System.Windows.Forms.TabPage();
+			this.iconsTab = new System.Windows.Forms.TabPage();
 			this.pagePanel = new System.Windows.Forms.Panel();
 			this.leftSplitter = new System.Windows.Forms.Splitter();
 			this.rightSplitter = new System.Windows.Forms.Splitter();
-			this.tabControl2 = new System.Windows.Forms.TabControl();
-			this.tabPage7 = new System.Windows.Forms.TabPage();
+			this.mainTabs = new System.Windows.Forms.TabControl();
+			this.logTab = new System.Windows.Forms.TabPage();
 			this.statusTextBox = new System.Windows.Forms.TextBox();
-			this.tabPage8 = new System.Windows.Forms.TabPage();
+			this.pageTab = new System.Windows.Forms.TabPage();
 			this.containerPanel = new System.Windows.Forms.Panel();
-			this.tabPage3 = new System.Windows.Forms.TabPage();
-			this.tabControl1 = new System.Windows.Forms.TabControl();
-			this.tabPage5 = new System.Windows.Forms.TabPage();
+			this.graphTab = new System.Windows.Forms.TabPage();
+			this.graphTabs = new System.Windows.Forms.TabControl();
+			this.datesTab = new System.Windows.Forms.TabPage();
 			this.responseDatesListBox = new System.Windows.Forms.ListBox();
-			this.tabPage6 = new System.Windows.Forms.TabPage();
+			this.servicesTab = new System.Windows.Forms.TabPage();
 			this.graphServicesListBox = new System.Windows.Forms.ListBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.label3 = new System.Windows.Forms.Label();
@@ -125,7 +125,7 @@ namespace Lanneria
 			this.avgDown = new System.Windows.Forms.Label();
 			this.panelTestDown = new System.Windows.Forms.Label();
 			this.panelData = new System.Windows.Forms.Panel();
-			this.tabPage4 = new System.Windows.Forms.TabPage();
+			this.errorsTab = new System.Windows.Forms.TabPage();
 			this.errorsTextBox = new System.Windows.Forms.TextBox();
 			this.propertyTabs = new System.Windows.Forms.TabControl();
 			this.propertyPage = new System.Windows.Forms.TabPage();
@@ -207,22 +207,22 @@ namespace Lanneria
 			this.zoomPictureBox = new System.Windows.Forms.PictureBox();
 			this.leftPanel.SuspendLayout();
 			this.leftTabs.SuspendLayout();
-			this.tabPage1.SuspendLayout();
-			this.tabPage2.SuspendLayout();
+			this.pagesTab.SuspendLayout();
+			this.iconsTab.SuspendLayout();
 			this.pagePanel.SuspendLayout();
-			this.tabControl2.SuspendLayout();
-			this.tabPage7.SuspendLayout();
-			this.tabPage8.SuspendLayout();
+			this.mainTabs.SuspendLayout();
+			this.logTab.SuspendLayout();
+			this.pageTab.SuspendLayout();
 			this.containerPanel.SuspendLayout();
-			this.tabPage3.SuspendLayout();
-			this.tabControl1.SuspendLayout();
-			this.tabPage5.SuspendLayout();
-			this.tabPage6.SuspendLayout();
+			this.graphTab.SuspendLayout();
+			this.graphTabs.SuspendLayout();
+			this.datesTab.SuspendLayout();
+			this.servicesTab.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.panelTime.SuspendLayout();
 			this.panelData.SuspendLayout();
-			this.tabPage4.SuspendLayout();
+			this.errorsTab.SuspendLayout();
 			this.propertyTabs.SuspendLayout();
 			this.propertyPage.SuspendLayout();
 			this.pagePropertiesPanel.SuspendLayout();
@@ -709,8 +709,8 @@ namespace Lanneria
 			// 
 			// leftTabs
 			// 
-			this.leftTabs.Controls.Add(this.tabPage1);
-			this.leftTabs.Controls.Add(this.tabPage2);
+			this.leftTabs.Controls.Add(this.pagesTab);
+			this.leftTabs.Controls.Add(this.iconsTab);
 			this.leftTabs.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.leftTabs.Location = new System.Drawing.Point(0, 0);
 			this.leftTabs.Name = "leftTabs";
@@ -718,14 +718,14 @@ namespace Lanneria
 			this.leftTabs.Size = new System.Drawing.Size(200, 598);
 			this.leftTabs.TabIndex = 0;
 			// 
-			// tabPage1
+			// pagesTab
 			// 
-			this.tabPage1.Controls.Add(this.nodeTreeView);
-			this.tabPage1.Location = new System.Drawing.Point(4, 22);
-			this.tabPage1.Name = "tabPage1";
-			this.tabPage1.Size = new System.Drawing.Size(192, 653);
-			this.tabPage1.TabIndex = 0;
-			this.tabPage1.Text = "Pages";
+			this.pagesTab.Controls.Add(this.nodeTreeView);
+			this.pagesTab.Location = new System.Drawing.Point(4, 22);
+			this.pagesTab.Name = "pagesTab";
+			this.pagesTab.Size = new System.Drawing.Size(192, 653);
+			this.pagesTab.TabIndex = 0;
+			this.pagesTab.Text = "Pages";
 			// 
 			// nodeTreeView
 			// 
@@ -742,14 +742,14 @@ namespace Lanneria
 			this.nodeTreeView.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnTreeDragDrop);
 			this.nodeTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeAfterSelect);
 			// 
-			// tabPage2
+			// iconsTab
 			// 
-			this.tabPage2.Controls.Add(this.pagePanel);
-			this.tabPage2.Location = new System.Drawing.Point(4, 22);
-			this.tabPage2.Name = "tabPage2";
-			this.tabPage2.Size = new System.Drawing.Size(192, 653);
-			this.tabPage2.TabIndex = 1;
-			this.tabPage2.Text = "Icons";
+			this.iconsTab.Controls.Add(this.pagePanel);
+			this.iconsTab.Location = new System.Drawing.Point(4, 22);
+			this.iconsTab.Name = "iconsTab";
+			this.iconsTab.Size = new System.Drawing.Size(192, 653);
+			this.iconsTab.TabIndex = 1;
+			this.iconsTab.Text = "Icons";
 			// 
 			// pagePanel
 			// 
@@ -781,27 +781,27 @@ namespace Lanneria
 			this.rightSplitter.TabIndex = 3;
 			this.rightSplitter.TabStop = false;
 			// 
-			// tabControl2
+			// mainTabs
 			// 
-			this.tabControl2.Controls.Add(this.tabPage7);
-			this.tabControl2.Controls.Add(this.tabPage8);
-			this.tabControl2.Controls.Add(this.tabPage3);
-			this.tabControl2.Controls.Add(this.tabPage4);
-			this.tabControl2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabControl2.Location = new System.Drawing.Point(203, 0);
-			this.tabControl2.Name = "tabControl2";
-			this.tabControl2.SelectedIndex = 0;
-			this.tabControl2.Size = new System.Drawing.Size(434, 598);
-			this.tabControl2.TabIndex = 2;
+			this.mainTabs.Controls.Add(this.logTab);
+			this.mainTabs.Controls.Add(this.pageTab);
+			this.mainTabs.Controls.Add(this.graphTab);
+			this.mainTabs.Controls.Add(this.errorsTab);
+			this.mainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.mainTabs.Location = new System.Drawing.Point(203, 0);
+			this.mainTabs.Name = "mainTabs";
+			this.mainTabs.SelectedIndex = 0;
+			this.mainTabs.Size = new System.Drawing.Size(434, 598);
+			this.mainTabs.TabIndex = 2;
 			// 
-			// tabPage7
+			// logTab
 			// 
-			this.tabPage7.Controls.Add(this.statusTextBox);
-			this.tabPage7.Location = new System.Drawing.Point(4, 22);
-			this.tabPage7.Name = "tabPage7";
-			this.tabPage7.Size = new System.Drawing.Size(542, 653);
-			this.tabPage7.TabIndex = 0;
-			this.tabPage7.Text = "Log";
+			this.logTab.Controls.Add(this.statusTextBox);
+			this.logTab.Location = new System.Drawing.Point(4, 22);
+			this.logTab.Name = "logTab";
+			this.logTab.Size = new System.Drawing.Size(542, 653);
+			this.logTab.TabIndex = 0;
+			this.logTab.Text = "Log";
 			// 
 			// statusTextBox
 			// 
@@ -816,14 +816,14 @@ namespace Lanneria
 			this.statusTextBox.Text = "";
 			this.statusTextBox.WordWrap = false;
 			// 
-			// tabPage8
+			// pageTab
 			// 
-			this.tabPage8.Controls.Add(this.containerPanel);
-			this.tabPage8.Location = new System.Drawing.Point(4, 22);
-			this.tabPage8.Name = "tabPage8";
-			this.tabPage8.Size = new System.Drawing.Size(542, 653);
-			this.tabPage8.TabIndex = 1;
-			this.tabPage8.Text = "Page";
+			this.pageTab.Controls.Add(this.containerPanel);
+			this.pageTab.Location = new System.Drawing.Point(4, 22);
+			this.pageTab.Name = "pageTab";
+			this.pageTab.Size = new System.Drawing.Size(542, 653);
+			this.pageTab.TabIndex = 1;
+			this.pageTab.Text = "Page";
 			// 
 			// containerPanel
 			// 
@@ -835,36 +835,36 @@ namespace Lanneria
 			this.containerPanel.Size = new System.Drawing.Size(542, 653);
 			this.containerPanel.TabIndex = 0;
 			// 
-			// tabPage3
+			// graphTab
 			// 
-			this.tabPage3.Controls.Add(this.panel2);
-			this.tabPage3.Controls.Add(this.panel1);
-			this.tabPage3.Controls.Add(this.tabControl1);
-			this.tabPage3.Location = new System.Drawing.Point(4, 22);
-			this.tabPage3.Name = "tabPage3";
-			this.tabPage3.Size = new System.Drawing.Size(542, 653);
-			this.tabPage3.TabIndex = 2;
-			this.tabPage3.Text = "Graph";
+			this.graphTab.Controls.Add(this.panel2);
+			this.graphTab.Controls.Add(this.panel1);
+			this.graphTab.Controls.Add(this.graphTabs);
+			this.graphTab.Location = new System.Drawing.Point(4, 22);
+			this.graphTab.Name = "graphTab";
+			this.graphTab.Size = new System.Drawing.Size(542, 653);
+			this.graphTab.TabIndex = 2;
+			this.graphTab.Text = "Graph";
 			// 
-			// tabControl1
+			// graphTabs
 			// 
-			this.tabControl1.Controls.Add(this.tabPage5);
-			this.tabControl1.Controls.Add(this.tabPage6);
-			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Left;
-			this.tabControl1.Location = new System.Drawing.Point(0, 0);
-			this.tabControl1.Name = "tabControl1";
-			this.tabControl1.SelectedIndex = 0;
-			this.tabControl1.Size = new System.Drawing.Size(160, 653);
-			this.tabControl1.TabIndex = 0;
+			this.graphTabs.Controls.Add(this.datesTab);
+			this.graphTabs.Controls.Add(this.servicesTab);
+			this.graphTabs.Dock = System.Windows.Forms.DockStyle.Left;
+			this.graphTabs.Location = new System.Drawing.Point(0, 0);
+			this.graphTabs.Name = "graphTabs";
+			this.graphTabs.SelectedIndex = 0;
+			this.graphTabs.Size = new System.Drawing.Size(160, 653);
+			this.graphTabs.TabIndex = 0;
 			// 
-			// tabPage5
+			// datesTab
 			// 
-			this.tabPage5.Controls.Add(this.responseDatesListBox);
-			this.tabPage5.Location = new System.Drawing.Point(4, 22);
-			this.tabPage5.Name = "tabPage5";
-			this.tabPage5.Size = new System.Drawing.Size(152, 627);
-			this.tabPage5.TabIndex = 0;
-			this.tabPage5.Text = "Dates";
+			this.datesTab.Controls.Add(this.responseDatesListBox);
+			this.datesTab.Location = new System.Drawing.Point(4, 22);
+			this.datesTab.Name = "datesTab";
+			this.datesTab.Size = new System.Drawing.Size(152, 627);
+			this.datesTab.TabIndex = 0;
+			this.datesTab.Text = "Dates";
 			// 
 			// responseDatesListBox
 			// 
@@ -877,14 +877,14 @@ namespace Lanneria
 			this.responseDatesListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
 			this.responseDatesListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// tabPage6
+			// servicesTab
 			// 
-			this.tabPage6.Controls.Add(this.graphServicesListBox);
-			this.tabPage6.Location = new System.Drawing.Point(4, 22);
-			this.tabPage6.Name = "tabPage6";
-			this.tabPage6.Size = new System.Drawing.Size(152, 627);
-			this.tabPage6.TabIndex = 1;
-			this.tabPage6.Text = "Services";
+			this.servicesTab.Controls.Add(this.graphServicesListBox);
+			this.servicesTab.Location = new System.Drawing.Point(4, 22);
+			this.servicesTab.Name = "servicesTab";
+			this.servicesTab.Size = new System.Drawing.Size(152, 627);
+			this.servicesTab.TabIndex = 1;
+			this.servicesTab.Text = "Services";
 			// 
 			// graphServicesListBox
 			// 
@@ -1033,14 +1033,14 @@ namespace Lanneria
 			this.panelData.TabIndex = 2;
 			this.panelData.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPanelPaint);
 			// 
-			// tabPage4
+			// errorsTab
 			// 
-			this.tabPage4.Controls.Add(this.errorsTextBox);
-			this.tabPage4.Location = new System.Drawing.Point(4, 22);
-			this.tabPage4.Name = "tabPage4";
-			this.tabPage4.Size = new System.Drawing.Size(542, 653);
-			this.tabPage4.TabIndex = 3;
-			this.tabPage4.Text = "Errors";
+			this.errorsTab.Controls.Add(this.errorsTextBox);
+			this.errorsTab.Location = new System.Drawing.Point(4, 22);
+			this.errorsTab.Name = "errorsTab";
+			this.errorsTab.Size = new System.Drawing.Size(542, 653);
+			this.errorsTab.TabIndex = 3;
+			this.errorsTab.Text = "Errors";
 			// 
 			// errorsTextBox
 			// 
@@ -1895,7 +1895,7 @@ namespace Lanneria
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(900, 620);
-			this.Controls.Add(this.tabControl2);
+			this.Controls.Add(this.mainTabs);
 			this.Controls.Add(this.rightSplitter);
 			this.Controls.Add(this.propertyTabs);
 			this.Controls.Add(this.leftSplitter);
@@ -1916,22 +1916,22 @@ namespace Lanneria
 			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).EndInit();
 			this.leftPanel.ResumeLayout(false);
 			this.leftTabs.ResumeLayout(false);
-			this.tabPage1.ResumeLayout(false);
-			this.tabPage2.ResumeLayout(false);
+			this.pagesTab.ResumeLayout(false);
+			this.iconsTab.ResumeLayout(false);
 			this.pagePanel.ResumeLayout(false);
-			this.tabControl2.ResumeLayout(false);
-			this.tabPage7.ResumeLayout(false);
-			this.tabPage8.ResumeLayout(false);
+			this.mainTabs.ResumeLayout(false);
+			this.logTab.ResumeLayout(false);
+			this.pageTab.ResumeLayout(false);
 			this.containerPanel.ResumeLayout(false);
-			this.tabPage3.ResumeLayout(false);
-			this.tabControl1.ResumeLayout(false);
-			this.tabPage5.ResumeLayout(false);
-			this.tabPage6.ResumeLayout(false);
+			this.graphTab.ResumeLayout(false);
+			this.graphTabs.ResumeLayout(false);
+			this.datesTab.ResumeLayout(false);
+			this.servicesTab.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);
 			this.panel2.ResumeLayout(false);
 			this.panelTime.ResumeLayout(false);
 			this.panelData.ResumeLayout(false);
-			this.tabPage4.ResumeLayout(false);
+			this.errorsTab.ResumeLayout(false);
 			this.propertyTabs.ResumeLayout(false);
 			this.propertyPage.ResumeLayout(false);
 			this.pagePropertiesPanel.ResumeLayout(false);

@@ -77,13 +77,13 @@ namespace Lanneria
 		public Panel leftPanel;
 		Splitter leftSplitter;
 		public TabControl leftTabs;
-		TabPage tabPage1;
+		TabPage pagesTab;
 		public TreeView nodeTreeView;
-		TabPage tabPage2;
+		TabPage iconsTab;
 		public Panel pagePanel;
 		Splitter rightSplitter;
 		public TabControl propertyTabs;
-		TabPage tabPage3;
+		TabPage graphTab;
 		Panel panel1;
 		Label label1;
 		Label label2;
@@ -94,7 +94,7 @@ namespace Lanneria
 		public Label label7;
 		TabPage alarmsTab;
 		public TextBox alarmsTextBox;
-		TabPage tabPage4;
+		TabPage errorsTab;
 		public TextBox errorsTextBox;
 
 		private System.ComponentModel.IContainer components;
@@ -111,10 +111,10 @@ namespace Lanneria
 		public ContextMenu endMarkerContextMenu;
 		MenuItem menuItem43;
 		public TabPage propertyPage;
-		private TabControl tabControl1;
-		private TabPage tabPage5;
+		private TabControl graphTabs;
+		private TabPage datesTab;
 		public ListBox responseDatesListBox;
-		private TabPage tabPage6;
+		private TabPage servicesTab;
 		public Panel nodePropertiesPanel;
 		public Panel segmentPanel;
 		public ListBox graphServicesListBox;
@@ -170,14 +170,14 @@ namespace Lanneria
 		private MenuItem menuItem50;
 		private Timer discoveryTimer;
 		private MenuItem menuItem51;
-		public TabControl tabControl2;
+		public TabControl mainTabs;
 		public Panel panel3;
 		public PictureBox pictureBox1;
 		public PictureBox zoomPictureBox;
 		public PictureBox pictureBox2;
 		public TextBox statusTextBox;
-		private TabPage tabPage7;
-		private TabPage tabPage8;
+		private TabPage logTab;
+		private TabPage pageTab;
 		private ColumnHeader columnHeader3;
 		private ColumnHeader columnHeader4;
 		public ListView discoveredNodesListView;

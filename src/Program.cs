@@ -243,7 +243,7 @@ namespace Lanneria
                 else
                     Page.CurrentPage = (Page)Page.Pages[0];
 
-                MainForm.tabControl2.SelectedIndex = 1;
+                MainForm.mainTabs.SelectedIndex = 1;
             }
             catch (Exception ex)
             {

@@ -74,7 +74,7 @@ namespace Lanneria.Tests
 		static Page NewPage()
 		{
 			// The user looks at the page: its tab is the one shown.
-			Form.tabControl2.SelectedIndex = 1;
+			Form.mainTabs.SelectedIndex = 1;
 			App.PageMenu("New page");
 			return Page.CurrentPage;
 		}
