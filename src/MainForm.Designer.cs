@@ -171,8 +171,8 @@ namespace Lanneria
 			this.label16 = new System.Windows.Forms.Label();
 			this.servicesListBox = new System.Windows.Forms.ListBox();
 			this.addServiceButton = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
-			this.button3 = new System.Windows.Forms.Button();
+			this.editServiceButton = new System.Windows.Forms.Button();
+			this.deleteServiceButton = new System.Windows.Forms.Button();
 			this.segmentDetailsPanel = new System.Windows.Forms.Panel();
 			this.segmentPanel = new System.Windows.Forms.Panel();
 			this.segmentNameLabel = new System.Windows.Forms.Label();
@@ -182,11 +182,11 @@ namespace Lanneria
 			this.netMaskLabel = new System.Windows.Forms.Label();
 			this.netMaskTextBox = new System.Windows.Forms.TextBox();
 			this.discoverButton = new System.Windows.Forms.Button();
-			this.button4 = new System.Windows.Forms.Button();
+			this.segmentAlarmsButton = new System.Windows.Forms.Button();
 			this.autoDiscoverCheckBox = new System.Windows.Forms.CheckBox();
 			this.label13 = new System.Windows.Forms.Label();
 			this.discoveredCountLabel = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.clearDiscoveredButton = new System.Windows.Forms.Button();
 			this.discoveredNodesListView = new System.Windows.Forms.ListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
@@ -1407,8 +1407,8 @@ namespace Lanneria
 			this.interfaceGroupBox.Controls.Add(this.label16);
 			this.interfaceGroupBox.Controls.Add(this.servicesListBox);
 			this.interfaceGroupBox.Controls.Add(this.addServiceButton);
-			this.interfaceGroupBox.Controls.Add(this.button2);
-			this.interfaceGroupBox.Controls.Add(this.button3);
+			this.interfaceGroupBox.Controls.Add(this.editServiceButton);
+			this.interfaceGroupBox.Controls.Add(this.deleteServiceButton);
 			this.interfaceGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.interfaceGroupBox.Location = new System.Drawing.Point(0, 184);
 			this.interfaceGroupBox.Name = "interfaceGroupBox";
@@ -1548,29 +1548,29 @@ namespace Lanneria
 			this.addServiceButton.MouseEnter += new System.EventHandler(this.OnAddServiceHint);
 			this.addServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button2
+			// editServiceButton
 			// 
-			this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.button2.Location = new System.Drawing.Point(88, 438);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(76, 23);
-			this.button2.TabIndex = 13;
-			this.button2.Text = "Edit";
-			this.button2.Click += new System.EventHandler(this.OnEditService);
-			this.button2.MouseEnter += new System.EventHandler(this.OnEditServiceHint);
-			this.button2.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.editServiceButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.editServiceButton.Location = new System.Drawing.Point(88, 438);
+			this.editServiceButton.Name = "editServiceButton";
+			this.editServiceButton.Size = new System.Drawing.Size(76, 23);
+			this.editServiceButton.TabIndex = 13;
+			this.editServiceButton.Text = "Edit";
+			this.editServiceButton.Click += new System.EventHandler(this.OnEditService);
+			this.editServiceButton.MouseEnter += new System.EventHandler(this.OnEditServiceHint);
+			this.editServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button3
+			// deleteServiceButton
 			// 
-			this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.button3.Location = new System.Drawing.Point(168, 438);
-			this.button3.Name = "button3";
-			this.button3.Size = new System.Drawing.Size(76, 23);
-			this.button3.TabIndex = 14;
-			this.button3.Text = "Delete";
-			this.button3.Click += new System.EventHandler(this.OnDeleteService);
-			this.button3.MouseEnter += new System.EventHandler(this.OnDeleteServiceHint);
-			this.button3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.deleteServiceButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.deleteServiceButton.Location = new System.Drawing.Point(168, 438);
+			this.deleteServiceButton.Name = "deleteServiceButton";
+			this.deleteServiceButton.Size = new System.Drawing.Size(76, 23);
+			this.deleteServiceButton.TabIndex = 14;
+			this.deleteServiceButton.Text = "Delete";
+			this.deleteServiceButton.Click += new System.EventHandler(this.OnDeleteService);
+			this.deleteServiceButton.MouseEnter += new System.EventHandler(this.OnDeleteServiceHint);
+			this.deleteServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// segmentDetailsPanel
 			// 
@@ -1592,11 +1592,11 @@ namespace Lanneria
 			this.segmentPanel.Controls.Add(this.netMaskLabel);
 			this.segmentPanel.Controls.Add(this.netMaskTextBox);
 			this.segmentPanel.Controls.Add(this.discoverButton);
-			this.segmentPanel.Controls.Add(this.button4);
+			this.segmentPanel.Controls.Add(this.segmentAlarmsButton);
 			this.segmentPanel.Controls.Add(this.autoDiscoverCheckBox);
 			this.segmentPanel.Controls.Add(this.label13);
 			this.segmentPanel.Controls.Add(this.discoveredCountLabel);
-			this.segmentPanel.Controls.Add(this.button1);
+			this.segmentPanel.Controls.Add(this.clearDiscoveredButton);
 			this.segmentPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.segmentPanel.Location = new System.Drawing.Point(0, 0);
 			this.segmentPanel.Name = "segmentPanel";
@@ -1674,16 +1674,16 @@ namespace Lanneria
 			this.discoverButton.MouseEnter += new System.EventHandler(this.OnDiscoverHint);
 			this.discoverButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button4
+			// segmentAlarmsButton
 			// 
-			this.button4.Location = new System.Drawing.Point(88, 88);
-			this.button4.Name = "button4";
-			this.button4.Size = new System.Drawing.Size(76, 23);
-			this.button4.TabIndex = 7;
-			this.button4.Text = "Alarms";
-			this.button4.Click += new System.EventHandler(this.OnSegmentAlarms);
-			this.button4.MouseEnter += new System.EventHandler(this.OnAlarmsHint);
-			this.button4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.segmentAlarmsButton.Location = new System.Drawing.Point(88, 88);
+			this.segmentAlarmsButton.Name = "segmentAlarmsButton";
+			this.segmentAlarmsButton.Size = new System.Drawing.Size(76, 23);
+			this.segmentAlarmsButton.TabIndex = 7;
+			this.segmentAlarmsButton.Text = "Alarms";
+			this.segmentAlarmsButton.Click += new System.EventHandler(this.OnSegmentAlarms);
+			this.segmentAlarmsButton.MouseEnter += new System.EventHandler(this.OnAlarmsHint);
+			this.segmentAlarmsButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// autoDiscoverCheckBox
 			// 
@@ -1712,16 +1712,16 @@ namespace Lanneria
 			this.discoveredCountLabel.TabIndex = 10;
 			this.discoveredCountLabel.Text = "";
 			// 
-			// button1
+			// clearDiscoveredButton
 			// 
-			this.button1.Location = new System.Drawing.Point(168, 141);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(76, 23);
-			this.button1.TabIndex = 11;
-			this.button1.Text = "Clear";
-			this.button1.Click += new System.EventHandler(this.OnClearDiscovered);
-			this.button1.MouseEnter += new System.EventHandler(this.OnClearDiscoveredHint);
-			this.button1.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.clearDiscoveredButton.Location = new System.Drawing.Point(168, 141);
+			this.clearDiscoveredButton.Name = "clearDiscoveredButton";
+			this.clearDiscoveredButton.Size = new System.Drawing.Size(76, 23);
+			this.clearDiscoveredButton.TabIndex = 11;
+			this.clearDiscoveredButton.Text = "Clear";
+			this.clearDiscoveredButton.Click += new System.EventHandler(this.OnClearDiscovered);
+			this.clearDiscoveredButton.MouseEnter += new System.EventHandler(this.OnClearDiscoveredHint);
+			this.clearDiscoveredButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// discoveredNodesListView
 			// 

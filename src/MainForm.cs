@@ -150,7 +150,7 @@ namespace Lanneria
 		public Panel segmentPropertiesPanel;
 		public Label discoveredCountLabel;
 		public Label label13;
-		private Button button1;
+		private Button clearDiscoveredButton;
 		public Button discoverButton;
 		private TextBox netMaskTextBox;
 		private Label netMaskLabel;
@@ -192,8 +192,8 @@ namespace Lanneria
 		private TextBox snmpVersionTextBox;
 		private Label snmpVersionLabel;
 		private TextBox commentTextBox;
-		private Button button2;
-		private Button button3;
+		private Button editServiceButton;
+		private Button deleteServiceButton;
 		private Button addServiceButton;
 		private ListBox servicesListBox;
 		private Label label16;
@@ -206,7 +206,7 @@ namespace Lanneria
 		private ComboBox interfaceTypeComboBox;
 		private System.Windows.Forms.GroupBox nodeGroupBox;
 		private System.Windows.Forms.Timer timer1;
-		private Button button4;
+		private Button segmentAlarmsButton;
 		private CheckBox autoDiscoverCheckBox;
 		#endregion
 

@@ -274,7 +274,7 @@ namespace Lanneria.Tests
 					Get<ComboBox>(f, "RecipientListsBox").SelectedItem = segmentList;
 					Get<Button>(f, "buttonOk").PerformClick();
 				});
-				Get<Button>(Program.MainForm, "button4").PerformClick();
+				Get<Button>(Program.MainForm, "segmentAlarmsButton").PerformClick();
 			});
 			app.Ui(() =>
 			{
@@ -454,7 +454,7 @@ namespace Lanneria.Tests
 					Get<CheckBox>(f, "checkBoxPopup").Checked = true;
 					Get<Button>(f, "buttonOk").PerformClick();
 				});
-				Get<Button>(Program.MainForm, "button4").PerformClick();
+				Get<Button>(Program.MainForm, "segmentAlarmsButton").PerformClick();
 			});
 			Assert.True(app.Ui(() => segment.Monitor.AddToWindow));
 

@@ -130,7 +130,7 @@ namespace Lanneria.Tests
 		void Edit<TForm>(NetworkService service, Action<TForm> fill) where TForm : Form
 		{
 			app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service);
-			Dialog<TForm>(() => Get<Button>(Program.MainForm, "button2").PerformClick(), fill, null);
+			Dialog<TForm>(() => Get<Button>(Program.MainForm, "editServiceButton").PerformClick(), fill, null);
 		}
 
 		void Delete(HostItem host, NetworkService service)
@@ -138,7 +138,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service;
-				Get<Button>(Program.MainForm, "button3").PerformClick();
+				Get<Button>(Program.MainForm, "deleteServiceButton").PerformClick();
 			});
 			Assert.Equal(0, app.Ui(() => host.ServiceCount()));
 			Assert.DoesNotContain(service, NetworkService.Instances.Cast<object>());
