@@ -8,8 +8,8 @@ namespace Lanneria
 		public System.Windows.Forms.Panel containerPanel;
 		public System.Windows.Forms.Panel panelData;
 		public System.Windows.Forms.Panel panelTime;
-		public System.Windows.Forms.Label panelTestDown;
-		public System.Windows.Forms.Label avgDown;
+		public System.Windows.Forms.Label averageLine;
+		public System.Windows.Forms.Label averageLineLabel;
 		public System.Windows.Forms.StatusBarPanel messagePanel;
 		private System.Windows.Forms.Label interfaceTypeLabel;
 
@@ -112,18 +112,18 @@ namespace Lanneria
 			this.responseDatesListBox = new System.Windows.Forms.ListBox();
 			this.servicesTab = new System.Windows.Forms.TabPage();
 			this.graphServicesListBox = new System.Windows.Forms.ListBox();
-			this.panel1 = new System.Windows.Forms.Panel();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
-			this.label6 = new System.Windows.Forms.Label();
+			this.graphValuesPanel = new System.Windows.Forms.Panel();
+			this.lastValueLabel = new System.Windows.Forms.Label();
+			this.minimumLabel = new System.Windows.Forms.Label();
+			this.averageLabel = new System.Windows.Forms.Label();
+			this.maximumLabel = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
-			this.panel2 = new System.Windows.Forms.Panel();
+			this.graphScrollPanel = new System.Windows.Forms.Panel();
 			this.panelTime = new System.Windows.Forms.Panel();
-			this.avgDown = new System.Windows.Forms.Label();
-			this.panelTestDown = new System.Windows.Forms.Label();
+			this.averageLineLabel = new System.Windows.Forms.Label();
+			this.averageLine = new System.Windows.Forms.Label();
 			this.panelData = new System.Windows.Forms.Panel();
 			this.errorsTab = new System.Windows.Forms.TabPage();
 			this.errorsTextBox = new System.Windows.Forms.TextBox();
@@ -218,8 +218,8 @@ namespace Lanneria
 			this.graphTabs.SuspendLayout();
 			this.datesTab.SuspendLayout();
 			this.servicesTab.SuspendLayout();
-			this.panel1.SuspendLayout();
-			this.panel2.SuspendLayout();
+			this.graphValuesPanel.SuspendLayout();
+			this.graphScrollPanel.SuspendLayout();
 			this.panelTime.SuspendLayout();
 			this.panelData.SuspendLayout();
 			this.errorsTab.SuspendLayout();
@@ -837,8 +837,8 @@ namespace Lanneria
 			// 
 			// graphTab
 			// 
-			this.graphTab.Controls.Add(this.panel2);
-			this.graphTab.Controls.Add(this.panel1);
+			this.graphTab.Controls.Add(this.graphScrollPanel);
+			this.graphTab.Controls.Add(this.graphValuesPanel);
 			this.graphTab.Controls.Add(this.graphTabs);
 			this.graphTab.Location = new System.Drawing.Point(4, 22);
 			this.graphTab.Name = "graphTab";
@@ -895,60 +895,60 @@ namespace Lanneria
 			this.graphServicesListBox.TabIndex = 0;
 			this.graphServicesListBox.SelectedIndexChanged += new System.EventHandler(this.OnGraphServiceSelected);
 			// 
-			// panel1
+			// graphValuesPanel
 			// 
-			this.panel1.Controls.Add(this.label3);
-			this.panel1.Controls.Add(this.label4);
-			this.panel1.Controls.Add(this.label5);
-			this.panel1.Controls.Add(this.label6);
-			this.panel1.Controls.Add(this.label1);
-			this.panel1.Controls.Add(this.label2);
-			this.panel1.Controls.Add(this.label7);
-			this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-			this.panel1.Location = new System.Drawing.Point(160, 0);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(382, 24);
-			this.panel1.TabIndex = 1;
+			this.graphValuesPanel.Controls.Add(this.lastValueLabel);
+			this.graphValuesPanel.Controls.Add(this.minimumLabel);
+			this.graphValuesPanel.Controls.Add(this.averageLabel);
+			this.graphValuesPanel.Controls.Add(this.maximumLabel);
+			this.graphValuesPanel.Controls.Add(this.label1);
+			this.graphValuesPanel.Controls.Add(this.label2);
+			this.graphValuesPanel.Controls.Add(this.label7);
+			this.graphValuesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.graphValuesPanel.Location = new System.Drawing.Point(160, 0);
+			this.graphValuesPanel.Name = "graphValuesPanel";
+			this.graphValuesPanel.Size = new System.Drawing.Size(382, 24);
+			this.graphValuesPanel.TabIndex = 1;
 			// 
-			// label3
+			// lastValueLabel
 			// 
-			this.label3.Location = new System.Drawing.Point(4, 4);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(90, 16);
-			this.label3.TabIndex = 0;
-			this.label3.Text = "Last :";
-			this.label3.MouseEnter += new System.EventHandler(this.OnLastValueHint);
-			this.label3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.lastValueLabel.Location = new System.Drawing.Point(4, 4);
+			this.lastValueLabel.Name = "lastValueLabel";
+			this.lastValueLabel.Size = new System.Drawing.Size(90, 16);
+			this.lastValueLabel.TabIndex = 0;
+			this.lastValueLabel.Text = "Last :";
+			this.lastValueLabel.MouseEnter += new System.EventHandler(this.OnLastValueHint);
+			this.lastValueLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label4
+			// minimumLabel
 			// 
-			this.label4.Location = new System.Drawing.Point(98, 4);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(90, 16);
-			this.label4.TabIndex = 0;
-			this.label4.Text = "Min :";
-			this.label4.MouseEnter += new System.EventHandler(this.OnMinimumHint);
-			this.label4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.minimumLabel.Location = new System.Drawing.Point(98, 4);
+			this.minimumLabel.Name = "minimumLabel";
+			this.minimumLabel.Size = new System.Drawing.Size(90, 16);
+			this.minimumLabel.TabIndex = 0;
+			this.minimumLabel.Text = "Min :";
+			this.minimumLabel.MouseEnter += new System.EventHandler(this.OnMinimumHint);
+			this.minimumLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label5
+			// averageLabel
 			// 
-			this.label5.Location = new System.Drawing.Point(192, 4);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(90, 16);
-			this.label5.TabIndex = 0;
-			this.label5.Text = "Avg :";
-			this.label5.MouseEnter += new System.EventHandler(this.OnAverageHint);
-			this.label5.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.averageLabel.Location = new System.Drawing.Point(192, 4);
+			this.averageLabel.Name = "averageLabel";
+			this.averageLabel.Size = new System.Drawing.Size(90, 16);
+			this.averageLabel.TabIndex = 0;
+			this.averageLabel.Text = "Avg :";
+			this.averageLabel.MouseEnter += new System.EventHandler(this.OnAverageHint);
+			this.averageLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label6
+			// maximumLabel
 			// 
-			this.label6.Location = new System.Drawing.Point(286, 4);
-			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(90, 16);
-			this.label6.TabIndex = 0;
-			this.label6.Text = "Max :";
-			this.label6.MouseEnter += new System.EventHandler(this.OnMaximumHint);
-			this.label6.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.maximumLabel.Location = new System.Drawing.Point(286, 4);
+			this.maximumLabel.Name = "maximumLabel";
+			this.maximumLabel.Size = new System.Drawing.Size(90, 16);
+			this.maximumLabel.TabIndex = 0;
+			this.maximumLabel.Text = "Max :";
+			this.maximumLabel.MouseEnter += new System.EventHandler(this.OnMaximumHint);
+			this.maximumLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// label1
 			// 
@@ -980,20 +980,20 @@ namespace Lanneria
 			this.label7.MouseEnter += new System.EventHandler(this.OnMiscHint3);
 			this.label7.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// panel2
+			// graphScrollPanel
 			// 
-			this.panel2.Controls.Add(this.panelTime);
-			this.panel2.AutoScroll = true;
-			this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.panel2.Location = new System.Drawing.Point(160, 24);
-			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(382, 629);
-			this.panel2.TabIndex = 2;
+			this.graphScrollPanel.Controls.Add(this.panelTime);
+			this.graphScrollPanel.AutoScroll = true;
+			this.graphScrollPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.graphScrollPanel.Location = new System.Drawing.Point(160, 24);
+			this.graphScrollPanel.Name = "graphScrollPanel";
+			this.graphScrollPanel.Size = new System.Drawing.Size(382, 629);
+			this.graphScrollPanel.TabIndex = 2;
 			// 
 			// panelTime
 			// 
-			this.panelTime.Controls.Add(this.avgDown);
-			this.panelTime.Controls.Add(this.panelTestDown);
+			this.panelTime.Controls.Add(this.averageLineLabel);
+			this.panelTime.Controls.Add(this.averageLine);
 			this.panelTime.Controls.Add(this.panelData);
 			this.panelTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.panelTime.BackColor = System.Drawing.Color.White;
@@ -1003,25 +1003,25 @@ namespace Lanneria
 			this.panelTime.TabIndex = 0;
 			this.panelTime.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPaint);
 			// 
-			// avgDown
+			// averageLineLabel
 			// 
-			this.avgDown.AutoSize = true;
-			this.avgDown.BackColor = System.Drawing.Color.White;
-			this.avgDown.Location = new System.Drawing.Point(4, 300);
-			this.avgDown.Name = "avgDown";
-			this.avgDown.Size = new System.Drawing.Size(40, 13);
-			this.avgDown.TabIndex = 0;
-			this.avgDown.Text = "Avg:";
-			this.avgDown.Visible = false;
+			this.averageLineLabel.AutoSize = true;
+			this.averageLineLabel.BackColor = System.Drawing.Color.White;
+			this.averageLineLabel.Location = new System.Drawing.Point(4, 300);
+			this.averageLineLabel.Name = "averageLineLabel";
+			this.averageLineLabel.Size = new System.Drawing.Size(40, 13);
+			this.averageLineLabel.TabIndex = 0;
+			this.averageLineLabel.Text = "Avg:";
+			this.averageLineLabel.Visible = false;
 			// 
-			// panelTestDown
+			// averageLine
 			// 
-			this.panelTestDown.BackColor = System.Drawing.Color.Blue;
-			this.panelTestDown.Location = new System.Drawing.Point(0, 314);
-			this.panelTestDown.Name = "panelTestDown";
-			this.panelTestDown.Size = new System.Drawing.Size(1440, 1);
-			this.panelTestDown.TabIndex = 1;
-			this.panelTestDown.Visible = false;
+			this.averageLine.BackColor = System.Drawing.Color.Blue;
+			this.averageLine.Location = new System.Drawing.Point(0, 314);
+			this.averageLine.Name = "averageLine";
+			this.averageLine.Size = new System.Drawing.Size(1440, 1);
+			this.averageLine.TabIndex = 1;
+			this.averageLine.Visible = false;
 			// 
 			// panelData
 			// 
@@ -1927,8 +1927,8 @@ namespace Lanneria
 			this.graphTabs.ResumeLayout(false);
 			this.datesTab.ResumeLayout(false);
 			this.servicesTab.ResumeLayout(false);
-			this.panel1.ResumeLayout(false);
-			this.panel2.ResumeLayout(false);
+			this.graphValuesPanel.ResumeLayout(false);
+			this.graphScrollPanel.ResumeLayout(false);
 			this.panelTime.ResumeLayout(false);
 			this.panelData.ResumeLayout(false);
 			this.errorsTab.ResumeLayout(false);

@@ -84,13 +84,13 @@ namespace Lanneria
 		Splitter rightSplitter;
 		public TabControl propertyTabs;
 		TabPage graphTab;
-		Panel panel1;
+		Panel graphValuesPanel;
 		Label label1;
 		Label label2;
-		public Label label3;
-		public Label label4;
-		public Label label5;
-		public Label label6;
+		public Label lastValueLabel;
+		public Label minimumLabel;
+		public Label averageLabel;
+		public Label maximumLabel;
 		public Label label7;
 		TabPage alarmsTab;
 		public TextBox alarmsTextBox;
@@ -118,7 +118,7 @@ namespace Lanneria
 		public Panel nodePropertiesPanel;
 		public Panel segmentPanel;
 		public ListBox graphServicesListBox;
-		private Panel panel2;
+		private Panel graphScrollPanel;
 		public Panel pagePropertiesPanel;
 		private TextBox gridSizeTextBox;
 		private Label gridSizeLabel;

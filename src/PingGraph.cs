@@ -200,7 +200,7 @@ namespace Lanneria
 		/// Draws the day of the current service on panelData: one pixel per minute from the left
 		/// edge, the values scaled so the highest of the day reaches YHeight from the top, with
 		/// value 0 labelOffset above the bottom; minutes flagged in the day file are marked red in
-		/// the bottom strip, and the average is shown by the panelTestDown line with the avgDown
+		/// the bottom strip, and the average is shown by averageLine with the averageLineLabel
 		/// label above it.
 		/// </summary>
 		private static void ProcessCurrent()
@@ -211,8 +211,8 @@ namespace Lanneria
 			// uncovers panelData, whose paint queues this graph again, without end.
 			if (stats == null)
 			{
-				Program.MainForm.panelTestDown.Visible = false;
-				Program.MainForm.avgDown.Visible = false;
+				Program.MainForm.averageLine.Visible = false;
+				Program.MainForm.averageLineLabel.Visible = false;
 				ShowValues(-1, -1, -1, -1);
 				return;
 			}
@@ -268,8 +268,8 @@ namespace Lanneria
 			{
 				DrawAveragerates((long)Math.Round(average), 0);
 			}
-			Program.MainForm.panelTestDown.Visible = positiveCount > stats.priority;
-			Program.MainForm.avgDown.Visible = positiveCount > stats.priority;
+			Program.MainForm.averageLine.Visible = positiveCount > stats.priority;
+			Program.MainForm.averageLineLabel.Visible = positiveCount > stats.priority;
 		}
 
 		/// <summary>
@@ -278,15 +278,15 @@ namespace Lanneria
 		/// </summary>
 		private static void ShowValues(long last, long minimum, long avg, long maximum)
 		{
-			Program.MainForm.label3.Text = "Last : " + FormatValue(last);
-			Program.MainForm.label4.Text = "Min : " + FormatValue(minimum);
-			Program.MainForm.label5.Text = "Avg : " + FormatValue(avg);
-			Program.MainForm.label6.Text = "Max : " + FormatValue(maximum);
+			Program.MainForm.lastValueLabel.Text = "Last : " + FormatValue(last);
+			Program.MainForm.minimumLabel.Text = "Min : " + FormatValue(minimum);
+			Program.MainForm.averageLabel.Text = "Avg : " + FormatValue(avg);
+			Program.MainForm.maximumLabel.Text = "Max : " + FormatValue(maximum);
 		}
 
 		/// <summary>
 		/// A value as the labels show it: "---" for none, and for priority 1 the rate per second,
-		/// as the avgDown label and the report show it.
+		/// as averageLineLabel and the report show it.
 		/// </summary>
 		private static string FormatValue(long value)
 		{
@@ -441,10 +441,10 @@ namespace Lanneria
 		{
 			if (positiveCount > stats.priority)
 			{
-				Label labelDown = Program.MainForm.panelTestDown;
+				Label labelDown = Program.MainForm.averageLine;
 				Panel panel = Program.MainForm.panelTime;
 				labelDown.Top = (panel.Height - labelOffset) - (int)System.Math.Round((double)((allTimeMaxDown - allTimeMaxUp) / scaleY));
-				Program.MainForm.avgDown.Top = Program.MainForm.panelTestDown.Top - 14;
+				Program.MainForm.averageLineLabel.Top = Program.MainForm.averageLine.Top - 14;
 				if (stats.priority == 1)
 				{
 					// Changes the total into a per-second rate: the seconds per period times the
@@ -452,7 +452,7 @@ namespace Lanneria
 					allTimeMaxDown = allTimeMaxDown / (MonitorTimers.GetPeriodSeconds() * stats.context.Timeouts.Interval);
 				}
 				
-				Program.MainForm.avgDown.Text = "Avg: " + allTimeMaxDown.ToString();
+				Program.MainForm.averageLineLabel.Text = "Avg: " + allTimeMaxDown.ToString();
 			}
 		}
 

@@ -60,8 +60,8 @@ namespace Lanneria.Tests
 				long[] up = run.UpValues(DateTime.Today, 600, 601, 603);
 				string avg = ((long)Math.Round((double)up.Sum() / up.Length)).ToString();
 				string[] expected = { "Last : " + up[2], "Min : " + up.Min(), "Avg : " + avg, "Max : " + up.Max() };
-				Assert.Equal(expected, app.Ui(() => new[] { Program.MainForm.label3.Text, Program.MainForm.label4.Text, Program.MainForm.label5.Text, Program.MainForm.label6.Text }));
-				Assert.Equal("Avg: " + avg, app.Ui(() => Program.MainForm.avgDown.Text));
+				Assert.Equal(expected, app.Ui(() => new[] { Program.MainForm.lastValueLabel.Text, Program.MainForm.minimumLabel.Text, Program.MainForm.averageLabel.Text, Program.MainForm.maximumLabel.Text }));
+				Assert.Equal("Avg: " + avg, app.Ui(() => Program.MainForm.averageLineLabel.Text));
 			}
 		}
 
