@@ -44,7 +44,7 @@ namespace Lanneria
   {
    Image image = null;
    if (this.Tool == StatusIndicator.Error | this.Tool == StatusIndicator.Down)
-    image = Program.MainForm.zoomPictureBox.Image;
+    image = Program.MainForm.alarmPictureBox.Image;
    else
     image = this.Icon;
    ((Bitmap) image).MakeTransparent(Color.White);
@@ -135,7 +135,7 @@ namespace Lanneria
    int snmpVersion = Convert.ToInt32(node.InnerText);
    node = node.NextSibling;
    string communityString = node.InnerText;
-   Image image = Program.MainForm.pictureBox1.Image;
+   Image image = Program.MainForm.nodePictureBox.Image;
    for (int i = 0; i <= IconLoader.Items.Count - 1; i++)
    {
     IconPictureBox icon = (IconPictureBox) IconLoader.Items[i];

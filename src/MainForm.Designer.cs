@@ -201,10 +201,10 @@ namespace Lanneria
 			this.referencePageComboBox = new System.Windows.Forms.ComboBox();
 			this.alarmsTab = new System.Windows.Forms.TabPage();
 			this.alarmsTextBox = new System.Windows.Forms.TextBox();
-			this.panel3 = new System.Windows.Forms.Panel();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.pictureBox2 = new System.Windows.Forms.PictureBox();
-			this.zoomPictureBox = new System.Windows.Forms.PictureBox();
+			this.imagesPanel = new System.Windows.Forms.Panel();
+			this.nodePictureBox = new System.Windows.Forms.PictureBox();
+			this.referencePictureBox = new System.Windows.Forms.PictureBox();
+			this.alarmPictureBox = new System.Windows.Forms.PictureBox();
 			this.leftPanel.SuspendLayout();
 			this.leftTabs.SuspendLayout();
 			this.pagesTab.SuspendLayout();
@@ -237,12 +237,12 @@ namespace Lanneria
 			this.connectionPanel.SuspendLayout();
 			this.referencePanel.SuspendLayout();
 			this.alarmsTab.SuspendLayout();
-			this.panel3.SuspendLayout();
+			this.imagesPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nodePictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.referencePictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.alarmPictureBox)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// mainMenu
@@ -1853,43 +1853,43 @@ namespace Lanneria
 			this.alarmsTextBox.Text = "";
 			this.alarmsTextBox.WordWrap = false;
 			// 
-			// panel3
+			// imagesPanel
 			// 
-			this.panel3.Controls.Add(this.pictureBox1);
-			this.panel3.Controls.Add(this.pictureBox2);
-			this.panel3.Controls.Add(this.zoomPictureBox);
-			this.panel3.Location = new System.Drawing.Point(0, 0);
-			this.panel3.Name = "panel3";
-			this.panel3.Size = new System.Drawing.Size(112, 40);
-			this.panel3.TabIndex = 6;
-			this.panel3.Visible = false;
+			this.imagesPanel.Controls.Add(this.nodePictureBox);
+			this.imagesPanel.Controls.Add(this.referencePictureBox);
+			this.imagesPanel.Controls.Add(this.alarmPictureBox);
+			this.imagesPanel.Location = new System.Drawing.Point(0, 0);
+			this.imagesPanel.Name = "imagesPanel";
+			this.imagesPanel.Size = new System.Drawing.Size(112, 40);
+			this.imagesPanel.TabIndex = 6;
+			this.imagesPanel.Visible = false;
 			// 
-			// pictureBox1
+			// nodePictureBox
 			// 
-			this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-			this.pictureBox1.Location = new System.Drawing.Point(4, 4);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(32, 32);
-			this.pictureBox1.TabIndex = 0;
-			this.pictureBox1.TabStop = false;
+			this.nodePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+			this.nodePictureBox.Location = new System.Drawing.Point(4, 4);
+			this.nodePictureBox.Name = "nodePictureBox";
+			this.nodePictureBox.Size = new System.Drawing.Size(32, 32);
+			this.nodePictureBox.TabIndex = 0;
+			this.nodePictureBox.TabStop = false;
 			// 
-			// pictureBox2
+			// referencePictureBox
 			// 
-			this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
-			this.pictureBox2.Location = new System.Drawing.Point(40, 4);
-			this.pictureBox2.Name = "pictureBox2";
-			this.pictureBox2.Size = new System.Drawing.Size(32, 32);
-			this.pictureBox2.TabIndex = 1;
-			this.pictureBox2.TabStop = false;
+			this.referencePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+			this.referencePictureBox.Location = new System.Drawing.Point(40, 4);
+			this.referencePictureBox.Name = "referencePictureBox";
+			this.referencePictureBox.Size = new System.Drawing.Size(32, 32);
+			this.referencePictureBox.TabIndex = 1;
+			this.referencePictureBox.TabStop = false;
 			// 
-			// zoomPictureBox
+			// alarmPictureBox
 			// 
-			this.zoomPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("zoomPictureBox.Image")));
-			this.zoomPictureBox.Location = new System.Drawing.Point(76, 4);
-			this.zoomPictureBox.Name = "zoomPictureBox";
-			this.zoomPictureBox.Size = new System.Drawing.Size(32, 32);
-			this.zoomPictureBox.TabIndex = 2;
-			this.zoomPictureBox.TabStop = false;
+			this.alarmPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("zoomPictureBox.Image")));
+			this.alarmPictureBox.Location = new System.Drawing.Point(76, 4);
+			this.alarmPictureBox.Name = "alarmPictureBox";
+			this.alarmPictureBox.Size = new System.Drawing.Size(32, 32);
+			this.alarmPictureBox.TabIndex = 2;
+			this.alarmPictureBox.TabStop = false;
 			// 
 			// MainForm
 			// 
@@ -1901,7 +1901,7 @@ namespace Lanneria
 			this.Controls.Add(this.leftSplitter);
 			this.Controls.Add(this.leftPanel);
 			this.Controls.Add(this.statusBar);
-			this.Controls.Add(this.panel3);
+			this.Controls.Add(this.imagesPanel);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Menu = this.mainMenu;
 			this.Name = "MainForm";
@@ -1911,9 +1911,9 @@ namespace Lanneria
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
 			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nodePictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.referencePictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.alarmPictureBox)).EndInit();
 			this.leftPanel.ResumeLayout(false);
 			this.leftTabs.ResumeLayout(false);
 			this.pagesTab.ResumeLayout(false);
@@ -1946,7 +1946,7 @@ namespace Lanneria
 			this.connectionPanel.ResumeLayout(false);
 			this.referencePanel.ResumeLayout(false);
 			this.alarmsTab.ResumeLayout(false);
-			this.panel3.ResumeLayout(false);
+			this.imagesPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}

@@ -171,10 +171,10 @@ namespace Lanneria
 		private Timer discoveryTimer;
 		private MenuItem menuItem51;
 		public TabControl mainTabs;
-		public Panel panel3;
-		public PictureBox pictureBox1;
-		public PictureBox zoomPictureBox;
-		public PictureBox pictureBox2;
+		public Panel imagesPanel;
+		public PictureBox nodePictureBox;
+		public PictureBox alarmPictureBox;
+		public PictureBox referencePictureBox;
 		public TextBox statusTextBox;
 		private TabPage logTab;
 		private TabPage pageTab;

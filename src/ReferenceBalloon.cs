@@ -34,13 +34,13 @@ namespace Lanneria
 			if(targetPage!=null)
 			{
 				if(targetPage.Style==StatusIndicator.Error | targetPage.Style==StatusIndicator.Down)
-					MDL=Program.MainForm.zoomPictureBox.Image;
+					MDL=Program.MainForm.alarmPictureBox.Image;
 				else
-					MDL=Program.MainForm.pictureBox2.Image;
+					MDL=Program.MainForm.referencePictureBox.Image;
 			}
 			else
 			{
-					MDL=Program.MainForm.pictureBox2.Image;		
+					MDL=Program.MainForm.referencePictureBox.Image;		
 					this.Label.Text="null";
 			}
 					Bitmap TranPic=(Bitmap)MDL;

@@ -37,7 +37,7 @@ namespace Lanneria
 
 			new IconPictureBox(
 
-			(Bitmap)Program.MainForm.pictureBox1.Image,
+			(Bitmap)Program.MainForm.nodePictureBox.Image,
 			"Default", 10,10,32,32);
 
 			}
@@ -83,7 +83,7 @@ namespace Lanneria
 			MessageBoxIcon.Error); 
 
 			new IconPictureBox(
-			(Bitmap)Program.MainForm.pictureBox1.Image,
+			(Bitmap)Program.MainForm.nodePictureBox.Image,
 			"Default", 10,10,32,32);
 			}
 
