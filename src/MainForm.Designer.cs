@@ -130,9 +130,9 @@ namespace Lanneria
 			this.propertyTabs = new System.Windows.Forms.TabControl();
 			this.propertyPage = new System.Windows.Forms.TabPage();
 			this.pagePropertiesPanel = new System.Windows.Forms.Panel();
-			this.label9 = new System.Windows.Forms.Label();
+			this.pageTitleLabel = new System.Windows.Forms.Label();
 			this.pageTitleTextBox = new System.Windows.Forms.TextBox();
-			this.label8 = new System.Windows.Forms.Label();
+			this.paperSizeLabel = new System.Windows.Forms.Label();
 			this.paperSizeComboBox = new System.Windows.Forms.ComboBox();
 			this.orientationPanel = new System.Windows.Forms.Panel();
 			this.portraitRadioButton = new System.Windows.Forms.RadioButton();
@@ -147,28 +147,28 @@ namespace Lanneria
 			this.nodeDetailsPanel = new System.Windows.Forms.Panel();
 			this.nodePropertiesPanel = new System.Windows.Forms.Panel();
 			this.nodeGroupBox = new System.Windows.Forms.GroupBox();
-			this.label15 = new System.Windows.Forms.Label();
+			this.captionLabel = new System.Windows.Forms.Label();
 			this.nodeCaptionTextBox = new System.Windows.Forms.TextBox();
-			this.label11 = new System.Windows.Forms.Label();
+			this.commentLabel = new System.Windows.Forms.Label();
 			this.commentTextBox = new System.Windows.Forms.TextBox();
 			this.communityLabel = new System.Windows.Forms.Label();
 			this.communityTextBox = new System.Windows.Forms.TextBox();
 			this.snmpVersionLabel = new System.Windows.Forms.Label();
 			this.snmpVersionTextBox = new System.Windows.Forms.TextBox();
-			this.label14 = new System.Windows.Forms.Label();
+			this.interfacesLabel = new System.Windows.Forms.Label();
 			this.interfacesComboBox = new System.Windows.Forms.ComboBox();
 			this.interfaceGroupBox = new System.Windows.Forms.GroupBox();
 			this.nodeNameLabel = new System.Windows.Forms.Label();
 			this.nodeNameTextBox = new System.Windows.Forms.TextBox();
 			this.interfaceTypeLabel = new System.Windows.Forms.Label();
 			this.interfaceTypeComboBox = new System.Windows.Forms.ComboBox();
-			this.label19 = new System.Windows.Forms.Label();
+			this.interfaceNameLabel = new System.Windows.Forms.Label();
 			this.interfaceNameTextBox = new System.Windows.Forms.TextBox();
-			this.label17 = new System.Windows.Forms.Label();
+			this.dnsNameLabel = new System.Windows.Forms.Label();
 			this.dnsNameTextBox = new System.Windows.Forms.TextBox();
-			this.label18 = new System.Windows.Forms.Label();
+			this.macAddressLabel = new System.Windows.Forms.Label();
 			this.macAddressTextBox = new System.Windows.Forms.TextBox();
-			this.label16 = new System.Windows.Forms.Label();
+			this.servicesLabel = new System.Windows.Forms.Label();
 			this.servicesListBox = new System.Windows.Forms.ListBox();
 			this.addServiceButton = new System.Windows.Forms.Button();
 			this.editServiceButton = new System.Windows.Forms.Button();
@@ -184,20 +184,20 @@ namespace Lanneria
 			this.discoverButton = new System.Windows.Forms.Button();
 			this.segmentAlarmsButton = new System.Windows.Forms.Button();
 			this.autoDiscoverCheckBox = new System.Windows.Forms.CheckBox();
-			this.label13 = new System.Windows.Forms.Label();
+			this.discoveredNodesLabel = new System.Windows.Forms.Label();
 			this.discoveredCountLabel = new System.Windows.Forms.Label();
 			this.clearDiscoveredButton = new System.Windows.Forms.Button();
 			this.discoveredNodesListView = new System.Windows.Forms.ListView();
-			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+			this.addressColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.nameColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.firstSeenColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.lastSeenColumnHeader = new System.Windows.Forms.ColumnHeader();
 			this.segmentPropertiesPanel = new System.Windows.Forms.Panel();
 			this.connectionPanel = new System.Windows.Forms.Panel();
-			this.label10 = new System.Windows.Forms.Label();
+			this.connectionCommentLabel = new System.Windows.Forms.Label();
 			this.connectionCommentTextBox = new System.Windows.Forms.TextBox();
 			this.referencePanel = new System.Windows.Forms.Panel();
-			this.label12 = new System.Windows.Forms.Label();
+			this.targetPageLabel = new System.Windows.Forms.Label();
 			this.referencePageComboBox = new System.Windows.Forms.ComboBox();
 			this.alarmsTab = new System.Windows.Forms.TabPage();
 			this.alarmsTextBox = new System.Windows.Forms.TextBox();
@@ -1082,9 +1082,9 @@ namespace Lanneria
 			// 
 			// pagePropertiesPanel
 			// 
-			this.pagePropertiesPanel.Controls.Add(this.label9);
+			this.pagePropertiesPanel.Controls.Add(this.pageTitleLabel);
 			this.pagePropertiesPanel.Controls.Add(this.pageTitleTextBox);
-			this.pagePropertiesPanel.Controls.Add(this.label8);
+			this.pagePropertiesPanel.Controls.Add(this.paperSizeLabel);
 			this.pagePropertiesPanel.Controls.Add(this.paperSizeComboBox);
 			this.pagePropertiesPanel.Controls.Add(this.orientationPanel);
 			this.pagePropertiesPanel.Controls.Add(this.snapToGridCheckBox);
@@ -1101,13 +1101,13 @@ namespace Lanneria
 			this.pagePropertiesPanel.Size = new System.Drawing.Size(252, 653);
 			this.pagePropertiesPanel.TabIndex = 0;
 			// 
-			// label9
+			// pageTitleLabel
 			// 
-			this.label9.Location = new System.Drawing.Point(8, 8);
-			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(80, 20);
-			this.label9.TabIndex = 0;
-			this.label9.Text = "Title :";
+			this.pageTitleLabel.Location = new System.Drawing.Point(8, 8);
+			this.pageTitleLabel.Name = "pageTitleLabel";
+			this.pageTitleLabel.Size = new System.Drawing.Size(80, 20);
+			this.pageTitleLabel.TabIndex = 0;
+			this.pageTitleLabel.Text = "Title :";
 			// 
 			// pageTitleTextBox
 			// 
@@ -1121,13 +1121,13 @@ namespace Lanneria
 			this.pageTitleTextBox.MouseEnter += new System.EventHandler(this.OnPageTitleHint);
 			this.pageTitleTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label8
+			// paperSizeLabel
 			// 
-			this.label8.Location = new System.Drawing.Point(8, 34);
-			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(80, 20);
-			this.label8.TabIndex = 2;
-			this.label8.Text = "Paper size :";
+			this.paperSizeLabel.Location = new System.Drawing.Point(8, 34);
+			this.paperSizeLabel.Name = "paperSizeLabel";
+			this.paperSizeLabel.Size = new System.Drawing.Size(80, 20);
+			this.paperSizeLabel.TabIndex = 2;
+			this.paperSizeLabel.Text = "Paper size :";
 			// 
 			// paperSizeComboBox
 			// 
@@ -1273,15 +1273,15 @@ namespace Lanneria
 			// 
 			// nodeGroupBox
 			// 
-			this.nodeGroupBox.Controls.Add(this.label15);
+			this.nodeGroupBox.Controls.Add(this.captionLabel);
 			this.nodeGroupBox.Controls.Add(this.nodeCaptionTextBox);
-			this.nodeGroupBox.Controls.Add(this.label11);
+			this.nodeGroupBox.Controls.Add(this.commentLabel);
 			this.nodeGroupBox.Controls.Add(this.commentTextBox);
 			this.nodeGroupBox.Controls.Add(this.communityLabel);
 			this.nodeGroupBox.Controls.Add(this.communityTextBox);
 			this.nodeGroupBox.Controls.Add(this.snmpVersionLabel);
 			this.nodeGroupBox.Controls.Add(this.snmpVersionTextBox);
-			this.nodeGroupBox.Controls.Add(this.label14);
+			this.nodeGroupBox.Controls.Add(this.interfacesLabel);
 			this.nodeGroupBox.Controls.Add(this.interfacesComboBox);
 			this.nodeGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.nodeGroupBox.Location = new System.Drawing.Point(0, 0);
@@ -1291,13 +1291,13 @@ namespace Lanneria
 			this.nodeGroupBox.TabStop = false;
 			this.nodeGroupBox.Text = "Node";
 			// 
-			// label15
+			// captionLabel
 			// 
-			this.label15.Location = new System.Drawing.Point(8, 20);
-			this.label15.Name = "label15";
-			this.label15.Size = new System.Drawing.Size(80, 20);
-			this.label15.TabIndex = 0;
-			this.label15.Text = "Caption :";
+			this.captionLabel.Location = new System.Drawing.Point(8, 20);
+			this.captionLabel.Name = "captionLabel";
+			this.captionLabel.Size = new System.Drawing.Size(80, 20);
+			this.captionLabel.TabIndex = 0;
+			this.captionLabel.Text = "Caption :";
 			// 
 			// nodeCaptionTextBox
 			// 
@@ -1311,13 +1311,13 @@ namespace Lanneria
 			this.nodeCaptionTextBox.MouseEnter += new System.EventHandler(this.OnNodeNameHint);
 			this.nodeCaptionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label11
+			// commentLabel
 			// 
-			this.label11.Location = new System.Drawing.Point(8, 46);
-			this.label11.Name = "label11";
-			this.label11.Size = new System.Drawing.Size(80, 20);
-			this.label11.TabIndex = 2;
-			this.label11.Text = "Comment :";
+			this.commentLabel.Location = new System.Drawing.Point(8, 46);
+			this.commentLabel.Name = "commentLabel";
+			this.commentLabel.Size = new System.Drawing.Size(80, 20);
+			this.commentLabel.TabIndex = 2;
+			this.commentLabel.Text = "Comment :";
 			// 
 			// commentTextBox
 			// 
@@ -1372,13 +1372,13 @@ namespace Lanneria
 			this.snmpVersionTextBox.MouseEnter += new System.EventHandler(this.OnSnmpVersionHint);
 			this.snmpVersionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label14
+			// interfacesLabel
 			// 
-			this.label14.Location = new System.Drawing.Point(8, 150);
-			this.label14.Name = "label14";
-			this.label14.Size = new System.Drawing.Size(80, 20);
-			this.label14.TabIndex = 8;
-			this.label14.Text = "Interfaces :";
+			this.interfacesLabel.Location = new System.Drawing.Point(8, 150);
+			this.interfacesLabel.Name = "interfacesLabel";
+			this.interfacesLabel.Size = new System.Drawing.Size(80, 20);
+			this.interfacesLabel.TabIndex = 8;
+			this.interfacesLabel.Text = "Interfaces :";
 			// 
 			// interfacesComboBox
 			// 
@@ -1398,13 +1398,13 @@ namespace Lanneria
 			this.interfaceGroupBox.Controls.Add(this.nodeNameTextBox);
 			this.interfaceGroupBox.Controls.Add(this.interfaceTypeLabel);
 			this.interfaceGroupBox.Controls.Add(this.interfaceTypeComboBox);
-			this.interfaceGroupBox.Controls.Add(this.label19);
+			this.interfaceGroupBox.Controls.Add(this.interfaceNameLabel);
 			this.interfaceGroupBox.Controls.Add(this.interfaceNameTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label17);
+			this.interfaceGroupBox.Controls.Add(this.dnsNameLabel);
 			this.interfaceGroupBox.Controls.Add(this.dnsNameTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label18);
+			this.interfaceGroupBox.Controls.Add(this.macAddressLabel);
 			this.interfaceGroupBox.Controls.Add(this.macAddressTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label16);
+			this.interfaceGroupBox.Controls.Add(this.servicesLabel);
 			this.interfaceGroupBox.Controls.Add(this.servicesListBox);
 			this.interfaceGroupBox.Controls.Add(this.addServiceButton);
 			this.interfaceGroupBox.Controls.Add(this.editServiceButton);
@@ -1457,13 +1457,13 @@ namespace Lanneria
 			this.interfaceTypeComboBox.MouseEnter += new System.EventHandler(this.OnInterfaceTypeHint);
 			this.interfaceTypeComboBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label19
+			// interfaceNameLabel
 			// 
-			this.label19.Location = new System.Drawing.Point(8, 72);
-			this.label19.Name = "label19";
-			this.label19.Size = new System.Drawing.Size(80, 20);
-			this.label19.TabIndex = 4;
-			this.label19.Text = "Name :";
+			this.interfaceNameLabel.Location = new System.Drawing.Point(8, 72);
+			this.interfaceNameLabel.Name = "interfaceNameLabel";
+			this.interfaceNameLabel.Size = new System.Drawing.Size(80, 20);
+			this.interfaceNameLabel.TabIndex = 4;
+			this.interfaceNameLabel.Text = "Name :";
 			// 
 			// interfaceNameTextBox
 			// 
@@ -1477,13 +1477,13 @@ namespace Lanneria
 			this.interfaceNameTextBox.MouseEnter += new System.EventHandler(this.OnInterfaceNameHint);
 			this.interfaceNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label17
+			// dnsNameLabel
 			// 
-			this.label17.Location = new System.Drawing.Point(8, 98);
-			this.label17.Name = "label17";
-			this.label17.Size = new System.Drawing.Size(80, 20);
-			this.label17.TabIndex = 6;
-			this.label17.Text = "DNS name :";
+			this.dnsNameLabel.Location = new System.Drawing.Point(8, 98);
+			this.dnsNameLabel.Name = "dnsNameLabel";
+			this.dnsNameLabel.Size = new System.Drawing.Size(80, 20);
+			this.dnsNameLabel.TabIndex = 6;
+			this.dnsNameLabel.Text = "DNS name :";
 			// 
 			// dnsNameTextBox
 			// 
@@ -1497,13 +1497,13 @@ namespace Lanneria
 			this.dnsNameTextBox.MouseEnter += new System.EventHandler(this.OnDnsNameHint);
 			this.dnsNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label18
+			// macAddressLabel
 			// 
-			this.label18.Location = new System.Drawing.Point(8, 124);
-			this.label18.Name = "label18";
-			this.label18.Size = new System.Drawing.Size(80, 20);
-			this.label18.TabIndex = 8;
-			this.label18.Text = "MAC address :";
+			this.macAddressLabel.Location = new System.Drawing.Point(8, 124);
+			this.macAddressLabel.Name = "macAddressLabel";
+			this.macAddressLabel.Size = new System.Drawing.Size(80, 20);
+			this.macAddressLabel.TabIndex = 8;
+			this.macAddressLabel.Text = "MAC address :";
 			// 
 			// macAddressTextBox
 			// 
@@ -1517,13 +1517,13 @@ namespace Lanneria
 			this.macAddressTextBox.MouseEnter += new System.EventHandler(this.OnMacAddressHint);
 			this.macAddressTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label16
+			// servicesLabel
 			// 
-			this.label16.Location = new System.Drawing.Point(8, 150);
-			this.label16.Name = "label16";
-			this.label16.Size = new System.Drawing.Size(80, 20);
-			this.label16.TabIndex = 10;
-			this.label16.Text = "Services :";
+			this.servicesLabel.Location = new System.Drawing.Point(8, 150);
+			this.servicesLabel.Name = "servicesLabel";
+			this.servicesLabel.Size = new System.Drawing.Size(80, 20);
+			this.servicesLabel.TabIndex = 10;
+			this.servicesLabel.Text = "Services :";
 			// 
 			// servicesListBox
 			// 
@@ -1594,7 +1594,7 @@ namespace Lanneria
 			this.segmentPanel.Controls.Add(this.discoverButton);
 			this.segmentPanel.Controls.Add(this.segmentAlarmsButton);
 			this.segmentPanel.Controls.Add(this.autoDiscoverCheckBox);
-			this.segmentPanel.Controls.Add(this.label13);
+			this.segmentPanel.Controls.Add(this.discoveredNodesLabel);
 			this.segmentPanel.Controls.Add(this.discoveredCountLabel);
 			this.segmentPanel.Controls.Add(this.clearDiscoveredButton);
 			this.segmentPanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -1696,13 +1696,13 @@ namespace Lanneria
 			this.autoDiscoverCheckBox.MouseEnter += new System.EventHandler(this.OnAutoDiscoverHint);
 			this.autoDiscoverCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label13
+			// discoveredNodesLabel
 			// 
-			this.label13.Location = new System.Drawing.Point(8, 144);
-			this.label13.Name = "label13";
-			this.label13.Size = new System.Drawing.Size(100, 20);
-			this.label13.TabIndex = 9;
-			this.label13.Text = "Discovered nodes :";
+			this.discoveredNodesLabel.Location = new System.Drawing.Point(8, 144);
+			this.discoveredNodesLabel.Name = "discoveredNodesLabel";
+			this.discoveredNodesLabel.Size = new System.Drawing.Size(100, 20);
+			this.discoveredNodesLabel.TabIndex = 9;
+			this.discoveredNodesLabel.Text = "Discovered nodes :";
 			// 
 			// discoveredCountLabel
 			// 
@@ -1726,10 +1726,10 @@ namespace Lanneria
 			// discoveredNodesListView
 			// 
 			this.discoveredNodesListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-				this.columnHeader1,
-				this.columnHeader2,
-				this.columnHeader3,
-				this.columnHeader4});
+				this.addressColumnHeader,
+				this.nameColumnHeader,
+				this.firstSeenColumnHeader,
+				this.lastSeenColumnHeader});
 			this.discoveredNodesListView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.discoveredNodesListView.FullRowSelect = true;
 			this.discoveredNodesListView.Location = new System.Drawing.Point(0, 172);
@@ -1742,25 +1742,25 @@ namespace Lanneria
 			this.discoveredNodesListView.MouseEnter += new System.EventHandler(this.OnDiscoveredNodesHint);
 			this.discoveredNodesListView.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// columnHeader1
+			// addressColumnHeader
 			// 
-			this.columnHeader1.Text = "Address";
-			this.columnHeader1.Width = 90;
+			this.addressColumnHeader.Text = "Address";
+			this.addressColumnHeader.Width = 90;
 			// 
-			// columnHeader2
+			// nameColumnHeader
 			// 
-			this.columnHeader2.Text = "Name";
-			this.columnHeader2.Width = 100;
+			this.nameColumnHeader.Text = "Name";
+			this.nameColumnHeader.Width = 100;
 			// 
-			// columnHeader3
+			// firstSeenColumnHeader
 			// 
-			this.columnHeader3.Text = "First seen";
-			this.columnHeader3.Width = 120;
+			this.firstSeenColumnHeader.Text = "First seen";
+			this.firstSeenColumnHeader.Width = 120;
 			// 
-			// columnHeader4
+			// lastSeenColumnHeader
 			// 
-			this.columnHeader4.Text = "Last seen";
-			this.columnHeader4.Width = 120;
+			this.lastSeenColumnHeader.Text = "Last seen";
+			this.lastSeenColumnHeader.Width = 120;
 			// 
 			// segmentPropertiesPanel
 			// 
@@ -1773,7 +1773,7 @@ namespace Lanneria
 			// 
 			// connectionPanel
 			// 
-			this.connectionPanel.Controls.Add(this.label10);
+			this.connectionPanel.Controls.Add(this.connectionCommentLabel);
 			this.connectionPanel.Controls.Add(this.connectionCommentTextBox);
 			this.connectionPanel.AutoScroll = true;
 			this.connectionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1782,13 +1782,13 @@ namespace Lanneria
 			this.connectionPanel.Size = new System.Drawing.Size(252, 653);
 			this.connectionPanel.TabIndex = 3;
 			// 
-			// label10
+			// connectionCommentLabel
 			// 
-			this.label10.Location = new System.Drawing.Point(8, 8);
-			this.label10.Name = "label10";
-			this.label10.Size = new System.Drawing.Size(80, 20);
-			this.label10.TabIndex = 0;
-			this.label10.Text = "Comment :";
+			this.connectionCommentLabel.Location = new System.Drawing.Point(8, 8);
+			this.connectionCommentLabel.Name = "connectionCommentLabel";
+			this.connectionCommentLabel.Size = new System.Drawing.Size(80, 20);
+			this.connectionCommentLabel.TabIndex = 0;
+			this.connectionCommentLabel.Text = "Comment :";
 			// 
 			// connectionCommentTextBox
 			// 
@@ -1804,7 +1804,7 @@ namespace Lanneria
 			// 
 			// referencePanel
 			// 
-			this.referencePanel.Controls.Add(this.label12);
+			this.referencePanel.Controls.Add(this.targetPageLabel);
 			this.referencePanel.Controls.Add(this.referencePageComboBox);
 			this.referencePanel.AutoScroll = true;
 			this.referencePanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1813,13 +1813,13 @@ namespace Lanneria
 			this.referencePanel.Size = new System.Drawing.Size(252, 653);
 			this.referencePanel.TabIndex = 4;
 			// 
-			// label12
+			// targetPageLabel
 			// 
-			this.label12.Location = new System.Drawing.Point(8, 8);
-			this.label12.Name = "label12";
-			this.label12.Size = new System.Drawing.Size(80, 20);
-			this.label12.TabIndex = 0;
-			this.label12.Text = "Target page :";
+			this.targetPageLabel.Location = new System.Drawing.Point(8, 8);
+			this.targetPageLabel.Name = "targetPageLabel";
+			this.targetPageLabel.Size = new System.Drawing.Size(80, 20);
+			this.targetPageLabel.TabIndex = 0;
+			this.targetPageLabel.Text = "Target page :";
 			// 
 			// referencePageComboBox
 			// 
