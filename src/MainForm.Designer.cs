@@ -23,57 +23,57 @@ namespace Lanneria
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
-			this.menuItem10 = new System.Windows.Forms.MenuItem();
-			this.menuItem11 = new System.Windows.Forms.MenuItem();
-			this.menuItem12 = new System.Windows.Forms.MenuItem();
-			this.menuItem13 = new System.Windows.Forms.MenuItem();
-			this.menuItem14 = new System.Windows.Forms.MenuItem();
-			this.menuItem15 = new System.Windows.Forms.MenuItem();
-			this.menuItem16 = new System.Windows.Forms.MenuItem();
-			this.menuItem17 = new System.Windows.Forms.MenuItem();
-			this.menuItem18 = new System.Windows.Forms.MenuItem();
-			this.menuItem19 = new System.Windows.Forms.MenuItem();
-			this.menuItem20 = new System.Windows.Forms.MenuItem();
-			this.menuItem21 = new System.Windows.Forms.MenuItem();
-			this.menuItem22 = new System.Windows.Forms.MenuItem();
-			this.menuItem23 = new System.Windows.Forms.MenuItem();
-			this.menuItem24 = new System.Windows.Forms.MenuItem();
-			this.menuItem25 = new System.Windows.Forms.MenuItem();
-			this.menuItem26 = new System.Windows.Forms.MenuItem();
-			this.menuItem27 = new System.Windows.Forms.MenuItem();
-			this.menuItem28 = new System.Windows.Forms.MenuItem();
-			this.menuItem29 = new System.Windows.Forms.MenuItem();
-			this.menuItem30 = new System.Windows.Forms.MenuItem();
-			this.menuItem31 = new System.Windows.Forms.MenuItem();
-			this.menuItem32 = new System.Windows.Forms.MenuItem();
-			this.menuItem33 = new System.Windows.Forms.MenuItem();
-			this.menuItem34 = new System.Windows.Forms.MenuItem();
-			this.menuItem35 = new System.Windows.Forms.MenuItem();
-			this.menuItem36 = new System.Windows.Forms.MenuItem();
-			this.menuItem37 = new System.Windows.Forms.MenuItem();
-			this.menuItem38 = new System.Windows.Forms.MenuItem();
-			this.menuItem39 = new System.Windows.Forms.MenuItem();
-			this.menuItem40 = new System.Windows.Forms.MenuItem();
-			this.menuItem41 = new System.Windows.Forms.MenuItem();
-			this.menuItem42 = new System.Windows.Forms.MenuItem();
-			this.menuItem43 = new System.Windows.Forms.MenuItem();
-			this.menuItem44 = new System.Windows.Forms.MenuItem();
-			this.menuItem45 = new System.Windows.Forms.MenuItem();
-			this.menuItem46 = new System.Windows.Forms.MenuItem();
-			this.menuItem47 = new System.Windows.Forms.MenuItem();
-			this.menuItem48 = new System.Windows.Forms.MenuItem();
-			this.menuItem49 = new System.Windows.Forms.MenuItem();
-			this.menuItem50 = new System.Windows.Forms.MenuItem();
-			this.menuItem51 = new System.Windows.Forms.MenuItem();
+			this.fileMenuItem = new System.Windows.Forms.MenuItem();
+			this.newMenuItem = new System.Windows.Forms.MenuItem();
+			this.openMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.MenuItem();
+			this.exportSeparator = new System.Windows.Forms.MenuItem();
+			this.exportMenuItem = new System.Windows.Forms.MenuItem();
+			this.printSeparator = new System.Windows.Forms.MenuItem();
+			this.printMenuItem = new System.Windows.Forms.MenuItem();
+			this.copyToClipboardMenuItem = new System.Windows.Forms.MenuItem();
+			this.exitSeparator = new System.Windows.Forms.MenuItem();
+			this.exitMenuItem = new System.Windows.Forms.MenuItem();
+			this.optionsMenuItem = new System.Windows.Forms.MenuItem();
+			this.modelPropertiesMenuItem = new System.Windows.Forms.MenuItem();
+			this.defaultServicePropertiesMenuItem = new System.Windows.Forms.MenuItem();
+			this.recipientListsMenuItem = new System.Windows.Forms.MenuItem();
+			this.reportsSeparator = new System.Windows.Forms.MenuItem();
+			this.reportsMenuItem = new System.Windows.Forms.MenuItem();
+			this.clientsMenuItem = new System.Windows.Forms.MenuItem();
+			this.dataModelMenuItem = new System.Windows.Forms.MenuItem();
+			this.licenseSeparator = new System.Windows.Forms.MenuItem();
+			this.licenseMenuItem = new System.Windows.Forms.MenuItem();
+			this.testFormMenuItem = new System.Windows.Forms.MenuItem();
+			this.popupTestMenuItem = new System.Windows.Forms.MenuItem();
+			this.helpMenuItem = new System.Windows.Forms.MenuItem();
+			this.contentsMenuItem = new System.Windows.Forms.MenuItem();
+			this.aboutSeparator = new System.Windows.Forms.MenuItem();
+			this.aboutMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteSegmentMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteReferenceMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteMemoMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteConnectionMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteLinkMenuItem = new System.Windows.Forms.MenuItem();
+			this.newPageMenuItem = new System.Windows.Forms.MenuItem();
+			this.addSeparator = new System.Windows.Forms.MenuItem();
+			this.addNodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.addSegmentMenuItem = new System.Windows.Forms.MenuItem();
+			this.addMemoMenuItem = new System.Windows.Forms.MenuItem();
+			this.deletePageSeparator = new System.Windows.Forms.MenuItem();
+			this.deletePageMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteNodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.dataEntryMenuItem = new System.Windows.Forms.MenuItem();
+			this.debugSeparator = new System.Windows.Forms.MenuItem();
+			this.icmpMenuItem = new System.Windows.Forms.MenuItem();
+			this.tcpMenuItem = new System.Windows.Forms.MenuItem();
+			this.urlMenuItem = new System.Windows.Forms.MenuItem();
+			this.smtpMenuItem = new System.Windows.Forms.MenuItem();
+			this.pop3MenuItem = new System.Windows.Forms.MenuItem();
+			this.snmpMenuItem = new System.Windows.Forms.MenuItem();
+			this.dnsMenuItem = new System.Windows.Forms.MenuItem();
+			this.debugMenuItem = new System.Windows.Forms.MenuItem();
 			this.nodeMenuItem = new System.Windows.Forms.MenuItem();
 			this.addReferenceMenuItem = new System.Windows.Forms.MenuItem();
 			this.segmentContextMenu = new System.Windows.Forms.ContextMenu();
@@ -248,305 +248,305 @@ namespace Lanneria
 			// mainMenu
 			// 
 			this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem1,
-				this.menuItem13,
-				this.menuItem25});
+				this.fileMenuItem,
+				this.optionsMenuItem,
+				this.helpMenuItem});
 			// 
-			// menuItem1
+			// fileMenuItem
 			// 
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem2,
-				this.menuItem3,
-				this.menuItem4,
-				this.menuItem5,
-				this.menuItem6,
-				this.menuItem7,
-				this.menuItem8,
-				this.menuItem9,
-				this.menuItem10,
-				this.menuItem11,
-				this.menuItem12});
-			this.menuItem1.Index = 0;
-			this.menuItem1.Text = "&File";
+			this.fileMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.newMenuItem,
+				this.openMenuItem,
+				this.saveMenuItem,
+				this.saveAsMenuItem,
+				this.exportSeparator,
+				this.exportMenuItem,
+				this.printSeparator,
+				this.printMenuItem,
+				this.copyToClipboardMenuItem,
+				this.exitSeparator,
+				this.exitMenuItem});
+			this.fileMenuItem.Index = 0;
+			this.fileMenuItem.Text = "&File";
 			// 
-			// menuItem2
+			// newMenuItem
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.Text = "&New";
-			this.menuItem2.Click += new System.EventHandler(this.OnNew);
+			this.newMenuItem.Index = 0;
+			this.newMenuItem.Text = "&New";
+			this.newMenuItem.Click += new System.EventHandler(this.OnNew);
 			// 
-			// menuItem3
+			// openMenuItem
 			// 
-			this.menuItem3.Index = 1;
-			this.menuItem3.Text = "&Open...";
-			this.menuItem3.Click += new System.EventHandler(this.OnOpen);
+			this.openMenuItem.Index = 1;
+			this.openMenuItem.Text = "&Open...";
+			this.openMenuItem.Click += new System.EventHandler(this.OnOpen);
 			// 
-			// menuItem4
+			// saveMenuItem
 			// 
-			this.menuItem4.Index = 2;
-			this.menuItem4.Text = "&Save";
-			this.menuItem4.Click += new System.EventHandler(this.OnSave);
+			this.saveMenuItem.Index = 2;
+			this.saveMenuItem.Text = "&Save";
+			this.saveMenuItem.Click += new System.EventHandler(this.OnSave);
 			// 
-			// menuItem5
+			// saveAsMenuItem
 			// 
-			this.menuItem5.Index = 3;
-			this.menuItem5.Text = "Save &As...";
-			this.menuItem5.Click += new System.EventHandler(this.OnSaveAs);
+			this.saveAsMenuItem.Index = 3;
+			this.saveAsMenuItem.Text = "Save &As...";
+			this.saveAsMenuItem.Click += new System.EventHandler(this.OnSaveAs);
 			// 
-			// menuItem6
+			// exportSeparator
 			// 
-			this.menuItem6.Index = 4;
-			this.menuItem6.Text = "-";
+			this.exportSeparator.Index = 4;
+			this.exportSeparator.Text = "-";
 			// 
-			// menuItem7
+			// exportMenuItem
 			// 
-			this.menuItem7.Index = 5;
-			this.menuItem7.Text = "&Export...";
-			this.menuItem7.Click += new System.EventHandler(this.OnExport);
+			this.exportMenuItem.Index = 5;
+			this.exportMenuItem.Text = "&Export...";
+			this.exportMenuItem.Click += new System.EventHandler(this.OnExport);
 			// 
-			// menuItem8
+			// printSeparator
 			// 
-			this.menuItem8.Index = 6;
-			this.menuItem8.Text = "-";
+			this.printSeparator.Index = 6;
+			this.printSeparator.Text = "-";
 			// 
-			// menuItem9
+			// printMenuItem
 			// 
-			this.menuItem9.Index = 7;
-			this.menuItem9.Text = "&Print...";
-			this.menuItem9.Click += new System.EventHandler(this.OnPrint);
+			this.printMenuItem.Index = 7;
+			this.printMenuItem.Text = "&Print...";
+			this.printMenuItem.Click += new System.EventHandler(this.OnPrint);
 			// 
-			// menuItem10
+			// copyToClipboardMenuItem
 			// 
-			this.menuItem10.Index = 8;
-			this.menuItem10.Text = "&Copy page to clipboard";
-			this.menuItem10.Click += new System.EventHandler(this.OnCopyToClipboard);
+			this.copyToClipboardMenuItem.Index = 8;
+			this.copyToClipboardMenuItem.Text = "&Copy page to clipboard";
+			this.copyToClipboardMenuItem.Click += new System.EventHandler(this.OnCopyToClipboard);
 			// 
-			// menuItem11
+			// exitSeparator
 			// 
-			this.menuItem11.Index = 9;
-			this.menuItem11.Text = "-";
+			this.exitSeparator.Index = 9;
+			this.exitSeparator.Text = "-";
 			// 
-			// menuItem12
+			// exitMenuItem
 			// 
-			this.menuItem12.Index = 10;
-			this.menuItem12.Text = "E&xit";
-			this.menuItem12.Click += new System.EventHandler(this.OnExit);
+			this.exitMenuItem.Index = 10;
+			this.exitMenuItem.Text = "E&xit";
+			this.exitMenuItem.Click += new System.EventHandler(this.OnExit);
 			// 
-			// menuItem13
+			// optionsMenuItem
 			// 
-			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem14,
-				this.menuItem15,
-				this.menuItem16,
-				this.menuItem17,
-				this.menuItem18,
-				this.menuItem19,
-				this.menuItem20,
-				this.menuItem21,
-				this.menuItem22,
-				this.menuItem43,
-				this.menuItem51});
-			this.menuItem13.Index = 1;
-			this.menuItem13.Text = "&Options";
+			this.optionsMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.modelPropertiesMenuItem,
+				this.defaultServicePropertiesMenuItem,
+				this.recipientListsMenuItem,
+				this.reportsSeparator,
+				this.reportsMenuItem,
+				this.clientsMenuItem,
+				this.dataModelMenuItem,
+				this.licenseSeparator,
+				this.licenseMenuItem,
+				this.debugSeparator,
+				this.debugMenuItem});
+			this.optionsMenuItem.Index = 1;
+			this.optionsMenuItem.Text = "&Options";
 			// 
-			// menuItem14
+			// modelPropertiesMenuItem
 			// 
-			this.menuItem14.Index = 0;
-			this.menuItem14.Text = "&Model Properties...";
-			this.menuItem14.Click += new System.EventHandler(this.OnModelProperties);
+			this.modelPropertiesMenuItem.Index = 0;
+			this.modelPropertiesMenuItem.Text = "&Model Properties...";
+			this.modelPropertiesMenuItem.Click += new System.EventHandler(this.OnModelProperties);
 			// 
-			// menuItem15
+			// defaultServicePropertiesMenuItem
 			// 
-			this.menuItem15.Index = 1;
-			this.menuItem15.Text = "&Default service properties...";
-			this.menuItem15.Click += new System.EventHandler(this.OnDefaultServiceProperties);
+			this.defaultServicePropertiesMenuItem.Index = 1;
+			this.defaultServicePropertiesMenuItem.Text = "&Default service properties...";
+			this.defaultServicePropertiesMenuItem.Click += new System.EventHandler(this.OnDefaultServiceProperties);
 			// 
-			// menuItem16
+			// recipientListsMenuItem
 			// 
-			this.menuItem16.Index = 2;
-			this.menuItem16.Text = "&Recipient Lists...";
-			this.menuItem16.Click += new System.EventHandler(this.OnMailLists);
+			this.recipientListsMenuItem.Index = 2;
+			this.recipientListsMenuItem.Text = "&Recipient Lists...";
+			this.recipientListsMenuItem.Click += new System.EventHandler(this.OnMailLists);
 			// 
-			// menuItem17
+			// reportsSeparator
 			// 
-			this.menuItem17.Index = 3;
-			this.menuItem17.Text = "-";
+			this.reportsSeparator.Index = 3;
+			this.reportsSeparator.Text = "-";
 			// 
-			// menuItem18
+			// reportsMenuItem
 			// 
-			this.menuItem18.Index = 4;
-			this.menuItem18.Text = "R&eports...";
-			this.menuItem18.Click += new System.EventHandler(this.OnReports);
+			this.reportsMenuItem.Index = 4;
+			this.reportsMenuItem.Text = "R&eports...";
+			this.reportsMenuItem.Click += new System.EventHandler(this.OnReports);
 			// 
-			// menuItem19
+			// clientsMenuItem
 			// 
-			this.menuItem19.Index = 5;
-			this.menuItem19.Text = "&Clients...";
-			this.menuItem19.Click += new System.EventHandler(this.OnClients);
+			this.clientsMenuItem.Index = 5;
+			this.clientsMenuItem.Text = "&Clients...";
+			this.clientsMenuItem.Click += new System.EventHandler(this.OnClients);
 			// 
-			// menuItem20
+			// dataModelMenuItem
 			// 
-			this.menuItem20.Index = 6;
-			this.menuItem20.Text = "Data Mode&l...";
-			this.menuItem20.Click += new System.EventHandler(this.OnDataModel);
+			this.dataModelMenuItem.Index = 6;
+			this.dataModelMenuItem.Text = "Data Mode&l...";
+			this.dataModelMenuItem.Click += new System.EventHandler(this.OnDataModel);
 			// 
-			// menuItem21
+			// licenseSeparator
 			// 
-			this.menuItem21.Index = 7;
-			this.menuItem21.Text = "-";
+			this.licenseSeparator.Index = 7;
+			this.licenseSeparator.Text = "-";
 			// 
-			// menuItem22
+			// licenseMenuItem
 			// 
-			this.menuItem22.Index = 8;
-			this.menuItem22.Text = "License &Information...";
-			this.menuItem22.Click += new System.EventHandler(this.OnLicense);
+			this.licenseMenuItem.Index = 8;
+			this.licenseMenuItem.Text = "License &Information...";
+			this.licenseMenuItem.Click += new System.EventHandler(this.OnLicense);
 			// 
-			// menuItem43
+			// debugSeparator
 			// 
-			this.menuItem43.Index = 9;
-			this.menuItem43.Text = "-";
+			this.debugSeparator.Index = 9;
+			this.debugSeparator.Text = "-";
 			// 
-			// menuItem51
+			// debugMenuItem
 			// 
-			this.menuItem51.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem23,
-				this.menuItem24});
-			this.menuItem51.Index = 10;
-			this.menuItem51.Text = "De&bug";
+			this.debugMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.testFormMenuItem,
+				this.popupTestMenuItem});
+			this.debugMenuItem.Index = 10;
+			this.debugMenuItem.Text = "De&bug";
 			// 
-			// menuItem23
+			// testFormMenuItem
 			// 
-			this.menuItem23.Index = 0;
-			this.menuItem23.Text = "&Test form...";
-			this.menuItem23.Click += new System.EventHandler(this.OnTest);
+			this.testFormMenuItem.Index = 0;
+			this.testFormMenuItem.Text = "&Test form...";
+			this.testFormMenuItem.Click += new System.EventHandler(this.OnTest);
 			// 
-			// menuItem24
+			// popupTestMenuItem
 			// 
-			this.menuItem24.Index = 1;
-			this.menuItem24.Text = "&Popup test";
-			this.menuItem24.Click += new System.EventHandler(this.OnPopupTest);
+			this.popupTestMenuItem.Index = 1;
+			this.popupTestMenuItem.Text = "&Popup test";
+			this.popupTestMenuItem.Click += new System.EventHandler(this.OnPopupTest);
 			// 
-			// menuItem25
+			// helpMenuItem
 			// 
-			this.menuItem25.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem26,
-				this.menuItem27,
-				this.menuItem28});
-			this.menuItem25.Index = 2;
-			this.menuItem25.Text = "&Help";
+			this.helpMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.contentsMenuItem,
+				this.aboutSeparator,
+				this.aboutMenuItem});
+			this.helpMenuItem.Index = 2;
+			this.helpMenuItem.Text = "&Help";
 			// 
-			// menuItem26
+			// contentsMenuItem
 			// 
-			this.menuItem26.Index = 0;
-			this.menuItem26.Text = "&Contents";
-			this.menuItem26.Click += new System.EventHandler(this.OnHelp);
+			this.contentsMenuItem.Index = 0;
+			this.contentsMenuItem.Text = "&Contents";
+			this.contentsMenuItem.Click += new System.EventHandler(this.OnHelp);
 			// 
-			// menuItem27
+			// aboutSeparator
 			// 
-			this.menuItem27.Index = 1;
-			this.menuItem27.Text = "-";
+			this.aboutSeparator.Index = 1;
+			this.aboutSeparator.Text = "-";
 			// 
-			// menuItem28
+			// aboutMenuItem
 			// 
-			this.menuItem28.Index = 2;
-			this.menuItem28.Text = "&About...";
-			this.menuItem28.Click += new System.EventHandler(this.OnAbout);
+			this.aboutMenuItem.Index = 2;
+			this.aboutMenuItem.Text = "&About...";
+			this.aboutMenuItem.Click += new System.EventHandler(this.OnAbout);
 			// 
 			// segmentContextMenu
 			// 
 			this.segmentContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem29});
+				this.deleteSegmentMenuItem});
 			// 
-			// menuItem29
+			// deleteSegmentMenuItem
 			// 
-			this.menuItem29.Index = 0;
-			this.menuItem29.Text = "Delete segment";
-			this.menuItem29.Click += new System.EventHandler(this.OnDeleteSegment);
+			this.deleteSegmentMenuItem.Index = 0;
+			this.deleteSegmentMenuItem.Text = "Delete segment";
+			this.deleteSegmentMenuItem.Click += new System.EventHandler(this.OnDeleteSegment);
 			// 
 			// referenceContextMenu
 			// 
 			this.referenceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem30});
+				this.deleteReferenceMenuItem});
 			// 
-			// menuItem30
+			// deleteReferenceMenuItem
 			// 
-			this.menuItem30.Index = 0;
-			this.menuItem30.Text = "Delete reference";
-			this.menuItem30.Click += new System.EventHandler(this.OnDeleteReference);
+			this.deleteReferenceMenuItem.Index = 0;
+			this.deleteReferenceMenuItem.Text = "Delete reference";
+			this.deleteReferenceMenuItem.Click += new System.EventHandler(this.OnDeleteReference);
 			// 
 			// memoContextMenu
 			// 
 			this.memoContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem31});
+				this.deleteMemoMenuItem});
 			// 
-			// menuItem31
+			// deleteMemoMenuItem
 			// 
-			this.menuItem31.Index = 0;
-			this.menuItem31.Text = "Delete memo";
-			this.menuItem31.Click += new System.EventHandler(this.OnDeleteText);
+			this.deleteMemoMenuItem.Index = 0;
+			this.deleteMemoMenuItem.Text = "Delete memo";
+			this.deleteMemoMenuItem.Click += new System.EventHandler(this.OnDeleteText);
 			// 
 			// connectionContextMenu
 			// 
 			this.connectionContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem32});
+				this.deleteConnectionMenuItem});
 			// 
-			// menuItem32
+			// deleteConnectionMenuItem
 			// 
-			this.menuItem32.Index = 0;
-			this.menuItem32.Text = "Delete connection";
-			this.menuItem32.Click += new System.EventHandler(this.OnDeleteConnection);
+			this.deleteConnectionMenuItem.Index = 0;
+			this.deleteConnectionMenuItem.Text = "Delete connection";
+			this.deleteConnectionMenuItem.Click += new System.EventHandler(this.OnDeleteConnection);
 			// 
 			// endMarkerContextMenu
 			// 
 			this.endMarkerContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem33});
+				this.deleteLinkMenuItem});
 			// 
-			// menuItem33
+			// deleteLinkMenuItem
 			// 
-			this.menuItem33.Index = 0;
-			this.menuItem33.Text = "Delete link";
-			this.menuItem33.Click += new System.EventHandler(this.OnDeleteLink);
+			this.deleteLinkMenuItem.Index = 0;
+			this.deleteLinkMenuItem.Text = "Delete link";
+			this.deleteLinkMenuItem.Click += new System.EventHandler(this.OnDeleteLink);
 			// 
 			// pageContextMenu
 			// 
 			this.pageContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem34,
-				this.menuItem35,
-				this.menuItem36,
-				this.menuItem37,
-				this.menuItem38,
+				this.newPageMenuItem,
+				this.addSeparator,
+				this.addNodeMenuItem,
+				this.addSegmentMenuItem,
+				this.addMemoMenuItem,
 				this.addReferenceMenuItem,
-				this.menuItem39,
-				this.menuItem40});
+				this.deletePageSeparator,
+				this.deletePageMenuItem});
 			// 
-			// menuItem34
+			// newPageMenuItem
 			// 
-			this.menuItem34.Index = 0;
-			this.menuItem34.Text = "New page";
-			this.menuItem34.Click += new System.EventHandler(this.OnNewPage);
+			this.newPageMenuItem.Index = 0;
+			this.newPageMenuItem.Text = "New page";
+			this.newPageMenuItem.Click += new System.EventHandler(this.OnNewPage);
 			// 
-			// menuItem35
+			// addSeparator
 			// 
-			this.menuItem35.Index = 1;
-			this.menuItem35.Text = "-";
+			this.addSeparator.Index = 1;
+			this.addSeparator.Text = "-";
 			// 
-			// menuItem36
+			// addNodeMenuItem
 			// 
-			this.menuItem36.Index = 2;
-			this.menuItem36.Text = "Add node";
-			this.menuItem36.Click += new System.EventHandler(this.OnAddNode);
+			this.addNodeMenuItem.Index = 2;
+			this.addNodeMenuItem.Text = "Add node";
+			this.addNodeMenuItem.Click += new System.EventHandler(this.OnAddNode);
 			// 
-			// menuItem37
+			// addSegmentMenuItem
 			// 
-			this.menuItem37.Index = 3;
-			this.menuItem37.Text = "Add segment";
-			this.menuItem37.Click += new System.EventHandler(this.OnAddSegment);
+			this.addSegmentMenuItem.Index = 3;
+			this.addSegmentMenuItem.Text = "Add segment";
+			this.addSegmentMenuItem.Click += new System.EventHandler(this.OnAddSegment);
 			// 
-			// menuItem38
+			// addMemoMenuItem
 			// 
-			this.menuItem38.Index = 4;
-			this.menuItem38.Text = "Add memo";
-			this.menuItem38.Click += new System.EventHandler(this.OnAddText);
+			this.addMemoMenuItem.Index = 4;
+			this.addMemoMenuItem.Text = "Add memo";
+			this.addMemoMenuItem.Click += new System.EventHandler(this.OnAddText);
 			// 
 			// addReferenceMenuItem
 			// 
@@ -554,16 +554,16 @@ namespace Lanneria
 			this.addReferenceMenuItem.Text = "Add reference";
 			this.addReferenceMenuItem.Click += new System.EventHandler(this.OnAddReference);
 			// 
-			// menuItem39
+			// deletePageSeparator
 			// 
-			this.menuItem39.Index = 6;
-			this.menuItem39.Text = "-";
+			this.deletePageSeparator.Index = 6;
+			this.deletePageSeparator.Text = "-";
 			// 
-			// menuItem40
+			// deletePageMenuItem
 			// 
-			this.menuItem40.Index = 7;
-			this.menuItem40.Text = "Delete page";
-			this.menuItem40.Click += new System.EventHandler(this.OnDeletePage);
+			this.deletePageMenuItem.Index = 7;
+			this.deletePageMenuItem.Text = "Delete page";
+			this.deletePageMenuItem.Click += new System.EventHandler(this.OnDeletePage);
 			// 
 			// nodeContextMenu
 			// 
@@ -573,75 +573,75 @@ namespace Lanneria
 			// nodeMenuItem
 			// 
 			this.nodeMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem41,
-				this.menuItem42});
+				this.deleteNodeMenuItem,
+				this.dataEntryMenuItem});
 			this.nodeMenuItem.Index = 0;
 			this.nodeMenuItem.Text = "Node";
 			// 
-			// menuItem41
+			// deleteNodeMenuItem
 			// 
-			this.menuItem41.Index = 0;
-			this.menuItem41.Text = "Delete node";
-			this.menuItem41.Click += new System.EventHandler(this.OnDeleteNode);
+			this.deleteNodeMenuItem.Index = 0;
+			this.deleteNodeMenuItem.Text = "Delete node";
+			this.deleteNodeMenuItem.Click += new System.EventHandler(this.OnDeleteNode);
 			// 
-			// menuItem42
+			// dataEntryMenuItem
 			// 
-			this.menuItem42.Index = 1;
-			this.menuItem42.Text = "Data entry...";
-			this.menuItem42.Click += new System.EventHandler(this.OnDataEntry);
+			this.dataEntryMenuItem.Index = 1;
+			this.dataEntryMenuItem.Text = "Data entry...";
+			this.dataEntryMenuItem.Click += new System.EventHandler(this.OnDataEntry);
 			// 
 			// addServiceContextMenu
 			// 
 			this.addServiceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem44,
-				this.menuItem45,
-				this.menuItem46,
-				this.menuItem47,
-				this.menuItem48,
-				this.menuItem49,
-				this.menuItem50});
+				this.icmpMenuItem,
+				this.tcpMenuItem,
+				this.urlMenuItem,
+				this.smtpMenuItem,
+				this.pop3MenuItem,
+				this.snmpMenuItem,
+				this.dnsMenuItem});
 			// 
-			// menuItem44
+			// icmpMenuItem
 			// 
-			this.menuItem44.Index = 0;
-			this.menuItem44.Text = "Icmp";
-			this.menuItem44.Click += new System.EventHandler(this.OnAddIcmp);
+			this.icmpMenuItem.Index = 0;
+			this.icmpMenuItem.Text = "Icmp";
+			this.icmpMenuItem.Click += new System.EventHandler(this.OnAddIcmp);
 			// 
-			// menuItem45
+			// tcpMenuItem
 			// 
-			this.menuItem45.Index = 1;
-			this.menuItem45.Text = "Tcp";
-			this.menuItem45.Click += new System.EventHandler(this.OnAddTcp);
+			this.tcpMenuItem.Index = 1;
+			this.tcpMenuItem.Text = "Tcp";
+			this.tcpMenuItem.Click += new System.EventHandler(this.OnAddTcp);
 			// 
-			// menuItem46
+			// urlMenuItem
 			// 
-			this.menuItem46.Index = 2;
-			this.menuItem46.Text = "Url";
-			this.menuItem46.Click += new System.EventHandler(this.OnAddUrl);
+			this.urlMenuItem.Index = 2;
+			this.urlMenuItem.Text = "Url";
+			this.urlMenuItem.Click += new System.EventHandler(this.OnAddUrl);
 			// 
-			// menuItem47
+			// smtpMenuItem
 			// 
-			this.menuItem47.Index = 3;
-			this.menuItem47.Text = "Smtp";
-			this.menuItem47.Click += new System.EventHandler(this.OnAddSmtp);
+			this.smtpMenuItem.Index = 3;
+			this.smtpMenuItem.Text = "Smtp";
+			this.smtpMenuItem.Click += new System.EventHandler(this.OnAddSmtp);
 			// 
-			// menuItem48
+			// pop3MenuItem
 			// 
-			this.menuItem48.Index = 4;
-			this.menuItem48.Text = "Pop3";
-			this.menuItem48.Click += new System.EventHandler(this.OnAddPop3);
+			this.pop3MenuItem.Index = 4;
+			this.pop3MenuItem.Text = "Pop3";
+			this.pop3MenuItem.Click += new System.EventHandler(this.OnAddPop3);
 			// 
-			// menuItem49
+			// snmpMenuItem
 			// 
-			this.menuItem49.Index = 5;
-			this.menuItem49.Text = "Snmp";
-			this.menuItem49.Click += new System.EventHandler(this.OnAddSnmp);
+			this.snmpMenuItem.Index = 5;
+			this.snmpMenuItem.Text = "Snmp";
+			this.snmpMenuItem.Click += new System.EventHandler(this.OnAddSnmp);
 			// 
-			// menuItem50
+			// dnsMenuItem
 			// 
-			this.menuItem50.Index = 6;
-			this.menuItem50.Text = "Dns";
-			this.menuItem50.Click += new System.EventHandler(this.OnAddDns);
+			this.dnsMenuItem.Index = 6;
+			this.dnsMenuItem.Text = "Dns";
+			this.dnsMenuItem.Click += new System.EventHandler(this.OnAddDns);
 			// 
 			// statusBar
 			// 
