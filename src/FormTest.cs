@@ -22,7 +22,7 @@ namespace Lanneria
     private System.Windows.Forms.Timer DragDetected;
     private System.Windows.Forms.ContextMenu ctxMenu;
     public System.Windows.Forms.MenuItem  TestMenuItem;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button closeButton;
     /// <summary>
     /// Required designer variable.
     /// </summary>
@@ -64,24 +64,24 @@ namespace Lanneria
       this.DragDetected = new System.Windows.Forms.Timer(this.components);
       this.ctxMenu = new System.Windows.Forms.ContextMenu();
       this.TestMenuItem = new System.Windows.Forms.MenuItem();
-      this.button1 = new System.Windows.Forms.Button();
+      this.closeButton = new System.Windows.Forms.Button();
       this.SuspendLayout();
       //
-      // button1
+      // closeButton
       //
-      this.button1.BackColor = System.Drawing.SystemColors.Info;
-      this.button1.Location = new System.Drawing.Point(16, 16);
-      this.button1.Name = "button1";
-      this.button1.TabIndex = 0;
-      this.button1.Text = "button1";
-      this.button1.Click += new System.EventHandler(this.button1_Click);
+      this.closeButton.BackColor = System.Drawing.SystemColors.Info;
+      this.closeButton.Location = new System.Drawing.Point(16, 16);
+      this.closeButton.Name = "closeButton";
+      this.closeButton.TabIndex = 0;
+      this.closeButton.Text = "button1";
+      this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
       //
       // FormTest
       //
       this.AllowDrop = true;
       this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
       this.ClientSize = new System.Drawing.Size(144, 93);
-      this.Controls.Add(this.button1);
+      this.Controls.Add(this.closeButton);
       this.Name = "FormTest";
       this.ShowInTaskbar = false;
       this.Text = "FormTest";
@@ -138,7 +138,7 @@ namespace Lanneria
       ctxMenu.Show( this, new Point(e.X, e.Y));
     }
 
-    private void button1_Click(object sender, System.EventArgs e)
+    private void closeButton_Click(object sender, System.EventArgs e)
     {
       Close();
     }

@@ -305,7 +305,7 @@ namespace Lanneria.Tests
 				bool shown = false;
 				app.Ui(() =>
 				{
-					App.WhenShown<FormTest>(f => { shown = true; Field<Button>(f, "button1").PerformClick(); });
+					App.WhenShown<FormTest>(f => { shown = true; Field<Button>(f, "closeButton").PerformClick(); });
 					App.Menu("Options", "Debug", "Test form...");
 				});
 				Assert.True(shown);
