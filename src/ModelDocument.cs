@@ -36,11 +36,11 @@ namespace Lanneria
 		}
 		public void LoadXmlDocument()
 		{
-			XmlDocument XmlDocument1 = new XmlDocument();
-			XmlDocument1.Load(GetName());
+			XmlDocument document = new XmlDocument();
+			document.Load(GetName());
 			Program.MainForm.AppendStatusText(Constants.CrLf);
 			Program.MainForm.AppendStatusText("loading model " + GetName());
-			Program.MibLoader.LoadFromXml(XmlDocument1);
+			Program.MibLoader.LoadFromXml(document);
 		}
 		public void ReadName(XmlNode x)
 		{
