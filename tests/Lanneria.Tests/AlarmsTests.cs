@@ -15,7 +15,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// Alarms (J7), recipient lists and the test mail (J8), segment discovery (J9).
+	/// Alarms, recipient lists and the test mail, segment discovery.
 	/// </summary>
 	[Collection("App")]
 	public class AlarmsTests

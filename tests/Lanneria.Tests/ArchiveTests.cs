@@ -15,7 +15,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J10 day files and the Graph tab, J11 reports. The polling runs through MonitorTimers' own
+	/// Day files and the Graph tab, reports. The polling runs through MonitorTimers' own
 	/// tick handlers, one call per minute, against a TCP service on 127.0.0.1 whose listener (a
 	/// python3 process) the test opens and closes; the real timers stay off meanwhile.
 	/// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J14 (data model editor, data entry, export) and J15 (client programs), run as a user runs
+	/// The data model (editor, data entry, export) and the client programs, run as a user runs
 	/// them: the Options and File menus' items, the dialogs' controls, the node menu opened with
 	/// the right mouse button on the drawing panel.
 	/// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J2, model files: File New, Open, Save, Save As and Exit through the File menu's items. The
+	/// Model files: File New, Open, Save, Save As and Exit through the File menu's items. The
 	/// file dialogs are answered as a user answers them: under Mono an Open or Save As dialog shows
 	/// as a CommonDialog+DialogForm, whose "File name:" box gets the name and whose Open/Save button
 	/// is pressed; the save prompt shows as a MessageBox+MessageBoxForm, whose button is pressed.
@@ -106,53 +106,53 @@ namespace Lanneria.Tests
 		static void BuildModel()
 		{
 			Page page = Page.CurrentPage;
-			page.Title = "Net J2";
+			page.Title = "Net one";
 			page.PaperSize = 2;
 			page.Orientation = 1;
 			page.GridEnabled = true;
 			page.GridSize = 25;
 			page.GridShow = true;
 			page.SetBackgroundImage(false, "map.png");
-			Page floor = new Page("Floor J2", 1, 0);
+			Page floor = new Page("Floor one", 1, 0);
 			Page.CurrentPage = page;
 
-			Segment segment = new Segment(new Point(50, 250), new Size(600, 4), page, "Segment J2");
+			Segment segment = new Segment(new Point(50, 250), new Size(600, 4), page, "Segment one");
 			segment.NetworkAddress = "127.0.0.0";
 			segment.NetMask = "255.255.255.0";
 			segment.AutoDiscover = false;
-			segment.AddNodeItem("127.0.0.9", "nine.j2", "first J2", "last J2");
+			segment.AddNodeItem("127.0.0.9", "nine.test", "first one", "last one");
 			segment.Monitor.BeepSpeaker = false;
-			segment.Monitor.ServiceState.Subject = "new node J2";
+			segment.Monitor.ServiceState.Subject = "new node one";
 
 			IconPictureBox icon = IconLoader.SelectedItem;
-			Annotation node = new Annotation(icon.Image, icon.FileName, new Point(200, 320), new Size(32, 32), "Node J2", page, 2, "community J2");
-			node.Comment = "comment J2";
+			Annotation node = new Annotation(icon.Image, icon.FileName, new Point(200, 320), new Size(32, 32), "Node one", page, 2, "community one");
+			node.Comment = "comment one";
 			Balloon link = new Balloon(page);
 			HostItem host = (HostItem)node.AddInterface(link, 0, 0, page);
 			segment.AddInterface(link, 0, 0, page);
-			link.Text = "link J2";
+			link.Text = "link one";
 			host.SetLabel("127.0.0.1");
 			host.InterfaceType = "Ethernet";
-			host.InterfaceName = "eth J2";
+			host.InterfaceName = "eth one";
 			host.DnsName = "localhost";
 			host.EthAddress = "00:11:22:33:44:55";
 
-			new IcmpProbe(host, NetworkService.NextUniqueId(), 64, 1, "ping J2");
-			Pop3Client pop3 = new Pop3Client(host, NetworkService.NextUniqueId(), 1110, "pop3 J2");
-			pop3.UserId = "user J2";
-			pop3.Password = "secret J2";
+			new IcmpProbe(host, NetworkService.NextUniqueId(), 64, 1, "ping one");
+			Pop3Client pop3 = new Pop3Client(host, NetworkService.NextUniqueId(), 1110, "pop3 one");
+			pop3.UserId = "user one";
+			pop3.Password = "secret one";
 			MailMessage mail = new MailMessage();
-			mail.Recipients.Text = "to@j2.test";
-			mail.Address = "from@j2.test";
-			mail.Subject = "subject J2";
-			mail.Body = "body J2";
-			mail.Greeting = "helo.j2.test";
-			new SmtpClient(host, mail, NetworkService.NextUniqueId(), "smtp J2", 2525);
-			SnmpClient snmp = new SnmpClient(host, NetworkService.NextUniqueId(), "1.3.6.1.2.1.1.3", "0", "snmp J2", BerEncoder.ContextSpecific0);
+			mail.Recipients.Text = "to@one.test";
+			mail.Address = "from@one.test";
+			mail.Subject = "subject one";
+			mail.Body = "body one";
+			mail.Greeting = "helo.one.test";
+			new SmtpClient(host, mail, NetworkService.NextUniqueId(), "smtp one", 2525);
+			SnmpClient snmp = new SnmpClient(host, NetworkService.NextUniqueId(), "1.3.6.1.2.1.1.3", "0", "snmp one", BerEncoder.ContextSpecific0);
 			snmp.priority = 1;
-			new HttpConnection(host, NetworkService.NextUniqueId(), 2222, "tcp J2");
-			new HttpFileClient(host, NetworkService.NextUniqueId(), "url J2", 8080, "/j2.html");
-			DnsService dns = new DnsService(host, NetworkService.NextUniqueId(), "localhost", "dns J2");
+			new HttpConnection(host, NetworkService.NextUniqueId(), 2222, "tcp one");
+			new HttpFileClient(host, NetworkService.NextUniqueId(), "url one", 8080, "/one.html");
+			DnsService dns = new DnsService(host, NetworkService.NextUniqueId(), "localhost", "dns one");
 			dns.RecursionDesired = true;
 			foreach (NetworkService service in host.Services)
 			{
@@ -169,15 +169,15 @@ namespace Lanneria.Tests
 			}
 
 			TextElement memo = new TextElement(new Point(50, 60), new Size(300, 80), page);
-			memo.Text = "memo J2";
+			memo.Text = "memo one";
 			ReferenceBalloon reference = new ReferenceBalloon(new Point(450, 100), new Size(32, 32), page);
 			reference.TargetPage = floor;
 
 			RecipientList2 list = new RecipientList2();
-			list.Name = "Ops J2";
-			list.Recipients.Text = "ops@j2.test";
+			list.Name = "Ops one";
+			list.Recipients.Text = "ops@one.test";
 			Program.MibLoader.ObjectTree.Add(list);
-			new ClientProgram("Ssh J2", "ssh");
+			new ClientProgram("Ssh one", "ssh");
 			Program.AlarmSettings.Retries = 6;
 			Program.AlarmSettings.Timeouts.Interval = 7;
 			Program.AlarmSettings.Targets.ServiceState.ServerAddress = "127.0.0.1";
@@ -214,8 +214,8 @@ namespace Lanneria.Tests
 		[Fact]
 		public void SaveThenOpenGivesBackEveryItemOfTheModel()
 		{
-			string fileName = NewModelName("J2");
-			string again = NewModelName("J2again");
+			string fileName = NewModelName("Model");
+			string again = NewModelName("ModelAgain");
 			try
 			{
 				NewModel();
@@ -225,12 +225,12 @@ namespace Lanneria.Tests
 				Assert.False(app.Ui(() => Program.MibLoader.Modified));
 
 				// Save copies the old file beside itself with its write time, then writes the model.
-				app.Ui(() => { ((TextElement)Page.CurrentPage.Figures[0]).Text = "memo J2 saved"; Program.MibLoader.Modified = true; });
+				app.Ui(() => { ((TextElement)Page.CurrentPage.Figures[0]).Text = "memo one saved"; Program.MibLoader.Modified = true; });
 				string backup = fileName.Replace(".mdl", File.GetLastWriteTime(fileName).ToString("_yyyy_MM_dd_HH_mm_ss") + ".mdl");
 				app.Ui(() => App.Menu("File", "Save"));
 				Assert.True(File.Exists(backup), "no backup " + backup);
-				Assert.DoesNotContain("memo J2 saved", File.ReadAllText(backup));
-				Assert.Contains("memo J2 saved", File.ReadAllText(fileName));
+				Assert.DoesNotContain("memo one saved", File.ReadAllText(backup));
+				Assert.Contains("memo one saved", File.ReadAllText(fileName));
 
 				// A saved model does not ask to be saved again. A blank model in between, so that
 				// Open has to bring everything back.
@@ -255,45 +255,45 @@ namespace Lanneria.Tests
 
 				app.Ui(() =>
 				{
-					Assert.Equal(new[] { "Net J2", "Floor J2" }, Page.Pages.Cast<Page>().Select(p => p.Title));
+					Assert.Equal(new[] { "Net one", "Floor one" }, Page.Pages.Cast<Page>().Select(p => p.Title));
 					Page page = (Page)Page.Pages[0];
 					// The loaded first page is the current one, selected in the tree and drawn.
 					Assert.Same(page, Page.CurrentPage);
-					Assert.Equal("Net J2", Program.MainForm.nodeTreeView.SelectedNode.Text);
+					Assert.Equal("Net one", Program.MainForm.nodeTreeView.SelectedNode.Text);
 					Assert.Equal(Program.ModeEnabled, Program.Mode);
 					Assert.Equal(new object[] { 2, 1, true, 25, true, "map.png" }, new object[] { page.PaperSize, page.Orientation, page.GridEnabled, page.GridSize, page.GridShow, page.BackgroundImageFileName });
 
 					Segment segment = (Segment)page.Lines.Cast<object>().Single();
-					Assert.Equal("Segment J2 127.0.0.0 255.255.255.0 False", segment.View.Text + " " + segment.NetworkAddress + " " + segment.NetMask + " " + segment.AutoDiscover);
+					Assert.Equal("Segment one 127.0.0.0 255.255.255.0 False", segment.View.Text + " " + segment.NetworkAddress + " " + segment.NetMask + " " + segment.AutoDiscover);
 					Assert.Equal("127.0.0.9", ((ListViewItem)segment.discoveredNodes.Cast<object>().Single()).Text);
-					Assert.Equal("new node J2", segment.Monitor.ServiceState.Subject);
+					Assert.Equal("new node one", segment.Monitor.ServiceState.Subject);
 
 					Annotation node = (Annotation)page.Blocks.Cast<object>().Single();
-					Assert.Equal("Node J2|2|community J2|comment J2", node.Caption + "|" + node.SnmpVersion + "|" + node.CommunityString + "|" + node.Comment);
+					Assert.Equal("Node one|2|community one|comment one", node.Caption + "|" + node.SnmpVersion + "|" + node.CommunityString + "|" + node.Comment);
 					HostItem host = (HostItem)node.Children.Cast<object>().Single();
-					Assert.Equal("127.0.0.1|Ethernet|eth J2|localhost|00:11:22:33:44:55", host.LabelText() + "|" + host.InterfaceType + "|" + host.InterfaceName + "|" + host.DnsName + "|" + host.EthAddress);
+					Assert.Equal("127.0.0.1|Ethernet|eth one|localhost|00:11:22:33:44:55", host.LabelText() + "|" + host.InterfaceType + "|" + host.InterfaceName + "|" + host.DnsName + "|" + host.EthAddress);
 					Balloon link = (Balloon)page.Texts.Cast<object>().Single();
-					Assert.Equal("link J2", link.Text);
+					Assert.Equal("link one", link.Text);
 					Assert.Same(link, host.Link);
 					Assert.Same(link, ((Decoration)segment.Children[0]).Link);
-					Assert.Equal(new[] { "IcmpProbe ping J2", "Pop3Client pop3 J2", "SmtpClient smtp J2", "SnmpClient snmp J2", "HttpConnection tcp J2", "HttpFileClient url J2", "DnsService dns J2" },
+					Assert.Equal(new[] { "IcmpProbe ping one", "Pop3Client pop3 one", "SmtpClient smtp one", "SnmpClient snmp one", "HttpConnection tcp one", "HttpFileClient url one", "DnsService dns one" },
 						host.Services.Cast<NetworkService>().Select(s => s.GetType().Name + " " + s.GetDescription()));
 					Pop3Client pop3 = host.Services.OfType<Pop3Client>().Single();
-					Assert.Equal("1110 user J2 secret J2", pop3.Port + " " + pop3.UserId + " " + pop3.Password);
+					Assert.Equal("1110 user one secret one", pop3.Port + " " + pop3.UserId + " " + pop3.Password);
 					SmtpClient smtp = host.Services.OfType<SmtpClient>().Single();
-					Assert.Equal("2525 to@j2.test subject J2", smtp.Port + " " + smtp.Message.Recipients.Text + " " + smtp.Message.Subject);
-					Assert.Equal("8080 /j2.html", host.Services.OfType<HttpFileClient>().Single().Port + " " + host.Services.OfType<HttpFileClient>().Single().FileName);
+					Assert.Equal("2525 to@one.test subject one", smtp.Port + " " + smtp.Message.Recipients.Text + " " + smtp.Message.Subject);
+					Assert.Equal("8080 /one.html", host.Services.OfType<HttpFileClient>().Single().Port + " " + host.Services.OfType<HttpFileClient>().Single().FileName);
 					Assert.Equal("localhost True", host.Services.OfType<DnsService>().Single().Lookup + " " + host.Services.OfType<DnsService>().Single().RecursionDesired);
 					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Timeouts.Interval));
 
-					Assert.Equal("memo J2 saved", ((TextElement)page.Figures[0]).Text);
+					Assert.Equal("memo one saved", ((TextElement)page.Figures[0]).Text);
 					ReferenceBalloon reference = (ReferenceBalloon)page.Sections.Cast<object>().Single();
 					Assert.Same(Page.Pages[1], reference.TargetPage);
 
-					Assert.Equal(new[] { "DefaultList", "Ops J2" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));
-					Assert.Equal(new[] { "Telnet", "Ssh J2" }, Program.Clients.Cast<ClientProgram>().Select(c => c.Description));
+					Assert.Equal(new[] { "DefaultList", "Ops one" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));
+					Assert.Equal(new[] { "Telnet", "Ssh one" }, Program.Clients.Cast<ClientProgram>().Select(c => c.Description));
 					Assert.Equal(6, Program.AlarmSettings.Retries);
-					Assert.Equal("127.0.0.1 2526 Ops J2", Program.AlarmSettings.Targets.ServiceState.ServerAddress + " " + Program.AlarmSettings.Targets.ServiceState.SmtpPort + " " + Program.AlarmSettings.Targets.ServiceState.SelectedList.Name);
+					Assert.Equal("127.0.0.1 2526 Ops one", Program.AlarmSettings.Targets.ServiceState.ServerAddress + " " + Program.AlarmSettings.Targets.ServiceState.SmtpPort + " " + Program.AlarmSettings.Targets.ServiceState.SelectedList.Name);
 					Assert.Equal("18086 True", Program.WebServer.PortNumber + " " + Program.WebServer.IsEnabled);
 
 					NamedTreeNode vendor = (NamedTreeNode)Program.Model.ReferenceClasses.Nodes.Cast<TreeNode>().Single();
@@ -320,7 +320,7 @@ namespace Lanneria.Tests
 		[Fact]
 		public void ExitAndNewAskToSaveAModifiedModel()
 		{
-			string fileName = NewModelName("J2prompt");
+			string fileName = NewModelName("Prompt");
 			NewModel();
 			SaveAs(fileName);
 			app.Ui(() =>
@@ -375,7 +375,7 @@ namespace Lanneria.Tests
 				Assert.False(Program.MibLoader.Modified);
 			});
 			// Leaves a saved model behind, one that asks nothing of the next test.
-			SaveAs(NewModelName("J2blank"));
+			SaveAs(NewModelName("Blank"));
 		}
 	}
 }

@@ -13,7 +13,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J6: each service type added on an interface through the popup menu and its dialog (Test
+	/// Each service type added on an interface through the popup menu and its dialog (Test
 	/// button, OK), polled by the program's own minute and poll ticks against a local server until
 	/// it is Up, then edited to a closed port or a request the server refuses and polled to Down or
 	/// Error, then deleted.

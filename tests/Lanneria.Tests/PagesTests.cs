@@ -118,10 +118,10 @@ namespace Lanneria.Tests
 				TreeView tree = Form.nodeTreeView;
 				Assert.Equal(page, ((IconTreeNode)tree.SelectedNode).NodeData);
 
-				Form.pageTitleTextBox.Text = "Pages J3";
+				Form.pageTitleTextBox.Text = "Renamed page";
 				KeyUp(Form.pageTitleTextBox);
-				Assert.Equal("Pages J3", page.Title);
-				Assert.Equal("Pages J3", tree.SelectedNode.Text);
+				Assert.Equal("Renamed page", page.Title);
+				Assert.Equal("Renamed page", tree.SelectedNode.Text);
 
 				// A3 portrait, then landscape: the panel takes the paper's size.
 				Field<ComboBox>("paperSizeComboBox").SelectedIndex = 1;

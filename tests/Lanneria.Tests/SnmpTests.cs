@@ -12,7 +12,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J12: Browse in the SNMP monitor dialog opens the browser with the MIB tree from Mibs/;
+	/// Browse in the SNMP monitor dialog opens the browser with the MIB tree from Mibs/;
 	/// Get next walks the agent (Debian snmpd on 127.0.0.1); OK hands the object back.
 	/// </summary>
 	[Collection("App")]

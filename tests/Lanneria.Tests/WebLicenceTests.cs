@@ -14,8 +14,8 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// The built-in web server with Model Properties (J13), the licence (J17), and About, Help, the
-	/// popup test and the Test form (J18).
+	/// The built-in web server with Model Properties, the licence, and About, Help, the
+	/// popup test and the Test form.
 	/// </summary>
 	[Collection("App")]
 	public class WebLicenceTests
