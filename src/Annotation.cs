@@ -44,7 +44,7 @@ namespace Lanneria
   {
    Image image = null;
    if (this.Tool == StatusIndicator.Error | this.Tool == StatusIndicator.Down)
-    image = Program.MainForm.zoomPictureBox.Image;
+    image = Program.MainForm.alarmPictureBox.Image;
    else
     image = this.Icon;
    ((Bitmap) image).MakeTransparent(Color.White);
@@ -69,18 +69,18 @@ namespace Lanneria
   {
    SetCurrent(this, this.FirstHost);
    if (m.Button != MouseButtons.Right) return;
-   while (Program.MainForm.trayMenuItem.MenuItems.Count != 2) Program.MainForm.trayMenuItem.MenuItems.RemoveAt(0);
+   while (Program.MainForm.nodeMenuItem.MenuItems.Count != 2) Program.MainForm.nodeMenuItem.MenuItems.RemoveAt(0);
    for (int i = 0; i <= Program.Clients.Count - 1; i++)
    {
     MenuItem item = new MenuItem();
     item.Text = ((ClientProgram) Program.Clients[i]).Description;
     item.Click += new System.EventHandler(OnMenuClick);
-    Program.MainForm.trayMenuItem.MenuItems.Add(Program.MainForm.trayMenuItem.MenuItems.Count - 2, item);
+    Program.MainForm.nodeMenuItem.MenuItems.Add(Program.MainForm.nodeMenuItem.MenuItems.Count - 2, item);
    }
 
-   Program.MainForm.pageContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
-   Program.MainForm.pageContextMenu.MenuItems.RemoveAt(0);
-   Program.MainForm.pageContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+   Program.MainForm.nodeContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
+   Program.MainForm.nodeContextMenu.MenuItems.RemoveAt(0);
+   Program.MainForm.nodeContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
   }
 
   public static void SetCurrent(Annotation annotation, object host)
@@ -135,7 +135,7 @@ namespace Lanneria
    int snmpVersion = Convert.ToInt32(node.InnerText);
    node = node.NextSibling;
    string communityString = node.InnerText;
-   Image image = Program.MainForm.pictureBox1.Image;
+   Image image = Program.MainForm.nodePictureBox.Image;
    for (int i = 0; i <= IconLoader.Items.Count - 1; i++)
    {
     IconPictureBox icon = (IconPictureBox) IconLoader.Items[i];

@@ -8,8 +8,8 @@ namespace Lanneria
 		public System.Windows.Forms.Panel containerPanel;
 		public System.Windows.Forms.Panel panelData;
 		public System.Windows.Forms.Panel panelTime;
-		public System.Windows.Forms.Label panelTestDown;
-		public System.Windows.Forms.Label avgDown;
+		public System.Windows.Forms.Label averageLine;
+		public System.Windows.Forms.Label averageLineLabel;
 		public System.Windows.Forms.StatusBarPanel messagePanel;
 		private System.Windows.Forms.Label interfaceTypeLabel;
 
@@ -23,66 +23,66 @@ namespace Lanneria
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
-			this.menuItem10 = new System.Windows.Forms.MenuItem();
-			this.menuItem11 = new System.Windows.Forms.MenuItem();
-			this.menuItem12 = new System.Windows.Forms.MenuItem();
-			this.menuItem13 = new System.Windows.Forms.MenuItem();
-			this.menuItem14 = new System.Windows.Forms.MenuItem();
-			this.menuItem15 = new System.Windows.Forms.MenuItem();
-			this.menuItem16 = new System.Windows.Forms.MenuItem();
-			this.menuItem17 = new System.Windows.Forms.MenuItem();
-			this.menuItem18 = new System.Windows.Forms.MenuItem();
-			this.menuItem19 = new System.Windows.Forms.MenuItem();
-			this.menuItem20 = new System.Windows.Forms.MenuItem();
-			this.menuItem21 = new System.Windows.Forms.MenuItem();
-			this.menuItem22 = new System.Windows.Forms.MenuItem();
-			this.menuItem23 = new System.Windows.Forms.MenuItem();
-			this.menuItem24 = new System.Windows.Forms.MenuItem();
-			this.menuItem25 = new System.Windows.Forms.MenuItem();
-			this.menuItem26 = new System.Windows.Forms.MenuItem();
-			this.menuItem27 = new System.Windows.Forms.MenuItem();
-			this.menuItem28 = new System.Windows.Forms.MenuItem();
-			this.menuItem29 = new System.Windows.Forms.MenuItem();
-			this.menuItem30 = new System.Windows.Forms.MenuItem();
-			this.menuItem31 = new System.Windows.Forms.MenuItem();
-			this.menuItem32 = new System.Windows.Forms.MenuItem();
-			this.menuItem33 = new System.Windows.Forms.MenuItem();
-			this.menuItem34 = new System.Windows.Forms.MenuItem();
-			this.menuItem35 = new System.Windows.Forms.MenuItem();
-			this.menuItem36 = new System.Windows.Forms.MenuItem();
-			this.menuItem37 = new System.Windows.Forms.MenuItem();
-			this.menuItem38 = new System.Windows.Forms.MenuItem();
-			this.menuItem39 = new System.Windows.Forms.MenuItem();
-			this.menuItem40 = new System.Windows.Forms.MenuItem();
-			this.menuItem41 = new System.Windows.Forms.MenuItem();
-			this.menuItem42 = new System.Windows.Forms.MenuItem();
-			this.menuItem43 = new System.Windows.Forms.MenuItem();
-			this.menuItem44 = new System.Windows.Forms.MenuItem();
-			this.menuItem45 = new System.Windows.Forms.MenuItem();
-			this.menuItem46 = new System.Windows.Forms.MenuItem();
-			this.menuItem47 = new System.Windows.Forms.MenuItem();
-			this.menuItem48 = new System.Windows.Forms.MenuItem();
-			this.menuItem49 = new System.Windows.Forms.MenuItem();
-			this.menuItem50 = new System.Windows.Forms.MenuItem();
-			this.menuItem51 = new System.Windows.Forms.MenuItem();
-			this.trayMenuItem = new System.Windows.Forms.MenuItem();
-			this.treeViewMenuItem = new System.Windows.Forms.MenuItem();
-			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
-			this.contextMenu5 = new System.Windows.Forms.ContextMenu();
-			this.trayContextMenu = new System.Windows.Forms.ContextMenu();
+			this.fileMenuItem = new System.Windows.Forms.MenuItem();
+			this.newMenuItem = new System.Windows.Forms.MenuItem();
+			this.openMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.MenuItem();
+			this.exportSeparator = new System.Windows.Forms.MenuItem();
+			this.exportMenuItem = new System.Windows.Forms.MenuItem();
+			this.printSeparator = new System.Windows.Forms.MenuItem();
+			this.printMenuItem = new System.Windows.Forms.MenuItem();
+			this.copyToClipboardMenuItem = new System.Windows.Forms.MenuItem();
+			this.exitSeparator = new System.Windows.Forms.MenuItem();
+			this.exitMenuItem = new System.Windows.Forms.MenuItem();
+			this.optionsMenuItem = new System.Windows.Forms.MenuItem();
+			this.modelPropertiesMenuItem = new System.Windows.Forms.MenuItem();
+			this.defaultServicePropertiesMenuItem = new System.Windows.Forms.MenuItem();
+			this.recipientListsMenuItem = new System.Windows.Forms.MenuItem();
+			this.reportsSeparator = new System.Windows.Forms.MenuItem();
+			this.reportsMenuItem = new System.Windows.Forms.MenuItem();
+			this.clientsMenuItem = new System.Windows.Forms.MenuItem();
+			this.dataModelMenuItem = new System.Windows.Forms.MenuItem();
+			this.licenseSeparator = new System.Windows.Forms.MenuItem();
+			this.licenseMenuItem = new System.Windows.Forms.MenuItem();
+			this.testFormMenuItem = new System.Windows.Forms.MenuItem();
+			this.popupTestMenuItem = new System.Windows.Forms.MenuItem();
+			this.helpMenuItem = new System.Windows.Forms.MenuItem();
+			this.contentsMenuItem = new System.Windows.Forms.MenuItem();
+			this.aboutSeparator = new System.Windows.Forms.MenuItem();
+			this.aboutMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteSegmentMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteReferenceMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteMemoMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteConnectionMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteLinkMenuItem = new System.Windows.Forms.MenuItem();
+			this.newPageMenuItem = new System.Windows.Forms.MenuItem();
+			this.addSeparator = new System.Windows.Forms.MenuItem();
+			this.addNodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.addSegmentMenuItem = new System.Windows.Forms.MenuItem();
+			this.addMemoMenuItem = new System.Windows.Forms.MenuItem();
+			this.deletePageSeparator = new System.Windows.Forms.MenuItem();
+			this.deletePageMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteNodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.dataEntryMenuItem = new System.Windows.Forms.MenuItem();
+			this.debugSeparator = new System.Windows.Forms.MenuItem();
+			this.icmpMenuItem = new System.Windows.Forms.MenuItem();
+			this.tcpMenuItem = new System.Windows.Forms.MenuItem();
+			this.urlMenuItem = new System.Windows.Forms.MenuItem();
+			this.smtpMenuItem = new System.Windows.Forms.MenuItem();
+			this.pop3MenuItem = new System.Windows.Forms.MenuItem();
+			this.snmpMenuItem = new System.Windows.Forms.MenuItem();
+			this.dnsMenuItem = new System.Windows.Forms.MenuItem();
+			this.debugMenuItem = new System.Windows.Forms.MenuItem();
+			this.nodeMenuItem = new System.Windows.Forms.MenuItem();
+			this.addReferenceMenuItem = new System.Windows.Forms.MenuItem();
+			this.segmentContextMenu = new System.Windows.Forms.ContextMenu();
+			this.referenceContextMenu = new System.Windows.Forms.ContextMenu();
+			this.memoContextMenu = new System.Windows.Forms.ContextMenu();
+			this.connectionContextMenu = new System.Windows.Forms.ContextMenu();
+			this.endMarkerContextMenu = new System.Windows.Forms.ContextMenu();
 			this.pageContextMenu = new System.Windows.Forms.ContextMenu();
+			this.nodeContextMenu = new System.Windows.Forms.ContextMenu();
 			this.addServiceContextMenu = new System.Windows.Forms.ContextMenu();
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.messagePanel = new System.Windows.Forms.StatusBarPanel();
@@ -95,44 +95,44 @@ namespace Lanneria
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			this.leftPanel = new System.Windows.Forms.Panel();
 			this.leftTabs = new System.Windows.Forms.TabControl();
-			this.tabPage1 = new System.Windows.Forms.TabPage();
+			this.pagesTab = new System.Windows.Forms.TabPage();
 			this.nodeTreeView = new System.Windows.Forms.TreeView();
-			this.tabPage2 = new System.Windows.Forms.TabPage();
+			this.iconsTab = new System.Windows.Forms.TabPage();
 			this.pagePanel = new System.Windows.Forms.Panel();
 			this.leftSplitter = new System.Windows.Forms.Splitter();
 			this.rightSplitter = new System.Windows.Forms.Splitter();
-			this.tabControl2 = new System.Windows.Forms.TabControl();
-			this.tabPage7 = new System.Windows.Forms.TabPage();
+			this.mainTabs = new System.Windows.Forms.TabControl();
+			this.logTab = new System.Windows.Forms.TabPage();
 			this.statusTextBox = new System.Windows.Forms.TextBox();
-			this.tabPage8 = new System.Windows.Forms.TabPage();
+			this.pageTab = new System.Windows.Forms.TabPage();
 			this.containerPanel = new System.Windows.Forms.Panel();
-			this.tabPage3 = new System.Windows.Forms.TabPage();
-			this.tabControl1 = new System.Windows.Forms.TabControl();
-			this.tabPage5 = new System.Windows.Forms.TabPage();
-			this.pageListBox = new System.Windows.Forms.ListBox();
-			this.tabPage6 = new System.Windows.Forms.TabPage();
-			this.discoveredListBox = new System.Windows.Forms.ListBox();
-			this.panel1 = new System.Windows.Forms.Panel();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
-			this.label6 = new System.Windows.Forms.Label();
+			this.graphTab = new System.Windows.Forms.TabPage();
+			this.graphTabs = new System.Windows.Forms.TabControl();
+			this.datesTab = new System.Windows.Forms.TabPage();
+			this.responseDatesListBox = new System.Windows.Forms.ListBox();
+			this.servicesTab = new System.Windows.Forms.TabPage();
+			this.graphServicesListBox = new System.Windows.Forms.ListBox();
+			this.graphValuesPanel = new System.Windows.Forms.Panel();
+			this.lastValueLabel = new System.Windows.Forms.Label();
+			this.minimumLabel = new System.Windows.Forms.Label();
+			this.averageLabel = new System.Windows.Forms.Label();
+			this.maximumLabel = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
-			this.panel2 = new System.Windows.Forms.Panel();
+			this.graphScrollPanel = new System.Windows.Forms.Panel();
 			this.panelTime = new System.Windows.Forms.Panel();
-			this.avgDown = new System.Windows.Forms.Label();
-			this.panelTestDown = new System.Windows.Forms.Label();
+			this.averageLineLabel = new System.Windows.Forms.Label();
+			this.averageLine = new System.Windows.Forms.Label();
 			this.panelData = new System.Windows.Forms.Panel();
-			this.tabPage4 = new System.Windows.Forms.TabPage();
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.errorsTab = new System.Windows.Forms.TabPage();
+			this.errorsTextBox = new System.Windows.Forms.TextBox();
 			this.propertyTabs = new System.Windows.Forms.TabControl();
 			this.propertyPage = new System.Windows.Forms.TabPage();
 			this.pagePropertiesPanel = new System.Windows.Forms.Panel();
-			this.label9 = new System.Windows.Forms.Label();
+			this.pageTitleLabel = new System.Windows.Forms.Label();
 			this.pageTitleTextBox = new System.Windows.Forms.TextBox();
-			this.label8 = new System.Windows.Forms.Label();
+			this.paperSizeLabel = new System.Windows.Forms.Label();
 			this.paperSizeComboBox = new System.Windows.Forms.ComboBox();
 			this.orientationPanel = new System.Windows.Forms.Panel();
 			this.portraitRadioButton = new System.Windows.Forms.RadioButton();
@@ -147,32 +147,32 @@ namespace Lanneria
 			this.nodeDetailsPanel = new System.Windows.Forms.Panel();
 			this.nodePropertiesPanel = new System.Windows.Forms.Panel();
 			this.nodeGroupBox = new System.Windows.Forms.GroupBox();
-			this.label15 = new System.Windows.Forms.Label();
+			this.captionLabel = new System.Windows.Forms.Label();
 			this.nodeCaptionTextBox = new System.Windows.Forms.TextBox();
-			this.label11 = new System.Windows.Forms.Label();
+			this.commentLabel = new System.Windows.Forms.Label();
 			this.commentTextBox = new System.Windows.Forms.TextBox();
 			this.communityLabel = new System.Windows.Forms.Label();
 			this.communityTextBox = new System.Windows.Forms.TextBox();
 			this.snmpVersionLabel = new System.Windows.Forms.Label();
 			this.snmpVersionTextBox = new System.Windows.Forms.TextBox();
-			this.label14 = new System.Windows.Forms.Label();
+			this.interfacesLabel = new System.Windows.Forms.Label();
 			this.interfacesComboBox = new System.Windows.Forms.ComboBox();
 			this.interfaceGroupBox = new System.Windows.Forms.GroupBox();
 			this.nodeNameLabel = new System.Windows.Forms.Label();
 			this.nodeNameTextBox = new System.Windows.Forms.TextBox();
 			this.interfaceTypeLabel = new System.Windows.Forms.Label();
 			this.interfaceTypeComboBox = new System.Windows.Forms.ComboBox();
-			this.label19 = new System.Windows.Forms.Label();
+			this.interfaceNameLabel = new System.Windows.Forms.Label();
 			this.interfaceNameTextBox = new System.Windows.Forms.TextBox();
-			this.label17 = new System.Windows.Forms.Label();
+			this.dnsNameLabel = new System.Windows.Forms.Label();
 			this.dnsNameTextBox = new System.Windows.Forms.TextBox();
-			this.label18 = new System.Windows.Forms.Label();
+			this.macAddressLabel = new System.Windows.Forms.Label();
 			this.macAddressTextBox = new System.Windows.Forms.TextBox();
-			this.label16 = new System.Windows.Forms.Label();
+			this.servicesLabel = new System.Windows.Forms.Label();
 			this.servicesListBox = new System.Windows.Forms.ListBox();
 			this.addServiceButton = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
-			this.button3 = new System.Windows.Forms.Button();
+			this.editServiceButton = new System.Windows.Forms.Button();
+			this.deleteServiceButton = new System.Windows.Forms.Button();
 			this.segmentDetailsPanel = new System.Windows.Forms.Panel();
 			this.segmentPanel = new System.Windows.Forms.Panel();
 			this.segmentNameLabel = new System.Windows.Forms.Label();
@@ -182,47 +182,47 @@ namespace Lanneria
 			this.netMaskLabel = new System.Windows.Forms.Label();
 			this.netMaskTextBox = new System.Windows.Forms.TextBox();
 			this.discoverButton = new System.Windows.Forms.Button();
-			this.button4 = new System.Windows.Forms.Button();
+			this.segmentAlarmsButton = new System.Windows.Forms.Button();
 			this.autoDiscoverCheckBox = new System.Windows.Forms.CheckBox();
-			this.label13 = new System.Windows.Forms.Label();
+			this.discoveredNodesLabel = new System.Windows.Forms.Label();
 			this.discoveredCountLabel = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.clearDiscoveredButton = new System.Windows.Forms.Button();
 			this.discoveredNodesListView = new System.Windows.Forms.ListView();
-			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+			this.addressColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.nameColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.firstSeenColumnHeader = new System.Windows.Forms.ColumnHeader();
+			this.lastSeenColumnHeader = new System.Windows.Forms.ColumnHeader();
 			this.segmentPropertiesPanel = new System.Windows.Forms.Panel();
 			this.connectionPanel = new System.Windows.Forms.Panel();
-			this.label10 = new System.Windows.Forms.Label();
+			this.connectionCommentLabel = new System.Windows.Forms.Label();
 			this.connectionCommentTextBox = new System.Windows.Forms.TextBox();
 			this.referencePanel = new System.Windows.Forms.Panel();
-			this.label12 = new System.Windows.Forms.Label();
+			this.targetPageLabel = new System.Windows.Forms.Label();
 			this.referencePageComboBox = new System.Windows.Forms.ComboBox();
 			this.alarmsTab = new System.Windows.Forms.TabPage();
-			this.nameTextBox = new System.Windows.Forms.TextBox();
-			this.panel3 = new System.Windows.Forms.Panel();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.pictureBox2 = new System.Windows.Forms.PictureBox();
-			this.zoomPictureBox = new System.Windows.Forms.PictureBox();
+			this.alarmsTextBox = new System.Windows.Forms.TextBox();
+			this.imagesPanel = new System.Windows.Forms.Panel();
+			this.nodePictureBox = new System.Windows.Forms.PictureBox();
+			this.referencePictureBox = new System.Windows.Forms.PictureBox();
+			this.alarmPictureBox = new System.Windows.Forms.PictureBox();
 			this.leftPanel.SuspendLayout();
 			this.leftTabs.SuspendLayout();
-			this.tabPage1.SuspendLayout();
-			this.tabPage2.SuspendLayout();
+			this.pagesTab.SuspendLayout();
+			this.iconsTab.SuspendLayout();
 			this.pagePanel.SuspendLayout();
-			this.tabControl2.SuspendLayout();
-			this.tabPage7.SuspendLayout();
-			this.tabPage8.SuspendLayout();
+			this.mainTabs.SuspendLayout();
+			this.logTab.SuspendLayout();
+			this.pageTab.SuspendLayout();
 			this.containerPanel.SuspendLayout();
-			this.tabPage3.SuspendLayout();
-			this.tabControl1.SuspendLayout();
-			this.tabPage5.SuspendLayout();
-			this.tabPage6.SuspendLayout();
-			this.panel1.SuspendLayout();
-			this.panel2.SuspendLayout();
+			this.graphTab.SuspendLayout();
+			this.graphTabs.SuspendLayout();
+			this.datesTab.SuspendLayout();
+			this.servicesTab.SuspendLayout();
+			this.graphValuesPanel.SuspendLayout();
+			this.graphScrollPanel.SuspendLayout();
 			this.panelTime.SuspendLayout();
 			this.panelData.SuspendLayout();
-			this.tabPage4.SuspendLayout();
+			this.errorsTab.SuspendLayout();
 			this.propertyTabs.SuspendLayout();
 			this.propertyPage.SuspendLayout();
 			this.pagePropertiesPanel.SuspendLayout();
@@ -237,411 +237,411 @@ namespace Lanneria
 			this.connectionPanel.SuspendLayout();
 			this.referencePanel.SuspendLayout();
 			this.alarmsTab.SuspendLayout();
-			this.panel3.SuspendLayout();
+			this.imagesPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nodePictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.referencePictureBox)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.alarmPictureBox)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// mainMenu
 			// 
 			this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem1,
-				this.menuItem13,
-				this.menuItem25});
+				this.fileMenuItem,
+				this.optionsMenuItem,
+				this.helpMenuItem});
 			// 
-			// menuItem1
+			// fileMenuItem
 			// 
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem2,
-				this.menuItem3,
-				this.menuItem4,
-				this.menuItem5,
-				this.menuItem6,
-				this.menuItem7,
-				this.menuItem8,
-				this.menuItem9,
-				this.menuItem10,
-				this.menuItem11,
-				this.menuItem12});
-			this.menuItem1.Index = 0;
-			this.menuItem1.Text = "&File";
+			this.fileMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.newMenuItem,
+				this.openMenuItem,
+				this.saveMenuItem,
+				this.saveAsMenuItem,
+				this.exportSeparator,
+				this.exportMenuItem,
+				this.printSeparator,
+				this.printMenuItem,
+				this.copyToClipboardMenuItem,
+				this.exitSeparator,
+				this.exitMenuItem});
+			this.fileMenuItem.Index = 0;
+			this.fileMenuItem.Text = "&File";
 			// 
-			// menuItem2
+			// newMenuItem
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.Text = "&New";
-			this.menuItem2.Click += new System.EventHandler(this.OnNew);
+			this.newMenuItem.Index = 0;
+			this.newMenuItem.Text = "&New";
+			this.newMenuItem.Click += new System.EventHandler(this.OnNew);
 			// 
-			// menuItem3
+			// openMenuItem
 			// 
-			this.menuItem3.Index = 1;
-			this.menuItem3.Text = "&Open...";
-			this.menuItem3.Click += new System.EventHandler(this.OnOpen);
+			this.openMenuItem.Index = 1;
+			this.openMenuItem.Text = "&Open...";
+			this.openMenuItem.Click += new System.EventHandler(this.OnOpen);
 			// 
-			// menuItem4
+			// saveMenuItem
 			// 
-			this.menuItem4.Index = 2;
-			this.menuItem4.Text = "&Save";
-			this.menuItem4.Click += new System.EventHandler(this.OnSave);
+			this.saveMenuItem.Index = 2;
+			this.saveMenuItem.Text = "&Save";
+			this.saveMenuItem.Click += new System.EventHandler(this.OnSave);
 			// 
-			// menuItem5
+			// saveAsMenuItem
 			// 
-			this.menuItem5.Index = 3;
-			this.menuItem5.Text = "Save &As...";
-			this.menuItem5.Click += new System.EventHandler(this.OnSaveAs);
+			this.saveAsMenuItem.Index = 3;
+			this.saveAsMenuItem.Text = "Save &As...";
+			this.saveAsMenuItem.Click += new System.EventHandler(this.OnSaveAs);
 			// 
-			// menuItem6
+			// exportSeparator
 			// 
-			this.menuItem6.Index = 4;
-			this.menuItem6.Text = "-";
+			this.exportSeparator.Index = 4;
+			this.exportSeparator.Text = "-";
 			// 
-			// menuItem7
+			// exportMenuItem
 			// 
-			this.menuItem7.Index = 5;
-			this.menuItem7.Text = "&Export...";
-			this.menuItem7.Click += new System.EventHandler(this.OnExport);
+			this.exportMenuItem.Index = 5;
+			this.exportMenuItem.Text = "&Export...";
+			this.exportMenuItem.Click += new System.EventHandler(this.OnExport);
 			// 
-			// menuItem8
+			// printSeparator
 			// 
-			this.menuItem8.Index = 6;
-			this.menuItem8.Text = "-";
+			this.printSeparator.Index = 6;
+			this.printSeparator.Text = "-";
 			// 
-			// menuItem9
+			// printMenuItem
 			// 
-			this.menuItem9.Index = 7;
-			this.menuItem9.Text = "&Print...";
-			this.menuItem9.Click += new System.EventHandler(this.OnPrint);
+			this.printMenuItem.Index = 7;
+			this.printMenuItem.Text = "&Print...";
+			this.printMenuItem.Click += new System.EventHandler(this.OnPrint);
 			// 
-			// menuItem10
+			// copyToClipboardMenuItem
 			// 
-			this.menuItem10.Index = 8;
-			this.menuItem10.Text = "&Copy page to clipboard";
-			this.menuItem10.Click += new System.EventHandler(this.OnCopyToClipboard);
+			this.copyToClipboardMenuItem.Index = 8;
+			this.copyToClipboardMenuItem.Text = "&Copy page to clipboard";
+			this.copyToClipboardMenuItem.Click += new System.EventHandler(this.OnCopyToClipboard);
 			// 
-			// menuItem11
+			// exitSeparator
 			// 
-			this.menuItem11.Index = 9;
-			this.menuItem11.Text = "-";
+			this.exitSeparator.Index = 9;
+			this.exitSeparator.Text = "-";
 			// 
-			// menuItem12
+			// exitMenuItem
 			// 
-			this.menuItem12.Index = 10;
-			this.menuItem12.Text = "E&xit";
-			this.menuItem12.Click += new System.EventHandler(this.OnExit);
+			this.exitMenuItem.Index = 10;
+			this.exitMenuItem.Text = "E&xit";
+			this.exitMenuItem.Click += new System.EventHandler(this.OnExit);
 			// 
-			// menuItem13
+			// optionsMenuItem
 			// 
-			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem14,
-				this.menuItem15,
-				this.menuItem16,
-				this.menuItem17,
-				this.menuItem18,
-				this.menuItem19,
-				this.menuItem20,
-				this.menuItem21,
-				this.menuItem22,
-				this.menuItem43,
-				this.menuItem51});
-			this.menuItem13.Index = 1;
-			this.menuItem13.Text = "&Options";
+			this.optionsMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.modelPropertiesMenuItem,
+				this.defaultServicePropertiesMenuItem,
+				this.recipientListsMenuItem,
+				this.reportsSeparator,
+				this.reportsMenuItem,
+				this.clientsMenuItem,
+				this.dataModelMenuItem,
+				this.licenseSeparator,
+				this.licenseMenuItem,
+				this.debugSeparator,
+				this.debugMenuItem});
+			this.optionsMenuItem.Index = 1;
+			this.optionsMenuItem.Text = "&Options";
 			// 
-			// menuItem14
+			// modelPropertiesMenuItem
 			// 
-			this.menuItem14.Index = 0;
-			this.menuItem14.Text = "&Model Properties...";
-			this.menuItem14.Click += new System.EventHandler(this.OnModelProperties);
+			this.modelPropertiesMenuItem.Index = 0;
+			this.modelPropertiesMenuItem.Text = "&Model Properties...";
+			this.modelPropertiesMenuItem.Click += new System.EventHandler(this.OnModelProperties);
 			// 
-			// menuItem15
+			// defaultServicePropertiesMenuItem
 			// 
-			this.menuItem15.Index = 1;
-			this.menuItem15.Text = "&Default service properties...";
-			this.menuItem15.Click += new System.EventHandler(this.OnDefaultServiceProperties);
+			this.defaultServicePropertiesMenuItem.Index = 1;
+			this.defaultServicePropertiesMenuItem.Text = "&Default service properties...";
+			this.defaultServicePropertiesMenuItem.Click += new System.EventHandler(this.OnDefaultServiceProperties);
 			// 
-			// menuItem16
+			// recipientListsMenuItem
 			// 
-			this.menuItem16.Index = 2;
-			this.menuItem16.Text = "&Recipient Lists...";
-			this.menuItem16.Click += new System.EventHandler(this.OnMailLists);
+			this.recipientListsMenuItem.Index = 2;
+			this.recipientListsMenuItem.Text = "&Recipient Lists...";
+			this.recipientListsMenuItem.Click += new System.EventHandler(this.OnMailLists);
 			// 
-			// menuItem17
+			// reportsSeparator
 			// 
-			this.menuItem17.Index = 3;
-			this.menuItem17.Text = "-";
+			this.reportsSeparator.Index = 3;
+			this.reportsSeparator.Text = "-";
 			// 
-			// menuItem18
+			// reportsMenuItem
 			// 
-			this.menuItem18.Index = 4;
-			this.menuItem18.Text = "R&eports...";
-			this.menuItem18.Click += new System.EventHandler(this.OnReports);
+			this.reportsMenuItem.Index = 4;
+			this.reportsMenuItem.Text = "R&eports...";
+			this.reportsMenuItem.Click += new System.EventHandler(this.OnReports);
 			// 
-			// menuItem19
+			// clientsMenuItem
 			// 
-			this.menuItem19.Index = 5;
-			this.menuItem19.Text = "&Clients...";
-			this.menuItem19.Click += new System.EventHandler(this.OnClients);
+			this.clientsMenuItem.Index = 5;
+			this.clientsMenuItem.Text = "&Clients...";
+			this.clientsMenuItem.Click += new System.EventHandler(this.OnClients);
 			// 
-			// menuItem20
+			// dataModelMenuItem
 			// 
-			this.menuItem20.Index = 6;
-			this.menuItem20.Text = "Data Mode&l...";
-			this.menuItem20.Click += new System.EventHandler(this.OnDataModel);
+			this.dataModelMenuItem.Index = 6;
+			this.dataModelMenuItem.Text = "Data Mode&l...";
+			this.dataModelMenuItem.Click += new System.EventHandler(this.OnDataModel);
 			// 
-			// menuItem21
+			// licenseSeparator
 			// 
-			this.menuItem21.Index = 7;
-			this.menuItem21.Text = "-";
+			this.licenseSeparator.Index = 7;
+			this.licenseSeparator.Text = "-";
 			// 
-			// menuItem22
+			// licenseMenuItem
 			// 
-			this.menuItem22.Index = 8;
-			this.menuItem22.Text = "License &Information...";
-			this.menuItem22.Click += new System.EventHandler(this.OnLicense);
+			this.licenseMenuItem.Index = 8;
+			this.licenseMenuItem.Text = "License &Information...";
+			this.licenseMenuItem.Click += new System.EventHandler(this.OnLicense);
 			// 
-			// menuItem43
+			// debugSeparator
 			// 
-			this.menuItem43.Index = 9;
-			this.menuItem43.Text = "-";
+			this.debugSeparator.Index = 9;
+			this.debugSeparator.Text = "-";
 			// 
-			// menuItem51
+			// debugMenuItem
 			// 
-			this.menuItem51.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem23,
-				this.menuItem24});
-			this.menuItem51.Index = 10;
-			this.menuItem51.Text = "De&bug";
+			this.debugMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.testFormMenuItem,
+				this.popupTestMenuItem});
+			this.debugMenuItem.Index = 10;
+			this.debugMenuItem.Text = "De&bug";
 			// 
-			// menuItem23
+			// testFormMenuItem
 			// 
-			this.menuItem23.Index = 0;
-			this.menuItem23.Text = "&Test form...";
-			this.menuItem23.Click += new System.EventHandler(this.OnTest);
+			this.testFormMenuItem.Index = 0;
+			this.testFormMenuItem.Text = "&Test form...";
+			this.testFormMenuItem.Click += new System.EventHandler(this.OnTest);
 			// 
-			// menuItem24
+			// popupTestMenuItem
 			// 
-			this.menuItem24.Index = 1;
-			this.menuItem24.Text = "&Popup test";
-			this.menuItem24.Click += new System.EventHandler(this.OnPopupTest);
+			this.popupTestMenuItem.Index = 1;
+			this.popupTestMenuItem.Text = "&Popup test";
+			this.popupTestMenuItem.Click += new System.EventHandler(this.OnPopupTest);
 			// 
-			// menuItem25
+			// helpMenuItem
 			// 
-			this.menuItem25.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem26,
-				this.menuItem27,
-				this.menuItem28});
-			this.menuItem25.Index = 2;
-			this.menuItem25.Text = "&Help";
+			this.helpMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.contentsMenuItem,
+				this.aboutSeparator,
+				this.aboutMenuItem});
+			this.helpMenuItem.Index = 2;
+			this.helpMenuItem.Text = "&Help";
 			// 
-			// menuItem26
+			// contentsMenuItem
 			// 
-			this.menuItem26.Index = 0;
-			this.menuItem26.Text = "&Contents";
-			this.menuItem26.Click += new System.EventHandler(this.OnHelp);
+			this.contentsMenuItem.Index = 0;
+			this.contentsMenuItem.Text = "&Contents";
+			this.contentsMenuItem.Click += new System.EventHandler(this.OnHelp);
 			// 
-			// menuItem27
+			// aboutSeparator
 			// 
-			this.menuItem27.Index = 1;
-			this.menuItem27.Text = "-";
+			this.aboutSeparator.Index = 1;
+			this.aboutSeparator.Text = "-";
 			// 
-			// menuItem28
+			// aboutMenuItem
 			// 
-			this.menuItem28.Index = 2;
-			this.menuItem28.Text = "&About...";
-			this.menuItem28.Click += new System.EventHandler(this.OnAbout);
+			this.aboutMenuItem.Index = 2;
+			this.aboutMenuItem.Text = "&About...";
+			this.aboutMenuItem.Click += new System.EventHandler(this.OnAbout);
 			// 
-			// contextMenu1
+			// segmentContextMenu
 			// 
-			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem29});
+			this.segmentContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteSegmentMenuItem});
 			// 
-			// menuItem29
+			// deleteSegmentMenuItem
 			// 
-			this.menuItem29.Index = 0;
-			this.menuItem29.Text = "Delete segment";
-			this.menuItem29.Click += new System.EventHandler(this.OnDeleteSegment);
+			this.deleteSegmentMenuItem.Index = 0;
+			this.deleteSegmentMenuItem.Text = "Delete segment";
+			this.deleteSegmentMenuItem.Click += new System.EventHandler(this.OnDeleteSegment);
 			// 
-			// contextMenu2
+			// referenceContextMenu
 			// 
-			this.contextMenu2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem30});
+			this.referenceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteReferenceMenuItem});
 			// 
-			// menuItem30
+			// deleteReferenceMenuItem
 			// 
-			this.menuItem30.Index = 0;
-			this.menuItem30.Text = "Delete reference";
-			this.menuItem30.Click += new System.EventHandler(this.OnDeleteReference);
+			this.deleteReferenceMenuItem.Index = 0;
+			this.deleteReferenceMenuItem.Text = "Delete reference";
+			this.deleteReferenceMenuItem.Click += new System.EventHandler(this.OnDeleteReference);
 			// 
-			// contextMenu3
+			// memoContextMenu
 			// 
-			this.contextMenu3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem31});
+			this.memoContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteMemoMenuItem});
 			// 
-			// menuItem31
+			// deleteMemoMenuItem
 			// 
-			this.menuItem31.Index = 0;
-			this.menuItem31.Text = "Delete memo";
-			this.menuItem31.Click += new System.EventHandler(this.OnDeleteText);
+			this.deleteMemoMenuItem.Index = 0;
+			this.deleteMemoMenuItem.Text = "Delete memo";
+			this.deleteMemoMenuItem.Click += new System.EventHandler(this.OnDeleteText);
 			// 
-			// contextMenu4
+			// connectionContextMenu
 			// 
-			this.contextMenu4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem32});
+			this.connectionContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteConnectionMenuItem});
 			// 
-			// menuItem32
+			// deleteConnectionMenuItem
 			// 
-			this.menuItem32.Index = 0;
-			this.menuItem32.Text = "Delete connection";
-			this.menuItem32.Click += new System.EventHandler(this.OnDeleteConnection);
+			this.deleteConnectionMenuItem.Index = 0;
+			this.deleteConnectionMenuItem.Text = "Delete connection";
+			this.deleteConnectionMenuItem.Click += new System.EventHandler(this.OnDeleteConnection);
 			// 
-			// contextMenu5
+			// endMarkerContextMenu
 			// 
-			this.contextMenu5.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem33});
+			this.endMarkerContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteLinkMenuItem});
 			// 
-			// menuItem33
+			// deleteLinkMenuItem
 			// 
-			this.menuItem33.Index = 0;
-			this.menuItem33.Text = "Delete link";
-			this.menuItem33.Click += new System.EventHandler(this.OnDeleteLink);
-			// 
-			// trayContextMenu
-			// 
-			this.trayContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem34,
-				this.menuItem35,
-				this.menuItem36,
-				this.menuItem37,
-				this.menuItem38,
-				this.treeViewMenuItem,
-				this.menuItem39,
-				this.menuItem40});
-			// 
-			// menuItem34
-			// 
-			this.menuItem34.Index = 0;
-			this.menuItem34.Text = "New page";
-			this.menuItem34.Click += new System.EventHandler(this.OnNewPage);
-			// 
-			// menuItem35
-			// 
-			this.menuItem35.Index = 1;
-			this.menuItem35.Text = "-";
-			// 
-			// menuItem36
-			// 
-			this.menuItem36.Index = 2;
-			this.menuItem36.Text = "Add node";
-			this.menuItem36.Click += new System.EventHandler(this.OnAddNode);
-			// 
-			// menuItem37
-			// 
-			this.menuItem37.Index = 3;
-			this.menuItem37.Text = "Add segment";
-			this.menuItem37.Click += new System.EventHandler(this.OnAddSegment);
-			// 
-			// menuItem38
-			// 
-			this.menuItem38.Index = 4;
-			this.menuItem38.Text = "Add memo";
-			this.menuItem38.Click += new System.EventHandler(this.OnAddText);
-			// 
-			// treeViewMenuItem
-			// 
-			this.treeViewMenuItem.Index = 5;
-			this.treeViewMenuItem.Text = "Add reference";
-			this.treeViewMenuItem.Click += new System.EventHandler(this.OnAddReference);
-			// 
-			// menuItem39
-			// 
-			this.menuItem39.Index = 6;
-			this.menuItem39.Text = "-";
-			// 
-			// menuItem40
-			// 
-			this.menuItem40.Index = 7;
-			this.menuItem40.Text = "Delete page";
-			this.menuItem40.Click += new System.EventHandler(this.OnDeletePage);
+			this.deleteLinkMenuItem.Index = 0;
+			this.deleteLinkMenuItem.Text = "Delete link";
+			this.deleteLinkMenuItem.Click += new System.EventHandler(this.OnDeleteLink);
 			// 
 			// pageContextMenu
 			// 
 			this.pageContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.trayMenuItem});
+				this.newPageMenuItem,
+				this.addSeparator,
+				this.addNodeMenuItem,
+				this.addSegmentMenuItem,
+				this.addMemoMenuItem,
+				this.addReferenceMenuItem,
+				this.deletePageSeparator,
+				this.deletePageMenuItem});
 			// 
-			// trayMenuItem
+			// newPageMenuItem
 			// 
-			this.trayMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem41,
-				this.menuItem42});
-			this.trayMenuItem.Index = 0;
-			this.trayMenuItem.Text = "Node";
+			this.newPageMenuItem.Index = 0;
+			this.newPageMenuItem.Text = "New page";
+			this.newPageMenuItem.Click += new System.EventHandler(this.OnNewPage);
 			// 
-			// menuItem41
+			// addSeparator
 			// 
-			this.menuItem41.Index = 0;
-			this.menuItem41.Text = "Delete node";
-			this.menuItem41.Click += new System.EventHandler(this.OnDeleteNode);
+			this.addSeparator.Index = 1;
+			this.addSeparator.Text = "-";
 			// 
-			// menuItem42
+			// addNodeMenuItem
 			// 
-			this.menuItem42.Index = 1;
-			this.menuItem42.Text = "Data entry...";
-			this.menuItem42.Click += new System.EventHandler(this.OnDataEntry);
+			this.addNodeMenuItem.Index = 2;
+			this.addNodeMenuItem.Text = "Add node";
+			this.addNodeMenuItem.Click += new System.EventHandler(this.OnAddNode);
+			// 
+			// addSegmentMenuItem
+			// 
+			this.addSegmentMenuItem.Index = 3;
+			this.addSegmentMenuItem.Text = "Add segment";
+			this.addSegmentMenuItem.Click += new System.EventHandler(this.OnAddSegment);
+			// 
+			// addMemoMenuItem
+			// 
+			this.addMemoMenuItem.Index = 4;
+			this.addMemoMenuItem.Text = "Add memo";
+			this.addMemoMenuItem.Click += new System.EventHandler(this.OnAddText);
+			// 
+			// addReferenceMenuItem
+			// 
+			this.addReferenceMenuItem.Index = 5;
+			this.addReferenceMenuItem.Text = "Add reference";
+			this.addReferenceMenuItem.Click += new System.EventHandler(this.OnAddReference);
+			// 
+			// deletePageSeparator
+			// 
+			this.deletePageSeparator.Index = 6;
+			this.deletePageSeparator.Text = "-";
+			// 
+			// deletePageMenuItem
+			// 
+			this.deletePageMenuItem.Index = 7;
+			this.deletePageMenuItem.Text = "Delete page";
+			this.deletePageMenuItem.Click += new System.EventHandler(this.OnDeletePage);
+			// 
+			// nodeContextMenu
+			// 
+			this.nodeContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.nodeMenuItem});
+			// 
+			// nodeMenuItem
+			// 
+			this.nodeMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.deleteNodeMenuItem,
+				this.dataEntryMenuItem});
+			this.nodeMenuItem.Index = 0;
+			this.nodeMenuItem.Text = "Node";
+			// 
+			// deleteNodeMenuItem
+			// 
+			this.deleteNodeMenuItem.Index = 0;
+			this.deleteNodeMenuItem.Text = "Delete node";
+			this.deleteNodeMenuItem.Click += new System.EventHandler(this.OnDeleteNode);
+			// 
+			// dataEntryMenuItem
+			// 
+			this.dataEntryMenuItem.Index = 1;
+			this.dataEntryMenuItem.Text = "Data entry...";
+			this.dataEntryMenuItem.Click += new System.EventHandler(this.OnDataEntry);
 			// 
 			// addServiceContextMenu
 			// 
 			this.addServiceContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.menuItem44,
-				this.menuItem45,
-				this.menuItem46,
-				this.menuItem47,
-				this.menuItem48,
-				this.menuItem49,
-				this.menuItem50});
+				this.icmpMenuItem,
+				this.tcpMenuItem,
+				this.urlMenuItem,
+				this.smtpMenuItem,
+				this.pop3MenuItem,
+				this.snmpMenuItem,
+				this.dnsMenuItem});
 			// 
-			// menuItem44
+			// icmpMenuItem
 			// 
-			this.menuItem44.Index = 0;
-			this.menuItem44.Text = "Icmp";
-			this.menuItem44.Click += new System.EventHandler(this.OnAddIcmp);
+			this.icmpMenuItem.Index = 0;
+			this.icmpMenuItem.Text = "Icmp";
+			this.icmpMenuItem.Click += new System.EventHandler(this.OnAddIcmp);
 			// 
-			// menuItem45
+			// tcpMenuItem
 			// 
-			this.menuItem45.Index = 1;
-			this.menuItem45.Text = "Tcp";
-			this.menuItem45.Click += new System.EventHandler(this.OnAddTcp);
+			this.tcpMenuItem.Index = 1;
+			this.tcpMenuItem.Text = "Tcp";
+			this.tcpMenuItem.Click += new System.EventHandler(this.OnAddTcp);
 			// 
-			// menuItem46
+			// urlMenuItem
 			// 
-			this.menuItem46.Index = 2;
-			this.menuItem46.Text = "Url";
-			this.menuItem46.Click += new System.EventHandler(this.OnAddUrl);
+			this.urlMenuItem.Index = 2;
+			this.urlMenuItem.Text = "Url";
+			this.urlMenuItem.Click += new System.EventHandler(this.OnAddUrl);
 			// 
-			// menuItem47
+			// smtpMenuItem
 			// 
-			this.menuItem47.Index = 3;
-			this.menuItem47.Text = "Smtp";
-			this.menuItem47.Click += new System.EventHandler(this.OnAddSmtp);
+			this.smtpMenuItem.Index = 3;
+			this.smtpMenuItem.Text = "Smtp";
+			this.smtpMenuItem.Click += new System.EventHandler(this.OnAddSmtp);
 			// 
-			// menuItem48
+			// pop3MenuItem
 			// 
-			this.menuItem48.Index = 4;
-			this.menuItem48.Text = "Pop3";
-			this.menuItem48.Click += new System.EventHandler(this.OnAddPop3);
+			this.pop3MenuItem.Index = 4;
+			this.pop3MenuItem.Text = "Pop3";
+			this.pop3MenuItem.Click += new System.EventHandler(this.OnAddPop3);
 			// 
-			// menuItem49
+			// snmpMenuItem
 			// 
-			this.menuItem49.Index = 5;
-			this.menuItem49.Text = "Snmp";
-			this.menuItem49.Click += new System.EventHandler(this.OnAddSnmp);
+			this.snmpMenuItem.Index = 5;
+			this.snmpMenuItem.Text = "Snmp";
+			this.snmpMenuItem.Click += new System.EventHandler(this.OnAddSnmp);
 			// 
-			// menuItem50
+			// dnsMenuItem
 			// 
-			this.menuItem50.Index = 6;
-			this.menuItem50.Text = "Dns";
-			this.menuItem50.Click += new System.EventHandler(this.OnAddDns);
+			this.dnsMenuItem.Index = 6;
+			this.dnsMenuItem.Text = "Dns";
+			this.dnsMenuItem.Click += new System.EventHandler(this.OnAddDns);
 			// 
 			// statusBar
 			// 
@@ -709,8 +709,8 @@ namespace Lanneria
 			// 
 			// leftTabs
 			// 
-			this.leftTabs.Controls.Add(this.tabPage1);
-			this.leftTabs.Controls.Add(this.tabPage2);
+			this.leftTabs.Controls.Add(this.pagesTab);
+			this.leftTabs.Controls.Add(this.iconsTab);
 			this.leftTabs.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.leftTabs.Location = new System.Drawing.Point(0, 0);
 			this.leftTabs.Name = "leftTabs";
@@ -718,14 +718,14 @@ namespace Lanneria
 			this.leftTabs.Size = new System.Drawing.Size(200, 598);
 			this.leftTabs.TabIndex = 0;
 			// 
-			// tabPage1
+			// pagesTab
 			// 
-			this.tabPage1.Controls.Add(this.nodeTreeView);
-			this.tabPage1.Location = new System.Drawing.Point(4, 22);
-			this.tabPage1.Name = "tabPage1";
-			this.tabPage1.Size = new System.Drawing.Size(192, 653);
-			this.tabPage1.TabIndex = 0;
-			this.tabPage1.Text = "Pages";
+			this.pagesTab.Controls.Add(this.nodeTreeView);
+			this.pagesTab.Location = new System.Drawing.Point(4, 22);
+			this.pagesTab.Name = "pagesTab";
+			this.pagesTab.Size = new System.Drawing.Size(192, 653);
+			this.pagesTab.TabIndex = 0;
+			this.pagesTab.Text = "Pages";
 			// 
 			// nodeTreeView
 			// 
@@ -742,14 +742,14 @@ namespace Lanneria
 			this.nodeTreeView.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnTreeDragDrop);
 			this.nodeTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeAfterSelect);
 			// 
-			// tabPage2
+			// iconsTab
 			// 
-			this.tabPage2.Controls.Add(this.pagePanel);
-			this.tabPage2.Location = new System.Drawing.Point(4, 22);
-			this.tabPage2.Name = "tabPage2";
-			this.tabPage2.Size = new System.Drawing.Size(192, 653);
-			this.tabPage2.TabIndex = 1;
-			this.tabPage2.Text = "Icons";
+			this.iconsTab.Controls.Add(this.pagePanel);
+			this.iconsTab.Location = new System.Drawing.Point(4, 22);
+			this.iconsTab.Name = "iconsTab";
+			this.iconsTab.Size = new System.Drawing.Size(192, 653);
+			this.iconsTab.TabIndex = 1;
+			this.iconsTab.Text = "Icons";
 			// 
 			// pagePanel
 			// 
@@ -781,27 +781,27 @@ namespace Lanneria
 			this.rightSplitter.TabIndex = 3;
 			this.rightSplitter.TabStop = false;
 			// 
-			// tabControl2
+			// mainTabs
 			// 
-			this.tabControl2.Controls.Add(this.tabPage7);
-			this.tabControl2.Controls.Add(this.tabPage8);
-			this.tabControl2.Controls.Add(this.tabPage3);
-			this.tabControl2.Controls.Add(this.tabPage4);
-			this.tabControl2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabControl2.Location = new System.Drawing.Point(203, 0);
-			this.tabControl2.Name = "tabControl2";
-			this.tabControl2.SelectedIndex = 0;
-			this.tabControl2.Size = new System.Drawing.Size(434, 598);
-			this.tabControl2.TabIndex = 2;
+			this.mainTabs.Controls.Add(this.logTab);
+			this.mainTabs.Controls.Add(this.pageTab);
+			this.mainTabs.Controls.Add(this.graphTab);
+			this.mainTabs.Controls.Add(this.errorsTab);
+			this.mainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.mainTabs.Location = new System.Drawing.Point(203, 0);
+			this.mainTabs.Name = "mainTabs";
+			this.mainTabs.SelectedIndex = 0;
+			this.mainTabs.Size = new System.Drawing.Size(434, 598);
+			this.mainTabs.TabIndex = 2;
 			// 
-			// tabPage7
+			// logTab
 			// 
-			this.tabPage7.Controls.Add(this.statusTextBox);
-			this.tabPage7.Location = new System.Drawing.Point(4, 22);
-			this.tabPage7.Name = "tabPage7";
-			this.tabPage7.Size = new System.Drawing.Size(542, 653);
-			this.tabPage7.TabIndex = 0;
-			this.tabPage7.Text = "Log";
+			this.logTab.Controls.Add(this.statusTextBox);
+			this.logTab.Location = new System.Drawing.Point(4, 22);
+			this.logTab.Name = "logTab";
+			this.logTab.Size = new System.Drawing.Size(542, 653);
+			this.logTab.TabIndex = 0;
+			this.logTab.Text = "Log";
 			// 
 			// statusTextBox
 			// 
@@ -816,14 +816,14 @@ namespace Lanneria
 			this.statusTextBox.Text = "";
 			this.statusTextBox.WordWrap = false;
 			// 
-			// tabPage8
+			// pageTab
 			// 
-			this.tabPage8.Controls.Add(this.containerPanel);
-			this.tabPage8.Location = new System.Drawing.Point(4, 22);
-			this.tabPage8.Name = "tabPage8";
-			this.tabPage8.Size = new System.Drawing.Size(542, 653);
-			this.tabPage8.TabIndex = 1;
-			this.tabPage8.Text = "Page";
+			this.pageTab.Controls.Add(this.containerPanel);
+			this.pageTab.Location = new System.Drawing.Point(4, 22);
+			this.pageTab.Name = "pageTab";
+			this.pageTab.Size = new System.Drawing.Size(542, 653);
+			this.pageTab.TabIndex = 1;
+			this.pageTab.Text = "Page";
 			// 
 			// containerPanel
 			// 
@@ -835,120 +835,120 @@ namespace Lanneria
 			this.containerPanel.Size = new System.Drawing.Size(542, 653);
 			this.containerPanel.TabIndex = 0;
 			// 
-			// tabPage3
+			// graphTab
 			// 
-			this.tabPage3.Controls.Add(this.panel2);
-			this.tabPage3.Controls.Add(this.panel1);
-			this.tabPage3.Controls.Add(this.tabControl1);
-			this.tabPage3.Location = new System.Drawing.Point(4, 22);
-			this.tabPage3.Name = "tabPage3";
-			this.tabPage3.Size = new System.Drawing.Size(542, 653);
-			this.tabPage3.TabIndex = 2;
-			this.tabPage3.Text = "Graph";
+			this.graphTab.Controls.Add(this.graphScrollPanel);
+			this.graphTab.Controls.Add(this.graphValuesPanel);
+			this.graphTab.Controls.Add(this.graphTabs);
+			this.graphTab.Location = new System.Drawing.Point(4, 22);
+			this.graphTab.Name = "graphTab";
+			this.graphTab.Size = new System.Drawing.Size(542, 653);
+			this.graphTab.TabIndex = 2;
+			this.graphTab.Text = "Graph";
 			// 
-			// tabControl1
+			// graphTabs
 			// 
-			this.tabControl1.Controls.Add(this.tabPage5);
-			this.tabControl1.Controls.Add(this.tabPage6);
-			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Left;
-			this.tabControl1.Location = new System.Drawing.Point(0, 0);
-			this.tabControl1.Name = "tabControl1";
-			this.tabControl1.SelectedIndex = 0;
-			this.tabControl1.Size = new System.Drawing.Size(160, 653);
-			this.tabControl1.TabIndex = 0;
+			this.graphTabs.Controls.Add(this.datesTab);
+			this.graphTabs.Controls.Add(this.servicesTab);
+			this.graphTabs.Dock = System.Windows.Forms.DockStyle.Left;
+			this.graphTabs.Location = new System.Drawing.Point(0, 0);
+			this.graphTabs.Name = "graphTabs";
+			this.graphTabs.SelectedIndex = 0;
+			this.graphTabs.Size = new System.Drawing.Size(160, 653);
+			this.graphTabs.TabIndex = 0;
 			// 
-			// tabPage5
+			// datesTab
 			// 
-			this.tabPage5.Controls.Add(this.pageListBox);
-			this.tabPage5.Location = new System.Drawing.Point(4, 22);
-			this.tabPage5.Name = "tabPage5";
-			this.tabPage5.Size = new System.Drawing.Size(152, 627);
-			this.tabPage5.TabIndex = 0;
-			this.tabPage5.Text = "Dates";
+			this.datesTab.Controls.Add(this.responseDatesListBox);
+			this.datesTab.Location = new System.Drawing.Point(4, 22);
+			this.datesTab.Name = "datesTab";
+			this.datesTab.Size = new System.Drawing.Size(152, 627);
+			this.datesTab.TabIndex = 0;
+			this.datesTab.Text = "Dates";
 			// 
-			// pageListBox
+			// responseDatesListBox
 			// 
-			this.pageListBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pageListBox.Location = new System.Drawing.Point(0, 0);
-			this.pageListBox.Name = "pageListBox";
-			this.pageListBox.Size = new System.Drawing.Size(152, 627);
-			this.pageListBox.TabIndex = 0;
-			this.pageListBox.SelectedIndexChanged += new System.EventHandler(this.OnResponseDateSelected);
-			this.pageListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
-			this.pageListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.responseDatesListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.responseDatesListBox.Location = new System.Drawing.Point(0, 0);
+			this.responseDatesListBox.Name = "responseDatesListBox";
+			this.responseDatesListBox.Size = new System.Drawing.Size(152, 627);
+			this.responseDatesListBox.TabIndex = 0;
+			this.responseDatesListBox.SelectedIndexChanged += new System.EventHandler(this.OnResponseDateSelected);
+			this.responseDatesListBox.MouseEnter += new System.EventHandler(this.OnResponseDatesHint);
+			this.responseDatesListBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// tabPage6
+			// servicesTab
 			// 
-			this.tabPage6.Controls.Add(this.discoveredListBox);
-			this.tabPage6.Location = new System.Drawing.Point(4, 22);
-			this.tabPage6.Name = "tabPage6";
-			this.tabPage6.Size = new System.Drawing.Size(152, 627);
-			this.tabPage6.TabIndex = 1;
-			this.tabPage6.Text = "Services";
+			this.servicesTab.Controls.Add(this.graphServicesListBox);
+			this.servicesTab.Location = new System.Drawing.Point(4, 22);
+			this.servicesTab.Name = "servicesTab";
+			this.servicesTab.Size = new System.Drawing.Size(152, 627);
+			this.servicesTab.TabIndex = 1;
+			this.servicesTab.Text = "Services";
 			// 
-			// discoveredListBox
+			// graphServicesListBox
 			// 
-			this.discoveredListBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.discoveredListBox.Location = new System.Drawing.Point(0, 0);
-			this.discoveredListBox.Name = "discoveredListBox";
-			this.discoveredListBox.Size = new System.Drawing.Size(152, 627);
-			this.discoveredListBox.TabIndex = 0;
-			this.discoveredListBox.SelectedIndexChanged += new System.EventHandler(this.OnDiscoveredSelected);
+			this.graphServicesListBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.graphServicesListBox.Location = new System.Drawing.Point(0, 0);
+			this.graphServicesListBox.Name = "graphServicesListBox";
+			this.graphServicesListBox.Size = new System.Drawing.Size(152, 627);
+			this.graphServicesListBox.TabIndex = 0;
+			this.graphServicesListBox.SelectedIndexChanged += new System.EventHandler(this.OnGraphServiceSelected);
 			// 
-			// panel1
+			// graphValuesPanel
 			// 
-			this.panel1.Controls.Add(this.label3);
-			this.panel1.Controls.Add(this.label4);
-			this.panel1.Controls.Add(this.label5);
-			this.panel1.Controls.Add(this.label6);
-			this.panel1.Controls.Add(this.label1);
-			this.panel1.Controls.Add(this.label2);
-			this.panel1.Controls.Add(this.label7);
-			this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-			this.panel1.Location = new System.Drawing.Point(160, 0);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(382, 24);
-			this.panel1.TabIndex = 1;
+			this.graphValuesPanel.Controls.Add(this.lastValueLabel);
+			this.graphValuesPanel.Controls.Add(this.minimumLabel);
+			this.graphValuesPanel.Controls.Add(this.averageLabel);
+			this.graphValuesPanel.Controls.Add(this.maximumLabel);
+			this.graphValuesPanel.Controls.Add(this.label1);
+			this.graphValuesPanel.Controls.Add(this.label2);
+			this.graphValuesPanel.Controls.Add(this.label7);
+			this.graphValuesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.graphValuesPanel.Location = new System.Drawing.Point(160, 0);
+			this.graphValuesPanel.Name = "graphValuesPanel";
+			this.graphValuesPanel.Size = new System.Drawing.Size(382, 24);
+			this.graphValuesPanel.TabIndex = 1;
 			// 
-			// label3
+			// lastValueLabel
 			// 
-			this.label3.Location = new System.Drawing.Point(4, 4);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(90, 16);
-			this.label3.TabIndex = 0;
-			this.label3.Text = "Last :";
-			this.label3.MouseEnter += new System.EventHandler(this.OnLastValueHint);
-			this.label3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.lastValueLabel.Location = new System.Drawing.Point(4, 4);
+			this.lastValueLabel.Name = "lastValueLabel";
+			this.lastValueLabel.Size = new System.Drawing.Size(90, 16);
+			this.lastValueLabel.TabIndex = 0;
+			this.lastValueLabel.Text = "Last :";
+			this.lastValueLabel.MouseEnter += new System.EventHandler(this.OnLastValueHint);
+			this.lastValueLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label4
+			// minimumLabel
 			// 
-			this.label4.Location = new System.Drawing.Point(98, 4);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(90, 16);
-			this.label4.TabIndex = 0;
-			this.label4.Text = "Min :";
-			this.label4.MouseEnter += new System.EventHandler(this.OnMinimumHint);
-			this.label4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.minimumLabel.Location = new System.Drawing.Point(98, 4);
+			this.minimumLabel.Name = "minimumLabel";
+			this.minimumLabel.Size = new System.Drawing.Size(90, 16);
+			this.minimumLabel.TabIndex = 0;
+			this.minimumLabel.Text = "Min :";
+			this.minimumLabel.MouseEnter += new System.EventHandler(this.OnMinimumHint);
+			this.minimumLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label5
+			// averageLabel
 			// 
-			this.label5.Location = new System.Drawing.Point(192, 4);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(90, 16);
-			this.label5.TabIndex = 0;
-			this.label5.Text = "Avg :";
-			this.label5.MouseEnter += new System.EventHandler(this.OnAverageHint);
-			this.label5.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.averageLabel.Location = new System.Drawing.Point(192, 4);
+			this.averageLabel.Name = "averageLabel";
+			this.averageLabel.Size = new System.Drawing.Size(90, 16);
+			this.averageLabel.TabIndex = 0;
+			this.averageLabel.Text = "Avg :";
+			this.averageLabel.MouseEnter += new System.EventHandler(this.OnAverageHint);
+			this.averageLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label6
+			// maximumLabel
 			// 
-			this.label6.Location = new System.Drawing.Point(286, 4);
-			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(90, 16);
-			this.label6.TabIndex = 0;
-			this.label6.Text = "Max :";
-			this.label6.MouseEnter += new System.EventHandler(this.OnMaximumHint);
-			this.label6.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.maximumLabel.Location = new System.Drawing.Point(286, 4);
+			this.maximumLabel.Name = "maximumLabel";
+			this.maximumLabel.Size = new System.Drawing.Size(90, 16);
+			this.maximumLabel.TabIndex = 0;
+			this.maximumLabel.Text = "Max :";
+			this.maximumLabel.MouseEnter += new System.EventHandler(this.OnMaximumHint);
+			this.maximumLabel.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// label1
 			// 
@@ -980,20 +980,20 @@ namespace Lanneria
 			this.label7.MouseEnter += new System.EventHandler(this.OnMiscHint3);
 			this.label7.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// panel2
+			// graphScrollPanel
 			// 
-			this.panel2.Controls.Add(this.panelTime);
-			this.panel2.AutoScroll = true;
-			this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.panel2.Location = new System.Drawing.Point(160, 24);
-			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(382, 629);
-			this.panel2.TabIndex = 2;
+			this.graphScrollPanel.Controls.Add(this.panelTime);
+			this.graphScrollPanel.AutoScroll = true;
+			this.graphScrollPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.graphScrollPanel.Location = new System.Drawing.Point(160, 24);
+			this.graphScrollPanel.Name = "graphScrollPanel";
+			this.graphScrollPanel.Size = new System.Drawing.Size(382, 629);
+			this.graphScrollPanel.TabIndex = 2;
 			// 
 			// panelTime
 			// 
-			this.panelTime.Controls.Add(this.avgDown);
-			this.panelTime.Controls.Add(this.panelTestDown);
+			this.panelTime.Controls.Add(this.averageLineLabel);
+			this.panelTime.Controls.Add(this.averageLine);
 			this.panelTime.Controls.Add(this.panelData);
 			this.panelTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.panelTime.BackColor = System.Drawing.Color.White;
@@ -1003,25 +1003,25 @@ namespace Lanneria
 			this.panelTime.TabIndex = 0;
 			this.panelTime.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPaint);
 			// 
-			// avgDown
+			// averageLineLabel
 			// 
-			this.avgDown.AutoSize = true;
-			this.avgDown.BackColor = System.Drawing.Color.White;
-			this.avgDown.Location = new System.Drawing.Point(4, 300);
-			this.avgDown.Name = "avgDown";
-			this.avgDown.Size = new System.Drawing.Size(40, 13);
-			this.avgDown.TabIndex = 0;
-			this.avgDown.Text = "Avg:";
-			this.avgDown.Visible = false;
+			this.averageLineLabel.AutoSize = true;
+			this.averageLineLabel.BackColor = System.Drawing.Color.White;
+			this.averageLineLabel.Location = new System.Drawing.Point(4, 300);
+			this.averageLineLabel.Name = "averageLineLabel";
+			this.averageLineLabel.Size = new System.Drawing.Size(40, 13);
+			this.averageLineLabel.TabIndex = 0;
+			this.averageLineLabel.Text = "Avg:";
+			this.averageLineLabel.Visible = false;
 			// 
-			// panelTestDown
+			// averageLine
 			// 
-			this.panelTestDown.BackColor = System.Drawing.Color.Blue;
-			this.panelTestDown.Location = new System.Drawing.Point(0, 314);
-			this.panelTestDown.Name = "panelTestDown";
-			this.panelTestDown.Size = new System.Drawing.Size(1440, 1);
-			this.panelTestDown.TabIndex = 1;
-			this.panelTestDown.Visible = false;
+			this.averageLine.BackColor = System.Drawing.Color.Blue;
+			this.averageLine.Location = new System.Drawing.Point(0, 314);
+			this.averageLine.Name = "averageLine";
+			this.averageLine.Size = new System.Drawing.Size(1440, 1);
+			this.averageLine.TabIndex = 1;
+			this.averageLine.Visible = false;
 			// 
 			// panelData
 			// 
@@ -1033,27 +1033,27 @@ namespace Lanneria
 			this.panelData.TabIndex = 2;
 			this.panelData.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGraphPanelPaint);
 			// 
-			// tabPage4
+			// errorsTab
 			// 
-			this.tabPage4.Controls.Add(this.textBox1);
-			this.tabPage4.Location = new System.Drawing.Point(4, 22);
-			this.tabPage4.Name = "tabPage4";
-			this.tabPage4.Size = new System.Drawing.Size(542, 653);
-			this.tabPage4.TabIndex = 3;
-			this.tabPage4.Text = "Errors";
+			this.errorsTab.Controls.Add(this.errorsTextBox);
+			this.errorsTab.Location = new System.Drawing.Point(4, 22);
+			this.errorsTab.Name = "errorsTab";
+			this.errorsTab.Size = new System.Drawing.Size(542, 653);
+			this.errorsTab.TabIndex = 3;
+			this.errorsTab.Text = "Errors";
 			// 
-			// textBox1
+			// errorsTextBox
 			// 
-			this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.textBox1.Location = new System.Drawing.Point(0, 0);
-			this.textBox1.Multiline = true;
-			this.textBox1.Name = "textBox1";
-			this.textBox1.ReadOnly = true;
-			this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.textBox1.Size = new System.Drawing.Size(542, 653);
-			this.textBox1.TabIndex = 0;
-			this.textBox1.Text = "";
-			this.textBox1.WordWrap = false;
+			this.errorsTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.errorsTextBox.Location = new System.Drawing.Point(0, 0);
+			this.errorsTextBox.Multiline = true;
+			this.errorsTextBox.Name = "errorsTextBox";
+			this.errorsTextBox.ReadOnly = true;
+			this.errorsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.errorsTextBox.Size = new System.Drawing.Size(542, 653);
+			this.errorsTextBox.TabIndex = 0;
+			this.errorsTextBox.Text = "";
+			this.errorsTextBox.WordWrap = false;
 			// 
 			// propertyTabs
 			// 
@@ -1082,9 +1082,9 @@ namespace Lanneria
 			// 
 			// pagePropertiesPanel
 			// 
-			this.pagePropertiesPanel.Controls.Add(this.label9);
+			this.pagePropertiesPanel.Controls.Add(this.pageTitleLabel);
 			this.pagePropertiesPanel.Controls.Add(this.pageTitleTextBox);
-			this.pagePropertiesPanel.Controls.Add(this.label8);
+			this.pagePropertiesPanel.Controls.Add(this.paperSizeLabel);
 			this.pagePropertiesPanel.Controls.Add(this.paperSizeComboBox);
 			this.pagePropertiesPanel.Controls.Add(this.orientationPanel);
 			this.pagePropertiesPanel.Controls.Add(this.snapToGridCheckBox);
@@ -1101,13 +1101,13 @@ namespace Lanneria
 			this.pagePropertiesPanel.Size = new System.Drawing.Size(252, 653);
 			this.pagePropertiesPanel.TabIndex = 0;
 			// 
-			// label9
+			// pageTitleLabel
 			// 
-			this.label9.Location = new System.Drawing.Point(8, 8);
-			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(80, 20);
-			this.label9.TabIndex = 0;
-			this.label9.Text = "Title :";
+			this.pageTitleLabel.Location = new System.Drawing.Point(8, 8);
+			this.pageTitleLabel.Name = "pageTitleLabel";
+			this.pageTitleLabel.Size = new System.Drawing.Size(80, 20);
+			this.pageTitleLabel.TabIndex = 0;
+			this.pageTitleLabel.Text = "Title :";
 			// 
 			// pageTitleTextBox
 			// 
@@ -1121,13 +1121,13 @@ namespace Lanneria
 			this.pageTitleTextBox.MouseEnter += new System.EventHandler(this.OnPageTitleHint);
 			this.pageTitleTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label8
+			// paperSizeLabel
 			// 
-			this.label8.Location = new System.Drawing.Point(8, 34);
-			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(80, 20);
-			this.label8.TabIndex = 2;
-			this.label8.Text = "Paper size :";
+			this.paperSizeLabel.Location = new System.Drawing.Point(8, 34);
+			this.paperSizeLabel.Name = "paperSizeLabel";
+			this.paperSizeLabel.Size = new System.Drawing.Size(80, 20);
+			this.paperSizeLabel.TabIndex = 2;
+			this.paperSizeLabel.Text = "Paper size :";
 			// 
 			// paperSizeComboBox
 			// 
@@ -1273,15 +1273,15 @@ namespace Lanneria
 			// 
 			// nodeGroupBox
 			// 
-			this.nodeGroupBox.Controls.Add(this.label15);
+			this.nodeGroupBox.Controls.Add(this.captionLabel);
 			this.nodeGroupBox.Controls.Add(this.nodeCaptionTextBox);
-			this.nodeGroupBox.Controls.Add(this.label11);
+			this.nodeGroupBox.Controls.Add(this.commentLabel);
 			this.nodeGroupBox.Controls.Add(this.commentTextBox);
 			this.nodeGroupBox.Controls.Add(this.communityLabel);
 			this.nodeGroupBox.Controls.Add(this.communityTextBox);
 			this.nodeGroupBox.Controls.Add(this.snmpVersionLabel);
 			this.nodeGroupBox.Controls.Add(this.snmpVersionTextBox);
-			this.nodeGroupBox.Controls.Add(this.label14);
+			this.nodeGroupBox.Controls.Add(this.interfacesLabel);
 			this.nodeGroupBox.Controls.Add(this.interfacesComboBox);
 			this.nodeGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.nodeGroupBox.Location = new System.Drawing.Point(0, 0);
@@ -1291,13 +1291,13 @@ namespace Lanneria
 			this.nodeGroupBox.TabStop = false;
 			this.nodeGroupBox.Text = "Node";
 			// 
-			// label15
+			// captionLabel
 			// 
-			this.label15.Location = new System.Drawing.Point(8, 20);
-			this.label15.Name = "label15";
-			this.label15.Size = new System.Drawing.Size(80, 20);
-			this.label15.TabIndex = 0;
-			this.label15.Text = "Caption :";
+			this.captionLabel.Location = new System.Drawing.Point(8, 20);
+			this.captionLabel.Name = "captionLabel";
+			this.captionLabel.Size = new System.Drawing.Size(80, 20);
+			this.captionLabel.TabIndex = 0;
+			this.captionLabel.Text = "Caption :";
 			// 
 			// nodeCaptionTextBox
 			// 
@@ -1311,13 +1311,13 @@ namespace Lanneria
 			this.nodeCaptionTextBox.MouseEnter += new System.EventHandler(this.OnNodeNameHint);
 			this.nodeCaptionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label11
+			// commentLabel
 			// 
-			this.label11.Location = new System.Drawing.Point(8, 46);
-			this.label11.Name = "label11";
-			this.label11.Size = new System.Drawing.Size(80, 20);
-			this.label11.TabIndex = 2;
-			this.label11.Text = "Comment :";
+			this.commentLabel.Location = new System.Drawing.Point(8, 46);
+			this.commentLabel.Name = "commentLabel";
+			this.commentLabel.Size = new System.Drawing.Size(80, 20);
+			this.commentLabel.TabIndex = 2;
+			this.commentLabel.Text = "Comment :";
 			// 
 			// commentTextBox
 			// 
@@ -1372,13 +1372,13 @@ namespace Lanneria
 			this.snmpVersionTextBox.MouseEnter += new System.EventHandler(this.OnSnmpVersionHint);
 			this.snmpVersionTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label14
+			// interfacesLabel
 			// 
-			this.label14.Location = new System.Drawing.Point(8, 150);
-			this.label14.Name = "label14";
-			this.label14.Size = new System.Drawing.Size(80, 20);
-			this.label14.TabIndex = 8;
-			this.label14.Text = "Interfaces :";
+			this.interfacesLabel.Location = new System.Drawing.Point(8, 150);
+			this.interfacesLabel.Name = "interfacesLabel";
+			this.interfacesLabel.Size = new System.Drawing.Size(80, 20);
+			this.interfacesLabel.TabIndex = 8;
+			this.interfacesLabel.Text = "Interfaces :";
 			// 
 			// interfacesComboBox
 			// 
@@ -1398,17 +1398,17 @@ namespace Lanneria
 			this.interfaceGroupBox.Controls.Add(this.nodeNameTextBox);
 			this.interfaceGroupBox.Controls.Add(this.interfaceTypeLabel);
 			this.interfaceGroupBox.Controls.Add(this.interfaceTypeComboBox);
-			this.interfaceGroupBox.Controls.Add(this.label19);
+			this.interfaceGroupBox.Controls.Add(this.interfaceNameLabel);
 			this.interfaceGroupBox.Controls.Add(this.interfaceNameTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label17);
+			this.interfaceGroupBox.Controls.Add(this.dnsNameLabel);
 			this.interfaceGroupBox.Controls.Add(this.dnsNameTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label18);
+			this.interfaceGroupBox.Controls.Add(this.macAddressLabel);
 			this.interfaceGroupBox.Controls.Add(this.macAddressTextBox);
-			this.interfaceGroupBox.Controls.Add(this.label16);
+			this.interfaceGroupBox.Controls.Add(this.servicesLabel);
 			this.interfaceGroupBox.Controls.Add(this.servicesListBox);
 			this.interfaceGroupBox.Controls.Add(this.addServiceButton);
-			this.interfaceGroupBox.Controls.Add(this.button2);
-			this.interfaceGroupBox.Controls.Add(this.button3);
+			this.interfaceGroupBox.Controls.Add(this.editServiceButton);
+			this.interfaceGroupBox.Controls.Add(this.deleteServiceButton);
 			this.interfaceGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.interfaceGroupBox.Location = new System.Drawing.Point(0, 184);
 			this.interfaceGroupBox.Name = "interfaceGroupBox";
@@ -1457,13 +1457,13 @@ namespace Lanneria
 			this.interfaceTypeComboBox.MouseEnter += new System.EventHandler(this.OnInterfaceTypeHint);
 			this.interfaceTypeComboBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label19
+			// interfaceNameLabel
 			// 
-			this.label19.Location = new System.Drawing.Point(8, 72);
-			this.label19.Name = "label19";
-			this.label19.Size = new System.Drawing.Size(80, 20);
-			this.label19.TabIndex = 4;
-			this.label19.Text = "Name :";
+			this.interfaceNameLabel.Location = new System.Drawing.Point(8, 72);
+			this.interfaceNameLabel.Name = "interfaceNameLabel";
+			this.interfaceNameLabel.Size = new System.Drawing.Size(80, 20);
+			this.interfaceNameLabel.TabIndex = 4;
+			this.interfaceNameLabel.Text = "Name :";
 			// 
 			// interfaceNameTextBox
 			// 
@@ -1477,13 +1477,13 @@ namespace Lanneria
 			this.interfaceNameTextBox.MouseEnter += new System.EventHandler(this.OnInterfaceNameHint);
 			this.interfaceNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label17
+			// dnsNameLabel
 			// 
-			this.label17.Location = new System.Drawing.Point(8, 98);
-			this.label17.Name = "label17";
-			this.label17.Size = new System.Drawing.Size(80, 20);
-			this.label17.TabIndex = 6;
-			this.label17.Text = "DNS name :";
+			this.dnsNameLabel.Location = new System.Drawing.Point(8, 98);
+			this.dnsNameLabel.Name = "dnsNameLabel";
+			this.dnsNameLabel.Size = new System.Drawing.Size(80, 20);
+			this.dnsNameLabel.TabIndex = 6;
+			this.dnsNameLabel.Text = "DNS name :";
 			// 
 			// dnsNameTextBox
 			// 
@@ -1497,13 +1497,13 @@ namespace Lanneria
 			this.dnsNameTextBox.MouseEnter += new System.EventHandler(this.OnDnsNameHint);
 			this.dnsNameTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label18
+			// macAddressLabel
 			// 
-			this.label18.Location = new System.Drawing.Point(8, 124);
-			this.label18.Name = "label18";
-			this.label18.Size = new System.Drawing.Size(80, 20);
-			this.label18.TabIndex = 8;
-			this.label18.Text = "MAC address :";
+			this.macAddressLabel.Location = new System.Drawing.Point(8, 124);
+			this.macAddressLabel.Name = "macAddressLabel";
+			this.macAddressLabel.Size = new System.Drawing.Size(80, 20);
+			this.macAddressLabel.TabIndex = 8;
+			this.macAddressLabel.Text = "MAC address :";
 			// 
 			// macAddressTextBox
 			// 
@@ -1517,13 +1517,13 @@ namespace Lanneria
 			this.macAddressTextBox.MouseEnter += new System.EventHandler(this.OnMacAddressHint);
 			this.macAddressTextBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label16
+			// servicesLabel
 			// 
-			this.label16.Location = new System.Drawing.Point(8, 150);
-			this.label16.Name = "label16";
-			this.label16.Size = new System.Drawing.Size(80, 20);
-			this.label16.TabIndex = 10;
-			this.label16.Text = "Services :";
+			this.servicesLabel.Location = new System.Drawing.Point(8, 150);
+			this.servicesLabel.Name = "servicesLabel";
+			this.servicesLabel.Size = new System.Drawing.Size(80, 20);
+			this.servicesLabel.TabIndex = 10;
+			this.servicesLabel.Text = "Services :";
 			// 
 			// servicesListBox
 			// 
@@ -1548,29 +1548,29 @@ namespace Lanneria
 			this.addServiceButton.MouseEnter += new System.EventHandler(this.OnAddServiceHint);
 			this.addServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button2
+			// editServiceButton
 			// 
-			this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.button2.Location = new System.Drawing.Point(88, 438);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(76, 23);
-			this.button2.TabIndex = 13;
-			this.button2.Text = "Edit";
-			this.button2.Click += new System.EventHandler(this.OnEditService);
-			this.button2.MouseEnter += new System.EventHandler(this.OnEditServiceHint);
-			this.button2.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.editServiceButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.editServiceButton.Location = new System.Drawing.Point(88, 438);
+			this.editServiceButton.Name = "editServiceButton";
+			this.editServiceButton.Size = new System.Drawing.Size(76, 23);
+			this.editServiceButton.TabIndex = 13;
+			this.editServiceButton.Text = "Edit";
+			this.editServiceButton.Click += new System.EventHandler(this.OnEditService);
+			this.editServiceButton.MouseEnter += new System.EventHandler(this.OnEditServiceHint);
+			this.editServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button3
+			// deleteServiceButton
 			// 
-			this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.button3.Location = new System.Drawing.Point(168, 438);
-			this.button3.Name = "button3";
-			this.button3.Size = new System.Drawing.Size(76, 23);
-			this.button3.TabIndex = 14;
-			this.button3.Text = "Delete";
-			this.button3.Click += new System.EventHandler(this.OnDeleteService);
-			this.button3.MouseEnter += new System.EventHandler(this.OnDeleteServiceHint);
-			this.button3.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.deleteServiceButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.deleteServiceButton.Location = new System.Drawing.Point(168, 438);
+			this.deleteServiceButton.Name = "deleteServiceButton";
+			this.deleteServiceButton.Size = new System.Drawing.Size(76, 23);
+			this.deleteServiceButton.TabIndex = 14;
+			this.deleteServiceButton.Text = "Delete";
+			this.deleteServiceButton.Click += new System.EventHandler(this.OnDeleteService);
+			this.deleteServiceButton.MouseEnter += new System.EventHandler(this.OnDeleteServiceHint);
+			this.deleteServiceButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// segmentDetailsPanel
 			// 
@@ -1592,11 +1592,11 @@ namespace Lanneria
 			this.segmentPanel.Controls.Add(this.netMaskLabel);
 			this.segmentPanel.Controls.Add(this.netMaskTextBox);
 			this.segmentPanel.Controls.Add(this.discoverButton);
-			this.segmentPanel.Controls.Add(this.button4);
+			this.segmentPanel.Controls.Add(this.segmentAlarmsButton);
 			this.segmentPanel.Controls.Add(this.autoDiscoverCheckBox);
-			this.segmentPanel.Controls.Add(this.label13);
+			this.segmentPanel.Controls.Add(this.discoveredNodesLabel);
 			this.segmentPanel.Controls.Add(this.discoveredCountLabel);
-			this.segmentPanel.Controls.Add(this.button1);
+			this.segmentPanel.Controls.Add(this.clearDiscoveredButton);
 			this.segmentPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.segmentPanel.Location = new System.Drawing.Point(0, 0);
 			this.segmentPanel.Name = "segmentPanel";
@@ -1674,16 +1674,16 @@ namespace Lanneria
 			this.discoverButton.MouseEnter += new System.EventHandler(this.OnDiscoverHint);
 			this.discoverButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// button4
+			// segmentAlarmsButton
 			// 
-			this.button4.Location = new System.Drawing.Point(88, 88);
-			this.button4.Name = "button4";
-			this.button4.Size = new System.Drawing.Size(76, 23);
-			this.button4.TabIndex = 7;
-			this.button4.Text = "Alarms";
-			this.button4.Click += new System.EventHandler(this.OnSegmentAlarms);
-			this.button4.MouseEnter += new System.EventHandler(this.OnAlarmsHint);
-			this.button4.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.segmentAlarmsButton.Location = new System.Drawing.Point(88, 88);
+			this.segmentAlarmsButton.Name = "segmentAlarmsButton";
+			this.segmentAlarmsButton.Size = new System.Drawing.Size(76, 23);
+			this.segmentAlarmsButton.TabIndex = 7;
+			this.segmentAlarmsButton.Text = "Alarms";
+			this.segmentAlarmsButton.Click += new System.EventHandler(this.OnSegmentAlarms);
+			this.segmentAlarmsButton.MouseEnter += new System.EventHandler(this.OnAlarmsHint);
+			this.segmentAlarmsButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// autoDiscoverCheckBox
 			// 
@@ -1696,13 +1696,13 @@ namespace Lanneria
 			this.autoDiscoverCheckBox.MouseEnter += new System.EventHandler(this.OnAutoDiscoverHint);
 			this.autoDiscoverCheckBox.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// label13
+			// discoveredNodesLabel
 			// 
-			this.label13.Location = new System.Drawing.Point(8, 144);
-			this.label13.Name = "label13";
-			this.label13.Size = new System.Drawing.Size(100, 20);
-			this.label13.TabIndex = 9;
-			this.label13.Text = "Discovered nodes :";
+			this.discoveredNodesLabel.Location = new System.Drawing.Point(8, 144);
+			this.discoveredNodesLabel.Name = "discoveredNodesLabel";
+			this.discoveredNodesLabel.Size = new System.Drawing.Size(100, 20);
+			this.discoveredNodesLabel.TabIndex = 9;
+			this.discoveredNodesLabel.Text = "Discovered nodes :";
 			// 
 			// discoveredCountLabel
 			// 
@@ -1712,24 +1712,24 @@ namespace Lanneria
 			this.discoveredCountLabel.TabIndex = 10;
 			this.discoveredCountLabel.Text = "";
 			// 
-			// button1
+			// clearDiscoveredButton
 			// 
-			this.button1.Location = new System.Drawing.Point(168, 141);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(76, 23);
-			this.button1.TabIndex = 11;
-			this.button1.Text = "Clear";
-			this.button1.Click += new System.EventHandler(this.OnClearDiscovered);
-			this.button1.MouseEnter += new System.EventHandler(this.OnClearDiscoveredHint);
-			this.button1.MouseLeave += new System.EventHandler(this.OnHintLeave);
+			this.clearDiscoveredButton.Location = new System.Drawing.Point(168, 141);
+			this.clearDiscoveredButton.Name = "clearDiscoveredButton";
+			this.clearDiscoveredButton.Size = new System.Drawing.Size(76, 23);
+			this.clearDiscoveredButton.TabIndex = 11;
+			this.clearDiscoveredButton.Text = "Clear";
+			this.clearDiscoveredButton.Click += new System.EventHandler(this.OnClearDiscovered);
+			this.clearDiscoveredButton.MouseEnter += new System.EventHandler(this.OnClearDiscoveredHint);
+			this.clearDiscoveredButton.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
 			// discoveredNodesListView
 			// 
 			this.discoveredNodesListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-				this.columnHeader1,
-				this.columnHeader2,
-				this.columnHeader3,
-				this.columnHeader4});
+				this.addressColumnHeader,
+				this.nameColumnHeader,
+				this.firstSeenColumnHeader,
+				this.lastSeenColumnHeader});
 			this.discoveredNodesListView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.discoveredNodesListView.FullRowSelect = true;
 			this.discoveredNodesListView.Location = new System.Drawing.Point(0, 172);
@@ -1742,25 +1742,25 @@ namespace Lanneria
 			this.discoveredNodesListView.MouseEnter += new System.EventHandler(this.OnDiscoveredNodesHint);
 			this.discoveredNodesListView.MouseLeave += new System.EventHandler(this.OnHintLeave);
 			// 
-			// columnHeader1
+			// addressColumnHeader
 			// 
-			this.columnHeader1.Text = "Address";
-			this.columnHeader1.Width = 90;
+			this.addressColumnHeader.Text = "Address";
+			this.addressColumnHeader.Width = 90;
 			// 
-			// columnHeader2
+			// nameColumnHeader
 			// 
-			this.columnHeader2.Text = "Name";
-			this.columnHeader2.Width = 100;
+			this.nameColumnHeader.Text = "Name";
+			this.nameColumnHeader.Width = 100;
 			// 
-			// columnHeader3
+			// firstSeenColumnHeader
 			// 
-			this.columnHeader3.Text = "First seen";
-			this.columnHeader3.Width = 120;
+			this.firstSeenColumnHeader.Text = "First seen";
+			this.firstSeenColumnHeader.Width = 120;
 			// 
-			// columnHeader4
+			// lastSeenColumnHeader
 			// 
-			this.columnHeader4.Text = "Last seen";
-			this.columnHeader4.Width = 120;
+			this.lastSeenColumnHeader.Text = "Last seen";
+			this.lastSeenColumnHeader.Width = 120;
 			// 
 			// segmentPropertiesPanel
 			// 
@@ -1773,7 +1773,7 @@ namespace Lanneria
 			// 
 			// connectionPanel
 			// 
-			this.connectionPanel.Controls.Add(this.label10);
+			this.connectionPanel.Controls.Add(this.connectionCommentLabel);
 			this.connectionPanel.Controls.Add(this.connectionCommentTextBox);
 			this.connectionPanel.AutoScroll = true;
 			this.connectionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1782,13 +1782,13 @@ namespace Lanneria
 			this.connectionPanel.Size = new System.Drawing.Size(252, 653);
 			this.connectionPanel.TabIndex = 3;
 			// 
-			// label10
+			// connectionCommentLabel
 			// 
-			this.label10.Location = new System.Drawing.Point(8, 8);
-			this.label10.Name = "label10";
-			this.label10.Size = new System.Drawing.Size(80, 20);
-			this.label10.TabIndex = 0;
-			this.label10.Text = "Comment :";
+			this.connectionCommentLabel.Location = new System.Drawing.Point(8, 8);
+			this.connectionCommentLabel.Name = "connectionCommentLabel";
+			this.connectionCommentLabel.Size = new System.Drawing.Size(80, 20);
+			this.connectionCommentLabel.TabIndex = 0;
+			this.connectionCommentLabel.Text = "Comment :";
 			// 
 			// connectionCommentTextBox
 			// 
@@ -1804,7 +1804,7 @@ namespace Lanneria
 			// 
 			// referencePanel
 			// 
-			this.referencePanel.Controls.Add(this.label12);
+			this.referencePanel.Controls.Add(this.targetPageLabel);
 			this.referencePanel.Controls.Add(this.referencePageComboBox);
 			this.referencePanel.AutoScroll = true;
 			this.referencePanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1813,13 +1813,13 @@ namespace Lanneria
 			this.referencePanel.Size = new System.Drawing.Size(252, 653);
 			this.referencePanel.TabIndex = 4;
 			// 
-			// label12
+			// targetPageLabel
 			// 
-			this.label12.Location = new System.Drawing.Point(8, 8);
-			this.label12.Name = "label12";
-			this.label12.Size = new System.Drawing.Size(80, 20);
-			this.label12.TabIndex = 0;
-			this.label12.Text = "Target page :";
+			this.targetPageLabel.Location = new System.Drawing.Point(8, 8);
+			this.targetPageLabel.Name = "targetPageLabel";
+			this.targetPageLabel.Size = new System.Drawing.Size(80, 20);
+			this.targetPageLabel.TabIndex = 0;
+			this.targetPageLabel.Text = "Target page :";
 			// 
 			// referencePageComboBox
 			// 
@@ -1833,75 +1833,75 @@ namespace Lanneria
 			// 
 			// alarmsTab
 			// 
-			this.alarmsTab.Controls.Add(this.nameTextBox);
+			this.alarmsTab.Controls.Add(this.alarmsTextBox);
 			this.alarmsTab.Location = new System.Drawing.Point(4, 22);
 			this.alarmsTab.Name = "alarmsTab";
 			this.alarmsTab.Size = new System.Drawing.Size(252, 653);
 			this.alarmsTab.TabIndex = 1;
 			this.alarmsTab.Text = "Alarms";
 			// 
-			// nameTextBox
+			// alarmsTextBox
 			// 
-			this.nameTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.nameTextBox.Location = new System.Drawing.Point(0, 0);
-			this.nameTextBox.Multiline = true;
-			this.nameTextBox.Name = "nameTextBox";
-			this.nameTextBox.ReadOnly = true;
-			this.nameTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.nameTextBox.Size = new System.Drawing.Size(252, 653);
-			this.nameTextBox.TabIndex = 0;
-			this.nameTextBox.Text = "";
-			this.nameTextBox.WordWrap = false;
+			this.alarmsTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.alarmsTextBox.Location = new System.Drawing.Point(0, 0);
+			this.alarmsTextBox.Multiline = true;
+			this.alarmsTextBox.Name = "alarmsTextBox";
+			this.alarmsTextBox.ReadOnly = true;
+			this.alarmsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.alarmsTextBox.Size = new System.Drawing.Size(252, 653);
+			this.alarmsTextBox.TabIndex = 0;
+			this.alarmsTextBox.Text = "";
+			this.alarmsTextBox.WordWrap = false;
 			// 
-			// panel3
+			// imagesPanel
 			// 
-			this.panel3.Controls.Add(this.pictureBox1);
-			this.panel3.Controls.Add(this.pictureBox2);
-			this.panel3.Controls.Add(this.zoomPictureBox);
-			this.panel3.Location = new System.Drawing.Point(0, 0);
-			this.panel3.Name = "panel3";
-			this.panel3.Size = new System.Drawing.Size(112, 40);
-			this.panel3.TabIndex = 6;
-			this.panel3.Visible = false;
+			this.imagesPanel.Controls.Add(this.nodePictureBox);
+			this.imagesPanel.Controls.Add(this.referencePictureBox);
+			this.imagesPanel.Controls.Add(this.alarmPictureBox);
+			this.imagesPanel.Location = new System.Drawing.Point(0, 0);
+			this.imagesPanel.Name = "imagesPanel";
+			this.imagesPanel.Size = new System.Drawing.Size(112, 40);
+			this.imagesPanel.TabIndex = 6;
+			this.imagesPanel.Visible = false;
 			// 
-			// pictureBox1
+			// nodePictureBox
 			// 
-			this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-			this.pictureBox1.Location = new System.Drawing.Point(4, 4);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(32, 32);
-			this.pictureBox1.TabIndex = 0;
-			this.pictureBox1.TabStop = false;
+			this.nodePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+			this.nodePictureBox.Location = new System.Drawing.Point(4, 4);
+			this.nodePictureBox.Name = "nodePictureBox";
+			this.nodePictureBox.Size = new System.Drawing.Size(32, 32);
+			this.nodePictureBox.TabIndex = 0;
+			this.nodePictureBox.TabStop = false;
 			// 
-			// pictureBox2
+			// referencePictureBox
 			// 
-			this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
-			this.pictureBox2.Location = new System.Drawing.Point(40, 4);
-			this.pictureBox2.Name = "pictureBox2";
-			this.pictureBox2.Size = new System.Drawing.Size(32, 32);
-			this.pictureBox2.TabIndex = 1;
-			this.pictureBox2.TabStop = false;
+			this.referencePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+			this.referencePictureBox.Location = new System.Drawing.Point(40, 4);
+			this.referencePictureBox.Name = "referencePictureBox";
+			this.referencePictureBox.Size = new System.Drawing.Size(32, 32);
+			this.referencePictureBox.TabIndex = 1;
+			this.referencePictureBox.TabStop = false;
 			// 
-			// zoomPictureBox
+			// alarmPictureBox
 			// 
-			this.zoomPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("zoomPictureBox.Image")));
-			this.zoomPictureBox.Location = new System.Drawing.Point(76, 4);
-			this.zoomPictureBox.Name = "zoomPictureBox";
-			this.zoomPictureBox.Size = new System.Drawing.Size(32, 32);
-			this.zoomPictureBox.TabIndex = 2;
-			this.zoomPictureBox.TabStop = false;
+			this.alarmPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("zoomPictureBox.Image")));
+			this.alarmPictureBox.Location = new System.Drawing.Point(76, 4);
+			this.alarmPictureBox.Name = "alarmPictureBox";
+			this.alarmPictureBox.Size = new System.Drawing.Size(32, 32);
+			this.alarmPictureBox.TabIndex = 2;
+			this.alarmPictureBox.TabStop = false;
 			// 
 			// MainForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(900, 620);
-			this.Controls.Add(this.tabControl2);
+			this.Controls.Add(this.mainTabs);
 			this.Controls.Add(this.rightSplitter);
 			this.Controls.Add(this.propertyTabs);
 			this.Controls.Add(this.leftSplitter);
 			this.Controls.Add(this.leftPanel);
 			this.Controls.Add(this.statusBar);
-			this.Controls.Add(this.panel3);
+			this.Controls.Add(this.imagesPanel);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Menu = this.mainMenu;
 			this.Name = "MainForm";
@@ -1911,27 +1911,27 @@ namespace Lanneria
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
 			((System.ComponentModel.ISupportInitialize)(this.messagePanel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.zoomPictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nodePictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.referencePictureBox)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.alarmPictureBox)).EndInit();
 			this.leftPanel.ResumeLayout(false);
 			this.leftTabs.ResumeLayout(false);
-			this.tabPage1.ResumeLayout(false);
-			this.tabPage2.ResumeLayout(false);
+			this.pagesTab.ResumeLayout(false);
+			this.iconsTab.ResumeLayout(false);
 			this.pagePanel.ResumeLayout(false);
-			this.tabControl2.ResumeLayout(false);
-			this.tabPage7.ResumeLayout(false);
-			this.tabPage8.ResumeLayout(false);
+			this.mainTabs.ResumeLayout(false);
+			this.logTab.ResumeLayout(false);
+			this.pageTab.ResumeLayout(false);
 			this.containerPanel.ResumeLayout(false);
-			this.tabPage3.ResumeLayout(false);
-			this.tabControl1.ResumeLayout(false);
-			this.tabPage5.ResumeLayout(false);
-			this.tabPage6.ResumeLayout(false);
-			this.panel1.ResumeLayout(false);
-			this.panel2.ResumeLayout(false);
+			this.graphTab.ResumeLayout(false);
+			this.graphTabs.ResumeLayout(false);
+			this.datesTab.ResumeLayout(false);
+			this.servicesTab.ResumeLayout(false);
+			this.graphValuesPanel.ResumeLayout(false);
+			this.graphScrollPanel.ResumeLayout(false);
 			this.panelTime.ResumeLayout(false);
 			this.panelData.ResumeLayout(false);
-			this.tabPage4.ResumeLayout(false);
+			this.errorsTab.ResumeLayout(false);
 			this.propertyTabs.ResumeLayout(false);
 			this.propertyPage.ResumeLayout(false);
 			this.pagePropertiesPanel.ResumeLayout(false);
@@ -1946,7 +1946,7 @@ namespace Lanneria
 			this.connectionPanel.ResumeLayout(false);
 			this.referencePanel.ResumeLayout(false);
 			this.alarmsTab.ResumeLayout(false);
-			this.panel3.ResumeLayout(false);
+			this.imagesPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}

@@ -21,104 +21,104 @@ namespace Lanneria
 
 		MainMenu mainMenu;
 		public StatusBarPanel statusPanel;
-		MenuItem menuItem1;
-		MenuItem menuItem2;
-		MenuItem menuItem3;
+		MenuItem fileMenuItem;
+		MenuItem newMenuItem;
+		MenuItem openMenuItem;
 		public StatusBar statusBar;
-		MenuItem menuItem4;
+		MenuItem saveMenuItem;
+		public ContextMenu nodeContextMenu;
+		MenuItem saveAsMenuItem;
+		MenuItem exportSeparator;
+		MenuItem exportMenuItem;
+		public MenuItem nodeMenuItem;
 		public ContextMenu pageContextMenu;
-		MenuItem menuItem5;
-		MenuItem menuItem6;
-		MenuItem menuItem7;
-		public MenuItem trayMenuItem;
-		public ContextMenu trayContextMenu;
-		MenuItem menuItem8;
-		MenuItem menuItem9;
-		MenuItem menuItem10;
-		MenuItem menuItem11;
-		public ContextMenu contextMenu1;
+		MenuItem printSeparator;
+		MenuItem printMenuItem;
+		MenuItem copyToClipboardMenuItem;
+		MenuItem exitSeparator;
+		public ContextMenu segmentContextMenu;
 		public NotifyIcon trayIcon;
-		MenuItem menuItem12;
-		MenuItem menuItem13;
-		MenuItem menuItem14;
-		MenuItem menuItem15;
-		MenuItem menuItem16;
-		MenuItem menuItem17;
-		MenuItem menuItem18;
-		MenuItem menuItem19;
-		MenuItem menuItem20;
-		MenuItem menuItem21;
-		MenuItem menuItem22;
-		MenuItem menuItem23;
-		MenuItem menuItem24;
-		MenuItem menuItem25;
-		public ContextMenu contextMenu2;
-		MenuItem menuItem26;
-		MenuItem menuItem27;
-		MenuItem menuItem28;
-		public MenuItem treeViewMenuItem;
-		MenuItem menuItem29;
-		MenuItem menuItem30;
-		MenuItem menuItem31;
-		public ContextMenu contextMenu3;
-		MenuItem menuItem32;
-		public ContextMenu contextMenu4;
-		MenuItem menuItem33;
-		MenuItem menuItem34;
-		MenuItem menuItem35;
-		MenuItem menuItem36;
-		MenuItem menuItem37;
-		MenuItem menuItem38;
-		MenuItem menuItem39;
-		MenuItem menuItem40;
+		MenuItem exitMenuItem;
+		MenuItem optionsMenuItem;
+		MenuItem modelPropertiesMenuItem;
+		MenuItem defaultServicePropertiesMenuItem;
+		MenuItem recipientListsMenuItem;
+		MenuItem reportsSeparator;
+		MenuItem reportsMenuItem;
+		MenuItem clientsMenuItem;
+		MenuItem dataModelMenuItem;
+		MenuItem licenseSeparator;
+		MenuItem licenseMenuItem;
+		MenuItem testFormMenuItem;
+		MenuItem popupTestMenuItem;
+		MenuItem helpMenuItem;
+		public ContextMenu referenceContextMenu;
+		MenuItem contentsMenuItem;
+		MenuItem aboutSeparator;
+		MenuItem aboutMenuItem;
+		public MenuItem addReferenceMenuItem;
+		MenuItem deleteSegmentMenuItem;
+		MenuItem deleteReferenceMenuItem;
+		MenuItem deleteMemoMenuItem;
+		public ContextMenu memoContextMenu;
+		MenuItem deleteConnectionMenuItem;
+		public ContextMenu connectionContextMenu;
+		MenuItem deleteLinkMenuItem;
+		MenuItem newPageMenuItem;
+		MenuItem addSeparator;
+		MenuItem addNodeMenuItem;
+		MenuItem addSegmentMenuItem;
+		MenuItem addMemoMenuItem;
+		MenuItem deletePageSeparator;
+		MenuItem deletePageMenuItem;
 		PrintDialog printDialog;
 		ImageList smallImageList;
 		public ImageList largeImageList;
 		public Panel leftPanel;
 		Splitter leftSplitter;
 		public TabControl leftTabs;
-		TabPage tabPage1;
+		TabPage pagesTab;
 		public TreeView nodeTreeView;
-		TabPage tabPage2;
+		TabPage iconsTab;
 		public Panel pagePanel;
 		Splitter rightSplitter;
 		public TabControl propertyTabs;
-		TabPage tabPage3;
-		Panel panel1;
+		TabPage graphTab;
+		Panel graphValuesPanel;
 		Label label1;
 		Label label2;
-		public Label label3;
-		public Label label4;
-		public Label label5;
-		public Label label6;
+		public Label lastValueLabel;
+		public Label minimumLabel;
+		public Label averageLabel;
+		public Label maximumLabel;
 		public Label label7;
 		TabPage alarmsTab;
-		public TextBox nameTextBox;
-		TabPage tabPage4;
-		public TextBox textBox1;
+		public TextBox alarmsTextBox;
+		TabPage errorsTab;
+		public TextBox errorsTextBox;
 
 		private System.ComponentModel.IContainer components;
-		MenuItem menuItem41;
+		MenuItem deleteNodeMenuItem;
 
 		public DrawingPanel drawingPanel;
-		MenuItem menuItem42;
+		MenuItem dataEntryMenuItem;
 		int printPageIndex = 0;
 
 		private static MouseContext mouseContext = new MouseContext();
 		private FormWindowState lastWindowState = FormWindowState.Normal;
 
 		public Segment selectedSegment;
-		public ContextMenu contextMenu5;
-		MenuItem menuItem43;
+		public ContextMenu endMarkerContextMenu;
+		MenuItem debugSeparator;
 		public TabPage propertyPage;
-		private TabControl tabControl1;
-		private TabPage tabPage5;
-		public ListBox pageListBox;
-		private TabPage tabPage6;
+		private TabControl graphTabs;
+		private TabPage datesTab;
+		public ListBox responseDatesListBox;
+		private TabPage servicesTab;
 		public Panel nodePropertiesPanel;
 		public Panel segmentPanel;
-		public ListBox discoveredListBox;
-		private Panel panel2;
+		public ListBox graphServicesListBox;
+		private Panel graphScrollPanel;
 		public Panel pagePropertiesPanel;
 		private TextBox gridSizeTextBox;
 		private Label gridSizeLabel;
@@ -130,27 +130,27 @@ namespace Lanneria
 		private Panel orientationPanel;
 		private RadioButton landscapeRadioButton;
 		private RadioButton portraitRadioButton;
-		private Label label8;
+		private Label paperSizeLabel;
 		private ComboBox paperSizeComboBox;
-		private Label label9;
+		private Label pageTitleLabel;
 		public TextBox pageTitleTextBox;
 
-		private Label label10;
+		private Label connectionCommentLabel;
 		public Panel connectionPanel;
 		public TextBox connectionCommentTextBox;
 
-		private Label label11;
+		private Label commentLabel;
 		public Panel nodeDetailsPanel;
 		private GroupBox interfaceGroupBox;
 
 		public Panel referencePanel;
 		private ComboBox referencePageComboBox;
-		private Label label12;
+		private Label targetPageLabel;
 		public Panel segmentDetailsPanel;
 		public Panel segmentPropertiesPanel;
 		public Label discoveredCountLabel;
-		public Label label13;
-		private Button button1;
+		public Label discoveredNodesLabel;
+		private Button clearDiscoveredButton;
 		public Button discoverButton;
 		private TextBox netMaskTextBox;
 		private Label netMaskLabel;
@@ -158,55 +158,55 @@ namespace Lanneria
 		private Label networkAddressLabel;
 		public TextBox segmentNameTextBox;
 		private Label segmentNameLabel;
-		private ColumnHeader columnHeader1;
-		private ColumnHeader columnHeader2;
+		private ColumnHeader addressColumnHeader;
+		private ColumnHeader nameColumnHeader;
 		private ContextMenu addServiceContextMenu;
-		private MenuItem menuItem44;
-		private MenuItem menuItem45;
-		private MenuItem menuItem46;
-		private MenuItem menuItem47;
-		private MenuItem menuItem48;
-		private MenuItem menuItem49;
-		private MenuItem menuItem50;
+		private MenuItem icmpMenuItem;
+		private MenuItem tcpMenuItem;
+		private MenuItem urlMenuItem;
+		private MenuItem smtpMenuItem;
+		private MenuItem pop3MenuItem;
+		private MenuItem snmpMenuItem;
+		private MenuItem dnsMenuItem;
 		private Timer discoveryTimer;
-		private MenuItem menuItem51;
-		public TabControl tabControl2;
-		public Panel panel3;
-		public PictureBox pictureBox1;
-		public PictureBox zoomPictureBox;
-		public PictureBox pictureBox2;
+		private MenuItem debugMenuItem;
+		public TabControl mainTabs;
+		public Panel imagesPanel;
+		public PictureBox nodePictureBox;
+		public PictureBox alarmPictureBox;
+		public PictureBox referencePictureBox;
 		public TextBox statusTextBox;
-		private TabPage tabPage7;
-		private TabPage tabPage8;
-		private ColumnHeader columnHeader3;
-		private ColumnHeader columnHeader4;
+		private TabPage logTab;
+		private TabPage pageTab;
+		private ColumnHeader firstSeenColumnHeader;
+		private ColumnHeader lastSeenColumnHeader;
 		public ListView discoveredNodesListView;
 		private Label nodeNameLabel;
 		public TextBox nodeNameTextBox;
 		private ComboBox interfacesComboBox;
-		private Label label14;
+		private Label interfacesLabel;
 		public TextBox nodeCaptionTextBox;
-		private Label label15;
+		private Label captionLabel;
 		private TextBox communityTextBox;
 		private Label communityLabel;
 		private TextBox snmpVersionTextBox;
 		private Label snmpVersionLabel;
 		private TextBox commentTextBox;
-		private Button button2;
-		private Button button3;
+		private Button editServiceButton;
+		private Button deleteServiceButton;
 		private Button addServiceButton;
 		private ListBox servicesListBox;
-		private Label label16;
+		private Label servicesLabel;
 		private TextBox dnsNameTextBox;
-		private Label label17;
+		private Label dnsNameLabel;
 		private TextBox macAddressTextBox;
-		private Label label18;
+		private Label macAddressLabel;
 		private TextBox interfaceNameTextBox;
-		private Label label19;
+		private Label interfaceNameLabel;
 		private ComboBox interfaceTypeComboBox;
 		private System.Windows.Forms.GroupBox nodeGroupBox;
 		private System.Windows.Forms.Timer timer1;
-		private Button button4;
+		private Button segmentAlarmsButton;
 		private CheckBox autoDiscoverCheckBox;
 		#endregion
 
@@ -247,7 +247,7 @@ namespace Lanneria
 			
 				Program.ConfigStore.OpenModel();
 
-                Program.EnableTree();
+                Program.EnableMonitoring();
 
 				// Set again in edit mode, the current page (the loaded first page, or the same one
 				// when Open was cancelled) is selected in the tree and drawn.
@@ -267,9 +267,9 @@ namespace Lanneria
 				{
 					Program.MibLoader.ClearAll ();
 
-					Program.MibLoader.LoadStandardMibs();
+					Program.MibLoader.LoadNewModel();
 
-                    Program.EnableTree();
+                    Program.EnableMonitoring();
 
 					Page.CurrentPage = (Page) Page.Pages[0];
 				}
@@ -335,7 +335,7 @@ namespace Lanneria
 		{
 			try
 			{
-				string text = (string) pageListBox.SelectedItem;
+				string text = (string) responseDatesListBox.SelectedItem;
 				PingGraph.AddEntry (PingGraph.GetCurrentTarget(), System.Convert.ToDateTime (text));
 			}
 			catch(Exception ex)
@@ -636,7 +636,7 @@ namespace Lanneria
 			{
 				if (Program.ConfigStore.PromptSaveChanges())
 				{
-					Program.DisableTree ();
+					Program.DisableMonitoring ();
 					StatusNotifier.Stop();
 				}
 				else
@@ -906,11 +906,11 @@ namespace Lanneria
 			}
 		}
 
-		private void OnDiscoveredSelected(object sender, System.EventArgs e)
+		private void OnGraphServiceSelected(object sender, System.EventArgs e)
 		{
 			try
 			{
-				NetworkService.SetSelected((NetworkService) discoveredListBox.SelectedItem);
+				NetworkService.SetSelected((NetworkService) graphServicesListBox.SelectedItem);
 			}
 			catch(Exception ex)
 			{
@@ -954,7 +954,7 @@ namespace Lanneria
 			pageTitleTextBox.Text = "";
 			backgroundFileTextBox.Text = "";
 
-			discoveredListBox.Items.Clear();
+			graphServicesListBox.Items.Clear();
 		}
 
 		public void RefreshNodeProperties()

@@ -18,11 +18,11 @@ namespace Lanneria
 			if (HasPendingName)
 			{
 				SetName(PendingName);
-				// An invalid or unreadable file falls back to the standard MIBs so the model is
+				// An invalid or unreadable file falls back to a new model so the model is
 				// never left empty.
-				if (!Load()) Program.MibLoader.LoadStandardMibs();
+				if (!Load()) Program.MibLoader.LoadNewModel();
 			}
-			else Program.MibLoader.LoadStandardMibs();
+			else Program.MibLoader.LoadNewModel();
 		}
 		public override bool Load()
 		{
@@ -36,11 +36,11 @@ namespace Lanneria
 		}
 		public void LoadXmlDocument()
 		{
-			XmlDocument XmlDocument1 = new XmlDocument();
-			XmlDocument1.Load(GetName());
+			XmlDocument document = new XmlDocument();
+			document.Load(GetName());
 			Program.MainForm.AppendStatusText(Constants.CrLf);
 			Program.MainForm.AppendStatusText("loading model " + GetName());
-			Program.MibLoader.LoadFromXml(XmlDocument1);
+			Program.MibLoader.LoadFromXml(document);
 		}
 		public void ReadName(XmlNode x)
 		{
@@ -113,8 +113,8 @@ namespace Lanneria
 			Program.TomorrowArchive.BuildResponseFileName(DateTime.Today.AddDays(1));
 			Program.YesterdayArchive.BuildResponseFileName(DateTime.Today.AddDays(-1));
 			object[] ss = ResponseArchive.GetResponseFiles();
-			Program.MainForm.pageListBox.Items.Clear();
-			Program.MainForm.pageListBox.Items.AddRange(ss);
+			Program.MainForm.responseDatesListBox.Items.Clear();
+			Program.MainForm.responseDatesListBox.Items.AddRange(ss);
 		}
 		public override void Save()
 		{

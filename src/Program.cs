@@ -42,8 +42,8 @@ namespace Lanneria
         public static ShapeGroup Shapes;
         public static HttpServer WebServer;
         public static InlineEditor Editor;
-        public static string ExecutablePath;
-        public static string IcmpVersion;
+        public static string LocalHostName;
+        public static string LocalIpAddress;
         public static string AppName;
         public static string AppVersion;
         public static string FullTitle;
@@ -115,22 +115,22 @@ namespace Lanneria
         /// <summary>
         /// Enables the drawing panel and starts monitoring.
         /// </summary>
-        public static void EnableTree()
+        public static void EnableMonitoring()
         {
             MainForm.drawingPanel.Enabled = true;
             Mode = ModeEnabled;
             MonitorClock.StartMonitoring();
-        } // EnableTree
+        } // EnableMonitoring
 
         /// <summary>
         /// Disables the drawing panel and stops monitoring.
         /// </summary>
-        public static void DisableTree()
+        public static void DisableMonitoring()
         {
             MainForm.drawingPanel.Enabled = false;
             Mode = ModeDisabled;
             MonitorClock.StopTimers();
-        } // DisableTree
+        } // DisableMonitoring
 
         /// <summary>
         /// Returns application name and version in an XmlNode structure.
@@ -198,8 +198,8 @@ namespace Lanneria
                 MainForm.Show();
                 MainForm.Refresh();
 
-                IcmpVersion = FormMonitorIcmp.GetLocalIpAddress();
-                ExecutablePath = FormMonitorIcmp.GetLocalHostName();
+                LocalIpAddress = FormMonitorIcmp.GetLocalIpAddress();
+                LocalHostName = FormMonitorIcmp.GetLocalHostName();
                 RecentVersions.Add("2.20");
                 RecentVersions.Add("2.30");
                 Icons.LoadIcons();
@@ -236,14 +236,14 @@ namespace Lanneria
                 }
                 // Monitoring starts only after the model file is open and the licence dialog has
                 // closed.
-                EnableTree();
+                EnableMonitoring();
 
                 if (ConfigStore.fileType == "OriginalSampleFile")
                     LocalNetworkPage.Build();
                 else
                     Page.CurrentPage = (Page)Page.Pages[0];
 
-                MainForm.tabControl2.SelectedIndex = 1;
+                MainForm.mainTabs.SelectedIndex = 1;
             }
             catch (Exception ex)
             {

@@ -34,13 +34,13 @@ namespace Lanneria
 			if(targetPage!=null)
 			{
 				if(targetPage.Style==StatusIndicator.Error | targetPage.Style==StatusIndicator.Down)
-					MDL=Program.MainForm.zoomPictureBox.Image;
+					MDL=Program.MainForm.alarmPictureBox.Image;
 				else
-					MDL=Program.MainForm.pictureBox2.Image;
+					MDL=Program.MainForm.referencePictureBox.Image;
 			}
 			else
 			{
-					MDL=Program.MainForm.pictureBox2.Image;		
+					MDL=Program.MainForm.referencePictureBox.Image;		
 					this.Label.Text="null";
 			}
 					Bitmap TranPic=(Bitmap)MDL;
@@ -65,7 +65,7 @@ namespace Lanneria
 		{
 			Current=this;
 			if((m.Button == MouseButtons.Right))
-				Program.MainForm.contextMenu2.Show(Program.MainForm.drawingPanel,m.ClickLocation);
+				Program.MainForm.referenceContextMenu.Show(Program.MainForm.drawingPanel,m.ClickLocation);
 		}
 
 		public override void EventHandlerMouseMove(MouseContext m)

@@ -15,7 +15,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J10 day files and the Graph tab, J11 reports. The polling runs through MonitorTimers' own
+	/// Day files and the Graph tab, reports. The polling runs through MonitorTimers' own
 	/// tick handlers, one call per minute, against a TCP service on 127.0.0.1 whose listener (a
 	/// python3 process) the test opens and closes; the real timers stay off meanwhile.
 	/// </summary>
@@ -43,7 +43,7 @@ namespace Lanneria.Tests
 					TabPage graph = (TabPage)Program.GraphView;
 					((TabControl)graph.Parent).SelectedTab = graph;
 					HostItem.Current = run.Host;
-					ListBox dates = Program.MainForm.pageListBox;
+					ListBox dates = Program.MainForm.responseDatesListBox;
 					int today = dates.Items.IndexOf(DateTime.Today.ToShortDateString());
 					Assert.True(today >= 0, "today is not in the Dates list");
 					if (dates.SelectedIndex == today) dates.SelectedIndex = -1;
@@ -51,7 +51,7 @@ namespace Lanneria.Tests
 				});
 				ArrayList pending = (ArrayList)typeof(PingGraph).GetField("entries", Any).GetValue(null);
 				Assert.True(app.WaitFor(() => PingGraph.GetCurrentDay() == DateTime.Today && pending.Count == 0, 5), "the graph did not take today");
-				app.Ui(() => Program.MainForm.discoveredListBox.SelectedItem = run.Service);
+				app.Ui(() => Program.MainForm.graphServicesListBox.SelectedItem = run.Service);
 				Assert.True(app.WaitFor(() => PingGraph.GetCurrentTarget() == run.Service && pending.Count == 0, 5), "the graph did not draw the service");
 
 				// The graph's reader has written the last minute's row before reading the file.
@@ -60,8 +60,8 @@ namespace Lanneria.Tests
 				long[] up = run.UpValues(DateTime.Today, 600, 601, 603);
 				string avg = ((long)Math.Round((double)up.Sum() / up.Length)).ToString();
 				string[] expected = { "Last : " + up[2], "Min : " + up.Min(), "Avg : " + avg, "Max : " + up.Max() };
-				Assert.Equal(expected, app.Ui(() => new[] { Program.MainForm.label3.Text, Program.MainForm.label4.Text, Program.MainForm.label5.Text, Program.MainForm.label6.Text }));
-				Assert.Equal("Avg: " + avg, app.Ui(() => Program.MainForm.avgDown.Text));
+				Assert.Equal(expected, app.Ui(() => new[] { Program.MainForm.lastValueLabel.Text, Program.MainForm.minimumLabel.Text, Program.MainForm.averageLabel.Text, Program.MainForm.maximumLabel.Text }));
+				Assert.Equal("Avg: " + avg, app.Ui(() => Program.MainForm.averageLineLabel.Text));
 			}
 		}
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// J6: each service type added on an interface through the popup menu and its dialog (Test
+	/// Each service type added on an interface through the popup menu and its dialog (Test
 	/// button, OK), polled by the program's own minute and poll ticks against a local server until
 	/// it is Up, then edited to a closed port or a request the server refuses and polled to Down or
 	/// Error, then deleted.
@@ -130,7 +130,7 @@ namespace Lanneria.Tests
 		void Edit<TForm>(NetworkService service, Action<TForm> fill) where TForm : Form
 		{
 			app.Ui(() => Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service);
-			Dialog<TForm>(() => Get<Button>(Program.MainForm, "button2").PerformClick(), fill, null);
+			Dialog<TForm>(() => Get<Button>(Program.MainForm, "editServiceButton").PerformClick(), fill, null);
 		}
 
 		void Delete(HostItem host, NetworkService service)
@@ -138,7 +138,7 @@ namespace Lanneria.Tests
 			app.Ui(() =>
 			{
 				Get<ListBox>(Program.MainForm, "servicesListBox").SelectedItem = service;
-				Get<Button>(Program.MainForm, "button3").PerformClick();
+				Get<Button>(Program.MainForm, "deleteServiceButton").PerformClick();
 			});
 			Assert.Equal(0, app.Ui(() => host.ServiceCount()));
 			Assert.DoesNotContain(service, NetworkService.Instances.Cast<object>());

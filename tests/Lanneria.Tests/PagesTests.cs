@@ -74,7 +74,7 @@ namespace Lanneria.Tests
 		static Page NewPage()
 		{
 			// The user looks at the page: its tab is the one shown.
-			Form.tabControl2.SelectedIndex = 1;
+			Form.mainTabs.SelectedIndex = 1;
 			App.PageMenu("New page");
 			return Page.CurrentPage;
 		}
@@ -118,10 +118,10 @@ namespace Lanneria.Tests
 				TreeView tree = Form.nodeTreeView;
 				Assert.Equal(page, ((IconTreeNode)tree.SelectedNode).NodeData);
 
-				Form.pageTitleTextBox.Text = "Pages J3";
+				Form.pageTitleTextBox.Text = "Renamed page";
 				KeyUp(Form.pageTitleTextBox);
-				Assert.Equal("Pages J3", page.Title);
-				Assert.Equal("Pages J3", tree.SelectedNode.Text);
+				Assert.Equal("Renamed page", page.Title);
+				Assert.Equal("Renamed page", tree.SelectedNode.Text);
 
 				// A3 portrait, then landscape: the panel takes the paper's size.
 				Field<ComboBox>("paperSizeComboBox").SelectedIndex = 1;
@@ -245,7 +245,7 @@ namespace Lanneria.Tests
 				foreach (Point node in new[] { new Point(610, 310), new Point(610, 460) })
 				{
 					Click(node);
-					App.Click(Form.pageContextMenu, "Node", "Delete node");
+					App.Click(Form.nodeContextMenu, "Node", "Delete node");
 				}
 				Assert.DoesNotContain(down, page.Texts.Cast<Balloon>());
 
@@ -287,20 +287,20 @@ namespace Lanneria.Tests
 
 				// Delete from each menu: end marker (its connection), memo, reference, node, segment.
 				Click(Center(Program.Shapes.SecondaryShape.gDimension));
-				App.Click(Form.contextMenu5, "Delete link");
+				App.Click(Form.endMarkerContextMenu, "Delete link");
 				Assert.DoesNotContain(link, page.Texts.Cast<Balloon>());
 				Click(new Point(150, 620));
-				App.Click(Form.contextMenu3, "Delete memo");
+				App.Click(Form.memoContextMenu, "Delete memo");
 				Assert.DoesNotContain(memo, page.Figures.Cast<TextElement>());
 				Click(new Point(410, 610));
-				App.Click(Form.contextMenu2, "Delete reference");
+				App.Click(Form.referenceContextMenu, "Delete reference");
 				Assert.Empty(page.Sections);
 				Click(new Point(210, 310));
-				App.Click(Form.pageContextMenu, "Node", "Delete node");
+				App.Click(Form.nodeContextMenu, "Node", "Delete node");
 				Assert.DoesNotContain(first, page.Blocks.Cast<Annotation>());
 				Assert.Equal(2, page.Blocks.Count);
 				Click(new Point(300, 151));
-				App.Click(Form.contextMenu1, "Delete segment");
+				App.Click(Form.segmentContextMenu, "Delete segment");
 				Assert.Empty(page.Lines);
 				Assert.Empty(page.Texts);
 			});

@@ -14,8 +14,8 @@ using Xunit;
 namespace Lanneria.Tests
 {
 	/// <summary>
-	/// The built-in web server with Model Properties (J13), the licence (J17), and About, Help, the
-	/// popup test and the Test form (J18).
+	/// The built-in web server with Model Properties, the licence, and About, Help, the
+	/// popup test and the Test form.
 	/// </summary>
 	[Collection("App")]
 	public class WebLicenceTests
@@ -305,7 +305,7 @@ namespace Lanneria.Tests
 				bool shown = false;
 				app.Ui(() =>
 				{
-					App.WhenShown<FormTest>(f => { shown = true; Field<Button>(f, "button1").PerformClick(); });
+					App.WhenShown<FormTest>(f => { shown = true; Field<Button>(f, "closeButton").PerformClick(); });
 					App.Menu("Options", "Debug", "Test form...");
 				});
 				Assert.True(shown);
