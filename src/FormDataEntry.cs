@@ -54,7 +54,7 @@ namespace Lanneria
 		/// <summary>
 		/// Adds a new instance of the given reference class; Cancel takes it away again.
 		/// </summary>
-		public void showEntriesForNodeClass(string title, NamedTreeNode referenceClass)
+		public void AddInstance(string title, NamedTreeNode referenceClass)
 		{
 			SubFieldNode instance = Program.Model.Links.AddSubFields(referenceClass, true);
 			SubFieldNode copy = new SubFieldNode();
@@ -71,7 +71,7 @@ namespace Lanneria
 		/// <summary>
 		/// Edits an existing instance of a reference class.
 		/// </summary>
-		public void selectRefNode(string title, SubFieldNode instance)
+		public void EditInstance(string title, SubFieldNode instance)
 		{
 			SubFieldNode copy = new SubFieldNode();
 			copy.CopyFrom(instance);

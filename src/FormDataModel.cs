@@ -540,9 +540,9 @@ namespace Lanneria
 				{
 					curNode = (NamedTreeNode) curNode.Parent;
 				}
-				FormDataEntry formTheEntry = new FormDataEntry();
-				formTheEntry.showEntriesForNodeClass("Reference objects", curNode);
-				formTheEntry.Dispose();
+				FormDataEntry formDataEntry = new FormDataEntry();
+				formDataEntry.AddInstance("Reference objects", curNode);
+				formDataEntry.Dispose();
 				RefreshInstanceList();
 			}
 			catch(Exception up)
@@ -558,7 +558,7 @@ namespace Lanneria
 				if (this.lbAllRefNodes.SelectedIndex != -1)
 				{
 					FormDataEntry formDataEntry = new FormDataEntry();
-					formDataEntry.selectRefNode("Reference objects", (SubFieldNode) lbAllRefNodes.SelectedItem);
+					formDataEntry.EditInstance("Reference objects", (SubFieldNode) lbAllRefNodes.SelectedItem);
 					formDataEntry.Dispose();
 					RefreshInstanceList();
 				}
