@@ -23,13 +23,13 @@ namespace Lanneria
 			this.lblReferendingNodeClass = new System.Windows.Forms.Label();
 			this.cbNodeType = new System.Windows.Forms.ComboBox();
 			this.chbDataForEach = new System.Windows.Forms.CheckBox();
-			this.bAccept = new System.Windows.Forms.Button();
+			this.bMoveUp = new System.Windows.Forms.Button();
+			this.bMoveDown = new System.Windows.Forms.Button();
 			this.bPromote = new System.Windows.Forms.Button();
-			this.bNew = new System.Windows.Forms.Button();
 			this.bDemote = new System.Windows.Forms.Button();
 			this.lblExplainDataModel = new System.Windows.Forms.Label();
 			this.lbAllRefNodes = new System.Windows.Forms.ListBox();
-			this.bDeleteRefClass = new System.Windows.Forms.Button();
+			this.bAddRefNode = new System.Windows.Forms.Button();
 			this.bEditRefNode = new System.Windows.Forms.Button();
 			this.bDelRefNode = new System.Windows.Forms.Button();
 			this.lblExplainSelectNode = new System.Windows.Forms.Label();
@@ -60,7 +60,7 @@ namespace Lanneria
 			this.StructureTree.TabIndex = 0;
 			this.StructureTree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.StructureTree_MouseDown);
 			this.StructureTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.StructureTree_AfterSelect);
-			this.StructureTree.MouseEnter += new System.EventHandler(this.AT_Data_Model_MouseDown);
+			this.StructureTree.MouseEnter += new System.EventHandler(this.StructureTree_MouseEnter);
 			// 
 			// dataModelContextMenu
 			// 
@@ -168,35 +168,35 @@ namespace Lanneria
 			this.chbDataForEach.Text = "Display field";
 			this.chbDataForEach.CheckedChanged += new System.EventHandler(this.chbDataForEach_CheckedChanged);
 			// 
-			// bAccept
+			// bMoveUp
 			// 
-			this.bAccept.Location = new System.Drawing.Point(272, 132);
-			this.bAccept.Name = "bAccept";
-			this.bAccept.Size = new System.Drawing.Size(64, 23);
-			this.bAccept.TabIndex = 9;
-			this.bAccept.Text = "Move up";
-			this.bAccept.Click += new System.EventHandler(this.menuItemMoveUp_clicked);
-			this.bAccept.MouseEnter += new System.EventHandler(this.bPromote_Click);
+			this.bMoveUp.Location = new System.Drawing.Point(272, 132);
+			this.bMoveUp.Name = "bMoveUp";
+			this.bMoveUp.Size = new System.Drawing.Size(64, 23);
+			this.bMoveUp.TabIndex = 9;
+			this.bMoveUp.Text = "Move up";
+			this.bMoveUp.Click += new System.EventHandler(this.bMoveUp_Click);
+			this.bMoveUp.MouseEnter += new System.EventHandler(this.bMoveUp_MouseEnter);
+			// 
+			// bMoveDown
+			// 
+			this.bMoveDown.Location = new System.Drawing.Point(342, 132);
+			this.bMoveDown.Name = "bMoveDown";
+			this.bMoveDown.Size = new System.Drawing.Size(64, 23);
+			this.bMoveDown.TabIndex = 10;
+			this.bMoveDown.Text = "Move down";
+			this.bMoveDown.Click += new System.EventHandler(this.bMoveDown_Click);
+			this.bMoveDown.MouseEnter += new System.EventHandler(this.bMoveDown_MouseEnter);
 			// 
 			// bPromote
 			// 
-			this.bPromote.Location = new System.Drawing.Point(342, 132);
+			this.bPromote.Location = new System.Drawing.Point(412, 132);
 			this.bPromote.Name = "bPromote";
 			this.bPromote.Size = new System.Drawing.Size(64, 23);
-			this.bPromote.TabIndex = 10;
-			this.bPromote.Text = "Move down";
-			this.bPromote.Click += new System.EventHandler(this.menuItemMoveDown_clicked);
-			this.bPromote.MouseEnter += new System.EventHandler(this.bDemote_Click);
-			// 
-			// bNew
-			// 
-			this.bNew.Location = new System.Drawing.Point(412, 132);
-			this.bNew.Name = "bNew";
-			this.bNew.Size = new System.Drawing.Size(64, 23);
-			this.bNew.TabIndex = 11;
-			this.bNew.Text = "Promote";
-			this.bNew.Click += new System.EventHandler(this.promote_Click);
-			this.bNew.MouseEnter += new System.EventHandler(this.bDeleteRefClass_Click_1);
+			this.bPromote.TabIndex = 11;
+			this.bPromote.Text = "Promote";
+			this.bPromote.Click += new System.EventHandler(this.promote_Click);
+			this.bPromote.MouseEnter += new System.EventHandler(this.bPromote_MouseEnter);
 			// 
 			// bDemote
 			// 
@@ -206,7 +206,7 @@ namespace Lanneria
 			this.bDemote.TabIndex = 12;
 			this.bDemote.Text = "Demote";
 			this.bDemote.Click += new System.EventHandler(this.demote_Click);
-			this.bDemote.MouseEnter += new System.EventHandler(this.ch_DataForEach_Click);
+			this.bDemote.MouseEnter += new System.EventHandler(this.bDemote_MouseEnter);
 			// 
 			// lblExplainDataModel
 			// 
@@ -225,15 +225,15 @@ namespace Lanneria
 			this.lbAllRefNodes.TabIndex = 14;
 			this.lbAllRefNodes.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
 			// 
-			// bDeleteRefClass
+			// bAddRefNode
 			// 
-			this.bDeleteRefClass.Location = new System.Drawing.Point(472, 182);
-			this.bDeleteRefClass.Name = "bDeleteRefClass";
-			this.bDeleteRefClass.Size = new System.Drawing.Size(80, 23);
-			this.bDeleteRefClass.TabIndex = 15;
-			this.bDeleteRefClass.Text = "Add";
-			this.bDeleteRefClass.Click += new System.EventHandler(this.bAddRefNode_Click);
-			this.bDeleteRefClass.MouseEnter += new System.EventHandler(this.bNew_Click);
+			this.bAddRefNode.Location = new System.Drawing.Point(472, 182);
+			this.bAddRefNode.Name = "bAddRefNode";
+			this.bAddRefNode.Size = new System.Drawing.Size(80, 23);
+			this.bAddRefNode.TabIndex = 15;
+			this.bAddRefNode.Text = "Add";
+			this.bAddRefNode.Click += new System.EventHandler(this.bAddRefNode_Click);
+			this.bAddRefNode.MouseEnter += new System.EventHandler(this.bAddRefNode_MouseEnter);
 			// 
 			// bEditRefNode
 			// 
@@ -243,7 +243,7 @@ namespace Lanneria
 			this.bEditRefNode.TabIndex = 16;
 			this.bEditRefNode.Text = "Change";
 			this.bEditRefNode.Click += new System.EventHandler(this.bEditRefNode_Click);
-			this.bEditRefNode.MouseEnter += new System.EventHandler(this.bEditRefNode_Click_1);
+			this.bEditRefNode.MouseEnter += new System.EventHandler(this.bEditRefNode_MouseEnter);
 			// 
 			// bDelRefNode
 			// 
@@ -253,7 +253,7 @@ namespace Lanneria
 			this.bDelRefNode.TabIndex = 17;
 			this.bDelRefNode.Text = "Delete";
 			this.bDelRefNode.Click += new System.EventHandler(this.bDelRefNode_Click);
-			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_Click_1);
+			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_MouseEnter);
 			// 
 			// lblExplainSelectNode
 			// 
@@ -285,20 +285,20 @@ namespace Lanneria
 			this.Controls.Add(this.lblReferendingNodeClass);
 			this.Controls.Add(this.cbNodeType);
 			this.Controls.Add(this.chbDataForEach);
-			this.Controls.Add(this.bAccept);
+			this.Controls.Add(this.bMoveUp);
+			this.Controls.Add(this.bMoveDown);
 			this.Controls.Add(this.bPromote);
-			this.Controls.Add(this.bNew);
 			this.Controls.Add(this.bDemote);
 			this.Controls.Add(this.lblExplainDataModel);
 			this.Controls.Add(this.lbAllRefNodes);
-			this.Controls.Add(this.bDeleteRefClass);
+			this.Controls.Add(this.bAddRefNode);
 			this.Controls.Add(this.bEditRefNode);
 			this.Controls.Add(this.bDelRefNode);
 			this.Controls.Add(this.lblExplainSelectNode);
 			this.Controls.Add(this.ReferringListBox);
 			this.Name = "FormDataModel";
 			this.Text = "Lanneria | Data Model";
-			this.Load += new System.EventHandler(this.bNew_Clicked);
+			this.Load += new System.EventHandler(this.FormDataModel_Load);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormDataModel_Closing);
 			this.Controls.SetChildIndex(this.panelBottom, 0);
 			this.ResumeLayout(false);

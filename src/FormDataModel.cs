@@ -14,7 +14,7 @@ namespace Lanneria
 		private System.Windows.Forms.Label lblReferendingNodeClass;
 		private System.Windows.Forms.ComboBox cbNodeType;
 		private System.Windows.Forms.CheckBox chbDataForEach;
-		private System.Windows.Forms.Button bDeleteRefClass;
+		private System.Windows.Forms.Button bAddRefNode;
 		private System.Windows.Forms.Button bDelRefNode;
 		private System.Windows.Forms.Button bEditRefNode;
 		private System.Windows.Forms.Label lblAllRefInstances;
@@ -23,9 +23,9 @@ namespace Lanneria
 		private System.Windows.Forms.TextBox tbNodeName;
 		private System.Windows.Forms.Label lbTitle;
 		public System.Windows.Forms.TreeView StructureTree;
-		private System.Windows.Forms.Button bAccept;
-		private System.Windows.Forms.Button bNew;
+		private System.Windows.Forms.Button bMoveUp;
 		private System.Windows.Forms.Button bPromote;
+		private System.Windows.Forms.Button bMoveDown;
 		private System.Windows.Forms.Button bDemote;
 		private System.Windows.Forms.Label lblExplainDataModel;
 		private System.Windows.Forms.Label lblExplainSelectNode;
@@ -61,7 +61,7 @@ namespace Lanneria
 			base.Dispose( disposing );
 		}
 
-		private void menuItemMoveUp_clicked(object sender, System.EventArgs e)
+		private void bMoveUp_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -82,7 +82,7 @@ namespace Lanneria
 			}
 		}
 		
-		private void menuItemMoveDown_clicked(object sender, System.EventArgs e)
+		private void bMoveDown_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -111,7 +111,7 @@ namespace Lanneria
 			}
 		}
 		
-		private void bNew_Clicked (object sender, System.EventArgs e)
+		private void FormDataModel_Load (object sender, System.EventArgs e)
 		{
 			// The node selected last time is gone when the model was cleared or opened since then.
 			if (CurrentNode == null || CurrentNode.TreeView != StructureTree)
@@ -160,7 +160,7 @@ namespace Lanneria
 			lbAllRefNodes.Visible = curNodeIsReferenceNode;
 			bEditRefNode.Visible = curNodeIsReferenceNode;
 			bDelRefNode.Visible = curNodeIsReferenceNode;
-			bDeleteRefClass.Visible = curNodeIsReferenceNode;
+			bAddRefNode.Visible = curNodeIsReferenceNode;
 			if (curNodeIsReferenceNode == true)
 			{
 				RefreshInstanceList();
@@ -189,16 +189,16 @@ namespace Lanneria
 			if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode == Program.Model.ReferenceClasses))
 			{
 				bDemote.Enabled = false;
+				bMoveDown.Enabled = false;
 				bPromote.Enabled = false;
-				bNew.Enabled = false;
-				bAccept.Enabled = false;
+				bMoveUp.Enabled = false;
 			}
 			else
 			{
 				bDemote.Enabled = (CurrentNode.PrevNode != null);
-				bPromote.Enabled = (CurrentNode.NextNode != null);
-				bNew.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
-				bAccept.Enabled = (CurrentNode.PrevNode != null);
+				bMoveDown.Enabled = (CurrentNode.NextNode != null);
+				bPromote.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
+				bMoveUp.Enabled = (CurrentNode.PrevNode != null);
 			}
 		}
 
@@ -626,42 +626,42 @@ namespace Lanneria
 			ShowExplanation("List of instances of the selected referenceClass.");
 		}
 
-		private void bNew_Click(object sender, System.EventArgs e)
+		private void bAddRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Add a new instance to the selected referenceClass.");
 		}
 
-		private void bEditRefNode_Click_1(object sender, System.EventArgs e)
+		private void bEditRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Edit the selected instance of the selected referenceClass.");
 		}
 
-		private void bDelRefNode_Click_1(object sender, System.EventArgs e)
+		private void bDelRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Delete the selected instance of the selected referenceClass.");
 		}
 
-		private void bPromote_Click(object sender, System.EventArgs e)
+		private void bMoveUp_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Move up the selected node.");
 		}
 
-		private void bDemote_Click(object sender, System.EventArgs e)
+		private void bMoveDown_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Move down the selected node.");
 		}
 
-		private void bDeleteRefClass_Click_1(object sender, System.EventArgs e)
+		private void bPromote_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Promote the selected node.");
 		}
 
-		private void ch_DataForEach_Click(object sender, System.EventArgs e)
+		private void bDemote_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Demote the selected node.");
 		}
 
-		private void AT_Data_Model_MouseDown(object sender, System.EventArgs e)
+		private void StructureTree_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Use the right mouse button to add and delete nodes.");
 		}

@@ -142,7 +142,7 @@ namespace Lanneria.Tests
 						Field<Panel>(d, "panelFields").Controls.OfType<TextBox>().Single().Text = "Acme";
 						Field<Button>(d, "buttonOk").PerformClick();
 					});
-					Field<Button>(f, "bDeleteRefClass").PerformClick();
+					Field<Button>(f, "bAddRefNode").PerformClick();
 					// node classes: a plain field and one that refers to the reference class
 					AddDefinition(f, Program.Model.NodeClasses, room);
 					AddDefinition(f, Program.Model.NodeClasses, maker);
