@@ -12,9 +12,9 @@ namespace Lanneria
 			this.StructureTree = new System.Windows.Forms.TreeView();
 			this.dataModelContextMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItemAddNode = new System.Windows.Forms.MenuItem();
-			this.menuItemAddReferringNode = new System.Windows.Forms.MenuItem();
 			this.menuItemDeleteNode = new System.Windows.Forms.MenuItem();
-			this.menuItemAddReferenceClass = new System.Windows.Forms.MenuItem();
+			this.menuItemSeparator = new System.Windows.Forms.MenuItem();
+			this.menuItemExpandAll = new System.Windows.Forms.MenuItem();
 			this.lbTitle = new System.Windows.Forms.Label();
 			this.lblNameText = new System.Windows.Forms.Label();
 			this.tbNodeName = new System.Windows.Forms.TextBox();
@@ -66,9 +66,9 @@ namespace Lanneria
 			// 
 			this.dataModelContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																								 this.menuItemAddNode,
-																								 this.menuItemAddReferringNode,
 																								 this.menuItemDeleteNode,
-																								 this.menuItemAddReferenceClass});
+																								 this.menuItemSeparator,
+																								 this.menuItemExpandAll});
 			// 
 			// menuItemAddNode
 			// 
@@ -76,22 +76,22 @@ namespace Lanneria
 			this.menuItemAddNode.Text = "Add";
 			this.menuItemAddNode.Click += new System.EventHandler(this.menuItemNewNode_Click);
 			// 
-			// menuItemAddReferringNode
-			// 
-			this.menuItemAddReferringNode.Index = 1;
-			this.menuItemAddReferringNode.Text = "Delete";
-			this.menuItemAddReferringNode.Click += new System.EventHandler(this.menuItemDeleteNode_Click);
-			// 
 			// menuItemDeleteNode
 			// 
-			this.menuItemDeleteNode.Index = 2;
-			this.menuItemDeleteNode.Text = "-";
+			this.menuItemDeleteNode.Index = 1;
+			this.menuItemDeleteNode.Text = "Delete";
+			this.menuItemDeleteNode.Click += new System.EventHandler(this.menuItemDeleteNode_Click);
 			// 
-			// menuItemAddReferenceClass
+			// menuItemSeparator
 			// 
-			this.menuItemAddReferenceClass.Index = 3;
-			this.menuItemAddReferenceClass.Text = "Expand all";
-			this.menuItemAddReferenceClass.Click += new System.EventHandler(this.bExpand_Click);
+			this.menuItemSeparator.Index = 2;
+			this.menuItemSeparator.Text = "-";
+			// 
+			// menuItemExpandAll
+			// 
+			this.menuItemExpandAll.Index = 3;
+			this.menuItemExpandAll.Text = "Expand all";
+			this.menuItemExpandAll.Click += new System.EventHandler(this.menuItemExpandAll_Click);
 			// 
 			// lbTitle
 			// 

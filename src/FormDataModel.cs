@@ -31,9 +31,9 @@ namespace Lanneria
 		private System.Windows.Forms.Label lblExplainSelectNode;
 		private System.Windows.Forms.ContextMenu dataModelContextMenu;
 		private System.Windows.Forms.MenuItem menuItemAddNode;
-		private System.Windows.Forms.MenuItem menuItemAddReferringNode;
-		private System.Windows.Forms.MenuItem menuItemAddReferenceClass;
 		private System.Windows.Forms.MenuItem menuItemDeleteNode;
+		private System.Windows.Forms.MenuItem menuItemExpandAll;
+		private System.Windows.Forms.MenuItem menuItemSeparator;
 		private System.ComponentModel.IContainer components = null;
 
 		public FormDataModel()
@@ -357,9 +357,9 @@ namespace Lanneria
 				}
 				if (e.Button == System.Windows.Forms.MouseButtons.Right)
 				{
-					menuItemAddReferringNode.Visible = (CurrentNode.Parent != null);
+					menuItemDeleteNode.Visible = (CurrentNode.Parent != null);
 					bool hasReferrers = (CurrentNode.Parent == Program.Model.ReferenceClasses) & (ReferringListBox.Items.Count != 0);
-					menuItemAddReferringNode.Enabled = !hasReferrers;
+					menuItemDeleteNode.Enabled = !hasReferrers;
 					dataModelContextMenu.Show(this.StructureTree, new System.Drawing.Point(e.X, e.Y));
 				}
 			}
@@ -423,7 +423,7 @@ namespace Lanneria
 			}			
 		}
 
-		private void bExpand_Click(object sender, EventArgs e)
+		private void menuItemExpandAll_Click(object sender, EventArgs e)
 		{
 			try
 			{
