@@ -16,23 +16,23 @@ namespace Lanneria
 			this.menuItemSeparator = new System.Windows.Forms.MenuItem();
 			this.menuItemExpandAll = new System.Windows.Forms.MenuItem();
 			this.lbTitle = new System.Windows.Forms.Label();
-			this.lblNameText = new System.Windows.Forms.Label();
-			this.tbNodeName = new System.Windows.Forms.TextBox();
-			this.lblAllRefInstances = new System.Windows.Forms.Label();
-			this.tbMinMaxO = new System.Windows.Forms.TextBox();
-			this.lblReferendingNodeClass = new System.Windows.Forms.Label();
+			this.lblOccurMin = new System.Windows.Forms.Label();
+			this.tbOccurMin = new System.Windows.Forms.TextBox();
+			this.lblOccurMax = new System.Windows.Forms.Label();
+			this.tbOccurMax = new System.Windows.Forms.TextBox();
+			this.lblNodeType = new System.Windows.Forms.Label();
 			this.cbNodeType = new System.Windows.Forms.ComboBox();
 			this.chbDataForEach = new System.Windows.Forms.CheckBox();
 			this.bMoveUp = new System.Windows.Forms.Button();
 			this.bMoveDown = new System.Windows.Forms.Button();
 			this.bPromote = new System.Windows.Forms.Button();
 			this.bDemote = new System.Windows.Forms.Button();
-			this.lblExplainDataModel = new System.Windows.Forms.Label();
+			this.lblInstances = new System.Windows.Forms.Label();
 			this.lbAllRefNodes = new System.Windows.Forms.ListBox();
 			this.bAddRefNode = new System.Windows.Forms.Button();
 			this.bEditRefNode = new System.Windows.Forms.Button();
 			this.bDelRefNode = new System.Windows.Forms.Button();
-			this.lblExplainSelectNode = new System.Windows.Forms.Label();
+			this.lblReferringClasses = new System.Windows.Forms.Label();
 			this.ReferringListBox = new System.Windows.Forms.ListBox();
 			this.SuspendLayout();
 			// 
@@ -101,52 +101,52 @@ namespace Lanneria
 			this.lbTitle.TabIndex = 1;
 			this.lbTitle.Text = "";
 			// 
-			// lblNameText
+			// lblOccurMin
 			// 
-			this.lblNameText.Location = new System.Drawing.Point(272, 32);
-			this.lblNameText.Name = "lblNameText";
-			this.lblNameText.Size = new System.Drawing.Size(136, 20);
-			this.lblNameText.TabIndex = 2;
-			this.lblNameText.Text = "Minimum occurrences :";
-			this.lblNameText.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			this.lblOccurMin.Location = new System.Drawing.Point(272, 32);
+			this.lblOccurMin.Name = "lblOccurMin";
+			this.lblOccurMin.Size = new System.Drawing.Size(136, 20);
+			this.lblOccurMin.TabIndex = 2;
+			this.lblOccurMin.Text = "Minimum occurrences :";
+			this.lblOccurMin.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
 			// 
-			// tbNodeName
+			// tbOccurMin
 			// 
-			this.tbNodeName.Location = new System.Drawing.Point(416, 30);
-			this.tbNodeName.Name = "tbNodeName";
-			this.tbNodeName.Size = new System.Drawing.Size(48, 20);
-			this.tbNodeName.TabIndex = 3;
-			this.tbNodeName.Text = "";
-			this.tbNodeName.TextChanged += new System.EventHandler(this.tbNodeName_TextChanged);
-			this.tbNodeName.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			this.tbOccurMin.Location = new System.Drawing.Point(416, 30);
+			this.tbOccurMin.Name = "tbOccurMin";
+			this.tbOccurMin.Size = new System.Drawing.Size(48, 20);
+			this.tbOccurMin.TabIndex = 3;
+			this.tbOccurMin.Text = "";
+			this.tbOccurMin.TextChanged += new System.EventHandler(this.tbOccurMin_TextChanged);
+			this.tbOccurMin.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
 			// 
-			// lblAllRefInstances
+			// lblOccurMax
 			// 
-			this.lblAllRefInstances.Location = new System.Drawing.Point(272, 56);
-			this.lblAllRefInstances.Name = "lblAllRefInstances";
-			this.lblAllRefInstances.Size = new System.Drawing.Size(136, 20);
-			this.lblAllRefInstances.TabIndex = 4;
-			this.lblAllRefInstances.Text = "Maximum occurrences :";
-			this.lblAllRefInstances.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			this.lblOccurMax.Location = new System.Drawing.Point(272, 56);
+			this.lblOccurMax.Name = "lblOccurMax";
+			this.lblOccurMax.Size = new System.Drawing.Size(136, 20);
+			this.lblOccurMax.TabIndex = 4;
+			this.lblOccurMax.Text = "Maximum occurrences :";
+			this.lblOccurMax.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
 			// 
-			// tbMinMaxO
+			// tbOccurMax
 			// 
-			this.tbMinMaxO.Location = new System.Drawing.Point(416, 54);
-			this.tbMinMaxO.Name = "tbMinMaxO";
-			this.tbMinMaxO.Size = new System.Drawing.Size(48, 20);
-			this.tbMinMaxO.TabIndex = 5;
-			this.tbMinMaxO.Text = "";
-			this.tbMinMaxO.TextChanged += new System.EventHandler(this.tbMinMaxO_TextChanged);
-			this.tbMinMaxO.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			this.tbOccurMax.Location = new System.Drawing.Point(416, 54);
+			this.tbOccurMax.Name = "tbOccurMax";
+			this.tbOccurMax.Size = new System.Drawing.Size(48, 20);
+			this.tbOccurMax.TabIndex = 5;
+			this.tbOccurMax.Text = "";
+			this.tbOccurMax.TextChanged += new System.EventHandler(this.tbOccurMax_TextChanged);
+			this.tbOccurMax.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
 			// 
-			// lblReferendingNodeClass
+			// lblNodeType
 			// 
-			this.lblReferendingNodeClass.Location = new System.Drawing.Point(272, 82);
-			this.lblReferendingNodeClass.Name = "lblReferendingNodeClass";
-			this.lblReferendingNodeClass.Size = new System.Drawing.Size(48, 20);
-			this.lblReferendingNodeClass.TabIndex = 6;
-			this.lblReferendingNodeClass.Text = "Type :";
-			this.lblReferendingNodeClass.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
+			this.lblNodeType.Location = new System.Drawing.Point(272, 82);
+			this.lblNodeType.Name = "lblNodeType";
+			this.lblNodeType.Size = new System.Drawing.Size(48, 20);
+			this.lblNodeType.TabIndex = 6;
+			this.lblNodeType.Text = "Type :";
+			this.lblNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
 			// 
 			// cbNodeType
 			// 
@@ -208,14 +208,14 @@ namespace Lanneria
 			this.bDemote.Click += new System.EventHandler(this.demote_Click);
 			this.bDemote.MouseEnter += new System.EventHandler(this.bDemote_MouseEnter);
 			// 
-			// lblExplainDataModel
+			// lblInstances
 			// 
-			this.lblExplainDataModel.Location = new System.Drawing.Point(272, 164);
-			this.lblExplainDataModel.Name = "lblExplainDataModel";
-			this.lblExplainDataModel.Size = new System.Drawing.Size(192, 16);
-			this.lblExplainDataModel.TabIndex = 13;
-			this.lblExplainDataModel.Text = "Instances :";
-			this.lblExplainDataModel.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
+			this.lblInstances.Location = new System.Drawing.Point(272, 164);
+			this.lblInstances.Name = "lblInstances";
+			this.lblInstances.Size = new System.Drawing.Size(192, 16);
+			this.lblInstances.TabIndex = 13;
+			this.lblInstances.Text = "Instances :";
+			this.lblInstances.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
 			// 
 			// lbAllRefNodes
 			// 
@@ -255,14 +255,14 @@ namespace Lanneria
 			this.bDelRefNode.Click += new System.EventHandler(this.bDelRefNode_Click);
 			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_MouseEnter);
 			// 
-			// lblExplainSelectNode
+			// lblReferringClasses
 			// 
-			this.lblExplainSelectNode.Location = new System.Drawing.Point(272, 296);
-			this.lblExplainSelectNode.Name = "lblExplainSelectNode";
-			this.lblExplainSelectNode.Size = new System.Drawing.Size(280, 16);
-			this.lblExplainSelectNode.TabIndex = 18;
-			this.lblExplainSelectNode.Text = "Node classes referring to it :";
-			this.lblExplainSelectNode.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
+			this.lblReferringClasses.Location = new System.Drawing.Point(272, 296);
+			this.lblReferringClasses.Name = "lblReferringClasses";
+			this.lblReferringClasses.Size = new System.Drawing.Size(280, 16);
+			this.lblReferringClasses.TabIndex = 18;
+			this.lblReferringClasses.Text = "Node classes referring to it :";
+			this.lblReferringClasses.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
 			// 
 			// ReferringListBox
 			// 
@@ -278,23 +278,23 @@ namespace Lanneria
 			this.ClientSize = new System.Drawing.Size(560, 440);
 			this.Controls.Add(this.StructureTree);
 			this.Controls.Add(this.lbTitle);
-			this.Controls.Add(this.lblNameText);
-			this.Controls.Add(this.tbNodeName);
-			this.Controls.Add(this.lblAllRefInstances);
-			this.Controls.Add(this.tbMinMaxO);
-			this.Controls.Add(this.lblReferendingNodeClass);
+			this.Controls.Add(this.lblOccurMin);
+			this.Controls.Add(this.tbOccurMin);
+			this.Controls.Add(this.lblOccurMax);
+			this.Controls.Add(this.tbOccurMax);
+			this.Controls.Add(this.lblNodeType);
 			this.Controls.Add(this.cbNodeType);
 			this.Controls.Add(this.chbDataForEach);
 			this.Controls.Add(this.bMoveUp);
 			this.Controls.Add(this.bMoveDown);
 			this.Controls.Add(this.bPromote);
 			this.Controls.Add(this.bDemote);
-			this.Controls.Add(this.lblExplainDataModel);
+			this.Controls.Add(this.lblInstances);
 			this.Controls.Add(this.lbAllRefNodes);
 			this.Controls.Add(this.bAddRefNode);
 			this.Controls.Add(this.bEditRefNode);
 			this.Controls.Add(this.bDelRefNode);
-			this.Controls.Add(this.lblExplainSelectNode);
+			this.Controls.Add(this.lblReferringClasses);
 			this.Controls.Add(this.ReferringListBox);
 			this.Name = "FormDataModel";
 			this.Text = "Lanneria | Data Model";

@@ -11,24 +11,24 @@ namespace Lanneria
 		public FieldDef Schema;
 		private System.Windows.Forms.ListBox lbAllRefNodes;
 		public System.Windows.Forms.ListBox ReferringListBox;
-		private System.Windows.Forms.Label lblReferendingNodeClass;
+		private System.Windows.Forms.Label lblNodeType;
 		private System.Windows.Forms.ComboBox cbNodeType;
 		private System.Windows.Forms.CheckBox chbDataForEach;
 		private System.Windows.Forms.Button bAddRefNode;
 		private System.Windows.Forms.Button bDelRefNode;
 		private System.Windows.Forms.Button bEditRefNode;
-		private System.Windows.Forms.Label lblAllRefInstances;
-		private System.Windows.Forms.Label lblNameText;
-		private System.Windows.Forms.TextBox tbMinMaxO;
-		private System.Windows.Forms.TextBox tbNodeName;
+		private System.Windows.Forms.Label lblOccurMax;
+		private System.Windows.Forms.Label lblOccurMin;
+		private System.Windows.Forms.TextBox tbOccurMax;
+		private System.Windows.Forms.TextBox tbOccurMin;
 		private System.Windows.Forms.Label lbTitle;
 		public System.Windows.Forms.TreeView StructureTree;
 		private System.Windows.Forms.Button bMoveUp;
 		private System.Windows.Forms.Button bPromote;
 		private System.Windows.Forms.Button bMoveDown;
 		private System.Windows.Forms.Button bDemote;
-		private System.Windows.Forms.Label lblExplainDataModel;
-		private System.Windows.Forms.Label lblExplainSelectNode;
+		private System.Windows.Forms.Label lblInstances;
+		private System.Windows.Forms.Label lblReferringClasses;
 		private System.Windows.Forms.ContextMenu dataModelContextMenu;
 		private System.Windows.Forms.MenuItem menuItemAddNode;
 		private System.Windows.Forms.MenuItem menuItemDeleteNode;
@@ -147,15 +147,15 @@ namespace Lanneria
 			bool isNotReferenceRoot = !(CurrentNode == Program.Model.ReferenceClasses);
 			bool isReferenceClass = (CurrentNode.Parent == Program.Model.ReferenceClasses);
 			bool isNotNodeRoot = !(CurrentNode == Program.Model.NodeClasses);
-			tbNodeName.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
-			tbMinMaxO.Visible = tbNodeName.Visible;
-			lblNameText.Visible = tbNodeName.Visible;
-			lblAllRefInstances.Visible = tbNodeName.Visible;
-			tbNodeName.Text = Schema.OccurMin.ToString();
-			tbMinMaxO.Text = Schema.OccurMax.ToString();
+			tbOccurMin.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
+			tbOccurMax.Visible = tbOccurMin.Visible;
+			lblOccurMin.Visible = tbOccurMin.Visible;
+			lblOccurMax.Visible = tbOccurMin.Visible;
+			tbOccurMin.Text = Schema.OccurMin.ToString();
+			tbOccurMax.Text = Schema.OccurMax.ToString();
 			bool curNodeIsReferenceNode = (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses);
-			lblExplainSelectNode.Visible = curNodeIsReferenceNode;
-			lblExplainDataModel.Visible = curNodeIsReferenceNode;
+			lblReferringClasses.Visible = curNodeIsReferenceNode;
+			lblInstances.Visible = curNodeIsReferenceNode;
 			ReferringListBox.Visible = curNodeIsReferenceNode;
 			lbAllRefNodes.Visible = curNodeIsReferenceNode;
 			bEditRefNode.Visible = curNodeIsReferenceNode;
@@ -175,7 +175,7 @@ namespace Lanneria
 				chbDataForEach.Checked = Schema.IsDisplayField;
 			}
 			cbNodeType.Visible = (CurrentNode.Nodes.Count == 0);
-			lblReferendingNodeClass.Visible = cbNodeType.Visible;
+			lblNodeType.Visible = cbNodeType.Visible;
 			if (cbNodeType.Visible)
 				ShowReferenceFormElements();
 			updateButtonState();
@@ -435,16 +435,16 @@ namespace Lanneria
 			}
 		}
 
-		private void tbNodeName_TextChanged(object sender, EventArgs e)
+		private void tbOccurMin_TextChanged(object sender, EventArgs e)
 		{
 			try
 			{
-				if (IntegerType.Validate(tbNodeName))
+				if (IntegerType.Validate(tbOccurMin))
 				{
 					// Showing a definition fills the box too; only a new value modifies the model.
-					if (Schema.OccurMin != Convert.ToInt32(tbNodeName.Text))
+					if (Schema.OccurMin != Convert.ToInt32(tbOccurMin.Text))
 						Program.MibLoader.Modified = true;
-					Schema.OccurMin = Convert.ToInt32(tbNodeName.Text);
+					Schema.OccurMin = Convert.ToInt32(tbOccurMin.Text);
 				}
 			}
 			catch(Exception up)
@@ -453,16 +453,16 @@ namespace Lanneria
 			}
 		}
 
-		private void tbMinMaxO_TextChanged(object sender, EventArgs e)
+		private void tbOccurMax_TextChanged(object sender, EventArgs e)
 		{
 			try
 			{
-				if (IntegerType.Validate(tbMinMaxO))
+				if (IntegerType.Validate(tbOccurMax))
 				{
 					// Showing a definition fills the box too; only a new value modifies the model.
-					if (Schema.OccurMax != Convert.ToInt32(tbMinMaxO.Text))
+					if (Schema.OccurMax != Convert.ToInt32(tbOccurMax.Text))
 						Program.MibLoader.Modified = true;
-					Schema.OccurMax = Convert.ToInt32(tbMinMaxO.Text);
+					Schema.OccurMax = Convert.ToInt32(tbOccurMax.Text);
 				}
 			}
 			catch(Exception up)

@@ -185,7 +185,7 @@ namespace Lanneria.Tests
 				App.WhenShown<FormDataModel>(f =>
 				{
 					AddDefinition(f, Program.Model.NodeClasses, parent);
-					Field<TextBox>(f, "tbNodeName").Text = "0";
+					Field<TextBox>(f, "tbOccurMin").Text = "0";
 					AddDefinition(f, Program.Model.NodeClasses, moved);
 					Field<Button>(f, "buttonClose").PerformClick();
 				});
