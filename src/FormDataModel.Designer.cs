@@ -155,7 +155,7 @@ namespace Lanneria
 			this.cbNodeType.Name = "cbNodeType";
 			this.cbNodeType.Size = new System.Drawing.Size(232, 21);
 			this.cbNodeType.TabIndex = 7;
-			this.cbNodeType.DropDown += new System.EventHandler(this.cbNodeType_SelectedValueChanged);
+			this.cbNodeType.DropDown += new System.EventHandler(this.cbNodeType_DropDown);
 			this.cbNodeType.SelectionChangeCommitted += new System.EventHandler(this.cbNodeType_SelectionChangeCommitted);
 			this.cbNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
 			// 

@@ -273,7 +273,7 @@ namespace Lanneria
 			{
 				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
 				{
-					BuildTypeList(Schema, null, 4);
+					RebuildNodeFields(Schema, null, 4);
 				}
 				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 				{
@@ -295,7 +295,7 @@ namespace Lanneria
 			}
 		}
 
-		public void BuildTypeList(FieldDef source, FieldDef target, int mode)
+		public void RebuildNodeFields(FieldDef source, FieldDef target, int mode)
 		{
 			int updateFlag = 0;
 			ArrayList parentPath = new ArrayList();
@@ -326,7 +326,7 @@ namespace Lanneria
 		{
 			NamedTreeNode nodeNewParent = (NamedTreeNode) CurrentNode.PrevNode;
 			if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
-				BuildTypeList(Schema, nodeNewParent.ModelReference, 5);
+				RebuildNodeFields(Schema, nodeNewParent.ModelReference, 5);
 			if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 			{
 				ArrayList parentPath = new ArrayList();
@@ -379,7 +379,7 @@ namespace Lanneria
 				newDefinition.AssignNextId();
 				newDefinition.SetValue(Program.Types[0]);
 				if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
-					BuildTypeList(CurrentNode.ModelReference, newDefinition, 2);
+					RebuildNodeFields(CurrentNode.ModelReference, newDefinition, 2);
 				if ((CurrentNode.FindRootNode() == Program.Model.ReferenceClasses) & (Program.Model.GetDepth(CurrentNode) >= 1))
 				{
 					ArrayList parentPath = new ArrayList();
@@ -405,7 +405,7 @@ namespace Lanneria
 					NamedTreeNode selectedNodeParent = (NamedTreeNode) CurrentNode.Parent;
 					if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
 					{
-						BuildTypeList(Schema, null, 3);
+						RebuildNodeFields(Schema, null, 3);
 					}
 					if ((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses))
 					{
@@ -471,7 +471,7 @@ namespace Lanneria
 			}
 		}
 
-		private void cbNodeType_SelectedValueChanged(object sender, System.EventArgs e)
+		private void cbNodeType_DropDown(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -485,7 +485,7 @@ namespace Lanneria
 
 		/// <summary>
 		/// Stores the type the user picked for the selected leaf and clears the values the fields
-		/// of that definition hold (mode 1 of BuildTypeList and RebuildTree). Picking one of the
+		/// of that definition hold (mode 1 of RebuildNodeFields and RebuildTree). Picking one of the
 		/// two separator lines puts the current type back.
 		/// </summary>
 		private void cbNodeType_SelectionChangeCommitted(object sender, System.EventArgs e)
@@ -502,7 +502,7 @@ namespace Lanneria
 					return;
 				Schema.SetValue(selected);
 				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
-					BuildTypeList(Schema, null, 1);
+					RebuildNodeFields(Schema, null, 1);
 				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 				{
 					ArrayList parentPath = new ArrayList();
