@@ -22,7 +22,7 @@ namespace Lanneria
 			this.tbOccurMax = new System.Windows.Forms.TextBox();
 			this.lblNodeType = new System.Windows.Forms.Label();
 			this.cbNodeType = new System.Windows.Forms.ComboBox();
-			this.chbDataForEach = new System.Windows.Forms.CheckBox();
+			this.chbDisplayField = new System.Windows.Forms.CheckBox();
 			this.bMoveUp = new System.Windows.Forms.Button();
 			this.bMoveDown = new System.Windows.Forms.Button();
 			this.bPromote = new System.Windows.Forms.Button();
@@ -159,14 +159,14 @@ namespace Lanneria
 			this.cbNodeType.SelectionChangeCommitted += new System.EventHandler(this.cbNodeType_SelectionChangeCommitted);
 			this.cbNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
 			// 
-			// chbDataForEach
+			// chbDisplayField
 			// 
-			this.chbDataForEach.Location = new System.Drawing.Point(272, 106);
-			this.chbDataForEach.Name = "chbDataForEach";
-			this.chbDataForEach.Size = new System.Drawing.Size(280, 20);
-			this.chbDataForEach.TabIndex = 8;
-			this.chbDataForEach.Text = "Display field";
-			this.chbDataForEach.CheckedChanged += new System.EventHandler(this.chbDataForEach_CheckedChanged);
+			this.chbDisplayField.Location = new System.Drawing.Point(272, 106);
+			this.chbDisplayField.Name = "chbDisplayField";
+			this.chbDisplayField.Size = new System.Drawing.Size(280, 20);
+			this.chbDisplayField.TabIndex = 8;
+			this.chbDisplayField.Text = "Display field";
+			this.chbDisplayField.CheckedChanged += new System.EventHandler(this.chbDisplayField_CheckedChanged);
 			// 
 			// bMoveUp
 			// 
@@ -284,7 +284,7 @@ namespace Lanneria
 			this.Controls.Add(this.tbOccurMax);
 			this.Controls.Add(this.lblNodeType);
 			this.Controls.Add(this.cbNodeType);
-			this.Controls.Add(this.chbDataForEach);
+			this.Controls.Add(this.chbDisplayField);
 			this.Controls.Add(this.bMoveUp);
 			this.Controls.Add(this.bMoveDown);
 			this.Controls.Add(this.bPromote);

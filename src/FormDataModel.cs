@@ -13,7 +13,7 @@ namespace Lanneria
 		public System.Windows.Forms.ListBox ReferringListBox;
 		private System.Windows.Forms.Label lblNodeType;
 		private System.Windows.Forms.ComboBox cbNodeType;
-		private System.Windows.Forms.CheckBox chbDataForEach;
+		private System.Windows.Forms.CheckBox chbDisplayField;
 		private System.Windows.Forms.Button bAddRefNode;
 		private System.Windows.Forms.Button bDelRefNode;
 		private System.Windows.Forms.Button bEditRefNode;
@@ -169,10 +169,10 @@ namespace Lanneria
 			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
 			// The display fields give the instances of a reference class their names, so the flag is
 			// offered for the fields of reference classes too.
-			chbDataForEach.Visible = (curNodeIsRootNode | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
-			if (chbDataForEach.Visible)
+			chbDisplayField.Visible = (curNodeIsRootNode | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
+			if (chbDisplayField.Visible)
 			{
-				chbDataForEach.Checked = Schema.IsDisplayField;
+				chbDisplayField.Checked = Schema.IsDisplayField;
 			}
 			cbNodeType.Visible = (CurrentNode.Nodes.Count == 0);
 			lblNodeType.Visible = cbNodeType.Visible;
@@ -517,13 +517,13 @@ namespace Lanneria
 			}
 		}
 
-		private void chbDataForEach_CheckedChanged(object sender, System.EventArgs e)
+		private void chbDisplayField_CheckedChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if (Schema.IsDisplayField != chbDataForEach.Checked)
+				if (Schema.IsDisplayField != chbDisplayField.Checked)
 					Program.MibLoader.Modified = true;
-				Schema.IsDisplayField = chbDataForEach.Checked;
+				Schema.IsDisplayField = chbDisplayField.Checked;
 			}
 			catch(Exception up)
 			{

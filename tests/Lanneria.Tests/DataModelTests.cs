@@ -136,7 +136,7 @@ namespace Lanneria.Tests
 					// a reference class whose display field names its instances, with one instance
 					NamedTreeNode vendor = AddDefinition(f, Program.Model.ReferenceClasses, "vendor" + u);
 					AddDefinition(f, vendor, "name");
-					Field<CheckBox>(f, "chbDataForEach").Checked = true;
+					Field<CheckBox>(f, "chbDisplayField").Checked = true;
 					App.WhenShown<FormDataEntry>(d =>
 					{
 						Field<Panel>(d, "panelFields").Controls.OfType<TextBox>().Single().Text = "Acme";
