@@ -62,7 +62,7 @@ namespace Lanneria
 			Links.Definition = fieldDef;
 		}
 
-		public void Refresh()
+		public void Clear()
 		{
 			Links.RemoveAllFields();
 			NodeClasses.ModelReference.RemoveAllNodes();

@@ -31,7 +31,7 @@ namespace Lanneria
 			StatusNotifier.Reset();
 			Program.MainForm.nodeTreeView.Nodes.Clear();
 			Program.MainForm.discoveredNodesListView.Items.Clear();
-			Program.Model.Refresh();
+			Program.Model.Clear();
 			Program.MainForm.textBox1.Clear();
 		}
 
