@@ -84,9 +84,6 @@ namespace Lanneria
 			while ( treeNode.Nodes.Count != 0 )
 				RemoveNode( (NamedTreeNode) treeNode.Nodes[0] );
 
-			// Hold a reference to the entity ...
-			FieldDef fieldDef = treeNode.ModelReference;
-
 			// Remove the node ...
 			treeNode.Remove();
 

@@ -133,7 +133,7 @@ namespace Lanneria
                 XmlNodeFactory.CreateElement ( 
                     "uniqueId", Id ) );
 
-			XmlNode idOfFieldDefChild = xmlNode.AppendChild ( 
+			xmlNode.AppendChild ( 
                 XmlNodeFactory.CreateElement( 
                     "idOfFieldDef", Definition.Id));
 

@@ -69,9 +69,7 @@ namespace Lanneria
 				int theIndex = curNode.Index;
 				TreeNode theParent = curNode.Parent;
 				CurrentNode.Remove();
-				TreeNodeCollection theCollection = theParent.Nodes;
-				int theIndex2 = theIndex - 1;
-				theCollection.Insert(theIndex2, curNode);
+				theParent.Nodes.Insert(theIndex - 1, curNode);
 				SelectNode(curNode);
 				updateButtonState();
 				Program.MibLoader.Modified = true;
