@@ -124,10 +124,7 @@ namespace Lanneria
 		/// </summary>
 		public XmlNode ToXmlDefinition(){
 		
-			string name = "field";
-			string text = "";
-
-			XmlNode xmlNode = XmlNodeFactory.CreateElement ( name, text );
+			XmlNode xmlNode = XmlNodeFactory.CreateElement ( "field", "" );
 
 			xmlNode.AppendChild ( 
                 XmlNodeFactory.CreateElement ( 
