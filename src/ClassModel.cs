@@ -101,9 +101,9 @@ namespace Lanneria
 		public void CollectNodes (NamedTreeNode node, FieldDef definition, System.Collections.ArrayList vector)
 		{
 			// GetNodeCount(false) counts only direct children, so only leaves can match.
-			bool clause0 = (node.GetNodeCount (false) == 0);
+			bool isLeaf = (node.GetNodeCount (false) == 0);
 
-			if (clause0 && node.ModelReference.Value == definition)
+			if (isLeaf && node.ModelReference.Value == definition)
 			{
 				vector.Add (node.ModelReference);
 			}

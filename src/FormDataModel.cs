@@ -164,10 +164,10 @@ namespace Lanneria
 				RefreshInstanceList();
 				FillReferenceFormElements();
 			}
-			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
+			bool curNodeIsNodeClass = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
 			// The display fields give the instances of a reference class their names, so the flag is
 			// offered for the fields of reference classes too.
-			chbDisplayField.Visible = (curNodeIsRootNode | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
+			chbDisplayField.Visible = (curNodeIsNodeClass | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
 			if (chbDisplayField.Visible)
 			{
 				chbDisplayField.Checked = Schema.IsDisplayField;
@@ -343,14 +343,14 @@ namespace Lanneria
 		{
 			try
 			{
-				NamedTreeNode bTempPointer = CurrentNode;
+				NamedTreeNode previousNode = CurrentNode;
 				SelectNode((NamedTreeNode) StructureTree.GetNodeAt(e.X, e.Y));
 				if (CurrentNode == null)
 					return;
 				if (e.Button == System.Windows.Forms.MouseButtons.Left)
 				{
 					StructureTree.LabelEdit = false;
-					if (CurrentNode == bTempPointer)
+					if (CurrentNode == previousNode)
 						StructureTree.LabelEdit = !((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode == Program.Model.NodeClasses));
 				}
 				if (e.Button == System.Windows.Forms.MouseButtons.Right)
