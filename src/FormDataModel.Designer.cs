@@ -12,27 +12,27 @@ namespace Lanneria
 			this.StructureTree = new System.Windows.Forms.TreeView();
 			this.dataModelContextMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItemAddNode = new System.Windows.Forms.MenuItem();
-			this.menuItemAddReferringNode = new System.Windows.Forms.MenuItem();
 			this.menuItemDeleteNode = new System.Windows.Forms.MenuItem();
-			this.menuItemAddReferenceClass = new System.Windows.Forms.MenuItem();
+			this.menuItemSeparator = new System.Windows.Forms.MenuItem();
+			this.menuItemExpandAll = new System.Windows.Forms.MenuItem();
 			this.lbTitle = new System.Windows.Forms.Label();
-			this.lblNameText = new System.Windows.Forms.Label();
-			this.tbNodeName = new System.Windows.Forms.TextBox();
-			this.lblAllRefInstances = new System.Windows.Forms.Label();
-			this.tbMinMaxO = new System.Windows.Forms.TextBox();
-			this.lblReferendingNodeClass = new System.Windows.Forms.Label();
+			this.lblOccurMin = new System.Windows.Forms.Label();
+			this.tbOccurMin = new System.Windows.Forms.TextBox();
+			this.lblOccurMax = new System.Windows.Forms.Label();
+			this.tbOccurMax = new System.Windows.Forms.TextBox();
+			this.lblNodeType = new System.Windows.Forms.Label();
 			this.cbNodeType = new System.Windows.Forms.ComboBox();
-			this.chbDataForEach = new System.Windows.Forms.CheckBox();
-			this.bAccept = new System.Windows.Forms.Button();
+			this.chbDisplayField = new System.Windows.Forms.CheckBox();
+			this.bMoveUp = new System.Windows.Forms.Button();
+			this.bMoveDown = new System.Windows.Forms.Button();
 			this.bPromote = new System.Windows.Forms.Button();
-			this.bNew = new System.Windows.Forms.Button();
 			this.bDemote = new System.Windows.Forms.Button();
-			this.lblExplainDataModel = new System.Windows.Forms.Label();
+			this.lblInstances = new System.Windows.Forms.Label();
 			this.lbAllRefNodes = new System.Windows.Forms.ListBox();
-			this.bDeleteRefClass = new System.Windows.Forms.Button();
+			this.bAddRefNode = new System.Windows.Forms.Button();
 			this.bEditRefNode = new System.Windows.Forms.Button();
 			this.bDelRefNode = new System.Windows.Forms.Button();
-			this.lblExplainSelectNode = new System.Windows.Forms.Label();
+			this.lblReferringClasses = new System.Windows.Forms.Label();
 			this.ReferringListBox = new System.Windows.Forms.ListBox();
 			this.SuspendLayout();
 			// 
@@ -60,15 +60,15 @@ namespace Lanneria
 			this.StructureTree.TabIndex = 0;
 			this.StructureTree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.StructureTree_MouseDown);
 			this.StructureTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.StructureTree_AfterSelect);
-			this.StructureTree.MouseEnter += new System.EventHandler(this.AT_Data_Model_MouseDown);
+			this.StructureTree.MouseEnter += new System.EventHandler(this.StructureTree_MouseEnter);
 			// 
 			// dataModelContextMenu
 			// 
 			this.dataModelContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																								 this.menuItemAddNode,
-																								 this.menuItemAddReferringNode,
 																								 this.menuItemDeleteNode,
-																								 this.menuItemAddReferenceClass});
+																								 this.menuItemSeparator,
+																								 this.menuItemExpandAll});
 			// 
 			// menuItemAddNode
 			// 
@@ -76,22 +76,22 @@ namespace Lanneria
 			this.menuItemAddNode.Text = "Add";
 			this.menuItemAddNode.Click += new System.EventHandler(this.menuItemNewNode_Click);
 			// 
-			// menuItemAddReferringNode
-			// 
-			this.menuItemAddReferringNode.Index = 1;
-			this.menuItemAddReferringNode.Text = "Delete";
-			this.menuItemAddReferringNode.Click += new System.EventHandler(this.menuItemDeleteNode_Click);
-			// 
 			// menuItemDeleteNode
 			// 
-			this.menuItemDeleteNode.Index = 2;
-			this.menuItemDeleteNode.Text = "-";
+			this.menuItemDeleteNode.Index = 1;
+			this.menuItemDeleteNode.Text = "Delete";
+			this.menuItemDeleteNode.Click += new System.EventHandler(this.menuItemDeleteNode_Click);
 			// 
-			// menuItemAddReferenceClass
+			// menuItemSeparator
 			// 
-			this.menuItemAddReferenceClass.Index = 3;
-			this.menuItemAddReferenceClass.Text = "Expand all";
-			this.menuItemAddReferenceClass.Click += new System.EventHandler(this.bExpand_Click);
+			this.menuItemSeparator.Index = 2;
+			this.menuItemSeparator.Text = "-";
+			// 
+			// menuItemExpandAll
+			// 
+			this.menuItemExpandAll.Index = 3;
+			this.menuItemExpandAll.Text = "Expand all";
+			this.menuItemExpandAll.Click += new System.EventHandler(this.menuItemExpandAll_Click);
 			// 
 			// lbTitle
 			// 
@@ -101,52 +101,52 @@ namespace Lanneria
 			this.lbTitle.TabIndex = 1;
 			this.lbTitle.Text = "";
 			// 
-			// lblNameText
+			// lblOccurMin
 			// 
-			this.lblNameText.Location = new System.Drawing.Point(272, 32);
-			this.lblNameText.Name = "lblNameText";
-			this.lblNameText.Size = new System.Drawing.Size(136, 20);
-			this.lblNameText.TabIndex = 2;
-			this.lblNameText.Text = "Minimum occurrences :";
-			this.lblNameText.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			this.lblOccurMin.Location = new System.Drawing.Point(272, 32);
+			this.lblOccurMin.Name = "lblOccurMin";
+			this.lblOccurMin.Size = new System.Drawing.Size(136, 20);
+			this.lblOccurMin.TabIndex = 2;
+			this.lblOccurMin.Text = "Minimum occurrences :";
+			this.lblOccurMin.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
 			// 
-			// tbNodeName
+			// tbOccurMin
 			// 
-			this.tbNodeName.Location = new System.Drawing.Point(416, 30);
-			this.tbNodeName.Name = "tbNodeName";
-			this.tbNodeName.Size = new System.Drawing.Size(48, 20);
-			this.tbNodeName.TabIndex = 3;
-			this.tbNodeName.Text = "";
-			this.tbNodeName.TextChanged += new System.EventHandler(this.tbNodeName_TextChanged);
-			this.tbNodeName.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
+			this.tbOccurMin.Location = new System.Drawing.Point(416, 30);
+			this.tbOccurMin.Name = "tbOccurMin";
+			this.tbOccurMin.Size = new System.Drawing.Size(48, 20);
+			this.tbOccurMin.TabIndex = 3;
+			this.tbOccurMin.Text = "";
+			this.tbOccurMin.TextChanged += new System.EventHandler(this.tbOccurMin_TextChanged);
+			this.tbOccurMin.MouseEnter += new System.EventHandler(this.lbl_cardinalityRequired_Click);
 			// 
-			// lblAllRefInstances
+			// lblOccurMax
 			// 
-			this.lblAllRefInstances.Location = new System.Drawing.Point(272, 56);
-			this.lblAllRefInstances.Name = "lblAllRefInstances";
-			this.lblAllRefInstances.Size = new System.Drawing.Size(136, 20);
-			this.lblAllRefInstances.TabIndex = 4;
-			this.lblAllRefInstances.Text = "Maximum occurrences :";
-			this.lblAllRefInstances.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			this.lblOccurMax.Location = new System.Drawing.Point(272, 56);
+			this.lblOccurMax.Name = "lblOccurMax";
+			this.lblOccurMax.Size = new System.Drawing.Size(136, 20);
+			this.lblOccurMax.TabIndex = 4;
+			this.lblOccurMax.Text = "Maximum occurrences :";
+			this.lblOccurMax.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
 			// 
-			// tbMinMaxO
+			// tbOccurMax
 			// 
-			this.tbMinMaxO.Location = new System.Drawing.Point(416, 54);
-			this.tbMinMaxO.Name = "tbMinMaxO";
-			this.tbMinMaxO.Size = new System.Drawing.Size(48, 20);
-			this.tbMinMaxO.TabIndex = 5;
-			this.tbMinMaxO.Text = "";
-			this.tbMinMaxO.TextChanged += new System.EventHandler(this.tbMinMaxO_TextChanged);
-			this.tbMinMaxO.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
+			this.tbOccurMax.Location = new System.Drawing.Point(416, 54);
+			this.tbOccurMax.Name = "tbOccurMax";
+			this.tbOccurMax.Size = new System.Drawing.Size(48, 20);
+			this.tbOccurMax.TabIndex = 5;
+			this.tbOccurMax.Text = "";
+			this.tbOccurMax.TextChanged += new System.EventHandler(this.tbOccurMax_TextChanged);
+			this.tbOccurMax.MouseEnter += new System.EventHandler(this.lbl_cardinalityAllowed_Click);
 			// 
-			// lblReferendingNodeClass
+			// lblNodeType
 			// 
-			this.lblReferendingNodeClass.Location = new System.Drawing.Point(272, 82);
-			this.lblReferendingNodeClass.Name = "lblReferendingNodeClass";
-			this.lblReferendingNodeClass.Size = new System.Drawing.Size(48, 20);
-			this.lblReferendingNodeClass.TabIndex = 6;
-			this.lblReferendingNodeClass.Text = "Type :";
-			this.lblReferendingNodeClass.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
+			this.lblNodeType.Location = new System.Drawing.Point(272, 82);
+			this.lblNodeType.Name = "lblNodeType";
+			this.lblNodeType.Size = new System.Drawing.Size(48, 20);
+			this.lblNodeType.TabIndex = 6;
+			this.lblNodeType.Text = "Type :";
+			this.lblNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
 			// 
 			// cbNodeType
 			// 
@@ -155,48 +155,48 @@ namespace Lanneria
 			this.cbNodeType.Name = "cbNodeType";
 			this.cbNodeType.Size = new System.Drawing.Size(232, 21);
 			this.cbNodeType.TabIndex = 7;
-			this.cbNodeType.DropDown += new System.EventHandler(this.cbNodeType_SelectedValueChanged);
+			this.cbNodeType.DropDown += new System.EventHandler(this.cbNodeType_DropDown);
 			this.cbNodeType.SelectionChangeCommitted += new System.EventHandler(this.cbNodeType_SelectionChangeCommitted);
 			this.cbNodeType.MouseEnter += new System.EventHandler(this.lbl_nodeType_Click);
 			// 
-			// chbDataForEach
+			// chbDisplayField
 			// 
-			this.chbDataForEach.Location = new System.Drawing.Point(272, 106);
-			this.chbDataForEach.Name = "chbDataForEach";
-			this.chbDataForEach.Size = new System.Drawing.Size(280, 20);
-			this.chbDataForEach.TabIndex = 8;
-			this.chbDataForEach.Text = "Display field";
-			this.chbDataForEach.CheckedChanged += new System.EventHandler(this.chbDataForEach_CheckedChanged);
+			this.chbDisplayField.Location = new System.Drawing.Point(272, 106);
+			this.chbDisplayField.Name = "chbDisplayField";
+			this.chbDisplayField.Size = new System.Drawing.Size(280, 20);
+			this.chbDisplayField.TabIndex = 8;
+			this.chbDisplayField.Text = "Display field";
+			this.chbDisplayField.CheckedChanged += new System.EventHandler(this.chbDisplayField_CheckedChanged);
 			// 
-			// bAccept
+			// bMoveUp
 			// 
-			this.bAccept.Location = new System.Drawing.Point(272, 132);
-			this.bAccept.Name = "bAccept";
-			this.bAccept.Size = new System.Drawing.Size(64, 23);
-			this.bAccept.TabIndex = 9;
-			this.bAccept.Text = "Move up";
-			this.bAccept.Click += new System.EventHandler(this.menuItemMoveUp_clicked);
-			this.bAccept.MouseEnter += new System.EventHandler(this.bPromote_Click);
+			this.bMoveUp.Location = new System.Drawing.Point(272, 132);
+			this.bMoveUp.Name = "bMoveUp";
+			this.bMoveUp.Size = new System.Drawing.Size(64, 23);
+			this.bMoveUp.TabIndex = 9;
+			this.bMoveUp.Text = "Move up";
+			this.bMoveUp.Click += new System.EventHandler(this.bMoveUp_Click);
+			this.bMoveUp.MouseEnter += new System.EventHandler(this.bMoveUp_MouseEnter);
+			// 
+			// bMoveDown
+			// 
+			this.bMoveDown.Location = new System.Drawing.Point(342, 132);
+			this.bMoveDown.Name = "bMoveDown";
+			this.bMoveDown.Size = new System.Drawing.Size(64, 23);
+			this.bMoveDown.TabIndex = 10;
+			this.bMoveDown.Text = "Move down";
+			this.bMoveDown.Click += new System.EventHandler(this.bMoveDown_Click);
+			this.bMoveDown.MouseEnter += new System.EventHandler(this.bMoveDown_MouseEnter);
 			// 
 			// bPromote
 			// 
-			this.bPromote.Location = new System.Drawing.Point(342, 132);
+			this.bPromote.Location = new System.Drawing.Point(412, 132);
 			this.bPromote.Name = "bPromote";
 			this.bPromote.Size = new System.Drawing.Size(64, 23);
-			this.bPromote.TabIndex = 10;
-			this.bPromote.Text = "Move down";
-			this.bPromote.Click += new System.EventHandler(this.menuItemMoveDown_clicked);
-			this.bPromote.MouseEnter += new System.EventHandler(this.bDemote_Click);
-			// 
-			// bNew
-			// 
-			this.bNew.Location = new System.Drawing.Point(412, 132);
-			this.bNew.Name = "bNew";
-			this.bNew.Size = new System.Drawing.Size(64, 23);
-			this.bNew.TabIndex = 11;
-			this.bNew.Text = "Promote";
-			this.bNew.Click += new System.EventHandler(this.promote_Click);
-			this.bNew.MouseEnter += new System.EventHandler(this.bDeleteRefClass_Click_1);
+			this.bPromote.TabIndex = 11;
+			this.bPromote.Text = "Promote";
+			this.bPromote.Click += new System.EventHandler(this.promote_Click);
+			this.bPromote.MouseEnter += new System.EventHandler(this.bPromote_MouseEnter);
 			// 
 			// bDemote
 			// 
@@ -206,16 +206,16 @@ namespace Lanneria
 			this.bDemote.TabIndex = 12;
 			this.bDemote.Text = "Demote";
 			this.bDemote.Click += new System.EventHandler(this.demote_Click);
-			this.bDemote.MouseEnter += new System.EventHandler(this.ch_DataForEach_Click);
+			this.bDemote.MouseEnter += new System.EventHandler(this.bDemote_MouseEnter);
 			// 
-			// lblExplainDataModel
+			// lblInstances
 			// 
-			this.lblExplainDataModel.Location = new System.Drawing.Point(272, 164);
-			this.lblExplainDataModel.Name = "lblExplainDataModel";
-			this.lblExplainDataModel.Size = new System.Drawing.Size(192, 16);
-			this.lblExplainDataModel.TabIndex = 13;
-			this.lblExplainDataModel.Text = "Instances :";
-			this.lblExplainDataModel.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
+			this.lblInstances.Location = new System.Drawing.Point(272, 164);
+			this.lblInstances.Name = "lblInstances";
+			this.lblInstances.Size = new System.Drawing.Size(192, 16);
+			this.lblInstances.TabIndex = 13;
+			this.lblInstances.Text = "Instances :";
+			this.lblInstances.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
 			// 
 			// lbAllRefNodes
 			// 
@@ -225,15 +225,15 @@ namespace Lanneria
 			this.lbAllRefNodes.TabIndex = 14;
 			this.lbAllRefNodes.MouseEnter += new System.EventHandler(this.lbl_referenceClassTo_Click);
 			// 
-			// bDeleteRefClass
+			// bAddRefNode
 			// 
-			this.bDeleteRefClass.Location = new System.Drawing.Point(472, 182);
-			this.bDeleteRefClass.Name = "bDeleteRefClass";
-			this.bDeleteRefClass.Size = new System.Drawing.Size(80, 23);
-			this.bDeleteRefClass.TabIndex = 15;
-			this.bDeleteRefClass.Text = "Add";
-			this.bDeleteRefClass.Click += new System.EventHandler(this.bAddRefNode_Click);
-			this.bDeleteRefClass.MouseEnter += new System.EventHandler(this.bNew_Click);
+			this.bAddRefNode.Location = new System.Drawing.Point(472, 182);
+			this.bAddRefNode.Name = "bAddRefNode";
+			this.bAddRefNode.Size = new System.Drawing.Size(80, 23);
+			this.bAddRefNode.TabIndex = 15;
+			this.bAddRefNode.Text = "Add";
+			this.bAddRefNode.Click += new System.EventHandler(this.bAddRefNode_Click);
+			this.bAddRefNode.MouseEnter += new System.EventHandler(this.bAddRefNode_MouseEnter);
 			// 
 			// bEditRefNode
 			// 
@@ -243,7 +243,7 @@ namespace Lanneria
 			this.bEditRefNode.TabIndex = 16;
 			this.bEditRefNode.Text = "Change";
 			this.bEditRefNode.Click += new System.EventHandler(this.bEditRefNode_Click);
-			this.bEditRefNode.MouseEnter += new System.EventHandler(this.bEditRefNode_Click_1);
+			this.bEditRefNode.MouseEnter += new System.EventHandler(this.bEditRefNode_MouseEnter);
 			// 
 			// bDelRefNode
 			// 
@@ -253,16 +253,16 @@ namespace Lanneria
 			this.bDelRefNode.TabIndex = 17;
 			this.bDelRefNode.Text = "Delete";
 			this.bDelRefNode.Click += new System.EventHandler(this.bDelRefNode_Click);
-			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_Click_1);
+			this.bDelRefNode.MouseEnter += new System.EventHandler(this.bDelRefNode_MouseEnter);
 			// 
-			// lblExplainSelectNode
+			// lblReferringClasses
 			// 
-			this.lblExplainSelectNode.Location = new System.Drawing.Point(272, 296);
-			this.lblExplainSelectNode.Name = "lblExplainSelectNode";
-			this.lblExplainSelectNode.Size = new System.Drawing.Size(280, 16);
-			this.lblExplainSelectNode.TabIndex = 18;
-			this.lblExplainSelectNode.Text = "Node classes referring to it :";
-			this.lblExplainSelectNode.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
+			this.lblReferringClasses.Location = new System.Drawing.Point(272, 296);
+			this.lblReferringClasses.Name = "lblReferringClasses";
+			this.lblReferringClasses.Size = new System.Drawing.Size(280, 16);
+			this.lblReferringClasses.TabIndex = 18;
+			this.lblReferringClasses.Text = "Node classes referring to it :";
+			this.lblReferringClasses.MouseEnter += new System.EventHandler(this.lbl_referenceClassFrom_Click);
 			// 
 			// ReferringListBox
 			// 
@@ -278,27 +278,27 @@ namespace Lanneria
 			this.ClientSize = new System.Drawing.Size(560, 440);
 			this.Controls.Add(this.StructureTree);
 			this.Controls.Add(this.lbTitle);
-			this.Controls.Add(this.lblNameText);
-			this.Controls.Add(this.tbNodeName);
-			this.Controls.Add(this.lblAllRefInstances);
-			this.Controls.Add(this.tbMinMaxO);
-			this.Controls.Add(this.lblReferendingNodeClass);
+			this.Controls.Add(this.lblOccurMin);
+			this.Controls.Add(this.tbOccurMin);
+			this.Controls.Add(this.lblOccurMax);
+			this.Controls.Add(this.tbOccurMax);
+			this.Controls.Add(this.lblNodeType);
 			this.Controls.Add(this.cbNodeType);
-			this.Controls.Add(this.chbDataForEach);
-			this.Controls.Add(this.bAccept);
+			this.Controls.Add(this.chbDisplayField);
+			this.Controls.Add(this.bMoveUp);
+			this.Controls.Add(this.bMoveDown);
 			this.Controls.Add(this.bPromote);
-			this.Controls.Add(this.bNew);
 			this.Controls.Add(this.bDemote);
-			this.Controls.Add(this.lblExplainDataModel);
+			this.Controls.Add(this.lblInstances);
 			this.Controls.Add(this.lbAllRefNodes);
-			this.Controls.Add(this.bDeleteRefClass);
+			this.Controls.Add(this.bAddRefNode);
 			this.Controls.Add(this.bEditRefNode);
 			this.Controls.Add(this.bDelRefNode);
-			this.Controls.Add(this.lblExplainSelectNode);
+			this.Controls.Add(this.lblReferringClasses);
 			this.Controls.Add(this.ReferringListBox);
 			this.Name = "FormDataModel";
 			this.Text = "Lanneria | Data Model";
-			this.Load += new System.EventHandler(this.bNew_Clicked);
+			this.Load += new System.EventHandler(this.FormDataModel_Load);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormDataModel_Closing);
 			this.Controls.SetChildIndex(this.panelBottom, 0);
 			this.ResumeLayout(false);

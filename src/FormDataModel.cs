@@ -11,29 +11,29 @@ namespace Lanneria
 		public FieldDef Schema;
 		private System.Windows.Forms.ListBox lbAllRefNodes;
 		public System.Windows.Forms.ListBox ReferringListBox;
-		private System.Windows.Forms.Label lblReferendingNodeClass;
+		private System.Windows.Forms.Label lblNodeType;
 		private System.Windows.Forms.ComboBox cbNodeType;
-		private System.Windows.Forms.CheckBox chbDataForEach;
-		private System.Windows.Forms.Button bDeleteRefClass;
+		private System.Windows.Forms.CheckBox chbDisplayField;
+		private System.Windows.Forms.Button bAddRefNode;
 		private System.Windows.Forms.Button bDelRefNode;
 		private System.Windows.Forms.Button bEditRefNode;
-		private System.Windows.Forms.Label lblAllRefInstances;
-		private System.Windows.Forms.Label lblNameText;
-		private System.Windows.Forms.TextBox tbMinMaxO;
-		private System.Windows.Forms.TextBox tbNodeName;
+		private System.Windows.Forms.Label lblOccurMax;
+		private System.Windows.Forms.Label lblOccurMin;
+		private System.Windows.Forms.TextBox tbOccurMax;
+		private System.Windows.Forms.TextBox tbOccurMin;
 		private System.Windows.Forms.Label lbTitle;
 		public System.Windows.Forms.TreeView StructureTree;
-		private System.Windows.Forms.Button bAccept;
-		private System.Windows.Forms.Button bNew;
+		private System.Windows.Forms.Button bMoveUp;
 		private System.Windows.Forms.Button bPromote;
+		private System.Windows.Forms.Button bMoveDown;
 		private System.Windows.Forms.Button bDemote;
-		private System.Windows.Forms.Label lblExplainDataModel;
-		private System.Windows.Forms.Label lblExplainSelectNode;
+		private System.Windows.Forms.Label lblInstances;
+		private System.Windows.Forms.Label lblReferringClasses;
 		private System.Windows.Forms.ContextMenu dataModelContextMenu;
 		private System.Windows.Forms.MenuItem menuItemAddNode;
-		private System.Windows.Forms.MenuItem menuItemAddReferringNode;
-		private System.Windows.Forms.MenuItem menuItemAddReferenceClass;
 		private System.Windows.Forms.MenuItem menuItemDeleteNode;
+		private System.Windows.Forms.MenuItem menuItemExpandAll;
+		private System.Windows.Forms.MenuItem menuItemSeparator;
 		private System.ComponentModel.IContainer components = null;
 
 		public FormDataModel()
@@ -61,7 +61,7 @@ namespace Lanneria
 			base.Dispose( disposing );
 		}
 
-		private void menuItemMoveUp_clicked(object sender, System.EventArgs e)
+		private void bMoveUp_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -69,9 +69,7 @@ namespace Lanneria
 				int theIndex = curNode.Index;
 				TreeNode theParent = curNode.Parent;
 				CurrentNode.Remove();
-				TreeNodeCollection theCollection = theParent.Nodes;
-				int theIndex2 = theIndex - 1;
-				theCollection.Insert(theIndex2, curNode);
+				theParent.Nodes.Insert(theIndex - 1, curNode);
 				SelectNode(curNode);
 				updateButtonState();
 				Program.MibLoader.Modified = true;
@@ -82,7 +80,7 @@ namespace Lanneria
 			}
 		}
 		
-		private void menuItemMoveDown_clicked(object sender, System.EventArgs e)
+		private void bMoveDown_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -111,7 +109,7 @@ namespace Lanneria
 			}
 		}
 		
-		private void bNew_Clicked (object sender, System.EventArgs e)
+		private void FormDataModel_Load (object sender, System.EventArgs e)
 		{
 			// The node selected last time is gone when the model was cleared or opened since then.
 			if (CurrentNode == null || CurrentNode.TreeView != StructureTree)
@@ -147,35 +145,35 @@ namespace Lanneria
 			bool isNotReferenceRoot = !(CurrentNode == Program.Model.ReferenceClasses);
 			bool isReferenceClass = (CurrentNode.Parent == Program.Model.ReferenceClasses);
 			bool isNotNodeRoot = !(CurrentNode == Program.Model.NodeClasses);
-			tbNodeName.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
-			tbMinMaxO.Visible = tbNodeName.Visible;
-			lblNameText.Visible = tbNodeName.Visible;
-			lblAllRefInstances.Visible = tbNodeName.Visible;
-			tbNodeName.Text = Schema.OccurMin.ToString();
-			tbMinMaxO.Text = Schema.OccurMax.ToString();
+			tbOccurMin.Visible = isNotReferenceRoot & !isReferenceClass & isNotNodeRoot;
+			tbOccurMax.Visible = tbOccurMin.Visible;
+			lblOccurMin.Visible = tbOccurMin.Visible;
+			lblOccurMax.Visible = tbOccurMin.Visible;
+			tbOccurMin.Text = Schema.OccurMin.ToString();
+			tbOccurMax.Text = Schema.OccurMax.ToString();
 			bool curNodeIsReferenceNode = (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses);
-			lblExplainSelectNode.Visible = curNodeIsReferenceNode;
-			lblExplainDataModel.Visible = curNodeIsReferenceNode;
+			lblReferringClasses.Visible = curNodeIsReferenceNode;
+			lblInstances.Visible = curNodeIsReferenceNode;
 			ReferringListBox.Visible = curNodeIsReferenceNode;
 			lbAllRefNodes.Visible = curNodeIsReferenceNode;
 			bEditRefNode.Visible = curNodeIsReferenceNode;
 			bDelRefNode.Visible = curNodeIsReferenceNode;
-			bDeleteRefClass.Visible = curNodeIsReferenceNode;
+			bAddRefNode.Visible = curNodeIsReferenceNode;
 			if (curNodeIsReferenceNode == true)
 			{
 				RefreshInstanceList();
 				FillReferenceFormElements();
 			}
-			bool curNodeIsRootNode = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
+			bool curNodeIsNodeClass = (CurrentNode.FindRootNode() == Program.Model.NodeClasses);
 			// The display fields give the instances of a reference class their names, so the flag is
 			// offered for the fields of reference classes too.
-			chbDataForEach.Visible = (curNodeIsRootNode | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
-			if (chbDataForEach.Visible)
+			chbDisplayField.Visible = (curNodeIsNodeClass | curNodeIsReferenceNode) & (CurrentNode.Nodes.Count == 0) & (Program.Model.GetDepth(CurrentNode) > 1);
+			if (chbDisplayField.Visible)
 			{
-				chbDataForEach.Checked = Schema.IsDisplayField;
+				chbDisplayField.Checked = Schema.IsDisplayField;
 			}
 			cbNodeType.Visible = (CurrentNode.Nodes.Count == 0);
-			lblReferendingNodeClass.Visible = cbNodeType.Visible;
+			lblNodeType.Visible = cbNodeType.Visible;
 			if (cbNodeType.Visible)
 				ShowReferenceFormElements();
 			updateButtonState();
@@ -189,16 +187,16 @@ namespace Lanneria
 			if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode == Program.Model.ReferenceClasses))
 			{
 				bDemote.Enabled = false;
+				bMoveDown.Enabled = false;
 				bPromote.Enabled = false;
-				bNew.Enabled = false;
-				bAccept.Enabled = false;
+				bMoveUp.Enabled = false;
 			}
 			else
 			{
 				bDemote.Enabled = (CurrentNode.PrevNode != null);
-				bPromote.Enabled = (CurrentNode.NextNode != null);
-				bNew.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
-				bAccept.Enabled = (CurrentNode.PrevNode != null);
+				bMoveDown.Enabled = (CurrentNode.NextNode != null);
+				bPromote.Enabled = (CurrentNode.Parent != null) && (CurrentNode.Parent.Parent != null);
+				bMoveUp.Enabled = (CurrentNode.PrevNode != null);
 			}
 		}
 
@@ -273,7 +271,7 @@ namespace Lanneria
 			{
 				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
 				{
-					BuildTypeList(Schema, null, 4);
+					RebuildNodeFields(Schema, null, 4);
 				}
 				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 				{
@@ -295,7 +293,7 @@ namespace Lanneria
 			}
 		}
 
-		public void BuildTypeList(FieldDef source, FieldDef target, int mode)
+		public void RebuildNodeFields(FieldDef source, FieldDef target, int mode)
 		{
 			int updateFlag = 0;
 			ArrayList parentPath = new ArrayList();
@@ -326,7 +324,7 @@ namespace Lanneria
 		{
 			NamedTreeNode nodeNewParent = (NamedTreeNode) CurrentNode.PrevNode;
 			if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
-				BuildTypeList(Schema, nodeNewParent.ModelReference, 5);
+				RebuildNodeFields(Schema, nodeNewParent.ModelReference, 5);
 			if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 			{
 				ArrayList parentPath = new ArrayList();
@@ -345,21 +343,21 @@ namespace Lanneria
 		{
 			try
 			{
-				NamedTreeNode bTempPointer = CurrentNode;
+				NamedTreeNode previousNode = CurrentNode;
 				SelectNode((NamedTreeNode) StructureTree.GetNodeAt(e.X, e.Y));
 				if (CurrentNode == null)
 					return;
 				if (e.Button == System.Windows.Forms.MouseButtons.Left)
 				{
 					StructureTree.LabelEdit = false;
-					if (CurrentNode == bTempPointer)
+					if (CurrentNode == previousNode)
 						StructureTree.LabelEdit = !((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode == Program.Model.NodeClasses));
 				}
 				if (e.Button == System.Windows.Forms.MouseButtons.Right)
 				{
-					menuItemAddReferringNode.Visible = (CurrentNode.Parent != null);
+					menuItemDeleteNode.Visible = (CurrentNode.Parent != null);
 					bool hasReferrers = (CurrentNode.Parent == Program.Model.ReferenceClasses) & (ReferringListBox.Items.Count != 0);
-					menuItemAddReferringNode.Enabled = !hasReferrers;
+					menuItemDeleteNode.Enabled = !hasReferrers;
 					dataModelContextMenu.Show(this.StructureTree, new System.Drawing.Point(e.X, e.Y));
 				}
 			}
@@ -379,7 +377,7 @@ namespace Lanneria
 				newDefinition.AssignNextId();
 				newDefinition.SetValue(Program.Types[0]);
 				if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
-					BuildTypeList(CurrentNode.ModelReference, newDefinition, 2);
+					RebuildNodeFields(CurrentNode.ModelReference, newDefinition, 2);
 				if ((CurrentNode.FindRootNode() == Program.Model.ReferenceClasses) & (Program.Model.GetDepth(CurrentNode) >= 1))
 				{
 					ArrayList parentPath = new ArrayList();
@@ -405,7 +403,7 @@ namespace Lanneria
 					NamedTreeNode selectedNodeParent = (NamedTreeNode) CurrentNode.Parent;
 					if ((CurrentNode == Program.Model.NodeClasses) | (CurrentNode.FindRootNode() == Program.Model.NodeClasses))
 					{
-						BuildTypeList(Schema, null, 3);
+						RebuildNodeFields(Schema, null, 3);
 					}
 					if ((CurrentNode == Program.Model.ReferenceClasses) | (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses))
 					{
@@ -423,7 +421,7 @@ namespace Lanneria
 			}			
 		}
 
-		private void bExpand_Click(object sender, EventArgs e)
+		private void menuItemExpandAll_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -435,16 +433,16 @@ namespace Lanneria
 			}
 		}
 
-		private void tbNodeName_TextChanged(object sender, EventArgs e)
+		private void tbOccurMin_TextChanged(object sender, EventArgs e)
 		{
 			try
 			{
-				if (IntegerType.Validate(tbNodeName))
+				if (IntegerType.Validate(tbOccurMin))
 				{
 					// Showing a definition fills the box too; only a new value modifies the model.
-					if (Schema.OccurMin != Convert.ToInt32(tbNodeName.Text))
+					if (Schema.OccurMin != Convert.ToInt32(tbOccurMin.Text))
 						Program.MibLoader.Modified = true;
-					Schema.OccurMin = Convert.ToInt32(tbNodeName.Text);
+					Schema.OccurMin = Convert.ToInt32(tbOccurMin.Text);
 				}
 			}
 			catch(Exception up)
@@ -453,16 +451,16 @@ namespace Lanneria
 			}
 		}
 
-		private void tbMinMaxO_TextChanged(object sender, EventArgs e)
+		private void tbOccurMax_TextChanged(object sender, EventArgs e)
 		{
 			try
 			{
-				if (IntegerType.Validate(tbMinMaxO))
+				if (IntegerType.Validate(tbOccurMax))
 				{
 					// Showing a definition fills the box too; only a new value modifies the model.
-					if (Schema.OccurMax != Convert.ToInt32(tbMinMaxO.Text))
+					if (Schema.OccurMax != Convert.ToInt32(tbOccurMax.Text))
 						Program.MibLoader.Modified = true;
-					Schema.OccurMax = Convert.ToInt32(tbMinMaxO.Text);
+					Schema.OccurMax = Convert.ToInt32(tbOccurMax.Text);
 				}
 			}
 			catch(Exception up)
@@ -471,7 +469,7 @@ namespace Lanneria
 			}
 		}
 
-		private void cbNodeType_SelectedValueChanged(object sender, System.EventArgs e)
+		private void cbNodeType_DropDown(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -485,7 +483,7 @@ namespace Lanneria
 
 		/// <summary>
 		/// Stores the type the user picked for the selected leaf and clears the values the fields
-		/// of that definition hold (mode 1 of BuildTypeList and RebuildTree). Picking one of the
+		/// of that definition hold (mode 1 of RebuildNodeFields and RebuildTree). Picking one of the
 		/// two separator lines puts the current type back.
 		/// </summary>
 		private void cbNodeType_SelectionChangeCommitted(object sender, System.EventArgs e)
@@ -502,7 +500,7 @@ namespace Lanneria
 					return;
 				Schema.SetValue(selected);
 				if (CurrentNode.FindRootNode() == Program.Model.NodeClasses)
-					BuildTypeList(Schema, null, 1);
+					RebuildNodeFields(Schema, null, 1);
 				if (CurrentNode.FindRootNode() == Program.Model.ReferenceClasses)
 				{
 					ArrayList parentPath = new ArrayList();
@@ -517,13 +515,13 @@ namespace Lanneria
 			}
 		}
 
-		private void chbDataForEach_CheckedChanged(object sender, System.EventArgs e)
+		private void chbDisplayField_CheckedChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if (Schema.IsDisplayField != chbDataForEach.Checked)
+				if (Schema.IsDisplayField != chbDisplayField.Checked)
 					Program.MibLoader.Modified = true;
-				Schema.IsDisplayField = chbDataForEach.Checked;
+				Schema.IsDisplayField = chbDisplayField.Checked;
 			}
 			catch(Exception up)
 			{
@@ -540,9 +538,9 @@ namespace Lanneria
 				{
 					curNode = (NamedTreeNode) curNode.Parent;
 				}
-				FormDataEntry formTheEntry = new FormDataEntry();
-				formTheEntry.showEntriesForNodeClass("Reference objects", curNode);
-				formTheEntry.Dispose();
+				FormDataEntry formDataEntry = new FormDataEntry();
+				formDataEntry.AddInstance("Reference objects", curNode);
+				formDataEntry.Dispose();
 				RefreshInstanceList();
 			}
 			catch(Exception up)
@@ -558,7 +556,7 @@ namespace Lanneria
 				if (this.lbAllRefNodes.SelectedIndex != -1)
 				{
 					FormDataEntry formDataEntry = new FormDataEntry();
-					formDataEntry.selectRefNode("Reference objects", (SubFieldNode) lbAllRefNodes.SelectedItem);
+					formDataEntry.EditInstance("Reference objects", (SubFieldNode) lbAllRefNodes.SelectedItem);
 					formDataEntry.Dispose();
 					RefreshInstanceList();
 				}
@@ -626,42 +624,42 @@ namespace Lanneria
 			ShowExplanation("List of instances of the selected referenceClass.");
 		}
 
-		private void bNew_Click(object sender, System.EventArgs e)
+		private void bAddRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Add a new instance to the selected referenceClass.");
 		}
 
-		private void bEditRefNode_Click_1(object sender, System.EventArgs e)
+		private void bEditRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Edit the selected instance of the selected referenceClass.");
 		}
 
-		private void bDelRefNode_Click_1(object sender, System.EventArgs e)
+		private void bDelRefNode_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Delete the selected instance of the selected referenceClass.");
 		}
 
-		private void bPromote_Click(object sender, System.EventArgs e)
+		private void bMoveUp_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Move up the selected node.");
 		}
 
-		private void bDemote_Click(object sender, System.EventArgs e)
+		private void bMoveDown_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Move down the selected node.");
 		}
 
-		private void bDeleteRefClass_Click_1(object sender, System.EventArgs e)
+		private void bPromote_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Promote the selected node.");
 		}
 
-		private void ch_DataForEach_Click(object sender, System.EventArgs e)
+		private void bDemote_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Demote the selected node.");
 		}
 
-		private void AT_Data_Model_MouseDown(object sender, System.EventArgs e)
+		private void StructureTree_MouseEnter(object sender, System.EventArgs e)
 		{
 			ShowExplanation("Use the right mouse button to add and delete nodes.");
 		}

@@ -136,13 +136,13 @@ namespace Lanneria.Tests
 					// a reference class whose display field names its instances, with one instance
 					NamedTreeNode vendor = AddDefinition(f, Program.Model.ReferenceClasses, "vendor" + u);
 					AddDefinition(f, vendor, "name");
-					Field<CheckBox>(f, "chbDataForEach").Checked = true;
+					Field<CheckBox>(f, "chbDisplayField").Checked = true;
 					App.WhenShown<FormDataEntry>(d =>
 					{
 						Field<Panel>(d, "panelFields").Controls.OfType<TextBox>().Single().Text = "Acme";
 						Field<Button>(d, "buttonOk").PerformClick();
 					});
-					Field<Button>(f, "bDeleteRefClass").PerformClick();
+					Field<Button>(f, "bAddRefNode").PerformClick();
 					// node classes: a plain field and one that refers to the reference class
 					AddDefinition(f, Program.Model.NodeClasses, room);
 					AddDefinition(f, Program.Model.NodeClasses, maker);
@@ -185,7 +185,7 @@ namespace Lanneria.Tests
 				App.WhenShown<FormDataModel>(f =>
 				{
 					AddDefinition(f, Program.Model.NodeClasses, parent);
-					Field<TextBox>(f, "tbNodeName").Text = "0";
+					Field<TextBox>(f, "tbOccurMin").Text = "0";
 					AddDefinition(f, Program.Model.NodeClasses, moved);
 					Field<Button>(f, "buttonClose").PerformClick();
 				});

@@ -124,16 +124,13 @@ namespace Lanneria
 		/// </summary>
 		public XmlNode ToXmlDefinition(){
 		
-			string name = "field";
-			string text = "";
-
-			XmlNode xmlNode = XmlNodeFactory.CreateElement ( name, text );
+			XmlNode xmlNode = XmlNodeFactory.CreateElement ( "field", "" );
 
 			xmlNode.AppendChild ( 
                 XmlNodeFactory.CreateElement ( 
                     "uniqueId", Id ) );
 
-			XmlNode idOfFieldDefChild = xmlNode.AppendChild ( 
+			xmlNode.AppendChild ( 
                 XmlNodeFactory.CreateElement( 
                     "idOfFieldDef", Definition.Id));
 
