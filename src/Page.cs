@@ -342,7 +342,7 @@ namespace Lanneria
 			if(frame.Target!=null && frame.Target.OwnerPage==this)
 			{
 				// The small handles are drawn over the big move handle, so they are tested first.
-				ResizeHandle[] handles={frame.BottomRightHandle, frame.MidHandle, frame.BottomLeftHandle, frame.TopRightHandle, frame.TopLeftHandle};
+				ResizeHandle[] handles={frame.TopLeftHandle, frame.BottomLeftHandle, frame.BottomRightHandle, frame.TopRightHandle, frame.DragHandle};
 				foreach(ResizeHandle handle in handles)
 				{
 					if(handle.Area.Contains(p))

@@ -10,28 +10,28 @@ public class ResizeFrame : IDrawableItem
 	{
 		public CanvasElement Target;     		//ELEMENT SELECTED BY FRAME
 
-		public ResizeHandle TopLeftHandle; 					//BIG
+		public ResizeHandle DragHandle; 					//BIG
 		public ResizeHandle TopRightHandle;
-		public ResizeHandle BottomLeftHandle;
-		public ResizeHandle MidHandle;
 		public ResizeHandle BottomRightHandle;
+		public ResizeHandle BottomLeftHandle;
+		public ResizeHandle TopLeftHandle;
 
 		#region CONSTRUCTOR
 		public ResizeFrame (int X, int Y, int W, int H, Page Form)
 		{
-			this.TopLeftHandle = new ResizeHandle (this, 0, Cursors.Cross);
+			this.DragHandle = new ResizeHandle (this, 0, Cursors.Cross);
 			this.TopRightHandle = new ResizeHandle (this, 1, Cursors.SizeNESW);
-			this.BottomLeftHandle = new ResizeHandle (this, 2,Cursors.SizeNWSE);
-			this.MidHandle = new ResizeHandle (this, 3,Cursors.SizeNESW);
-			this.BottomRightHandle = new ResizeHandle (this, 4,Cursors.SizeNWSE);
+			this.BottomRightHandle = new ResizeHandle (this, 2,Cursors.SizeNWSE);
+			this.BottomLeftHandle = new ResizeHandle (this, 3,Cursors.SizeNESW);
+			this.TopLeftHandle = new ResizeHandle (this, 4,Cursors.SizeNWSE);
 		}
 		#endregion
 
 		#region ATTACH
 		// PUTS THE FRAME AROUND THE ELEMENT (NULL REMOVES IT). HANDLE LAYOUT, FOR THE ELEMENT AT X,Y,W,H:
-		// TopLeftHandle (MOVE, 8x8) AT X-8,Y-8; BottomRightHandle (TOP-LEFT CORNER) AT X-4,Y-4;
-		// TopRightHandle AT X+W,Y-4; BottomLeftHandle (BOTTOM-RIGHT CORNER) AT X+W,Y+H;
-		// MidHandle (BOTTOM-LEFT CORNER) AT X-4,Y+H. ResizeHandle.EventHandlerMouseUp READS THEM BACK.
+		// DragHandle (MOVE, 8x8) AT X-8,Y-8; TopLeftHandle AT X-4,Y-4; TopRightHandle AT X+W,Y-4;
+		// BottomRightHandle AT X+W,Y+H; BottomLeftHandle AT X-4,Y+H. ResizeHandle.EventHandlerMouseUp
+		// READS THEM BACK.
 		public void Attach(CanvasElement element)
 		{
 			if (this.Target != null)
@@ -46,11 +46,11 @@ public class ResizeFrame : IDrawableItem
 			}
 
 			Rectangle R = element.gDimension;
-			this.TopLeftHandle.SetLocation(R.Left - 8, R.Top - 8);
-			this.BottomRightHandle.SetLocation(R.Left - 4, R.Top - 4);
+			this.DragHandle.SetLocation(R.Left - 8, R.Top - 8);
+			this.TopLeftHandle.SetLocation(R.Left - 4, R.Top - 4);
 			this.TopRightHandle.SetLocation(R.Right, R.Top - 4);
-			this.BottomLeftHandle.SetLocation(R.Right, R.Bottom);
-			this.MidHandle.SetLocation(R.Left - 4, R.Bottom);
+			this.BottomRightHandle.SetLocation(R.Right, R.Bottom);
+			this.BottomLeftHandle.SetLocation(R.Left - 4, R.Bottom);
 
 			if (element.OwnerPage == Page.CurrentPage)
 			{
@@ -63,7 +63,7 @@ public class ResizeFrame : IDrawableItem
 		{					//gDIMENSION DON'T NEED DEEP-COPY
 			get
             {
-				Rectangle R = new Rectangle(this.TopLeftHandle.Area.X, this.TopLeftHandle.Area.Y, this.TopRightHandle.Area.X - this.BottomRightHandle.Area.X + 8, this.BottomLeftHandle.Area.Y - this.TopRightHandle.Area.Y + 8);
+				Rectangle R = new Rectangle(this.DragHandle.Area.X, this.DragHandle.Area.Y, this.TopRightHandle.Area.X - this.TopLeftHandle.Area.X + 8, this.BottomRightHandle.Area.Y - this.TopRightHandle.Area.Y + 8);
 				return (R);
 			}
 		}
@@ -102,11 +102,11 @@ public class ResizeFrame : IDrawableItem
 				return;
 			}
 
-			g.FillRectangle(Brushes.Silver, this.TopLeftHandle.Area);
+			g.FillRectangle(Brushes.Silver, this.DragHandle.Area);
 			g.FillRectangle(Brushes.Teal, this.TopRightHandle.Area);
-			g.FillRectangle(Brushes.Teal, this.BottomLeftHandle.Area);
-			g.FillRectangle(Brushes.Teal, this.MidHandle.Area);
 			g.FillRectangle(Brushes.Teal, this.BottomRightHandle.Area);
+			g.FillRectangle(Brushes.Teal, this.BottomLeftHandle.Area);
+			g.FillRectangle(Brushes.Teal, this.TopLeftHandle.Area);
 		}
 		#endregion
 
@@ -115,7 +115,7 @@ public class ResizeFrame : IDrawableItem
 		{
 			Rectangle R = gDimension;
 
-			g.DrawImage((Image)DrawingPanel.BackBuffer, this.TopLeftHandle.Area.X, this.TopLeftHandle.Area.Y, R, GraphicsUnit.Pixel);
+			g.DrawImage((Image)DrawingPanel.BackBuffer, this.DragHandle.Area.X, this.DragHandle.Area.Y, R, GraphicsUnit.Pixel);
 		}
 
 		#endregion
@@ -159,13 +159,13 @@ public class ResizeFrame : IDrawableItem
 		public void EventHandlerMouseUp(MouseContext m)
 		{
 			//RESIZE THE ELEMENT
-			int L = Program.Frame.BottomRightHandle.Area.Left + 4;
-			Frame.Target.gOffset = new Point(L, Program.Frame.BottomRightHandle.Area.Top + 4);
+			int L = Program.Frame.TopLeftHandle.Area.Left + 4;
+			Frame.Target.gOffset = new Point(L, Program.Frame.TopLeftHandle.Area.Top + 4);
 
 			int W;
-				W = Program.Frame.TopRightHandle.Area.Left - Program.Frame.BottomRightHandle.Area.Left + Program.Frame.BottomRightHandle.Area.Height - 8;
+				W = Program.Frame.TopRightHandle.Area.Left - Program.Frame.TopLeftHandle.Area.Left + Program.Frame.TopLeftHandle.Area.Height - 8;
 			int H; 
-				H = (Program.Frame.MidHandle.Area.Top - Program.Frame.BottomRightHandle.Area.Top + Program.Frame.BottomRightHandle.Area.Width - 8);
+				H = (Program.Frame.BottomLeftHandle.Area.Top - Program.Frame.TopLeftHandle.Area.Top + Program.Frame.TopLeftHandle.Area.Width - 8);
 			Frame.Target.gSize = new Size(W, H); 
 
 			//REDRAW
@@ -211,10 +211,10 @@ public class ResizeFrame : IDrawableItem
 			page.ClampPoint(ref p);
 			page.SnapToGrid(ref p);
 
-			int left = Frame.BottomRightHandle.Area.Left + 4;
-			int top = Frame.BottomRightHandle.Area.Top + 4;
+			int left = Frame.TopLeftHandle.Area.Left + 4;
+			int top = Frame.TopLeftHandle.Area.Top + 4;
 			int right = Frame.TopRightHandle.Area.Left;
-			int bottom = Frame.MidHandle.Area.Top;
+			int bottom = Frame.BottomLeftHandle.Area.Top;
 
 			switch (this.position)
 			{
@@ -242,11 +242,11 @@ public class ResizeFrame : IDrawableItem
 					break;
 			}
 
-			Frame.TopLeftHandle.SetLocation(left - 8, top - 8);
-			Frame.BottomRightHandle.SetLocation(left - 4, top - 4);
+			Frame.DragHandle.SetLocation(left - 8, top - 8);
+			Frame.TopLeftHandle.SetLocation(left - 4, top - 4);
 			Frame.TopRightHandle.SetLocation(right, top - 4);
-			Frame.BottomLeftHandle.SetLocation(right, bottom);
-			Frame.MidHandle.SetLocation(left - 4, bottom);
+			Frame.BottomRightHandle.SetLocation(right, bottom);
+			Frame.BottomLeftHandle.SetLocation(left - 4, bottom);
 
 			//THE MOUSEUP THAT FOLLOWS MOVES OR RESIZES THE ELEMENT
 			Program.MibLoader.Modified = true;
