@@ -19,7 +19,7 @@ namespace Lanneria
   public int SnmpVersion;
   public Annotation(Image ItemPict, string PictFileName, Point p, Size s, string ItemName, Page Form1, int varSnmpVersion, string varSnmpCommString) : base(Form1, p, s)
   {
-   Tool = StatusIndicator.Unknown;
+   Status = StatusIndicator.Unknown;
    try
    {
     this.Bubble = new DiagramElement(this);
@@ -39,11 +39,11 @@ namespace Lanneria
    catch (System.Exception ex) { ErrorLogger.LogError(ex); }
   }
 
-  public StatusIndicator Tool;
+  public StatusIndicator Status;
   public override void gDraw(Graphics g)
   {
    Image image = null;
-   if (this.Tool == StatusIndicator.Error | this.Tool == StatusIndicator.Down)
+   if (this.Status == StatusIndicator.Error | this.Status == StatusIndicator.Down)
     image = Program.MainForm.zoomPictureBox.Image;
    else
     image = this.Icon;
@@ -196,8 +196,8 @@ namespace Lanneria
 
   public void Reset()
   {
-   this.Tool = StatusIndicator.Unknown;
-   for (int i = 0; i <= this.Children.Count - 1; i++) ((HostItem) this.Children[i]).GetStatus().ReplaceIfWorse(ref this.Tool);
+   this.Status = StatusIndicator.Unknown;
+   for (int i = 0; i <= this.Children.Count - 1; i++) ((HostItem) this.Children[i]).GetStatus().ReplaceIfWorse(ref this.Status);
    OwnerPage.RefreshTree();
   }
 

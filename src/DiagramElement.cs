@@ -143,7 +143,7 @@ namespace Lanneria
             if (Parent is Segment | Parent is Balloon)
                 g.DrawString(Text, Constants.SmallFont, Brushes.Black, gDimension.Location);
             if (Parent is Annotation)
-                g.DrawString(Text, Constants.SmallFont, ((Annotation)Parent).Tool.Brush, gDimension.Location);
+                g.DrawString(Text, Constants.SmallFont, ((Annotation)Parent).Status.Brush, gDimension.Location);
             if (Parent is HostItem)
                 g.DrawString(Text, Constants.SmallFont, ((HostItem)Parent).Status.Brush, gDimension.Location);
             if (!(Parent is ReferenceBalloon))
@@ -154,7 +154,7 @@ namespace Lanneria
             if (balloon.TargetPage == null)
                 brush = Brushes.Black;
             else
-                brush = balloon.TargetPage.Style.Brush;
+                brush = balloon.TargetPage.Status.Brush;
             g.DrawString(Text, Constants.SmallFont, brush, gDimension.Location);
         }
 

@@ -108,7 +108,7 @@ namespace Lanneria
 			this.worstStatus = StatusIndicator.Unknown;
 			foreach (Page page in Page.Pages)
 			{
-				page.Style.ReplaceIfWorse(ref this.worstStatus);
+				page.Status.ReplaceIfWorse(ref this.worstStatus);
 			}
 			Program.MainForm.Icon = this.worstStatus.Icon;
 			Program.MainForm.trayIcon.Icon = Program.MainForm.Icon;

@@ -26,7 +26,7 @@ namespace Lanneria
 		private String title;
 		public	String	BackgroundImageFileName;
 		public	bool UseBackgroundImage=false;
-		public StatusIndicator Style=StatusIndicator.Unknown;
+		public StatusIndicator Status=StatusIndicator.Unknown;
 		private int paperSize=0;
 		private int orientation=0;
 		public int GridSize=20;
@@ -243,7 +243,7 @@ namespace Lanneria
 					// Title must hold the new value before the second draw, since DrawTitle reads
 					// the property rather than taking text.
 					this.title=value;
-					DrawTitle(DrawingPanel.BackGraphics, Style.Brush);
+					DrawTitle(DrawingPanel.BackGraphics, Status.Brush);
 				}
 				this.title=value;
 			}
@@ -272,11 +272,11 @@ namespace Lanneria
 		{
 			// The page status is rebuilt from Unknown and only ever worsened by its nodes and by
 			// the pages its references target.
-			this.Style=StatusIndicator.Unknown;
+			this.Status=StatusIndicator.Unknown;
 
 			for(int f=0; f <= this.Blocks.Count-1; f++)
 			{
-				((Annotation)this.Blocks[f]).Tool.ReplaceIfWorse(ref this.Style);
+				((Annotation)this.Blocks[f]).Status.ReplaceIfWorse(ref this.Status);
 			}
 
 			for(int index=0; index <=Sections.Count-1; index++)
@@ -284,7 +284,7 @@ namespace Lanneria
 
 				ReferenceBalloon e=(ReferenceBalloon)Sections[index];
 				if(e.TargetPage != null)
-					e.TargetPage.Style.ReplaceIfWorse(ref this.Style);
+					e.TargetPage.Status.ReplaceIfWorse(ref this.Status);
 			}
 
 			// Balloons that point at this page refresh so they show its new status.
@@ -297,8 +297,8 @@ namespace Lanneria
 				}
 			}
 
-			this.treeNode.ImageIndex=this.Style.ImageIndex;
-			treeNode.SelectedImageIndex=Style.ImageIndex;
+			this.treeNode.ImageIndex=this.Status.ImageIndex;
+			treeNode.SelectedImageIndex=Status.ImageIndex;
 			Program.MibLoader.SetApplicationIcon();
 		}
 
@@ -645,7 +645,7 @@ namespace Lanneria
 			  g.DrawImage(image, 0, 0);
 			  image.Dispose();
 			}
-			DrawTitle(g,Style.Brush);
+			DrawTitle(g,Status.Brush);
 
 			// Drawing order sets layering: references first, comments last on top.
 			foreach (ReferenceBalloon balloon in Sections)

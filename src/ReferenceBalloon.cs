@@ -33,7 +33,7 @@ namespace Lanneria
 
 			if(targetPage!=null)
 			{
-				if(targetPage.Style==StatusIndicator.Error | targetPage.Style==StatusIndicator.Down)
+				if(targetPage.Status==StatusIndicator.Error | targetPage.Status==StatusIndicator.Down)
 					MDL=Program.MainForm.zoomPictureBox.Image;
 				else
 					MDL=Program.MainForm.pictureBox2.Image;
@@ -56,7 +56,7 @@ namespace Lanneria
 		{
 			StatusIndicator c;
 			c=State;	
-			State=targetPage.Style;
+			State=targetPage.Status;
 			if(c==State)
 				return ;
 			this.OwnerPage.RefreshTree();

@@ -170,7 +170,7 @@ namespace Lanneria
 					".html\" TARGET=\"_top\">");
 					AppendContent("</FONT>");
 
-					AppendContent("<FONT Size=1 COLOR=" + xx.Style.ColorHtml);
+					AppendContent("<FONT Size=1 COLOR=" + xx.Status.ColorHtml);
 					AppendContent(" "+
 					xx.Title+
 					"</A><BR>");
@@ -273,7 +273,7 @@ namespace Lanneria
 
 
 
-				string xColor=xAarrayItem.Style.ColorHtml; 
+				string xColor=xAarrayItem.Status.ColorHtml; 
 				AppendContent("<B><FONT Size=2 COLOR="+
 				xColor+
 					xAarrayItem.Title+
@@ -286,7 +286,7 @@ namespace Lanneria
 				foreach(Annotation cc in 
 					xAarrayItem.Blocks)
 				{				
-					xColor=cc.Tool.ColorHtml;
+					xColor=cc.Status.ColorHtml;
 
 					AppendContent(
 						"<TR><TD><A HREF=\"WindowRightDataMode"+

@@ -171,8 +171,8 @@ namespace Lanneria.Tests
 			{
 				Annotation node = (Annotation)host.Owner;
 				Assert.Same(StatusIndicator.Down, host.GetStatus());
-				Assert.Same(StatusIndicator.Down, node.Tool);
-				Assert.Same(StatusIndicator.Down, node.OwnerPage.Style);
+				Assert.Same(StatusIndicator.Down, node.Status);
+				Assert.Same(StatusIndicator.Down, node.OwnerPage.Status);
 				Assert.Equal(StatusIndicator.Down.ImageIndex, Get<TreeNode>(node.OwnerPage, "treeNode").ImageIndex);
 				Assert.Same(StatusIndicator.Down.Icon, Program.MainForm.trayIcon.Icon);
 			});
@@ -231,7 +231,7 @@ namespace Lanneria.Tests
 			Assert.Equal(31, ((IcmpProbe)service).IcmpDataSize);
 
 			PollUntil(service, StatusIndicator.Up);
-			Assert.Same(StatusIndicator.Up, app.Ui(() => ((Annotation)host.Owner).Tool));
+			Assert.Same(StatusIndicator.Up, app.Ui(() => ((Annotation)host.Owner).Status));
 
 			// a poll result goes to the day file at the next minute tick
 			Poll();
