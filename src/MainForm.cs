@@ -479,7 +479,7 @@ namespace Lanneria
 				string text = "Are you sure to delete this entire page ?";
 				if (MessageBox.Show (text, "Lanneria", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 				{
-					Page.CurrentPage.Destroy2();
+					Page.CurrentPage.Destroy();
 					if (Page.Pages.Count == 0)
 					{
 						new Page ("New Page", 0, 0);

@@ -76,10 +76,10 @@ namespace Lanneria
 			// The first page is made current before the loop; this throws when no page exists.
 			CurrentPage=(Page)Page.Pages[0];
 
-			// Pages are destroyed from the end because Destroy2 removes each page from Pages.
+			// Pages are destroyed from the end because Destroy removes each page from Pages.
 			for(int f=Page.Pages.Count-1; f >= 0; f--)
 			{
-				((Page)Page.Pages[f]).Destroy2();
+				((Page)Page.Pages[f]).Destroy();
 				// Lets the UI repaint between pages while a large model closes.
 				Application.DoEvents();
 			}
@@ -430,7 +430,7 @@ namespace Lanneria
 
 			return this;
 		}
-		public void Destroy2()
+		public void Destroy()
 		{
 			// Balloons on any page that point here are cleared first so none keeps a link to the
 			// removed page.

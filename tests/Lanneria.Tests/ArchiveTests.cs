@@ -331,7 +331,7 @@ namespace Lanneria.Tests
 				app.Ui(() =>
 				{
 					StatusNotifier.Update();
-					Page.Destroy2();
+					Page.Destroy();
 					Page.CurrentPage = pageBefore;
 					MonitorClock.minuteCounter = counterBefore;
 					MonitorTimers.MinuteTimer.Enabled = minuteTimerBefore;

@@ -172,7 +172,7 @@ namespace Lanneria.Tests
 			}
 			// Disabled, nothing listens on the port any more.
 			Assert.Equal(7, Run("curl", "-s -m 5 " + url).code);
-			app.Ui(() => { Page.CurrentPage = page; page.Destroy2(); });
+			app.Ui(() => { Page.CurrentPage = page; page.Destroy(); });
 		}
 
 		[Fact]
