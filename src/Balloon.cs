@@ -226,7 +226,7 @@ namespace Lanneria
 		public void EventHandlerMouseDown (MouseContext m) 
 		{
 			// one click selects as well
-			Program.Shapes.SetDocument (this);
+			Program.Shapes.SetConnection (this);
 
 			// A click on a connection always makes it the selection, whichever button is pressed.
 			Balloon.Selection = this;

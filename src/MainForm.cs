@@ -655,7 +655,7 @@ namespace Lanneria
 			try
 			{
 				Balloon link;
-				link = Program.Shapes.Document;
+				link = Program.Shapes.Connection;
 				Decoration firstEnd = link.FirstEnd;
 
 				DrawingSurface first;

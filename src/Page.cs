@@ -353,7 +353,7 @@ namespace Lanneria
 			// The end markers belong to the selected connection, and only while it is on this page.
 			// A dragged marker lies under the mouse: then the item beneath it is the one wanted.
 			ShapeGroup shapes=Program.Shapes;
-			if(shapes.Document!=null && Texts.Contains(shapes.Document) && !(m.IsHandled && m.MouseDownTarget is RectangleShape))
+			if(shapes.Connection!=null && Texts.Contains(shapes.Connection) && !(m.IsHandled && m.MouseDownTarget is RectangleShape))
 			{
 				if(shapes.SecondaryShape.gContains(p))
 					return shapes.SecondaryShape;

@@ -263,19 +263,19 @@ public class ResizeFrame : IDrawableItem
 
 	public class ShapeGroup : IDrawableItem
     {
-		public Balloon Document;
+		public Balloon Connection;
 		public RectangleShape PrimaryShape;
 		public RectangleShape SecondaryShape;
-		public void SetDocument(Balloon balloon)
+		public void SetConnection(Balloon balloon)
 		{
-			this.Document = balloon;
+			this.Connection = balloon;
 			this.gClear(DrawingPanel.ScreenGraphics);
 			if (balloon != null)
 			{
-				PrimaryShape.Part = Document.FirstEnd;
-				SecondaryShape.Part = Document.SecondEnd;
-				PrimaryShape.gOffset = Document.FirstEnd.gDimension.Location + new Size(-4,-4);
-				SecondaryShape.gOffset = Document.SecondEnd.gDimension.Location + new Size(-4,-4);
+				PrimaryShape.Part = Connection.FirstEnd;
+				SecondaryShape.Part = Connection.SecondEnd;
+				PrimaryShape.gOffset = Connection.FirstEnd.gDimension.Location + new Size(-4,-4);
+				SecondaryShape.gOffset = Connection.SecondEnd.gDimension.Location + new Size(-4,-4);
 
 				this.gDraw(DrawingPanel.ScreenGraphics);
 			}
@@ -388,7 +388,7 @@ public class ResizeFrame : IDrawableItem
 					DrawingPanel.DrawGrid();
 					return;
 				}
-				Program.Shapes.SetDocument(Balloon.Selection);
+				Program.Shapes.SetConnection(Balloon.Selection);
 			}
 
 			#region MouseDown
