@@ -194,7 +194,7 @@ namespace Lanneria
    return host;
   }
 
-  public void Reset()
+  public void UpdateStatus()
   {
    this.Status = StatusIndicator.Unknown;
    for (int i = 0; i <= this.Children.Count - 1; i++) ((HostItem) this.Children[i]).GetStatus().ReplaceIfWorse(ref this.Status);

@@ -139,7 +139,7 @@ namespace Lanneria
         /// <summary>
         /// Starts from Unknown and lets each service replace the value when its own status is
         /// worse, so the host ends up with the worst status among its services. With no services it
-        /// stays Unknown. The owner is then reset to show the result.
+        /// stays Unknown. The owner then updates its own status from it.
         /// </summary>
         public void UpdateStatus()
         {
@@ -148,7 +148,7 @@ namespace Lanneria
             {
                 service.GetStatus().ReplaceIfWorse(ref this.Status);
             }
-            ((Annotation) (object) base.Owner).Reset();
+            ((Annotation) base.Owner).UpdateStatus();
         }
 
         public StatusIndicator GetStatus()

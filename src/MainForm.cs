@@ -664,8 +664,8 @@ namespace Lanneria
 				second = link.SecondEnd.Owner;
 				link.Delete ();
 
-				if (first is Annotation) ((Annotation) first).Reset();
-				if (second is Annotation) ((Annotation) second).Reset();
+				if (first is Annotation) ((Annotation) first).UpdateStatus();
+				if (second is Annotation) ((Annotation) second).UpdateStatus();
 
 				DrawingPanel.DrawGrid ();
 			}
@@ -1762,8 +1762,8 @@ namespace Lanneria
 				DrawingSurface second = connection.SecondEnd.Owner;
 				connection.Delete();
 
-				if (first is Annotation) ((Annotation) first).Reset();
-				if (second is Annotation) ((Annotation) second).Reset();
+				if (first is Annotation) ((Annotation) first).UpdateStatus();
+				if (second is Annotation) ((Annotation) second).UpdateStatus();
 
 				DrawingPanel.DrawGrid ();
 			}
