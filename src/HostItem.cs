@@ -239,26 +239,26 @@ namespace Lanneria
             public void LoadServices(XmlNode node)
             {
                 node = node.FirstChild;
-                this.LoadGroups(this.Owner, node);
+                this.LoadIcmpXml(this.Owner, node);
                 node = node.NextSibling;
-                this.LoadTimers(this.Owner, node);
+                this.LoadPop3Xml(this.Owner, node);
                 node = node.NextSibling;
-                this.LoadFilters(this.Owner, node);
+                this.LoadSmtpXml(this.Owner, node);
                 node = node.NextSibling;
-                this.LoadLinks(this.Owner, node);
+                this.LoadSnmpXml(this.Owner, node);
                 node = node.NextSibling;
-                this.LoadRoutes(this.Owner, node);
+                this.LoadTcpXml(this.Owner, node);
                 node = node.NextSibling;
-                this.LoadBindings(this.Owner, node);
+                this.LoadUrlXml(this.Owner, node);
                 if (Program.ConfigStore.GetVersion() < 210)
                 {
                     return;
                 }
                 node = node.NextSibling;
-                this.LoadSections(this.Owner, node);
+                this.LoadDnsXml(this.Owner, node);
             }
 
-            public void LoadSections(HostItem owner, XmlNode node)
+            public void LoadDnsXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -266,7 +266,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadGroups(HostItem owner, XmlNode node)
+            public void LoadIcmpXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -274,7 +274,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadTimers(HostItem owner, XmlNode node)
+            public void LoadPop3Xml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -282,7 +282,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadFilters(HostItem owner, XmlNode node)
+            public void LoadSmtpXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -290,7 +290,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadLinks(HostItem owner, XmlNode node)
+            public void LoadSnmpXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -298,7 +298,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadRoutes(HostItem owner, XmlNode node)
+            public void LoadTcpXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -306,7 +306,7 @@ namespace Lanneria
                 }
             }
 
-            public void LoadBindings(HostItem owner, XmlNode node)
+            public void LoadUrlXml(HostItem owner, XmlNode node)
             {
                 foreach (XmlNode child in node.ChildNodes)
                 {
@@ -407,7 +407,7 @@ namespace Lanneria
             }
 
             /// <summary>
-            /// The "tcp" group holds HttpConnection services, and LoadRoutes reads them back the
+            /// The "tcp" group holds HttpConnection services, and LoadTcpXml reads them back the
             /// same way.
             /// </summary>
             public XmlNode BuildTcpXml()
