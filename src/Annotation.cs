@@ -31,7 +31,7 @@ namespace Lanneria
     this.SnmpVersion = varSnmpVersion;
     this.Icon = ItemPict;
     this.PictureFile = PictFileName;
-    OwnerPage.Blocks.Add(this);
+    OwnerPage.Nodes.Add(this);
     Instances.Add(this);
     this.Caption = ItemName;
     Program.MibLoader.Modified = true;
@@ -160,7 +160,7 @@ namespace Lanneria
     {
      XmlNode child = node.ChildNodes[i];
      XmlNode field = child.FirstChild;
-     Balloon balloon = (Balloon) OwnerPage.Texts[Convert.ToInt32(field.InnerText)];
+     Balloon balloon = (Balloon) OwnerPage.Connections[Convert.ToInt32(field.InnerText)];
      field = field.NextSibling;
      int x = Convert.ToInt32(field.InnerText);
      field = field.NextSibling;
@@ -237,7 +237,7 @@ namespace Lanneria
   {
    if (GetCurrent() == this) SetCurrent(null, null);
    Program.MainForm.RefreshNodeProperties();
-   OwnerPage.Blocks.Remove(this);
+   OwnerPage.Nodes.Remove(this);
    Instances.Remove(this);
    base.Destroy();
   }
@@ -248,19 +248,19 @@ namespace Lanneria
    Segment nearest = null;
    int distance = 10000;
    Page page = Page.CurrentPage;
-   for (int i = 0; i <= page.Lines.Count - 1; i++)
+   for (int i = 0; i <= page.Segments.Count - 1; i++)
    {
-    Rectangle other = ((Segment) page.Lines[i]).gDimension;
+    Rectangle other = ((Segment) page.Segments[i]).gDimension;
     if (bounds.Left < other.Right & bounds.Right > other.Left) if (System.Math.Abs(other.Top - bounds.Top) < distance)
     {
      distance = System.Math.Abs(other.Top - bounds.Top);
-     nearest = (Segment) page.Lines[i];
+     nearest = (Segment) page.Segments[i];
     }
 
     if (bounds.Top < other.Bottom & bounds.Bottom > other.Top) if (System.Math.Abs(other.Left - bounds.Left) < distance)
     {
      distance = System.Math.Abs(other.Left - bounds.Left);
-     nearest = (Segment) page.Lines[i];
+     nearest = (Segment) page.Segments[i];
     }
    }
 

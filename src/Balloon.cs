@@ -26,7 +26,7 @@ namespace Lanneria
 
 			// A new connection is registered in both lists at once, and Delete removes it from
 			// both.
-			Page.Texts.Add (this);
+			Page.Connections.Add (this);
 			AllBalloons.Add (this);
 		}
 
@@ -175,7 +175,7 @@ namespace Lanneria
 			FirstEnd.Destroy();
 			SecondEnd.Destroy();
 
-			Page.Texts.Remove (this);
+			Page.Connections.Remove (this);
 
 			AllBalloons.Remove (this);
 		}

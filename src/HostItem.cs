@@ -169,7 +169,7 @@ namespace Lanneria
         {
             XmlNode interfaceElement = XmlNodeFactory.CreateElement("interface", "");
             interfaceElement.AppendChild(
-                XmlNodeFactory.CreateElement("indexOfConnection", base.Owner.OwnerPage.Texts.IndexOf(this.Link)));
+                XmlNodeFactory.CreateElement("indexOfConnection", base.Owner.OwnerPage.Connections.IndexOf(this.Link)));
             interfaceElement.AppendChild(XmlNodeFactory.CreateElement("x", this.gOffset.X));
             interfaceElement.AppendChild(XmlNodeFactory.CreateElement("y", this.gOffset.Y));
             interfaceElement.AppendChild(XmlNodeFactory.CreateElement("balloonX", this.Graphic.gOffset.X));

@@ -15,11 +15,11 @@ namespace Lanneria
 		public static int DefaultSpacingY=50;
 		public static int Padding=50;
 
-		public ConnectionList Texts;
-		public SegmentList Lines;
-		public CommentList Figures;
-		public NodeList Blocks;
-		public ReferenceList Sections;
+		public ConnectionList Connections;
+		public SegmentList Segments;
+		public CommentList Comments;
+		public NodeList Nodes;
+		public ReferenceList References;
 		public static ArrayList Pages=new ArrayList();
 		private IconTreeNode treeNode;
 		private static Page currentPage=null;
@@ -46,16 +46,16 @@ namespace Lanneria
 		/// </summary>
 		public Page (String Title, int Size, int Orient)
 		{
-			Blocks			=new NodeList();
-			Blocks.ParentForm		=this;
-			Figures			=new CommentList();
-			Figures.ParentForm	=this;
-			Lines=new SegmentList();
-			Lines.ParentForm=this;
-			Texts=new ConnectionList();
-			Texts.ParentForm=this;
-			Sections=new ReferenceList();
-			Sections.ParentForm=this;
+			Nodes			=new NodeList();
+			Nodes.ParentForm		=this;
+			Comments			=new CommentList();
+			Comments.ParentForm	=this;
+			Segments=new SegmentList();
+			Segments.ParentForm=this;
+			Connections=new ConnectionList();
+			Connections.ParentForm=this;
+			References=new ReferenceList();
+			References.ParentForm=this;
 
 			this.PaperSize=Size;
 			this.Orientation=Orient;
@@ -140,18 +140,18 @@ namespace Lanneria
 			}
 
 			pageNode=pageNode.NextSibling;
-			page.Texts.LoadConnections(pageNode);
+			page.Connections.LoadConnections(pageNode);
 			pageNode=pageNode.NextSibling;
-			page.Blocks.LoadNodes(pageNode);
+			page.Nodes.LoadNodes(pageNode);
 			pageNode=pageNode.NextSibling;
-			page.Lines.LoadSegments(pageNode);
+			page.Segments.LoadSegments(pageNode);
 			pageNode=pageNode.NextSibling;
-			page.Figures.LoadComments(pageNode);
+			page.Comments.LoadComments(pageNode);
 			pageNode=pageNode.NextSibling;
 
 			if (Program.ConfigStore.GetVersion() >=210)
 			{
-				page.Sections.LoadReferences(pageNode);
+				page.References.LoadReferences(pageNode);
 			}
 		}
 
@@ -211,7 +211,7 @@ namespace Lanneria
 		{
 			Size b=new Size(0,0);
 
-			foreach (Annotation e in Blocks)
+			foreach (Annotation e in Nodes)
 			{
 				b.Width=System.Math.Max(b.Width,e.gDimension.Right);
 				b.Height=System.Math.Max(b.Height,e.gDimension.Bottom);
@@ -274,15 +274,15 @@ namespace Lanneria
 			// the pages its references target.
 			this.Status=StatusIndicator.Unknown;
 
-			for(int f=0; f <= this.Blocks.Count-1; f++)
+			for(int f=0; f <= this.Nodes.Count-1; f++)
 			{
-				((Annotation)this.Blocks[f]).Status.ReplaceIfWorse(ref this.Status);
+				((Annotation)this.Nodes[f]).Status.ReplaceIfWorse(ref this.Status);
 			}
 
-			for(int index=0; index <=Sections.Count-1; index++)
+			for(int index=0; index <=References.Count-1; index++)
 			{
 
-				ReferenceBalloon e=(ReferenceBalloon)Sections[index];
+				ReferenceBalloon e=(ReferenceBalloon)References[index];
 				if(e.TargetPage != null)
 					e.TargetPage.Status.ReplaceIfWorse(ref this.Status);
 			}
@@ -353,7 +353,7 @@ namespace Lanneria
 			// The end markers belong to the selected connection, and only while it is on this page.
 			// A dragged marker lies under the mouse: then the item beneath it is the one wanted.
 			ShapeGroup shapes=Program.Shapes;
-			if(shapes.Connection!=null && Texts.Contains(shapes.Connection) && !(m.IsHandled && m.MouseDownTarget is RectangleShape))
+			if(shapes.Connection!=null && Connections.Contains(shapes.Connection) && !(m.IsHandled && m.MouseDownTarget is RectangleShape))
 			{
 				if(shapes.SecondaryShape.gContains(p))
 					return shapes.SecondaryShape;
@@ -368,62 +368,62 @@ namespace Lanneria
 				if(host.Host==this && host.Graphic.gContains(p))
 					return host.Graphic;
 			}
-			for(int f=Texts.Count-1; f>=0; f--)
+			for(int f=Connections.Count-1; f>=0; f--)
 			{
-				Balloon text=(Balloon)Texts[f];
+				Balloon text=(Balloon)Connections[f];
 				if(text.Label.gContains(p))
 					return text.Label;
 			}
-			for(int f=Lines.Count-1; f>=0; f--)
+			for(int f=Segments.Count-1; f>=0; f--)
 			{
-				Segment segment=(Segment)Lines[f];
+				Segment segment=(Segment)Segments[f];
 				if(segment.View.gContains(p))
 					return segment.View;
 			}
-			for(int f=Blocks.Count-1; f>=0; f--)
+			for(int f=Nodes.Count-1; f>=0; f--)
 			{
-				Annotation annotation=(Annotation)Blocks[f];
+				Annotation annotation=(Annotation)Nodes[f];
 				if(annotation.Bubble.gContains(p))
 					return annotation.Bubble;
 			}
-			for(int f=Sections.Count-1; f>=0; f--)
+			for(int f=References.Count-1; f>=0; f--)
 			{
-				ReferenceBalloon balloon=(ReferenceBalloon)Sections[f];
+				ReferenceBalloon balloon=(ReferenceBalloon)References[f];
 				if(balloon.Label.gContains(p))
 					return balloon.Label;
 			}
 
-			for(int f=Figures.Count-1; f>=0; f--)
+			for(int f=Comments.Count-1; f>=0; f--)
 			{
-				TextElement memo=(TextElement)Figures[f];
+				TextElement memo=(TextElement)Comments[f];
 				if(memo.gContains(p))
 					return memo;
 			}
 
-			for(int f=Texts.Count-1; f>=0; f--)
+			for(int f=Connections.Count-1; f>=0; f--)
 			{
-				Balloon text=(Balloon)Texts[f];
+				Balloon text=(Balloon)Connections[f];
 				if(text.gContains(p))
 					return text;
 			}
 
-			for(int f=Blocks.Count-1; f>=0; f--)
+			for(int f=Nodes.Count-1; f>=0; f--)
 			{
-				Annotation annotation=(Annotation)Blocks[f];
+				Annotation annotation=(Annotation)Nodes[f];
 				if(annotation.gContains(p))
 					return annotation;
 			}
 
-			for(int f=Lines.Count-1; f>=0; f--)
+			for(int f=Segments.Count-1; f>=0; f--)
 			{
-				Segment segment=(Segment)Lines[f];
+				Segment segment=(Segment)Segments[f];
 				if(segment.gContains(p))
 					return segment;
 			}
 
-			for(int f=Sections.Count-1; f>=0; f--)
+			for(int f=References.Count-1; f>=0; f--)
 			{
-				ReferenceBalloon balloon=(ReferenceBalloon)Sections[f];
+				ReferenceBalloon balloon=(ReferenceBalloon)References[f];
 				if(balloon.gContains(p))
 					return balloon;
 			}
@@ -447,24 +447,24 @@ namespace Lanneria
 
 			// Each collection is walked backwards because Destroy may remove the item from its
 			// list.
-			for (int f=this.Blocks.Count-1; f>=0;f--)
+			for (int f=this.Nodes.Count-1; f>=0;f--)
 			{
-				((Annotation)this.Blocks[f]).Destroy();
+				((Annotation)this.Nodes[f]).Destroy();
 			}
 
-			for (int f=this.Figures.Count-1; f>=0; f--)
+			for (int f=this.Comments.Count-1; f>=0; f--)
 			{
-				((TextElement)this.Figures[f]).Destroy();
+				((TextElement)this.Comments[f]).Destroy();
 			}
 
-			for (int f=this.Lines.Count-1; f>=0;f--)
+			for (int f=this.Segments.Count-1; f>=0;f--)
 			{
-				((Segment)this.Lines[f]).Destroy();
+				((Segment)this.Segments[f]).Destroy();
 			}
 
-			for (int f=this.Sections.Count-1; f>=0;f--)
+			for (int f=this.References.Count-1; f>=0;f--)
 			{
-				((ReferenceBalloon)this.Sections[f]).Destroy();
+				((ReferenceBalloon)this.References[f]).Destroy();
 			}
 
 			Program.MainForm.nodeTreeView.Nodes.Remove(this.treeNode);
@@ -503,11 +503,11 @@ namespace Lanneria
 			b.AppendChild(XmlNodeFactory.CreateElement("gridEnabled", GridEnabled));
 			b.AppendChild(XmlNodeFactory.CreateElement("gridSize", GridSize));
 			b.AppendChild(XmlNodeFactory.CreateElement("gridShow", GridShow));
-			b.AppendChild(Texts.BuildConnectionsXml());
-			b.AppendChild(Blocks.BuildNodesXml());
-			b.AppendChild(Lines.BuildSegmentsXml());
-			b.AppendChild(Figures.BuildCommentsXml());
-			b.AppendChild(Sections.BuildReferencesXml());
+			b.AppendChild(Connections.BuildConnectionsXml());
+			b.AppendChild(Nodes.BuildNodesXml());
+			b.AppendChild(Segments.BuildSegmentsXml());
+			b.AppendChild(Comments.BuildCommentsXml());
+			b.AppendChild(References.BuildReferencesXml());
 			return b;
 		}
 
@@ -648,22 +648,22 @@ namespace Lanneria
 			DrawTitle(g,Status.Brush);
 
 			// Drawing order sets layering: references first, comments last on top.
-			foreach (ReferenceBalloon balloon in Sections)
+			foreach (ReferenceBalloon balloon in References)
 			{
 				balloon.gDraw(g);
 			}
 
-			foreach(Annotation annotation in Blocks)
+			foreach(Annotation annotation in Nodes)
 			{
 				annotation.gDraw(g);
 			}
 
-			foreach (Segment segment in Lines)
+			foreach (Segment segment in Segments)
 			{
 				segment.gDraw(g);
 			}
 
-			foreach (Balloon text in Texts)
+			foreach (Balloon text in Connections)
 			{
 				text.UpdateLayout();
 				text.gDraw(g);
@@ -678,7 +678,7 @@ namespace Lanneria
 				}
 			}
 
-			foreach (TextElement s in this.Figures)
+			foreach (TextElement s in this.Comments)
 			{
 				s.gDraw(g);
 			}

@@ -22,7 +22,7 @@ namespace Lanneria
 			Label.gOffset=new Point(0,37);
 			if(Current!=null)
 				Label.gOffset=Current.Label.gOffset;
-			OwnerPage.Sections.Add(this);
+			OwnerPage.References.Add(this);
 			Balloons.Add(this);
 			Program.MibLoader.Modified=true;
 		}
@@ -126,7 +126,7 @@ namespace Lanneria
 			if(Current==this)  
 				Current=null;
 			Program.MainForm.ShowReferenceProperties(null);
-			OwnerPage.Sections.Remove(this);
+			OwnerPage.References.Remove(this);
 			Balloons.Remove(this);
 			base.Destroy();
 		}

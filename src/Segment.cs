@@ -53,7 +53,7 @@ namespace Lanneria
 			if (Segment.SelectedSegment != null) View.gOffset = Segment.SelectedSegment.View.gOffset;
 			View.Text = SegmentName;
 			Segment.allSegments.Add(this);
-			Form1.Lines.Add(this);
+			Form1.Segments.Add(this);
 			discoveryTimer.Tick += new System.EventHandler(OnDiscoveryTimerTick);
 			discoveryTimer.Enabled = false;
 			discoveryTimer.Interval = 100;
@@ -229,7 +229,7 @@ namespace Lanneria
 					node = node.FirstChild;
 					// The first child is an index into the page's text list. That list must
 					// already be loaded, and in the same order, when the segment is read.
-					Balloon connection2 = (Balloon)this.OwnerPage.Texts[Convert.ToInt32(node.InnerText)];
+					Balloon connection2 = (Balloon)this.OwnerPage.Connections[Convert.ToInt32(node.InnerText)];
 					node = node.NextSibling;
 					int x_source = Convert.ToInt32(node.InnerText);
 					node = node.NextSibling;
@@ -253,7 +253,7 @@ namespace Lanneria
 		{
 			this.StopDiscovery();
 			Segment.SelectedSegment = null;
-			this.OwnerPage.Lines.Remove(this);
+			this.OwnerPage.Segments.Remove(this);
 			allSegments.Remove(this);
 			base.Destroy();
 			Program.MibLoader.Modified = true;

@@ -16,7 +16,7 @@ namespace Lanneria
 			System.Xml.XmlNode n = XmlNodeFactory.CreateElement(s2, "");
 			// The link is stored as its index in the page's text list, which LoadInterfaces
 			// resolves again on load.
-			n.AppendChild(XmlNodeFactory.CreateElement("indexOfConnection", this.Owner.OwnerPage.Texts.IndexOf(this.Link)));
+			n.AppendChild(XmlNodeFactory.CreateElement("indexOfConnection", this.Owner.OwnerPage.Connections.IndexOf(this.Link)));
 			n.AppendChild(XmlNodeFactory.CreateElement("x", this.gOffset.X));
 			n.AppendChild(XmlNodeFactory.CreateElement("y", this.gOffset.Y));
 			return n;

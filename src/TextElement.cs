@@ -20,13 +20,13 @@ namespace Lanneria
         /// </summary>
         public TextElement(Point p, Size s, Page Form) : base(Form, p, s)
         {
-            Form.Figures.Add(this);
+            Form.Comments.Add(this);
             Selected = this;
             Program.MibLoader.Modified = true;
         }
         public override void Destroy()
         {
-            OwnerPage.Figures.Remove(this);
+            OwnerPage.Comments.Remove(this);
             base.Destroy();
             // Clearing the selection after removal keeps Selected from pointing at a removed box.
             Selected = null;

@@ -284,7 +284,7 @@ namespace Lanneria
 				AppendContent("<TABLE>"); 
 
 				foreach(Annotation cc in 
-					xAarrayItem.Blocks)
+					xAarrayItem.Nodes)
 				{				
 					xColor=cc.Status.ColorHtml;
 

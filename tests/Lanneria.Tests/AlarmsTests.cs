@@ -388,9 +388,9 @@ namespace Lanneria.Tests
 				OpenModel(name);
 				Assert.Equal(0, app.Ui(() => Program.MibLoader.ObjectTree.Count));
 				// A segment added there starts its alarm without a list.
-				int segments = app.Ui(() => Page.CurrentPage.Lines.Count);
+				int segments = app.Ui(() => Page.CurrentPage.Segments.Count);
 				app.Ui(() => App.PageMenu("Add segment"));
-				Assert.Equal(segments + 1, app.Ui(() => Page.CurrentPage.Lines.Count));
+				Assert.Equal(segments + 1, app.Ui(() => Page.CurrentPage.Segments.Count));
 				app.Ui(() =>
 				{
 					App.WhenShown<FormMailLists>(f => { listsShown = true; f.Close(); });

@@ -38,9 +38,9 @@ namespace Lanneria.Tests
 					WhenShown<FormLicense>(f => f.Close());
 					Program.Initialize();
 					StartPages = Page.Pages.Cast<Page>().Select(p => p.Title
-						+ "|" + string.Join(",", p.Lines.Cast<Segment>().Select(g => g.View.Text))
-						+ "|" + string.Join(",", p.Blocks.Cast<Annotation>().SelectMany(a => a.Children.Cast<HostItem>()).Select(h => h.LabelText()))
-						+ "|" + p.Figures.Count).ToArray();
+						+ "|" + string.Join(",", p.Segments.Cast<Segment>().Select(g => g.View.Text))
+						+ "|" + string.Join(",", p.Nodes.Cast<Annotation>().SelectMany(a => a.Children.Cast<HostItem>()).Select(h => h.LabelText()))
+						+ "|" + p.Comments.Count).ToArray();
 					MonitoringAtStart = Program.Mode == Program.ModeEnabled && MonitorTimers.MinuteTimer.Enabled;
 					TitleAtStart = Program.MainForm.Text;
 					started.Set();

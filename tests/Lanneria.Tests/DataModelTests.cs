@@ -117,7 +117,7 @@ namespace Lanneria.Tests
 				FieldDef definition = Program.Model.NodeClasses.Nodes.Cast<NamedTreeNode>().Single(n => n.Text == name).ModelReference;
 				Assert.IsType<IntegerType>(definition.Value);
 				Page page = Page.Pages.Cast<Page>().Single(p => p.Title == title);
-				Annotation[] nodes = page.Blocks.Cast<Annotation>().ToArray();
+				Annotation[] nodes = page.Nodes.Cast<Annotation>().ToArray();
 				Assert.Equal(2, nodes.Length);
 				Assert.All(nodes, n => Assert.Same(definition, n.Interfaces.Fields.Cast<FieldNode>().Single(f => f.Definition.Node.Text == name).Definition));
 			});

@@ -225,7 +225,7 @@ namespace Lanneria.Tests
 				Assert.False(app.Ui(() => Program.MibLoader.Modified));
 
 				// Save copies the old file beside itself with its write time, then writes the model.
-				app.Ui(() => { ((TextElement)Page.CurrentPage.Figures[0]).Text = "memo J2 saved"; Program.MibLoader.Modified = true; });
+				app.Ui(() => { ((TextElement)Page.CurrentPage.Comments[0]).Text = "memo J2 saved"; Program.MibLoader.Modified = true; });
 				string backup = fileName.Replace(".mdl", File.GetLastWriteTime(fileName).ToString("_yyyy_MM_dd_HH_mm_ss") + ".mdl");
 				app.Ui(() => App.Menu("File", "Save"));
 				Assert.True(File.Exists(backup), "no backup " + backup);
@@ -263,16 +263,16 @@ namespace Lanneria.Tests
 					Assert.Equal(Program.ModeEnabled, Program.Mode);
 					Assert.Equal(new object[] { 2, 1, true, 25, true, "map.png" }, new object[] { page.PaperSize, page.Orientation, page.GridEnabled, page.GridSize, page.GridShow, page.BackgroundImageFileName });
 
-					Segment segment = (Segment)page.Lines.Cast<object>().Single();
+					Segment segment = (Segment)page.Segments.Cast<object>().Single();
 					Assert.Equal("Segment J2 127.0.0.0 255.255.255.0 False", segment.View.Text + " " + segment.NetworkAddress + " " + segment.NetMask + " " + segment.AutoDiscover);
 					Assert.Equal("127.0.0.9", ((ListViewItem)segment.discoveredNodes.Cast<object>().Single()).Text);
 					Assert.Equal("new node J2", segment.Monitor.ServiceState.Subject);
 
-					Annotation node = (Annotation)page.Blocks.Cast<object>().Single();
+					Annotation node = (Annotation)page.Nodes.Cast<object>().Single();
 					Assert.Equal("Node J2|2|community J2|comment J2", node.Caption + "|" + node.SnmpVersion + "|" + node.CommunityString + "|" + node.Comment);
 					HostItem host = (HostItem)node.Children.Cast<object>().Single();
 					Assert.Equal("127.0.0.1|Ethernet|eth J2|localhost|00:11:22:33:44:55", host.LabelText() + "|" + host.InterfaceType + "|" + host.InterfaceName + "|" + host.DnsName + "|" + host.EthAddress);
-					Balloon link = (Balloon)page.Texts.Cast<object>().Single();
+					Balloon link = (Balloon)page.Connections.Cast<object>().Single();
 					Assert.Equal("link J2", link.Text);
 					Assert.Same(link, host.Link);
 					Assert.Same(link, ((Decoration)segment.Children[0]).Link);
@@ -286,8 +286,8 @@ namespace Lanneria.Tests
 					Assert.Equal("localhost True", host.Services.OfType<DnsService>().Single().Lookup + " " + host.Services.OfType<DnsService>().Single().RecursionDesired);
 					Assert.All(host.Services.Cast<NetworkService>(), s => Assert.Equal(5, s.context.Timeouts.Interval));
 
-					Assert.Equal("memo J2 saved", ((TextElement)page.Figures[0]).Text);
-					ReferenceBalloon reference = (ReferenceBalloon)page.Sections.Cast<object>().Single();
+					Assert.Equal("memo J2 saved", ((TextElement)page.Comments[0]).Text);
+					ReferenceBalloon reference = (ReferenceBalloon)page.References.Cast<object>().Single();
 					Assert.Same(Page.Pages[1], reference.TargetPage);
 
 					Assert.Equal(new[] { "DefaultList", "Ops J2" }, Program.MibLoader.ObjectTree.Cast<RecipientList2>().Select(l => l.Name));

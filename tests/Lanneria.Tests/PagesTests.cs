@@ -217,10 +217,10 @@ namespace Lanneria.Tests
 				Page.CurrentPage = page;
 
 				// A drag from one node to another connects them.
-				int connections = page.Texts.Count;
+				int connections = page.Connections.Count;
 				Drag(new Point(210, 310), new Point(410, 310));
-				Assert.Equal(connections + 1, page.Texts.Count);
-				Balloon link = (Balloon)page.Texts[page.Texts.Count - 1];
+				Assert.Equal(connections + 1, page.Connections.Count);
+				Balloon link = (Balloon)page.Connections[page.Connections.Count - 1];
 				Assert.Equal(first, link.FirstEnd.Owner);
 				Assert.Equal(second, link.SecondEnd.Owner);
 
@@ -230,7 +230,7 @@ namespace Lanneria.Tests
 				AddAt("Add node", 600, 300);
 				AddAt("Add node", 600, 450);
 				Drag(new Point(610, 310), new Point(610, 460));
-				Balloon down = (Balloon)page.Texts[page.Texts.Count - 1];
+				Balloon down = (Balloon)page.Connections[page.Connections.Count - 1];
 				Click(new Point(616, 400));
 				Assert.Equal(down, Balloon.Selection);
 				TextBox name = Field<TextBox>("connectionCommentTextBox");
@@ -247,7 +247,7 @@ namespace Lanneria.Tests
 					Click(node);
 					App.Click(Form.pageContextMenu, "Node", "Delete node");
 				}
-				Assert.DoesNotContain(down, page.Texts.Cast<Balloon>());
+				Assert.DoesNotContain(down, page.Connections.Cast<Balloon>());
 
 				// Each kind shows its properties when clicked.
 				Click(new Point(300, 151));
@@ -288,21 +288,21 @@ namespace Lanneria.Tests
 				// Delete from each menu: end marker (its connection), memo, reference, node, segment.
 				Click(Center(Program.Shapes.SecondaryShape.gDimension));
 				App.Click(Form.contextMenu5, "Delete link");
-				Assert.DoesNotContain(link, page.Texts.Cast<Balloon>());
+				Assert.DoesNotContain(link, page.Connections.Cast<Balloon>());
 				Click(new Point(150, 620));
 				App.Click(Form.contextMenu3, "Delete memo");
-				Assert.DoesNotContain(memo, page.Figures.Cast<TextElement>());
+				Assert.DoesNotContain(memo, page.Comments.Cast<TextElement>());
 				Click(new Point(410, 610));
 				App.Click(Form.contextMenu2, "Delete reference");
-				Assert.Empty(page.Sections);
+				Assert.Empty(page.References);
 				Click(new Point(210, 310));
 				App.Click(Form.pageContextMenu, "Node", "Delete node");
-				Assert.DoesNotContain(first, page.Blocks.Cast<Annotation>());
-				Assert.Equal(2, page.Blocks.Count);
+				Assert.DoesNotContain(first, page.Nodes.Cast<Annotation>());
+				Assert.Equal(2, page.Nodes.Count);
 				Click(new Point(300, 151));
 				App.Click(Form.contextMenu1, "Delete segment");
-				Assert.Empty(page.Lines);
-				Assert.Empty(page.Texts);
+				Assert.Empty(page.Segments);
+				Assert.Empty(page.Connections);
 			});
 		}
 
@@ -330,7 +330,7 @@ namespace Lanneria.Tests
 				Assert.Equal("printer.local", discovered.Caption);
 				Assert.Equal("127.0.0.7", discovered.FirstHost.LabelText());
 				Assert.Contains(segment, Ends(discovered.FirstHost.Link));
-				Assert.Equal(3, page.Blocks.Count + page.Lines.Count);
+				Assert.Equal(3, page.Nodes.Count + page.Segments.Count);
 			});
 		}
 

@@ -95,7 +95,7 @@ namespace Lanneria.Tests
 				IconLoader.SelectedItem = (IconPictureBox)IconLoader.Items[0];
 				DrawingPanel.CurrentMouse.LastLocation = new Point(100, 300);
 				App.PageMenu("Add node");
-				node = (Annotation)page.Blocks[0];
+				node = (Annotation)page.Nodes[0];
 				((HostItem)node.Children[0]).SetLabel("127.0.0.1");
 				App.WhenShown<FormMonitorIcmp>(f => Field<Button>(f, "buttonOk").PerformClick());
 				App.ServiceMenu("Icmp");
