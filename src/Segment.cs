@@ -128,15 +128,15 @@ namespace Lanneria
 			// exactly: balloonX, balloonY, caption, address, mask, left, top, width, height,
 			// interfaces, Discovery.
 			xmlNode = xmlNode.FirstChild;
-			int a = Convert.ToInt32(xmlNode.InnerText);
+			int balloonX = Convert.ToInt32(xmlNode.InnerText);
 			xmlNode = xmlNode.NextSibling;
-			int a2 = Convert.ToInt32(xmlNode.InnerText);
+			int balloonY = Convert.ToInt32(xmlNode.InnerText);
 			xmlNode = xmlNode.NextSibling;
-			string str = xmlNode.InnerText;
+			string caption = xmlNode.InnerText;
 			xmlNode = xmlNode.NextSibling;
-			string str2 = xmlNode.InnerText;
+			string networkAddress = xmlNode.InnerText;
 			xmlNode = xmlNode.NextSibling;
-			string str3 = xmlNode.InnerText;
+			string netMask = xmlNode.InnerText;
 			System.Drawing.Point point = new System.Drawing.Point(0, 0);
 			xmlNode = xmlNode.NextSibling;
 			point.X = Convert.ToInt32(xmlNode.InnerText);
@@ -151,10 +151,10 @@ namespace Lanneria
 				point,
 				size,
 				page,
-				str);
-			segment.NetworkAddress = str2;
-			segment.NetMask = str3;
-			segment.View.gOffset = new Point(a, a2);
+				caption);
+			segment.NetworkAddress = networkAddress;
+			segment.NetMask = netMask;
+			segment.View.gOffset = new Point(balloonX, balloonY);
 			xmlNode = xmlNode.NextSibling;
 			segment.LoadInterfaces(xmlNode);
 			// Files below version 230 have no Discovery element, so the discovery state is read
