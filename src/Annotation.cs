@@ -80,7 +80,7 @@ namespace Lanneria
 
    Program.MainForm.pageContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
    Program.MainForm.pageContextMenu.MenuItems.RemoveAt(0);
-   Program.MainForm.pageContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+   Program.MainForm.pageContextMenu.Show(Program.MainForm.drawingPanel, m.ClickLocation);
   }
 
   public static void SetCurrent(Annotation annotation, object host)

@@ -234,7 +234,7 @@ namespace Lanneria
 			// right button also shows context popup
 			if (m.Button == System.Windows.Forms.MouseButtons.Right)
 			{
-				Program.MainForm.contextMenu4.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+				Program.MainForm.contextMenu4.Show(Program.MainForm.drawingPanel, m.ClickLocation);
 			}
 		}
 		

@@ -115,7 +115,7 @@ public class ResizeFrame : IDrawableItem
 		{
 			Rectangle R = gDimension;
 
-			g.DrawImage((Image)DrawingPanel.BackBuffer, this.DragHandle.Area.X, this.DragHandle.Area.Y, R, GraphicsUnit.Pixel);
+			g.DrawImage(DrawingPanel.BackBuffer, this.DragHandle.Area.X, this.DragHandle.Area.Y, R, GraphicsUnit.Pixel);
 		}
 
 		#endregion
@@ -398,7 +398,7 @@ public class ResizeFrame : IDrawableItem
 				if (m.Button == MouseButtons.Right)	 //RIGHT BUTTON PRESSED
 				{
 					DrawingPanel.CurrentMouse.IsHandled=false;
-					Program.MainForm.contextMenu5.Show(Program.MainForm.drawingPanel, new System.Drawing.Point((Size)m.ClickLocation));
+					Program.MainForm.contextMenu5.Show(Program.MainForm.drawingPanel, m.ClickLocation);
 				}
 			}
 			#endregion
@@ -464,7 +464,7 @@ public class ResizeFrame : IDrawableItem
 			#region gClear
 			public void gClear(Graphics g)
 			{
-				g.DrawImage((Image)DrawingPanel.BackBuffer, gDimension.X, gDimension.Y, gDimension, GraphicsUnit.Pixel);
+				g.DrawImage(DrawingPanel.BackBuffer, gDimension.X, gDimension.Y, gDimension, GraphicsUnit.Pixel);
 			}
 			#endregion
 

@@ -108,7 +108,7 @@ namespace Lanneria
 		public override void EventHandlerMouseDown(MouseContext m)
 		{
 			Segment.SelectedSegment = this;
-			if (m.Button == MouseButtons.Right) { Program.MainForm.contextMenu1.Show(Program.MainForm.drawingPanel, new Point((Size)m.ClickLocation)); }
+			if (m.Button == MouseButtons.Right) { Program.MainForm.contextMenu1.Show(Program.MainForm.drawingPanel, m.ClickLocation); }
 		}
 
 		public override void EventHandlerMouseUp(MouseContext m)
