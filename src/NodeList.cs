@@ -35,9 +35,8 @@ namespace Lanneria
             XmlNode node = XmlNodeFactory.CreateElement(e, "");
             for (int i = 0; i <= (Count - 1); i++)
             {
-                XmlNode node2 = node;
                 Annotation annotation = (Annotation) this[i];
-                node2.AppendChild(annotation.ToXml());
+                node.AppendChild(annotation.ToXml());
             }
             return node;
         }

@@ -311,9 +311,7 @@ namespace Lanneria
 			// written afterwards, so the message still shows the previous session.
 			if (running && this.nodeCountAtStart < this.discoveredNodes.Count)
 			{
-				Alarm method = this.Monitor;
-				Segment sender = this;
-				method.Notify(sender);
+				this.Monitor.Notify(this);
 			}
 			this.lastSessionDate = System.DateTime.Now.ToString();
 		}

@@ -69,9 +69,7 @@ namespace Lanneria
             Selected = this;
             if (m.Button != MouseButtons.Right)
                 return;
-            DrawingPanel lPanel = Program.MainForm.drawingPanel; 
-            ContextMenu lMenu = Program.MainForm.contextMenu3; 
-            lMenu.Show(lPanel, m.ClickLocation);
+            Program.MainForm.contextMenu3.Show(Program.MainForm.drawingPanel, m.ClickLocation);
         }
         public override void EventHandlerMouseMove(MouseContext m)
         {
