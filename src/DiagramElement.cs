@@ -17,9 +17,9 @@ namespace Lanneria
         public IDrawableItem Parent;
         private bool moved = false;
 
-        public DiagramElement(IDrawableItem moth)
+        public DiagramElement(IDrawableItem parent)
         {
-            Parent = moth;
+            Parent = parent;
         }
 
         /// <summary>

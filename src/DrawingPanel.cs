@@ -102,8 +102,7 @@ namespace Lanneria
 			this.DragDrop += new DragEventHandler(OnPanelDragDrop);
 
 			MouseMove += new MouseEventHandler(OnPanelMouseMove); //set up the panel to respond to MouseMove event.
-			MouseEventHandler event9 = new MouseEventHandler(OnPanelMouseDown);			
-			MouseDown += event9;//set up the panel to respond to MouseDown event
+			MouseDown += new MouseEventHandler(OnPanelMouseDown);//set up the panel to respond to MouseDown event
 			MouseUp+=new MouseEventHandler(OnPanelMouseUp);	
 			DoubleClick+=new System.EventHandler(OnPanelDoubleClick);
 		}
@@ -213,17 +212,14 @@ private void OnPanelDoubleClick(object sender,EventArgs e)
 
 private void OnPanelPaint(object sender,PaintEventArgs e)
 {
-	Graphics PaintEvent=e.Graphics;		
+	Graphics graphics=e.Graphics;		
 
-	Graphics PaintEventRect=PaintEvent;
-	Bitmap memono= BackBuffer;
-
-	PaintEventRect.DrawImage(memono,0,0);
+	graphics.DrawImage(BackBuffer,0,0);
 	if(Program.Frame.Target==null) return ;
 	
 	if(Program.Frame.Target.OwnerPage==Page.CurrentPage)
 	{
-		Program.Frame.gDraw(PaintEvent);		
+		Program.Frame.gDraw(graphics);		
 	}			
 }
 

@@ -27,8 +27,8 @@ namespace Lanneria
 				((HostItem)list[0]).SetLabel(Program.IcmpVersion);
 				string mdlDescriptionText="This page is automatically created by Dydima. This happens only when the original Sample1.mdl file is opened." + Constants.ParagraphBreak;
 					mdlDescriptionText=mdlDescriptionText+"It shows your local segment, your local host and it tries to discover all the nodes on your segment.";
-				TextElement balloon=new TextElement(new Point(50,60),new Size(600,100),group); 
-				balloon.Text=mdlDescriptionText;
+				TextElement memo=new TextElement(new Point(50,60),new Size(600,100),group); 
+				memo.Text=mdlDescriptionText;
 
 				Page.CurrentPage=group;
 				Segment.SelectedSegment=segment;
