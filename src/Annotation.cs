@@ -19,7 +19,7 @@ namespace Lanneria
   public int SnmpVersion;
   public Annotation(Image ItemPict, string PictFileName, Point p, Size s, string ItemName, Page Form1, int varSnmpVersion, string varSnmpCommString) : base(Form1, p, s)
   {
-   Tool = StatusIndicator.Unknown;
+   Status = StatusIndicator.Unknown;
    try
    {
     this.Bubble = new DiagramElement(this);
@@ -31,7 +31,7 @@ namespace Lanneria
     this.SnmpVersion = varSnmpVersion;
     this.Icon = ItemPict;
     this.PictureFile = PictFileName;
-    OwnerPage.Blocks.Add(this);
+    OwnerPage.Nodes.Add(this);
     Instances.Add(this);
     this.Caption = ItemName;
     Program.MibLoader.Modified = true;
@@ -39,11 +39,11 @@ namespace Lanneria
    catch (System.Exception ex) { ErrorLogger.LogError(ex); }
   }
 
-  public StatusIndicator Tool;
+  public StatusIndicator Status;
   public override void gDraw(Graphics g)
   {
    Image image = null;
-   if (this.Tool == StatusIndicator.Error | this.Tool == StatusIndicator.Down)
+   if (this.Status == StatusIndicator.Error | this.Status == StatusIndicator.Down)
     image = Program.MainForm.alarmPictureBox.Image;
    else
     image = this.Icon;
@@ -80,7 +80,7 @@ namespace Lanneria
 
    Program.MainForm.nodeContextMenu.MenuItems.Add(0, new MenuItem("bug?"));
    Program.MainForm.nodeContextMenu.MenuItems.RemoveAt(0);
-   Program.MainForm.nodeContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+   Program.MainForm.nodeContextMenu.Show(Program.MainForm.drawingPanel, m.ClickLocation);
   }
 
   public static void SetCurrent(Annotation annotation, object host)
@@ -160,7 +160,7 @@ namespace Lanneria
     {
      XmlNode child = node.ChildNodes[i];
      XmlNode field = child.FirstChild;
-     Balloon balloon = (Balloon) OwnerPage.Texts[Convert.ToInt32(field.InnerText)];
+     Balloon balloon = (Balloon) OwnerPage.Connections[Convert.ToInt32(field.InnerText)];
      field = field.NextSibling;
      int x = Convert.ToInt32(field.InnerText);
      field = field.NextSibling;
@@ -194,10 +194,10 @@ namespace Lanneria
    return host;
   }
 
-  public void Reset()
+  public void UpdateStatus()
   {
-   this.Tool = StatusIndicator.Unknown;
-   for (int i = 0; i <= this.Children.Count - 1; i++) ((HostItem) this.Children[i]).GetStatus().ReplaceIfWorse(ref this.Tool);
+   this.Status = StatusIndicator.Unknown;
+   for (int i = 0; i <= this.Children.Count - 1; i++) ((HostItem) this.Children[i]).GetStatus().ReplaceIfWorse(ref this.Status);
    OwnerPage.RefreshTree();
   }
 
@@ -237,7 +237,7 @@ namespace Lanneria
   {
    if (GetCurrent() == this) SetCurrent(null, null);
    Program.MainForm.RefreshNodeProperties();
-   OwnerPage.Blocks.Remove(this);
+   OwnerPage.Nodes.Remove(this);
    Instances.Remove(this);
    base.Destroy();
   }
@@ -248,19 +248,19 @@ namespace Lanneria
    Segment nearest = null;
    int distance = 10000;
    Page page = Page.CurrentPage;
-   for (int i = 0; i <= page.Lines.Count - 1; i++)
+   for (int i = 0; i <= page.Segments.Count - 1; i++)
    {
-    Rectangle other = ((Segment) page.Lines[i]).gDimension;
+    Rectangle other = ((Segment) page.Segments[i]).gDimension;
     if (bounds.Left < other.Right & bounds.Right > other.Left) if (System.Math.Abs(other.Top - bounds.Top) < distance)
     {
      distance = System.Math.Abs(other.Top - bounds.Top);
-     nearest = (Segment) page.Lines[i];
+     nearest = (Segment) page.Segments[i];
     }
 
     if (bounds.Top < other.Bottom & bounds.Bottom > other.Top) if (System.Math.Abs(other.Left - bounds.Left) < distance)
     {
      distance = System.Math.Abs(other.Left - bounds.Left);
-     nearest = (Segment) page.Lines[i];
+     nearest = (Segment) page.Segments[i];
     }
    }
 

@@ -26,7 +26,7 @@ namespace Lanneria
 
 			// A new connection is registered in both lists at once, and Delete removes it from
 			// both.
-			Page.Texts.Add (this);
+			Page.Connections.Add (this);
 			AllBalloons.Add (this);
 		}
 
@@ -175,7 +175,7 @@ namespace Lanneria
 			FirstEnd.Destroy();
 			SecondEnd.Destroy();
 
-			Page.Texts.Remove (this);
+			Page.Connections.Remove (this);
 
 			AllBalloons.Remove (this);
 		}
@@ -226,7 +226,7 @@ namespace Lanneria
 		public void EventHandlerMouseDown (MouseContext m) 
 		{
 			// one click selects as well
-			Program.Shapes.SetDocument (this);
+			Program.Shapes.SetConnection (this);
 
 			// A click on a connection always makes it the selection, whichever button is pressed.
 			Balloon.Selection = this;
@@ -234,7 +234,7 @@ namespace Lanneria
 			// right button also shows context popup
 			if (m.Button == System.Windows.Forms.MouseButtons.Right)
 			{
-				Program.MainForm.connectionContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size) m.ClickLocation));
+				Program.MainForm.connectionContextMenu.Show(Program.MainForm.drawingPanel, m.ClickLocation);
 			}
 		}
 		

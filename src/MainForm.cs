@@ -479,7 +479,7 @@ namespace Lanneria
 				string text = "Are you sure to delete this entire page ?";
 				if (MessageBox.Show (text, "Lanneria", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 				{
-					Page.CurrentPage.Destroy2();
+					Page.CurrentPage.Destroy();
 					if (Page.Pages.Count == 0)
 					{
 						new Page ("New Page", 0, 0);
@@ -655,7 +655,7 @@ namespace Lanneria
 			try
 			{
 				Balloon link;
-				link = Program.Shapes.Document;
+				link = Program.Shapes.Connection;
 				Decoration firstEnd = link.FirstEnd;
 
 				DrawingSurface first;
@@ -664,8 +664,8 @@ namespace Lanneria
 				second = link.SecondEnd.Owner;
 				link.Delete ();
 
-				if (first is Annotation) ((Annotation) first).Reset();
-				if (second is Annotation) ((Annotation) second).Reset();
+				if (first is Annotation) ((Annotation) first).UpdateStatus();
+				if (second is Annotation) ((Annotation) second).UpdateStatus();
 
 				DrawingPanel.DrawGrid ();
 			}
@@ -1762,8 +1762,8 @@ namespace Lanneria
 				DrawingSurface second = connection.SecondEnd.Owner;
 				connection.Delete();
 
-				if (first is Annotation) ((Annotation) first).Reset();
-				if (second is Annotation) ((Annotation) second).Reset();
+				if (first is Annotation) ((Annotation) first).UpdateStatus();
+				if (second is Annotation) ((Annotation) second).UpdateStatus();
 
 				DrawingPanel.DrawGrid ();
 			}

@@ -22,7 +22,7 @@ namespace Lanneria
 			Label.gOffset=new Point(0,37);
 			if(Current!=null)
 				Label.gOffset=Current.Label.gOffset;
-			OwnerPage.Sections.Add(this);
+			OwnerPage.References.Add(this);
 			Balloons.Add(this);
 			Program.MibLoader.Modified=true;
 		}
@@ -33,7 +33,7 @@ namespace Lanneria
 
 			if(targetPage!=null)
 			{
-				if(targetPage.Style==StatusIndicator.Error | targetPage.Style==StatusIndicator.Down)
+				if(targetPage.Status==StatusIndicator.Error | targetPage.Status==StatusIndicator.Down)
 					MDL=Program.MainForm.alarmPictureBox.Image;
 				else
 					MDL=Program.MainForm.referencePictureBox.Image;
@@ -56,7 +56,7 @@ namespace Lanneria
 		{
 			StatusIndicator c;
 			c=State;	
-			State=targetPage.Style;
+			State=targetPage.Status;
 			if(c==State)
 				return ;
 			this.OwnerPage.RefreshTree();
@@ -126,7 +126,7 @@ namespace Lanneria
 			if(Current==this)  
 				Current=null;
 			Program.MainForm.ShowReferenceProperties(null);
-			OwnerPage.Sections.Remove(this);
+			OwnerPage.References.Remove(this);
 			Balloons.Remove(this);
 			base.Destroy();
 		}

@@ -53,7 +53,7 @@ namespace Lanneria
 			if (Segment.SelectedSegment != null) View.gOffset = Segment.SelectedSegment.View.gOffset;
 			View.Text = SegmentName;
 			Segment.allSegments.Add(this);
-			Form1.Lines.Add(this);
+			Form1.Segments.Add(this);
 			discoveryTimer.Tick += new System.EventHandler(OnDiscoveryTimerTick);
 			discoveryTimer.Enabled = false;
 			discoveryTimer.Interval = 100;
@@ -108,7 +108,7 @@ namespace Lanneria
 		public override void EventHandlerMouseDown(MouseContext m)
 		{
 			Segment.SelectedSegment = this;
-			if (m.Button == MouseButtons.Right) { Program.MainForm.segmentContextMenu.Show(Program.MainForm.drawingPanel, new Point((Size)m.ClickLocation)); }
+			if (m.Button == MouseButtons.Right) { Program.MainForm.segmentContextMenu.Show(Program.MainForm.drawingPanel, m.ClickLocation); }
 		}
 
 		public override void EventHandlerMouseUp(MouseContext m)
@@ -128,15 +128,15 @@ namespace Lanneria
 			// exactly: balloonX, balloonY, caption, address, mask, left, top, width, height,
 			// interfaces, Discovery.
 			xmlNode = xmlNode.FirstChild;
-			int a = Convert.ToInt32(xmlNode.InnerText);
+			int balloonX = Convert.ToInt32(xmlNode.InnerText);
 			xmlNode = xmlNode.NextSibling;
-			int a2 = Convert.ToInt32(xmlNode.InnerText);
+			int balloonY = Convert.ToInt32(xmlNode.InnerText);
 			xmlNode = xmlNode.NextSibling;
-			string str = xmlNode.InnerText;
+			string caption = xmlNode.InnerText;
 			xmlNode = xmlNode.NextSibling;
-			string str2 = xmlNode.InnerText;
+			string networkAddress = xmlNode.InnerText;
 			xmlNode = xmlNode.NextSibling;
-			string str3 = xmlNode.InnerText;
+			string netMask = xmlNode.InnerText;
 			System.Drawing.Point point = new System.Drawing.Point(0, 0);
 			xmlNode = xmlNode.NextSibling;
 			point.X = Convert.ToInt32(xmlNode.InnerText);
@@ -151,10 +151,10 @@ namespace Lanneria
 				point,
 				size,
 				page,
-				str);
-			segment.NetworkAddress = str2;
-			segment.NetMask = str3;
-			segment.View.gOffset = new Point(a, a2);
+				caption);
+			segment.NetworkAddress = networkAddress;
+			segment.NetMask = netMask;
+			segment.View.gOffset = new Point(balloonX, balloonY);
 			xmlNode = xmlNode.NextSibling;
 			segment.LoadInterfaces(xmlNode);
 			// Files below version 230 have no Discovery element, so the discovery state is read
@@ -229,7 +229,7 @@ namespace Lanneria
 					node = node.FirstChild;
 					// The first child is an index into the page's text list. That list must
 					// already be loaded, and in the same order, when the segment is read.
-					Balloon connection2 = (Balloon)this.OwnerPage.Texts[Convert.ToInt32(node.InnerText)];
+					Balloon connection2 = (Balloon)this.OwnerPage.Connections[Convert.ToInt32(node.InnerText)];
 					node = node.NextSibling;
 					int x_source = Convert.ToInt32(node.InnerText);
 					node = node.NextSibling;
@@ -253,7 +253,7 @@ namespace Lanneria
 		{
 			this.StopDiscovery();
 			Segment.SelectedSegment = null;
-			this.OwnerPage.Lines.Remove(this);
+			this.OwnerPage.Segments.Remove(this);
 			allSegments.Remove(this);
 			base.Destroy();
 			Program.MibLoader.Modified = true;
@@ -311,9 +311,7 @@ namespace Lanneria
 			// written afterwards, so the message still shows the previous session.
 			if (running && this.nodeCountAtStart < this.discoveredNodes.Count)
 			{
-				Alarm method = this.Monitor;
-				Segment sender = this;
-				method.Notify(sender);
+				this.Monitor.Notify(this);
 			}
 			this.lastSessionDate = System.DateTime.Now.ToString();
 		}

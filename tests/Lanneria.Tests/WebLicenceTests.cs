@@ -95,7 +95,7 @@ namespace Lanneria.Tests
 				IconLoader.SelectedItem = (IconPictureBox)IconLoader.Items[0];
 				DrawingPanel.CurrentMouse.LastLocation = new Point(100, 300);
 				App.PageMenu("Add node");
-				node = (Annotation)page.Blocks[0];
+				node = (Annotation)page.Nodes[0];
 				((HostItem)node.Children[0]).SetLabel("127.0.0.1");
 				App.WhenShown<FormMonitorIcmp>(f => Field<Button>(f, "buttonOk").PerformClick());
 				App.ServiceMenu("Icmp");
@@ -172,7 +172,7 @@ namespace Lanneria.Tests
 			}
 			// Disabled, nothing listens on the port any more.
 			Assert.Equal(7, Run("curl", "-s -m 5 " + url).code);
-			app.Ui(() => { Page.CurrentPage = page; page.Destroy2(); });
+			app.Ui(() => { Page.CurrentPage = page; page.Destroy(); });
 		}
 
 		[Fact]
