@@ -23,7 +23,7 @@ namespace Lanneria
 
         private int backlog = 5;
 		
-		protected byte[] ReceiveBuffer = new byte[1000];
+		protected byte[] ReceiveBuffer = new byte[BufferSize];
 		public static ArrayList ActiveClients = ArrayList.Synchronized(new ArrayList());
 		
 		public HttpServer()
