@@ -60,23 +60,23 @@ namespace Lanneria
 		#region BuildStatusPage()
 		public String BuildStatusPage()
 		{
-			String bth="";
-			String jli="";
+			String linkTarget="";
+			String linkText="";
 			switch(Mode)
 			{
 				case "PictMode":					
-					bth=  "HomeTextMode";
-					jli= "switch to Text";						
+					linkTarget=  "HomeTextMode";
+					linkText= "switch to Text";						
 							break;
 
 				case "TextMode":
-							bth=  "HomePictMode"; 
-							jli= "switch to Image"; 						
+							linkTarget=  "HomePictMode"; 
+							linkText= "switch to Image"; 						
 						   break;
 
 				case "DataMode":
-							bth=""; 		
-							jli=""; 							
+							linkTarget=""; 		
+							linkText=""; 							
 						   break;
 			}
 		 
@@ -98,9 +98,9 @@ namespace Lanneria
 			AppendContent("");
 
 			AppendContent("<A HREF=\""+
-				bth +
+				linkTarget +
 			    FormIndex.ToString()+".html\" TARGET=\"_top\">"+
-				jli+"</A>");
+				linkText+"</A>");
 
 			AppendContent ("</html>");
 
