@@ -267,16 +267,16 @@ namespace Lanneria
 
 
 
-				Page xAarrayItem=
+				Page page=
 					(Page)
 					 Page.Pages[FormIndex];
 
 
 
-				string xColor=xAarrayItem.Style.ColorHtml; 
+				string xColor=page.Style.ColorHtml; 
 				AppendContent("<B><FONT Size=2 COLOR="+
 				xColor+
-					xAarrayItem.Title+
+					page.Title+
 				"</FONT></B>");				
 
 
@@ -284,7 +284,7 @@ namespace Lanneria
 				AppendContent("<TABLE>"); 
 
 				foreach(Annotation cc in 
-					xAarrayItem.Blocks)
+					page.Blocks)
 				{				
 					xColor=cc.Tool.ColorHtml;
 
@@ -296,30 +296,30 @@ namespace Lanneria
 						cc.Bubble.Text+"</FONT></A></TD>"
 					    );
 
-					int gii=0;
-					String iparr;
-					foreach(HostItem X in cc.Children)
+					int hostCount=0;
+					String ipAddress;
+					foreach(HostItem host in cc.Children)
 					{
-					gii++;
-					xColor=X.Status.ColorHtml;
-					iparr=X.LabelText();
-					if (iparr.Trim()=="") iparr="ip address";
+					hostCount++;
+					xColor=host.Status.ColorHtml;
+					ipAddress=host.LabelText();
+					if (ipAddress.Trim()=="") ipAddress="ip address";
 
-					if (gii!=1)
+					if (hostCount!=1)
 					{
 						AppendContent("<TD></TD>"); 
 					}
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
-						xColor+iparr+"</FONT></TD>"
+						xColor+ipAddress+"</FONT></TD>"
 					    ); 
 
-					for(int HHH=0;HHH<=X.ServiceCount()-1;HHH++)
+					for(int serviceIndex=0;serviceIndex<=host.ServiceCount()-1;serviceIndex++)
 					{
-					NetworkService gg=(NetworkService)X.GetService(HHH);
+					NetworkService service=(NetworkService)host.GetService(serviceIndex);
 
-					xColor=gg.GetStatus().ColorHtml;
-					if (HHH!=0)
+					xColor=service.GetStatus().ColorHtml;
+					if (serviceIndex!=0)
 					{
 						AppendContent("<TD></TD><TD></TD>");
 					}
@@ -327,12 +327,12 @@ namespace Lanneria
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
 						xColor+
-						gg.GetDescription()+"</FONT></TD>");
+						service.GetDescription()+"</FONT></TD>");
 
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
 						xColor+
-						gg.statusChangedAt.ToString()+"</FONT></TD></TR>"
+						service.statusChangedAt.ToString()+"</FONT></TD></TR>"
 						); 
 					}
 				}
