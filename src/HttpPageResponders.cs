@@ -383,7 +383,7 @@ namespace Lanneria
 		{
 
 			int gXsize=SelectedForm.gSize.Width; 
-			int Calc_Worked_Height;
+			int length;
 			System.Drawing.Bitmap bmp =null;
 			System.Drawing.Graphics graph = null;
 			System.IO.MemoryStream ms = null;
@@ -405,14 +405,14 @@ namespace Lanneria
 			bmp.Save(ms, 
 				System.Drawing.Imaging.ImageFormat.Jpeg);
 
-			Calc_Worked_Height=
+			length=
 				System.Convert.ToInt32(ms.Length);
 
 			ms.Position=0;
 
-			byte[] x = new Byte[Calc_Worked_Height]; 
+			byte[] x = new Byte[length]; 
 
-			ms.Read(x,0,Calc_Worked_Height);
+			ms.Read(x,0,length);
 
 			graph.Dispose();
 			bmp.Dispose();
