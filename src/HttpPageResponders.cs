@@ -10,10 +10,10 @@ namespace Lanneria
 	{
 
 		public MainPageHandler(bool CreateSuspended, Socket socket, String Req, 
-								String Mode, int IndexOfFormSelected,
-								Page FormSelected):
+								String Mode, int IndexOfPageSelected,
+								Page PageSelected):
 
-		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected){}
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfPageSelected,PageSelected){}
 
 		public override byte[] HttpHeader()
 		{
@@ -99,7 +99,7 @@ namespace Lanneria
 
 			AppendContent("<A HREF=\""+
 				linkTarget +
-			    FormIndex.ToString()+".html\" TARGET=\"_top\">"+
+			    PageIndex.ToString()+".html\" TARGET=\"_top\">"+
 				linkText+"</A>");
 
 			AppendContent ("</html>");
@@ -118,7 +118,7 @@ namespace Lanneria
 
 			AppendContent("<FRAMESET ROWS=\"60,*\">");
 
-			AppendContent("<FRAME SRC=\"WindowTop"+Mode+FormIndex.ToString()+".html\" NAME=\"WindowTop\">");
+			AppendContent("<FRAME SRC=\"WindowTop"+Mode+PageIndex.ToString()+".html\" NAME=\"WindowTop\">");
 
 			if (Mode=="TextMode")
 				AppendContent("<FRAMESET COLS=\"200,400,*\">");
@@ -127,12 +127,12 @@ namespace Lanneria
 			
 				AppendContent("<FRAME SRC=\"WindowLeft"+
 					this.Mode+  
-					FormIndex.ToString()+
+					PageIndex.ToString()+
 					".html\" NAME=\"WindowLeft\">");
 
 				AppendContent("<FRAME SRC=\"WindowRight"+
 					this.Mode+  
-					FormIndex.ToString()   +
+					PageIndex.ToString()   +
 				    ".html\" NAME=\"WindowRight\">");
 
 
@@ -225,7 +225,7 @@ namespace Lanneria
 				    ); 
 
 				AppendContent("<IMG SRC=\"GetPictPictMode"+
-				FormIndex.ToString()+
+				PageIndex.ToString()+
 				".jpeg\" >");
 
 				AppendContent("");
@@ -243,7 +243,7 @@ namespace Lanneria
 
 			XmlNodeFactory.Document=xml;
 
-			XmlNode xml1= ((Annotation)Annotation.Instances[FormIndex]).SaveName() ;
+			XmlNode xml1= ((Annotation)Annotation.Instances[PageIndex]).SaveName() ;
 
 			AppendContent("<?xml version=\"1.0\"?>");
 			AppendContent(xml1.OuterXml);
@@ -269,7 +269,7 @@ namespace Lanneria
 
 				Page page=
 					(Page)
-					 Page.Pages[FormIndex];
+					 Page.Pages[PageIndex];
 
 
 
@@ -352,10 +352,10 @@ namespace Lanneria
 	public class ImageResponder : HttpResponseWorker
 	{
 		public ImageResponder(bool CreateSuspended, Socket socket, String Req, 
-								String Mode, int IndexOfFormSelected,
-								Page FormSelected):
+								String Mode, int IndexOfPageSelected,
+								Page PageSelected):
 
-		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected)
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfPageSelected,PageSelected)
 		{}
 
 		public override byte[] HttpHeader()
@@ -382,7 +382,7 @@ namespace Lanneria
 		private byte[] DrawPicture()
 		{
 
-			int gXsize=SelectedForm.gSize.Width; 
+			int gXsize=SelectedPage.gSize.Width; 
 			int length;
 			System.Drawing.Bitmap bmp =null;
 			System.Drawing.Graphics graph = null;
@@ -391,14 +391,14 @@ namespace Lanneria
 
 			bmp = 
 				new System.Drawing.Bitmap(gXsize,
-				SelectedForm.gSize.Height);
+				SelectedPage.gSize.Height);
 
 			graph =
 				System.Drawing.Graphics.FromImage(bmp);
 
 			graph.Clear(System.Drawing.Color.White);
 
-			SelectedForm.gDraw(graph);
+			SelectedPage.gDraw(graph);
 
 			ms=new System.IO.MemoryStream();
 

@@ -7,7 +7,7 @@ namespace Lanneria
     public class HttpResponseWorker : ResponseWorker
     {
         public string AdditionalContent;
-		public HttpResponseWorker(bool CreateSuspended, Socket socket, string Req, string Mode, int IndexOfFormSelected, Page FormSelected): base(CreateSuspended, socket, Req, Mode, IndexOfFormSelected, FormSelected)
+		public HttpResponseWorker(bool CreateSuspended, Socket socket, string Req, string Mode, int IndexOfPageSelected, Page PageSelected): base(CreateSuspended, socket, Req, Mode, IndexOfPageSelected, PageSelected)
 		{
 			// Starts sending straight from the constructor, so derived fields set in their own
 			// constructor bodies may not be set yet when Contents runs.

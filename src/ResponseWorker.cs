@@ -13,19 +13,19 @@ namespace Lanneria
 		public string Request;
 
         public string Mode;
-        public int FormIndex;
-        public Page SelectedForm;
+        public int PageIndex;
+        public Page SelectedPage;
 
 		/// <summary>
 		/// CreateSuspended is not used here.
 		/// </summary>
-		public ResponseWorker(bool CreateSuspended, Socket socket, string Req, string Mode, int IndexOfFormSelected, Page FormSelected)
+		public ResponseWorker(bool CreateSuspended, Socket socket, string Req, string Mode, int IndexOfPageSelected, Page PageSelected)
 		{
 			ClientSocket = socket;
 			Request = Req;
 			this.Mode = Mode;
-			FormIndex = IndexOfFormSelected;
-			SelectedForm = FormSelected;
+			PageIndex = IndexOfPageSelected;
+			SelectedPage = PageSelected;
 		}
 	}
 }
