@@ -10,10 +10,10 @@ namespace Lanneria
 	{
 
 		public MainPageHandler(bool CreateSuspended, Socket socket, String Req, 
-								String Mode, int IndexOfFormSelected,
-								Page FormSelected):
+								String Mode, int IndexOfPageSelected,
+								Page PageSelected):
 
-		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected){}
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfPageSelected,PageSelected){}
 
 		public override byte[] HttpHeader()
 		{
@@ -60,23 +60,23 @@ namespace Lanneria
 		#region BuildStatusPage()
 		public String BuildStatusPage()
 		{
-			String bth="";
-			String jli="";
+			String linkTarget="";
+			String linkText="";
 			switch(Mode)
 			{
 				case "PictMode":					
-					bth=  "HomeTextMode";
-					jli= "switch to Text";						
+					linkTarget=  "HomeTextMode";
+					linkText= "switch to Text";						
 							break;
 
 				case "TextMode":
-							bth=  "HomePictMode"; 
-							jli= "switch to Image"; 						
+							linkTarget=  "HomePictMode"; 
+							linkText= "switch to Image"; 						
 						   break;
 
 				case "DataMode":
-							bth=""; 		
-							jli=""; 							
+							linkTarget=""; 		
+							linkText=""; 							
 						   break;
 			}
 		 
@@ -98,9 +98,9 @@ namespace Lanneria
 			AppendContent("");
 
 			AppendContent("<A HREF=\""+
-				bth +
-			    FormIndex.ToString()+".html\" TARGET=\"_top\">"+
-				jli+"</A>");
+				linkTarget +
+			    PageIndex.ToString()+".html\" TARGET=\"_top\">"+
+				linkText+"</A>");
 
 			AppendContent ("</html>");
 
@@ -118,7 +118,7 @@ namespace Lanneria
 
 			AppendContent("<FRAMESET ROWS=\"60,*\">");
 
-			AppendContent("<FRAME SRC=\"WindowTop"+Mode+FormIndex.ToString()+".html\" NAME=\"WindowTop\">");
+			AppendContent("<FRAME SRC=\"WindowTop"+Mode+PageIndex.ToString()+".html\" NAME=\"WindowTop\">");
 
 			if (Mode=="TextMode")
 				AppendContent("<FRAMESET COLS=\"200,400,*\">");
@@ -127,12 +127,12 @@ namespace Lanneria
 			
 				AppendContent("<FRAME SRC=\"WindowLeft"+
 					this.Mode+  
-					FormIndex.ToString()+
+					PageIndex.ToString()+
 					".html\" NAME=\"WindowLeft\">");
 
 				AppendContent("<FRAME SRC=\"WindowRight"+
 					this.Mode+  
-					FormIndex.ToString()   +
+					PageIndex.ToString()   +
 				    ".html\" NAME=\"WindowRight\">");
 
 
@@ -225,7 +225,7 @@ namespace Lanneria
 				    ); 
 
 				AppendContent("<IMG SRC=\"GetPictPictMode"+
-				FormIndex.ToString()+
+				PageIndex.ToString()+
 				".jpeg\" >");
 
 				AppendContent("");
@@ -243,7 +243,7 @@ namespace Lanneria
 
 			XmlNodeFactory.Document=xml;
 
-			XmlNode xml1= ((Annotation)Annotation.Instances[FormIndex]).SaveName() ;
+			XmlNode xml1= ((Annotation)Annotation.Instances[PageIndex]).SaveName() ;
 
 			AppendContent("<?xml version=\"1.0\"?>");
 			AppendContent(xml1.OuterXml);
@@ -267,16 +267,16 @@ namespace Lanneria
 
 
 
-				Page xAarrayItem=
+				Page page=
 					(Page)
-					 Page.Pages[FormIndex];
+					 Page.Pages[PageIndex];
 
 
 
-				string xColor=xAarrayItem.Status.ColorHtml; 
+				string xColor=page.Status.ColorHtml; 
 				AppendContent("<B><FONT Size=2 COLOR="+
 				xColor+
-					xAarrayItem.Title+
+					page.Title+
 				"</FONT></B>");				
 
 
@@ -284,7 +284,7 @@ namespace Lanneria
 				AppendContent("<TABLE>"); 
 
 				foreach(Annotation cc in 
-					xAarrayItem.Nodes)
+					page.Nodes)
 				{				
 					xColor=cc.Status.ColorHtml;
 
@@ -296,30 +296,30 @@ namespace Lanneria
 						cc.Bubble.Text+"</FONT></A></TD>"
 					    );
 
-					int gii=0;
-					String iparr;
-					foreach(HostItem X in cc.Children)
+					int hostCount=0;
+					String ipAddress;
+					foreach(HostItem host in cc.Children)
 					{
-					gii++;
-					xColor=X.Status.ColorHtml;
-					iparr=X.LabelText();
-					if (iparr.Trim()=="") iparr="ip address";
+					hostCount++;
+					xColor=host.Status.ColorHtml;
+					ipAddress=host.LabelText();
+					if (ipAddress.Trim()=="") ipAddress="ip address";
 
-					if (gii!=1)
+					if (hostCount!=1)
 					{
 						AppendContent("<TD></TD>"); 
 					}
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
-						xColor+iparr+"</FONT></TD>"
+						xColor+ipAddress+"</FONT></TD>"
 					    ); 
 
-					for(int HHH=0;HHH<=X.ServiceCount()-1;HHH++)
+					for(int serviceIndex=0;serviceIndex<=host.ServiceCount()-1;serviceIndex++)
 					{
-					NetworkService gg=(NetworkService)X.GetService(HHH);
+					NetworkService service=(NetworkService)host.GetService(serviceIndex);
 
-					xColor=gg.GetStatus().ColorHtml;
-					if (HHH!=0)
+					xColor=service.GetStatus().ColorHtml;
+					if (serviceIndex!=0)
 					{
 						AppendContent("<TD></TD><TD></TD>");
 					}
@@ -327,12 +327,12 @@ namespace Lanneria
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
 						xColor+
-						gg.GetDescription()+"</FONT></TD>");
+						service.GetDescription()+"</FONT></TD>");
 
 					AppendContent(
 						"<TD><FONT Size=1 COLOR="+
 						xColor+
-						gg.statusChangedAt.ToString()+"</FONT></TD></TR>"
+						service.statusChangedAt.ToString()+"</FONT></TD></TR>"
 						); 
 					}
 				}
@@ -352,10 +352,10 @@ namespace Lanneria
 	public class ImageResponder : HttpResponseWorker
 	{
 		public ImageResponder(bool CreateSuspended, Socket socket, String Req, 
-								String Mode, int IndexOfFormSelected,
-								Page FormSelected):
+								String Mode, int IndexOfPageSelected,
+								Page PageSelected):
 
-		 base(CreateSuspended,socket ,Req,Mode,IndexOfFormSelected,FormSelected)
+		 base(CreateSuspended,socket ,Req,Mode,IndexOfPageSelected,PageSelected)
 		{}
 
 		public override byte[] HttpHeader()
@@ -382,8 +382,8 @@ namespace Lanneria
 		private byte[] DrawPicture()
 		{
 
-			int gXsize=SelectedForm.gSize.Width; 
-			int Calc_Worked_Height;
+			int gXsize=SelectedPage.gSize.Width; 
+			int length;
 			System.Drawing.Bitmap bmp =null;
 			System.Drawing.Graphics graph = null;
 			System.IO.MemoryStream ms = null;
@@ -391,28 +391,28 @@ namespace Lanneria
 
 			bmp = 
 				new System.Drawing.Bitmap(gXsize,
-				SelectedForm.gSize.Height);
+				SelectedPage.gSize.Height);
 
 			graph =
 				System.Drawing.Graphics.FromImage(bmp);
 
 			graph.Clear(System.Drawing.Color.White);
 
-			SelectedForm.gDraw(graph);
+			SelectedPage.gDraw(graph);
 
 			ms=new System.IO.MemoryStream();
 
 			bmp.Save(ms, 
 				System.Drawing.Imaging.ImageFormat.Jpeg);
 
-			Calc_Worked_Height=
+			length=
 				System.Convert.ToInt32(ms.Length);
 
 			ms.Position=0;
 
-			byte[] x = new Byte[Calc_Worked_Height]; 
+			byte[] x = new Byte[length]; 
 
-			ms.Read(x,0,Calc_Worked_Height);
+			ms.Read(x,0,length);
 
 			graph.Dispose();
 			bmp.Dispose();
