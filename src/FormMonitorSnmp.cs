@@ -140,7 +140,7 @@ namespace Lanneria
 				// The base handler runs only after the SNMP fields are copied, so it sees the
 				// updated monitor.
 				base.buttonOk_Click( sender, e );
-				// Graph settings are saved after the base handler, once the new graph type is
+				// The graph is redrawn after the base handler, once the new graph type is
 				// stored on the monitor.
 				PingGraph.RedrawCurrent();
 			}

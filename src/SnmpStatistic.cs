@@ -68,7 +68,7 @@ namespace Lanneria
       MonitorSettings settings = Service.context.Monitor;
       int interval = settings.Interval;
 
-      // Both unit values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
+      // Both window values are rounded down to a whole interval, e.g. 37 with interval 5 becomes 35.
       // The start is the form's start time (its StartMinutes): over several days WindowStart holds
       // the last day's window, which starts at 0.
       int startMinutes = (Program.ReportsForm.StartMinutes / interval) * interval;
