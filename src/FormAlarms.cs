@@ -137,7 +137,7 @@ namespace Lanneria
 
 		/// <summary>
 		/// The check order means an Alarm takes precedence over a NetworkService, and null falls
-		/// back to the global targets. Any other EditedObject type leaves alarm null. The
+		/// back to the global alarm settings. Any other EditedObject type leaves alarm null. The
 		/// throw from that is caught below, and the dialog stays open without saving.
 		/// </summary>
 		public override void buttonOk_Click(object sender, System.EventArgs e)
