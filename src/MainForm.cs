@@ -249,8 +249,9 @@ namespace Lanneria
 
                 Program.EnableMonitoring();
 
-				// Set again in edit mode, the current page (the loaded first page, or the same one
-				// when Open was cancelled) is selected in the tree and drawn.
+				// Set again in edit mode, the current page (the loaded first page, the new model's
+				// page when the load failed, or the same one when Open was cancelled) is selected in
+				// the tree and drawn.
 				Page.CurrentPage = Page.CurrentPage;
 			}
 			catch(Exception ex)

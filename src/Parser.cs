@@ -598,7 +598,15 @@ namespace Lanneria
 					var chosenName = fileName;
 					Program.MibLoader.ClearAll();
 					SetName(chosenName);
-					Load();
+					// A file that fails to load is logged and falls back to a new model, as at
+					// start, so the model is never left without a page.
+					try { Load(); }
+					catch (Exception ex)
+					{
+						ErrorLogger.LogError(ex);
+						Program.MibLoader.LoadNewModel();
+						Page.CurrentPage = (Page)Page.Pages[0];
+					}
 				}
 			}
 			catch (Exception ex)

@@ -317,6 +317,48 @@ namespace Lanneria.Tests
 			}
 		}
 
+		/// <summary>File Open of the named file, answering No should the current model ask to be saved.</summary>
+		void Open(string fileName)
+		{
+			app.Ui(() =>
+			{
+				Timer prompt = AnswerMessageBox("No", new List<string>());
+				Timer dialog = AnswerFileDialog(fileName);
+				App.Menu("File", "Open...");
+				dialog.Dispose();
+				prompt.Dispose();
+			});
+		}
+
+		[Fact]
+		public void AModelThatFailsToLoadIsLoggedAndLeavesANewModelThatOpenAndNewReplace()
+		{
+			string good = NewModelName("Good");
+			string broken = NewModelName("Broken");
+			NewModel();
+			app.Ui(() => App.PageMenu("New page"));
+			SaveAs(good);
+			// The header passes the file check; the body is not a model.
+			string[] lines = File.ReadAllLines(good);
+			int header = Array.FindIndex(lines, l => l.Contains("</fileProperties>")) + 1;
+			File.WriteAllLines(broken, lines.Take(header).Concat(new[] { "<junk />", "</lanneria>" }));
+
+			Open(broken);
+			app.Ui(() =>
+			{
+				Assert.Contains("NullReferenceException", Program.MainForm.errorsTextBox.Text);
+				Assert.Equal("New Page", ((Page)Page.Pages.Cast<object>().Single()).Title);
+				Assert.Same(Page.Pages[0], Page.CurrentPage);
+				Assert.EndsWith("ModelWithNoName.mdl", Program.MainForm.Text);
+			});
+
+			Open(good);
+			Assert.Equal(2, app.Ui(() => Page.Pages.Count));
+			Assert.EndsWith(Path.GetFileName(good), app.Ui(() => Program.MainForm.Text));
+			NewModel();
+			Assert.Equal("New Page", app.Ui(() => ((Page)Page.Pages.Cast<object>().Single()).Title));
+		}
+
 		[Fact]
 		public void ExitAndNewAskToSaveAModifiedModel()
 		{
