@@ -600,7 +600,10 @@ namespace Lanneria
 					SetName(chosenName);
 					// A file that fails to load is logged and falls back to a new model, as at
 					// start, so the model is never left without a page.
-					try { Load(); }
+					try
+					{
+						Load();
+					}
 					catch (Exception ex)
 					{
 						ErrorLogger.LogError(ex);
